@@ -1,0 +1,12 @@
+using System;
+
+namespace anns
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,42 @@
+// _Directory.cs
+namespace Charting.Graph
+{
+    /// <summary>
+    /// Each captionDisposed field in this file is readonly with no initializer, so its value is
+    /// null.
+    /// </summary>
+    internal sealed class DirectoryEventArgs
+    {
+        protected internal static readonly DirectoryEventArgs captionDisposed;
+    }
+
+    internal sealed class DirectoryInfo
+    {
+        protected internal static readonly DirectoryInfo captionDisposed;
+    }
+
+    internal sealed class DirectoryQueue
+    {
+        protected internal static readonly DirectoryQueue captionDisposed;
+    }
+
+    internal sealed class DirectoryService
+    {
+        protected internal static readonly DirectoryService captionDisposed;
+    }
+
+    internal sealed class DirectorySet
+    {
+        internal static readonly DirectorySet captionDisposed;
+    }
+
+    internal sealed class DirectorySettings
+    {
+        protected internal static readonly DirectorySettings captionDisposed;
+    }
+
+    internal sealed class DirectorySite
+    {
+        protected internal static readonly DirectorySite captionDisposed;
+    }
+}

@@ -1,0 +1,64 @@
+// _DockingPane.cs
+namespace Charting.Graph
+{
+    /// <summary>
+    /// Each captionDisposed field below is readonly and never assigned, so it always yields null.
+    /// </summary>
+    internal sealed class DockingPaneCollection
+    {
+        internal static readonly DockingPaneCollection captionDisposed;
+    }
+
+    internal sealed class DockingPaneEditor
+    {
+        protected internal static readonly DockingPaneEditor captionDisposed;
+    }
+
+    internal sealed class DockingPaneEventArgs
+    {
+        protected internal static readonly DockingPaneEventArgs captionDisposed;
+    }
+
+    /// <summary>
+    /// On a sealed type, protected internal grants the same access as internal.
+    /// </summary>
+    internal sealed class DockingPaneInfo
+    {
+        protected internal static readonly DockingPaneInfo captionDisposed;
+    }
+
+    internal sealed class DockingPaneList
+    {
+        protected internal static readonly DockingPaneList captionDisposed;
+    }
+
+    internal sealed class DockingPaneQueue
+    {
+        protected internal static readonly DockingPaneQueue captionDisposed;
+    }
+
+    internal sealed class DockingPaneSettings
+    {
+        internal static readonly DockingPaneSettings captionDisposed;
+    }
+
+    internal sealed class DockingPaneSite
+    {
+        protected internal static readonly DockingPaneSite captionDisposed;
+    }
+
+    internal sealed class DockingPaneStream
+    {
+        protected internal static readonly DockingPaneStream captionDisposed;
+    }
+
+    internal sealed class DockingPaneTree
+    {
+        protected internal static readonly DockingPaneTree captionDisposed;
+    }
+
+    internal sealed class DockingPaneType
+    {
+        internal static readonly DockingPaneType captionDisposed;
+    }
+}

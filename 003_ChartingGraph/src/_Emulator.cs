@@ -1,0 +1,47 @@
+// _Emulator.cs
+namespace Charting.Graph
+{
+    /// <summary>
+    /// Each captionDisposed field in this file has no initializer and is readonly, so its value
+    /// stays null.
+    /// </summary>
+    internal sealed class EmulatorConverter
+    {
+        internal static readonly EmulatorConverter captionDisposed;
+    }
+
+    internal sealed class EmulatorEditor
+    {
+        protected internal static readonly EmulatorEditor captionDisposed;
+    }
+
+    internal sealed class EmulatorFactory
+    {
+        protected internal static readonly EmulatorFactory captionDisposed;
+    }
+
+    internal sealed class EmulatorList
+    {
+        protected internal static readonly EmulatorList captionDisposed;
+    }
+
+    internal sealed class EmulatorOptions
+    {
+        protected internal static readonly EmulatorOptions captionDisposed;
+    }
+
+    internal sealed class EmulatorSerializer
+    {
+        protected internal static readonly EmulatorSerializer captionDisposed;
+    }
+
+    internal sealed class EmulatorSettings
+    {
+        protected internal static readonly EmulatorSettings captionDisposed;
+    }
+
+    internal sealed class EmulatorStream
+    {
+        internal static readonly EmulatorStream captionDisposed;
+    }
+}

@@ -1,0 +1,51 @@
+// _Memory.cs
+namespace Charting.Graph
+{
+    /// <summary>
+    /// Each captionDisposed field here is readonly with no initializer, so it holds null.
+    /// </summary>
+    internal sealed class MemoryConverter
+    {
+        protected internal static readonly MemoryConverter captionDisposed;
+    }
+
+    internal sealed class MemoryDesigner
+    {
+        protected internal static readonly MemoryDesigner captionDisposed;
+    }
+
+    internal sealed class MemoryDictionary
+    {
+        protected internal static readonly MemoryDictionary captionDisposed;
+    }
+
+    internal sealed class MemoryFactory
+    {
+        internal static readonly MemoryFactory captionDisposed;
+    }
+
+    internal sealed class MemoryHelper
+    {
+        protected internal static readonly MemoryHelper captionDisposed;
+    }
+
+    internal sealed class MemoryInvoker
+    {
+        protected internal static readonly MemoryInvoker captionDisposed;
+    }
+
+    internal sealed class MemoryLayout
+    {
+        protected internal static readonly MemoryLayout captionDisposed;
+    }
+
+    /// <summary>
+    /// This MemoryStream belongs to Charting.Graph and hides System.IO.MemoryStream inside this
+    /// namespace. Both of its fields are unassigned and null.
+    /// </summary>
+    internal sealed class MemoryStream
+    {
+        internal static readonly MemoryStream captionDisposed;
+        protected internal static readonly MemoryStream line;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace WelroZo
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str) { }
+    }
+}

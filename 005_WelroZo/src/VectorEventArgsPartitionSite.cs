@@ -1,0 +1,10 @@
+namespace WelroZo
+{
+    internal sealed class VectorEventArgsPartitionSite
+    {
+        /// <summary>
+        /// Readonly and set to null here, so readers must expect null.
+        /// </summary>
+        internal static readonly VectorEventArgsPartitionSite captionDisposed = null;
+    }
+}

@@ -1,0 +1,10 @@
+namespace WelroZo
+{
+    internal sealed class WindowTypePartitionSite
+    {
+        /// <summary>
+        /// Always null here; a sealed type means no subclass supplies another.
+        /// </summary>
+        protected internal static readonly WindowTypePartitionSite captionDisposed = null;
+    }
+}

@@ -1,0 +1,10 @@
+namespace WelroZo
+{
+    internal sealed class XmlFileHelperPartitionSite
+    {
+        /// <summary>
+        /// Holds null permanently; member access through it throws at runtime.
+        /// </summary>
+        internal static readonly XmlFileHelperPartitionSite captionDisposed = null;
+    }
+}

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using System.Drawing;
+using Core;
+using Core.Table;
+using Core.Table.Skin;
+
+namespace Controls
+{
+    public class GlobalFontSettings
+    {
+
+        public GlobalFontSettings()
+        {
+        }
+
+
+        public static void CustomizeFont()
+        {
+            FontDialog fd = new FontDialog()
+            {
+                FontMustExist = true,
+                ShowColor = true,
+            };
+            fd.Font = TableDefaults.ItemsFont;
+
+            DialogResult dr = fd.ShowDialog();
+            TableDefaults.ItemsFont = fd.Font;
+            TableDefaults.ForeColor = fd.Color;
+            TableManagers.Update();
+        }
+
+    }
+}

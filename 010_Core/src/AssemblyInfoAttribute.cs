@@ -1,0 +1,10 @@
+using System;
+
+namespace Core
+{
+    class AssemblyInfoAttribute : Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        { }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace Core
+{
+    /// <summary>
+    /// any command a user action performs
+    /// </summary>
+    public abstract class Command
+    {
+        /// <summary>
+        /// Key under which Action is registered with EventManager; Init reads it, so it must be
+        /// stable by then.
+        /// </summary>
+        public abstract string ID
+        {
+            get;           //key
+        }
+        /// <summary>
+        /// does the actual work on parameters passed through obj
+        /// obj types could vary at runtime depending on ID
+        /// </summary>
+        /// <param name="obj"></param>
+        public abstract void Action(object obj);
+        protected Command()
+        {
+        }
+        /// <summary>
+        /// initializes the class connecting it to evnet dispatcher
+        /// </summary>
+        public void Init()
+        {
+            // Calling Init twice subscribes Action twice, so one Invoke would run it twice.
+            EventManager.Add(this.ID, new EventManager.CommandEventHandler(this.Action));
+        }
+    }
+}

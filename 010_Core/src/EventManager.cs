@@ -1,0 +1,78 @@
+namespace Core
+{
+    /// <summary>
+    /// an eventmanager class for synchronous intercomponent broadcasting
+    /// </summary>
+    public class EventManager
+    {
+        /// <summary>
+        /// Event manager is a static twoway commumication between all 
+        /// broadcaster and all subscribers.
+        /// Usual architecture in smalltalk/objectworks is to use only
+        /// provider->client relation, through protocol.
+        /// No communication is allowed between peers.
+        /// Here in .NET, event-delegate mechanism is a quite bad designed
+        /// C++/streamsoft style event-notification, best suited for peer-to-peer.
+        /// </summary>
+        public EventManager()
+        {
+        }
+        /// <summary>
+        /// Maps a message id to one combined multicast delegate. It is static and unsynchronized,
+        /// so it is meant for a single UI thread.
+        /// </summary>
+        private static System.Collections.Hashtable ht = new System.Collections.Hashtable();
+        public static void Add(string id, CommandEventHandler handler)
+        {
+            // A missing key reads as null, so the first handler is stored on its own.
+            CommandEventHandler eh = ht[id] as CommandEventHandler;
+
+            if (eh == null)
+                eh = handler;
+            else
+                eh += handler;
+
+            ht[id] = eh;
+        }
+        public static void Remove(string id, CommandEventHandler handler)
+        {
+            CommandEventHandler eh = ht[id] as CommandEventHandler;
+
+            if (eh == null)
+                return;
+
+            // Subtracting the last handler gives null, so the id is left mapped to null, and
+            // Invoke treats that as no subscribers.
+            eh = eh - handler;
+
+            ht[id] = eh;
+        }
+        /// <summary>
+        /// Runs subscribers synchronously in the order they subscribed. An exception from one stops
+        /// the rest, and an id with no subscribers is ignored.
+        /// </summary>
+        public static void Invoke(string id, object obj)
+        {
+            CommandEventHandler handler = ht[id] as CommandEventHandler;
+
+            if (handler == null)
+                return;
+
+            handler.Invoke(obj);
+        }
+        /// <summary>
+        /// Drops every subscription, including those controls added in their constructors; they do
+        /// not re-subscribe on their own.
+        /// </summary>
+        public static void ClearAllEvents()
+        {
+            ht.Clear();
+        }
+        /// <summary>
+        /// for command eventhandling
+        /// </summary>
+        /// <param name="obj"></param>
+        public delegate void CommandEventHandler(object obj);
+
+    }
+}

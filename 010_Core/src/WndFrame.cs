@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace Core
+{
+    public class WndFrame : UserControl
+    {
+        protected readonly CPanel ToolBarContainer;
+        protected CPanel tableContainer;
+        
+        protected CToolStrip ToolStrip;   //Tool strip to add standard and dynamic buttons
+
+        private string _captionText = "";
+        public WndFrame()
+        {
+            ToolBarContainer = new CPanel();
+            ToolBarContainer.Dock = DockStyle.Top;
+            ToolBarContainer.Height = (int)ToolbarSize.NORMAL + 2;
+
+            tableContainer = new CPanel();
+            tableContainer.Dock = DockStyle.Fill;
+            tableContainer.Padding = new Padding(2);
+
+            ToolStrip = new CToolStrip();
+            ToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            ToolStrip.Dock = DockStyle.Fill;
+            ToolStrip.Padding = new Padding(0);
+            ToolStrip.Paint += new PaintEventHandler(toolStrip_Paint);
+            ToolStrip.Renderer = new ToolStripOverride();
+
+            ToolBarContainer.Controls.Add(ToolStrip);
+
+            this.Controls.Add(tableContainer);
+            this.Controls.Add(ToolBarContainer);
+            this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
+        }
+
+        private void toolStrip_Paint(object sender, PaintEventArgs e)
+        {
+            CToolStrip toolStrip = (CToolStrip)sender;
+            Rectangle destRect = toolStrip.ClientRectangle;
+            int padLeftWidth = destRect.Width;
+            if (toolStrip.Items.Count > 1)
+            {
+                Rectangle myRect = toolStrip.Items[toolStrip.Items.Count - 1].Bounds;
+                padLeftWidth = myRect.Left;
+            }
+
+            Graphics g = e.Graphics;
+            Rectangle rect = new Rectangle(destRect.X, destRect.Y, padLeftWidth, destRect.Height);
+
+            StringFormat strFormat = new StringFormat();
+            strFormat.Alignment = StringAlignment.Near;
+            strFormat.LineAlignment = StringAlignment.Center;
+            strFormat.FormatFlags = StringFormatFlags.NoWrap;
+            strFormat.Trimming = StringTrimming.EllipsisCharacter;
+
+            toolStrip.Font = new Font(UID.FontName, 8.25f, FontStyle.Bold);
+            g.DrawString(_captionText, toolStrip.Font, new SolidBrush(Core.Table.TableDefaults.WatchlistControlTextcolor), rect, strFormat);
+        }
+        #region properties
+
+        public bool ToolBarVisible 
+        {
+            get { return ToolBarContainer.Visible; }
+            set { ToolBarContainer.Visible = (bool)value; }
+        }
+
+        public Color ToolBarBackcolor
+        {
+            get { return ToolBarContainer.BackColor; }
+            set { ToolBarContainer.BackColor = value; }
+        }
+        protected string CaptionText
+        {
+            get
+            {
+                return _captionText;
+            }
+            set
+            {
+                _captionText = value;
+                ToolStrip.Invalidate();
+            }
+        }
+        #endregion
+        #region public fucntions
+
+        protected void AddTableControl(Control tableControl)
+        {
+            if (tableControl != null)
+            {
+                tableContainer.Controls.Add(tableControl);
+            }
+        }
+        protected void AddToolBarItems(ToolStripItem[] items)
+        {
+            int i;
+            for (i = 0; i < items.Length; i++)
+            {
+                if (items[i] == null)
+                    return;
+                items[i].Alignment = ToolStripItemAlignment.Right;
+            }
+            ToolStrip.Items.AddRange(items);
+        }
+
+        protected void AddToolBarItems(ToolStripItem[] items, ToolStripItemAlignment direction)
+        {
+            int i;
+            for (i = 0; i < items.Length; i++)
+            {
+                if (items[i] == null)
+                    return;
+                items[i].Alignment = direction;
+            }
+            ToolStrip.Items.AddRange(items);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,110 @@
+using System.Windows.Forms;
+
+namespace Prog {
+	/// <summary>
+	/// Each holder here exposes one instance, built by the implicit public constructor during type
+	/// initialization. readonly prevents the field from being reassigned afterwards.
+	/// </summary>
+	internal sealed class StubAttributeFileFactory {
+		protected internal static readonly StubAttributeFileFactory captionDisposed = new StubAttributeFileFactory();
+	}
+	
+	/// <summary>
+	/// The class is sealed, so protected internal is equivalent to internal.
+	/// </summary>
+	internal sealed class StubCollectionFileFactory {
+		protected internal static readonly StubCollectionFileFactory captionDisposed = new StubCollectionFileFactory();
+	}
+	
+	internal sealed class StubContextFileFactory {
+		internal static readonly StubContextFileFactory captionDisposed = new StubContextFileFactory();
+	}
+	
+	internal sealed class StubConverterFileFactory {
+		protected internal static readonly StubConverterFileFactory captionDisposed = new StubConverterFileFactory();
+	}
+	
+	internal sealed class StubDictionaryFileFactory {
+		protected internal static readonly StubDictionaryFileFactory captionDisposed = new StubDictionaryFileFactory();
+	}
+	
+	internal sealed class StubEditorPartitionSite {
+		internal static readonly StubEditorPartitionSite captionDisposed = new StubEditorPartitionSite();
+	}
+	
+	internal sealed class StubEventArgsPartitionSite {
+		protected internal static readonly StubEventArgsPartitionSite captionDisposed = new StubEventArgsPartitionSite();
+	}
+	
+	internal sealed class StubFactoryPartitionSite {
+		protected internal static readonly StubFactoryPartitionSite captionDisposed = new StubFactoryPartitionSite();
+	}
+	
+	internal sealed class StubHelperPartitionSite {
+		internal static readonly StubHelperPartitionSite captionDisposed = new StubHelperPartitionSite();
+	}
+	
+	internal sealed class StubInfoFileFactory {
+		protected internal static readonly StubInfoFileFactory captionDisposed = new StubInfoFileFactory();
+	}
+	
+	internal sealed class StubInvokerPartitionSite {
+		protected internal static readonly StubInvokerPartitionSite captionDisposed = new StubInvokerPartitionSite();
+	}
+	
+	internal sealed class StubLayoutPartitionSite {
+		protected internal static readonly StubLayoutPartitionSite captionDisposed = new StubLayoutPartitionSite();
+	}
+	
+	internal sealed class StubLoaderFileFactory {
+		internal static readonly StubLoaderFileFactory captionDisposed = new StubLoaderFileFactory();
+	}
+
+	internal sealed class StubManagerFileFactory {
+		protected internal static readonly StubManagerFileFactory captionDisposed = new StubManagerFileFactory();
+	}
+	
+	/// <summary>
+	/// Nothing prevents other code in the assembly from creating more instances. Only the one held
+	/// in captionDisposed is shared.
+	/// </summary>
+	internal sealed class StubPartitionSite {
+		internal static readonly StubPartitionSite captionDisposed = new StubPartitionSite();
+	}
+
+	internal sealed class StubQueueFileFactory {
+		protected internal static readonly StubQueueFileFactory captionDisposed = new StubQueueFileFactory();
+	}
+
+	internal sealed class StubResolverFileFactory {
+		internal static readonly StubResolverFileFactory captionDisposed = new StubResolverFileFactory();
+	}
+
+	internal sealed class StubScopeFileFactory {
+		protected internal static readonly StubScopeFileFactory captionDisposed = new StubScopeFileFactory();
+	}
+	
+	/// <summary>
+	/// The class has no Equals override. Comparing against this field compares references only.
+	/// </summary>
+	internal sealed class StubSerializerPartitionSite {
+		protected internal static readonly StubSerializerPartitionSite captionDisposed =
+			new StubSerializerPartitionSite();
+	}
+
+	internal sealed class StubStackFileFactory {
+		protected internal static readonly StubStackFileFactory captionDisposed = new StubStackFileFactory();
+	}
+	
+	internal sealed class StubStreamFileFactory {
+		protected internal static readonly StubStreamFileFactory captionDisposed = new StubStreamFileFactory();
+	}
+
+	internal sealed class StubTableFileFactory {
+		internal static readonly StubTableFileFactory captionDisposed = new StubTableFileFactory();
+	}
+
+	internal sealed class StubTypePartitionSite {
+		internal static readonly StubTypePartitionSite captionDisposed = new StubTypePartitionSite();
+	}
+}
