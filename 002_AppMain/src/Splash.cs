@@ -43,12 +43,12 @@ namespace AppMain
         {
             InitializeComponent();
 
-            this.Icon = Res.Images.AppIcon;
+            this.Icon = Images.Images.AppIcon;
 
-            lblMDSS.Text = Res.Strings.Get(Loc.ID.AppName);
-            picInitImage.Image = Res.Images.Get(Loc.ID.SplashImage);
-            lblInfo.Text = Res.Strings.Get(Loc.ID.SplashSysMsg);
-            lblCopyright.Text = String.Format(Res.Strings.Get(Loc.ID.SplashCopyrightMsg), AppInfo.AppCopyright, Res.Strings.Get(AppInfo.TorrarelUrl));
+            lblMDSS.Text = Strings.Strings.Get(Loc.ID.AppName);
+            picInitImage.Image = Images.Images.Get(Loc.ID.SplashImage);
+            lblInfo.Text = Strings.Strings.Get(Loc.ID.SplashSysMsg);
+            lblCopyright.Text = String.Format(Strings.Strings.Get(Loc.ID.SplashCopyrightMsg), AppInfo.AppCopyright, Strings.Strings.Get(AppInfo.TorrarelUrl));
 
             // Other code updates lblMsg by raising UpdateSplashMsg while the splash is shown.
             Core.EventManager.Add(Core.Commands.UpdateSplashMsg, new Core.EventManager.CommandEventHandler(SplashMsg));

@@ -18,7 +18,7 @@ namespace Charting.Graph
 
             var download = new DwdTemplate(ref c);
 
-            Icon = Res.Images.AppIcon;
+            Icon = Images.Images.AppIcon;
             // This must come after InitializeComponent, which sets Text to empty.
             Text = _23129;
 

@@ -47,7 +47,7 @@ namespace Prog
 			// Guards against running before the controls exist.
 			if (btnDelete == null) return;
 			Text = Strings.Strings.Get(6732);
-			Icon = Res.Images.AppIcon;
+			Icon = Images.Images.AppIcon;
 			btnDelete.Text = Strings.Strings.Get(2287);
 		}
 

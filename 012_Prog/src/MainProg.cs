@@ -55,7 +55,7 @@ namespace Prog
             AppFrame.IsMDI = false;
             Form = AppFrame.AppForm;
             Form.KeyPreview = true;
-            Form.Icon = Res.Images.AppIcon;
+            Form.Icon = Images.Images.AppIcon;
             Form.FormClosing += form_FormClosing;
             Form.Activated += form_Activated;
             Form.Shown += form_Shown;

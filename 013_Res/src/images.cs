@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Res {
+namespace Images {
 	public class Images {
 		private class kv {
 			public string name;

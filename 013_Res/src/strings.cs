@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 
-namespace Res {
+namespace Strings {
 	public class Strings {
 		public class kv { public string eval, aval; public kv(string e, string a) { eval = e; aval = a; } }
 		private static Hashtable ht = new Hashtable();

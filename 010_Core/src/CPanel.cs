@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Controls
+namespace Core
 {
     /// <summary>
     /// Panel that paints itself off-screen so repeated redraws do not flicker.
