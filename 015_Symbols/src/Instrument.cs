@@ -1,7 +1,6 @@
 namespace Symbols
 {
     using System.Windows.Forms;
-    using X.Pack;
 
     /// <summary>
     /// No member is 0, so default(Instrument) matches no name. The named members run from 1 through

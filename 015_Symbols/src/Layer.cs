@@ -2,7 +2,6 @@ namespace Symbols
 {
     using System.Windows.Forms;
 
-    using X.Pack;
 
     /// <summary>
     /// Like the rest, this class holds one static readonly self-typed field that is never assigned

@@ -2,7 +2,6 @@ namespace Symbols
 {
     using System.Windows.Forms;
 
-    using X.Pack;
 
     /// <summary>
     /// Only a static readonly field of its own type, never assigned, so it always reads null.
