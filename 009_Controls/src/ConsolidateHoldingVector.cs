@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Core;
-using Models;
 using C = Core.Constants;
 
 using System.Windows.Forms;

@@ -1,12 +1,8 @@
 using System.Security.Permissions;
 using System.Windows.Forms;
 
-using Actions;
 using Core;
-using Indicators;
-using Models;
 using Strings;
-using UI;
 using C = Core.Constants;
 
 

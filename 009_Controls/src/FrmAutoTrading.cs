@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Core;
-using Core.Messages;
 using Strings;
 
 namespace Controls

@@ -4,7 +4,6 @@ using Core.Table;
 using Core;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Core.Messages;
 using Strings;
 
 namespace Controls

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AppLogs;
 using Core;
-using Core.Data;
-using Core.Messages;
 using Core.Table;
-using Core.Utilities;
 using Strings;
 namespace Controls
 {

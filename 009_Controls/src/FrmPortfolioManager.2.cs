@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Core;
-using Core.SubscriptionManagement;
 using Core.Table;
-using Core.WorkSpace;
-using Core.WindowsManager;
 
 namespace Controls
 {

@@ -8,7 +8,6 @@ namespace Controls
   using Core;
   using Core.Table;
 
-  using Packages.Controls;
 
   /// <summary>
   /// Provides PortfolioFrm class.

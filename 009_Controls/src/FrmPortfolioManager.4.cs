@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Ctrl = Core.Widgets;
 using Core;
-using Core.Config;
-using Core.Convert;
-using Core.Forms;
-using Core.IO;
 using Core.Table;
 using Symbols;
 

@@ -5,24 +5,11 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Packet = DotNetFix.Packet;
-using Fields = DotNetFix.Fields;
 
 using Core;
-using Core.Menus;
-using Core.Charting;
-using Core.ATP;
-using Core.WL;
-using Core.Tabs;
-using Core.Views;
 using Core.Table;
 using Symbols;
 using Data;
-using Indicators;
-using LocalAlert;
-using TickerPlay;
-using Core.WorkSpace;
-using HistoricalQuotes;
 using Strings;
 
 namespace Controls

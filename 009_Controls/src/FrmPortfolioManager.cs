@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Core;
 using Core.Table;
-using ExData.TradeUp;
 namespace Controls
 {
     public partial class FrmPortfolioManager : WSForm

@@ -4,12 +4,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Actions;
 using Core;
-using Indicators;
-using Models;
 using Strings;
-using UI;
 using C = Core.Constants;
 
 namespace Controls

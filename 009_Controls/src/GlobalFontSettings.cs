@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Core;
 using Core.Table;
-using Core.Table.Skin;
 
 namespace Controls
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Strings;
-using Evtenex.Config;
 
 namespace Controls
 {

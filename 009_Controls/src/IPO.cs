@@ -1,7 +1,5 @@
 using Core;
-using Core.Data;
 using Core.Table;
-using Core.WorkSpace;
 using Data;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Core;
 using Strings;
-using DataServer;
 using Core.Table;
 using Strings;
 using Data;

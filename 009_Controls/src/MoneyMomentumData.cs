@@ -1,15 +1,8 @@
 using System.Windows.Forms;
 
 using Core;
-using Models;
 using Strings;
-using Actions;
-using Scripting;
-using Order_Book;
-using Portfolio_Management;
 using Data;
-using UI.GUI;
-using MitaRix;
 
 namespace Controls
 {

@@ -6,7 +6,6 @@ using System.Timers;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using AppLogs;
-using Core.Portfolio;
 
 namespace Controls
 {

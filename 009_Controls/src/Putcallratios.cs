@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Timers;
 using Microsoft.Win32;
 using System.Linq.Expressions;
-using Core.Portfolio;
 using Symbols;
 
 

@@ -6,7 +6,6 @@ using System.Drawing.PieChart;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ChartStockFrame.Chart;
 using System.Threading;
 using Data;
 using Core;

@@ -7,7 +7,6 @@ using Strings;
 using Symbols;
 using AppLogs;
 using Core;
-using Core.ViewInterface;
 
 namespace Controls
 {

@@ -12,7 +12,6 @@ using Data;
 using AppLogs;
 using X.Pack;
 using Core.Table;
-using Core.WorkSpace;
 
 namespace Controls
 {

@@ -7,7 +7,6 @@ using Symbols;
 using Strings;
 using WelroZo;
 using Core.Table;
-using Core.WorkSpace;
 using AppLogs;
 namespace Controls
 {

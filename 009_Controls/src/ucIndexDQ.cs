@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Core;
 using Core.Table;
-using Core.Streamer;
 
 namespace Controls
 {
