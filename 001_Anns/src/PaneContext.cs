@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using Util=Gear.Helper.Utilities;
-
 namespace anns
 {
 	internal sealed partial class PaneContext

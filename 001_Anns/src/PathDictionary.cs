@@ -1,5 +1,3 @@
-using Util=Gear.Helper.Utilities;
-
 namespace anns
 {
 	internal sealed partial class PathDictionary

@@ -1,0 +1,8 @@
+namespace anns
+{
+	internal sealed class Browse
+	{
+		internal static readonly Browse captionDisposed=
+			new Browse();
+	}
+}

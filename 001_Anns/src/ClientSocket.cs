@@ -1,0 +1,8 @@
+namespace anns
+{
+	internal sealed class ClientSocket
+	{
+		internal static readonly ClientSocket captionDisposed=
+			new ClientSocket();
+	}
+}

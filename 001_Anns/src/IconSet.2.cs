@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class IconSet
+	{
+		internal IconSet(ImageContext context)
+		{
+		}
+	}
+}

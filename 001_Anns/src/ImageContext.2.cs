@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ImageContext
+	{
+		internal ImageContext(ImageService service)
+		{
+		}
+	}
+}

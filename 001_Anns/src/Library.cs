@@ -1,0 +1,8 @@
+namespace anns
+{
+	internal sealed class Library
+	{
+		internal static readonly Library captionDisposed=
+			new Library();
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class LineLoader
+	{
+		internal LineLoader(LineTable table)
+		{
+		}
+	}
+}

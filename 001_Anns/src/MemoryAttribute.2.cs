@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class MemoryAttribute
+	{
+		internal MemoryAttribute(string name)
+		{
+		}
+	}
+}

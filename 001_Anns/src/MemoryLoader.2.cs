@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class MemoryLoader
+	{
+		internal MemoryLoader(MemoryContext context)
+		{
+		}
+	}
+}

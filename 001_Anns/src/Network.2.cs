@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class Network
+	{
+		internal Network(PageList pages)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class NetworkInfo
+	{
+		internal NetworkInfo(int value, bool first, bool second, bool third)
+		{
+		}
+	}
+}

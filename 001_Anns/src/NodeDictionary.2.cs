@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class NodeDictionary
+	{
+		internal NodeDictionary(PluginLayout layout)
+		{
+		}
+	}
+}

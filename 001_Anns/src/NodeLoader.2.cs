@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class NodeLoader
+	{
+		internal NodeLoader(NodeTable table)
+		{
+		}
+	}
+}

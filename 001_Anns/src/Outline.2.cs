@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class Outline
+	{
+		internal Outline(PaneContext pane)
+		{
+		}
+	}
+}

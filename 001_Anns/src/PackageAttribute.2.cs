@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class PackageAttribute
+	{
+		internal PackageAttribute(string name)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class PathDictionary
+	{
+		internal PathDictionary(string key)
+		{
+		}
+	}
+}

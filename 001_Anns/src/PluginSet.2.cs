@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class PluginSet
+	{
+		internal PluginSet(PluginFactory factory)
+		{
+		}
+	}
+}

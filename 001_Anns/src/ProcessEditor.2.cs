@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ProcessEditor
+	{
+		internal ProcessEditor(OptionsProvider options)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ProjectSet
+	{
+		internal ProjectSet(Library library, Client client)
+		{
+		}
+	}
+}

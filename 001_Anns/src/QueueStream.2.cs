@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class QueueStream
+	{
+		internal QueueStream(ClientSocket socket, object state)
+		{
+		}
+	}
+}

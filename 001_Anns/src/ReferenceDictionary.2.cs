@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ReferenceDictionary
+	{
+		internal ReferenceDictionary(PluginLayout layout)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ReferenceHelper
+	{
+		internal ReferenceHelper(PluginLayout layout)
+		{
+		}
+	}
+}

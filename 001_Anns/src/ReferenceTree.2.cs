@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ReferenceTree
+	{
+		internal ReferenceTree(string key)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ServerQueue
+	{
+		internal ServerQueue(int count, int index)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class TemplateLoader
+	{
+		internal TemplateLoader(TemplateTable table)
+		{
+		}
+	}
+}

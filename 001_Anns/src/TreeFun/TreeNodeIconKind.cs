@@ -1,0 +1,7 @@
+namespace TreeFun
+{
+	internal enum TreeNodeIconKind
+	{
+		Site
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class TreeNodeAttribute
+	{
+		internal TreeNodeAttribute(string name)
+		{
+		}
+	}
+}

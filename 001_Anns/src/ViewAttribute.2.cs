@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class ViewAttribute
+	{
+		internal ViewAttribute(string name)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace anns
+{
+	internal sealed partial class XmlFileLoader
+	{
+		internal XmlFileLoader(XmlFileTable table)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace anns
+{
+	internal static class sleep
+	{
+		internal static readonly Uri uri;
+	}
+}
