@@ -7,7 +7,7 @@ using Core.Res;
 namespace Core
 {
     using Core.Table;
-    using Core.Constants;
+    using static Core.Constants;
 
     public class AppFrame
     {

@@ -649,6 +649,8 @@ namespace Core
 	internal sealed class StoreHelper
 	{
 		protected internal static readonly StoreHelper captionDisposed;
+		// Hidden-string lookup: the table is not shipped, so each offset gives its placeholder.
+		internal static string Decrypt(int offset) { return "StoreHelper." + offset; }
 	}
 
 	internal sealed class StoreLayout

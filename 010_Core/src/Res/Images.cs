@@ -55,6 +55,26 @@ namespace Core.Res
 			}
 		}
 
+		public static Icon QuestionIcon
+		{
+			get { return SystemIcons.Question; }
+		}
+
+		public static Icon WarningIcon
+		{
+			get { return SystemIcons.Warning; }
+		}
+
+		public static Icon ErrorIcon
+		{
+			get { return SystemIcons.Error; }
+		}
+
+		public static Icon InfoIcon
+		{
+			get { return SystemIcons.Information; }
+		}
+
 		public static Cursor GetCursor(string key)
 		{
 			return null;
