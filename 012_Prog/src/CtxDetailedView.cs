@@ -655,7 +655,7 @@ namespace Prog
         /// </summary>
         private void txtSymbol_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode != Keys.Enter)
+            if (e.KeyCode != System.Windows.Forms.Keys.Enter)
             {
                 return;
             }

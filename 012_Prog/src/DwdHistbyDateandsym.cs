@@ -155,7 +155,7 @@ namespace Prog
         /// </summary>
         private void SelectIndices()
         {
-            indName = SDlg.SelectIndicesDialog.Show();
+            indName = Prog.SelectIndicesDialog.Show();
             // A null or empty name leaves the panel unchanged.
             if (indName == null || !(indName != ""))
                 return;

@@ -26,7 +26,7 @@ namespace Prog
         /// The header row also keeps Symbol, Symb and any LTP in non-sector tables, so its cells
         /// can outnumber the row cells.
         /// </summary>
-        public static void LinkToExcel(Core.Table.Table tbl, Core.RowVector rowVector, bool isSector)
+        public static void LinkToExcel(Core.Table.Table tbl, RowVector rowVector, bool isSector)
         {
             int[] symbols, columns; bool traded;
             ItemsChooser.Show("Link To Excel", rowVector, tbl, isSector, out symbols, out columns, out traded);
@@ -153,7 +153,7 @@ namespace Prog
         /// Same output as LinkToExcel but written to a user-chosen file. Here IVol always gets a
         /// cell, "-" when the feature is off, and sector values are always looked up by symbol id.
         /// </summary>
-        public static void CopyToExcel(Core.Table.Table tbl, Core.RowVector rowVector, bool isSector)
+        public static void CopyToExcel(Core.Table.Table tbl, RowVector rowVector, bool isSector)
         {
             int[] symbols, columns;
             ItemsChooser.Show("Copy to excel", rowVector, tbl, isSector, out symbols, out columns);

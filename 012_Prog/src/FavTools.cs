@@ -5,7 +5,7 @@ using System.Linq;
 
 using Core;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 
 namespace Prog
 {

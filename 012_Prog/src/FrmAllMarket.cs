@@ -471,30 +471,30 @@ namespace Prog
         /// </summary>
         private void tbl_PreviewKey(PreviewKeyDownEventArgs e)
         {
-            if (e.Modifiers == Keys.Control)
-                if (e.KeyCode == Keys.W)
+            if (e.Modifiers == System.Windows.Forms.Keys.Control)
+                if (e.KeyCode == System.Windows.Forms.Keys.W)
                     OnSelectWlClick(null, null);
 
-            if (e.Modifiers == Keys.Control && e.KeyCode == Keys.Insert && _wlType.StartsWith("RBRC"))
+            if (e.Modifiers == System.Windows.Forms.Keys.Control && e.KeyCode == System.Windows.Forms.Keys.Insert && _wlType.StartsWith("RBRC"))
             {
                 EventManager.Invoke("EVT_FRM_LAUNCHSYMBOLSWL_STD", null);
             }
-            else if (e.KeyCode == Keys.Insert && _wlType.StartsWith("RBRC"))
+            else if (e.KeyCode == System.Windows.Forms.Keys.Insert && _wlType.StartsWith("RBRC"))
             {
                 AddNewSymbol();
             }
-            else if (e.KeyCode == Keys.Delete && _wlType.StartsWith("RBRC"))
+            else if (e.KeyCode == System.Windows.Forms.Keys.Delete && _wlType.StartsWith("RBRC"))
             {
                 RemoveWlItem(WatchName);
                 SetCaption(WatchName);
             }
-            if (e.Modifiers != Keys.None) return;
+            if (e.Modifiers != System.Windows.Forms.Keys.None) return;
 
             // The digit ranges use strict bounds, so 0 and 9 on both the top row and the number
             // pad are not searched.
-            if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z ||
-                (e.KeyCode > Keys.D0 && e.KeyCode < Keys.D9 ||
-                 e.KeyCode > Keys.NumPad0 && e.KeyCode < Keys.NumPad9))
+            if (e.KeyCode >= System.Windows.Forms.Keys.A && e.KeyCode <= System.Windows.Forms.Keys.Z ||
+                (e.KeyCode > System.Windows.Forms.Keys.D0 && e.KeyCode < System.Windows.Forms.Keys.D9 ||
+                 e.KeyCode > System.Windows.Forms.Keys.NumPad0 && e.KeyCode < System.Windows.Forms.Keys.NumPad9))
             {
                 SearchWatchlistText(e);
             }

@@ -39,7 +39,7 @@ namespace Prog
             ResumeLayout(false);
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

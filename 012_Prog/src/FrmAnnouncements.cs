@@ -32,11 +32,11 @@ namespace Prog {
 		public override bool Accept(object args){
 			return(true);
 		}
-		protected override bool ProcessKeyPreview(ref Message m){
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m){
 			// Reacts on key release, so Escape closes the form only after the key comes up.
 			if(StreamTablePartitionSite.QuoteMenuItem(ref m)==WM_KEYUP){
 				var code=GroupLayoutPartitionSite.QuoteMenuItem(ref m);
-				if(DiskStackPartitionSite.QuoteMenuItem(ref code)==(int)Keys.Escape){OutlineTypePartitionSite.QuoteMenuItem(this);}
+				if(DiskStackPartitionSite.QuoteMenuItem(ref code)==(int)System.Windows.Forms.Keys.Escape){OutlineTypePartitionSite.QuoteMenuItem(this);}
 			}
 			// Always passes the message on, including after Escape, so other key handling still
 			// runs.

@@ -15,14 +15,14 @@ namespace Prog
 			InitializeComponent();
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			// Escape is acted on at key-up so the window closes once per press, before child
 			// controls see it.
 			if (m.Msg == WM_KEYUP)
 			{
 				IntPtr key = m.WParam;
-				if (key.ToInt32() == (int)Keys.Escape)
+				if (key.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
 				{
 					this.Close();
 				}

@@ -30,7 +30,7 @@ namespace Prog
         /// <summary>
         /// Escape (key code 27) closes the form on key release, before child controls see the key.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

@@ -233,9 +233,9 @@ namespace Prog
         {
             // Ctrl+P opens the advanced chart. ModifierKeys must be exactly Control, so
             // Ctrl+Shift+P does nothing.
-            if (ModifierKeys == Keys.Control)
+            if (ModifierKeys == System.Windows.Forms.Keys.Control)
             {
-                if (e.KeyData == Keys.P)
+                if (e.KeyData == System.Windows.Forms.Keys.P)
                 {
                     LoadAdvanceChart();
                 }

@@ -40,11 +40,11 @@ namespace Prog
         }
         #endregion
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                if (m.WParam.ToInt32() == ((int)Keys.Escape))
+                if (m.WParam.ToInt32() == ((int)System.Windows.Forms.Keys.Escape))
                 {
                     this.Close();
                 }

@@ -18,13 +18,13 @@ namespace Prog
             InitializeComponent();
         }
        
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if(m.Msg == WM_KEYUP)
             {
                 // For key messages WParam carries the virtual-key code, which matches the
                 // Keys.Escape value.
-                if(m.WParam.ToInt32()==((int)Keys.Escape))
+                if(m.WParam.ToInt32()==((int)System.Windows.Forms.Keys.Escape))
                 {
                     this.Close();
                 }

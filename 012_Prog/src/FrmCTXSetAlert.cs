@@ -31,7 +31,7 @@ namespace Prog
             Text = text;
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // This reacts on key release, and only this single key code closes the window. Every
             // message is still passed to the base class.

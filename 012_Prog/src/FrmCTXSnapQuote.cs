@@ -37,7 +37,7 @@ namespace Prog
         #endregion
 
         #region ProcessKeyPreview
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

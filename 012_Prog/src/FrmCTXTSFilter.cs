@@ -9,12 +9,12 @@ namespace Prog
 {
 	public class FrmCTXTSFilter : Core.WSForm
 	{
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if(m.Msg == WM_KEYUP)
 			{
-				Keys key = (Keys) m.WParam;
-				if(key == Keys.Escape)
+				System.Windows.Forms.Keys key = (System.Windows.Forms.Keys) m.WParam;
+				if(key == System.Windows.Forms.Keys.Escape)
 					this.Close();
 			}
 			return base.ProcessKeyPreview (ref m);

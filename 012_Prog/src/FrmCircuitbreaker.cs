@@ -46,12 +46,12 @@ namespace Prog
         /// Escape closes the window on key release. The message is still passed to the base class
         /// afterwards, so other key handling is unaffected.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                var key = (Keys) m.WParam;
-                if (key == Keys.Escape)
+                var key = (System.Windows.Forms.Keys) m.WParam;
+                if (key == System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

@@ -26,14 +26,14 @@ namespace Prog
 		/// Escape is handled on key-up from any focused child control; the message still passes on
 		/// to the base handler.
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == WM_KEYUP)
 			{
-				Keys key = (Keys)(int)m.WParam;
+				System.Windows.Forms.Keys key = (System.Windows.Forms.Keys)(int)m.WParam;
 				switch (key)
 				{
-					case Keys.Escape:
+					case System.Windows.Forms.Keys.Escape:
 						Close();
 						break;
 				}

@@ -69,13 +69,13 @@ namespace Prog
 		{
 			return true;
 		}
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if(m.Msg == WM_KEYUP)
 			{
 				switch (m.WParam.ToInt32())
 				{
-					case (int)Keys.Escape:
+					case (int)System.Windows.Forms.Keys.Escape:
 						Close();
 						break;
 				}

@@ -30,11 +30,11 @@ namespace Prog
         /// Escape closes the window on key release. The message is still passed to the base class
         /// either way.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == FrmGrossDeliverydata.WM_KEYUP)
             {
-                if (((int)m.WParam) == ((int)Keys.Escape))
+                if (((int)m.WParam) == ((int)System.Windows.Forms.Keys.Escape))
                 {
                     this.Close();
                 }

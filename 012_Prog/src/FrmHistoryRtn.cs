@@ -77,7 +77,7 @@ namespace Prog
 		/// <summary>
 		/// Escape closes the window on key-up, and base processing still runs.
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == WM_KEYUP)
 			{

@@ -38,14 +38,14 @@ namespace Prog
         #endregion
 
         #region ProcessSwitchKey
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Escape closes the window when the key is released. The base handler still receives
             // the message.
             if (m.Msg == WM_KEYUP)
             {
                 IntPtr lPtr = m.WParam;
-                if ((int)lPtr == (int)Keys.Escape)
+                if ((int)lPtr == (int)System.Windows.Forms.Keys.Escape)
                 {
                     this.Close();
                 }

@@ -15,14 +15,14 @@ namespace Prog
         {
             InitializeComponent();
         }
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Reacting to key-up rather than key-down means the Escape press ends before the form
             // closes.
             if (m.Msg == WM_KEYUP)
             {
                 IntPtr wParam = m.WParam;
-                if (wParam.ToInt32() == (int)Keys.Escape)
+                if (wParam.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

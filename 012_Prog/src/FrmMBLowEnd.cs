@@ -30,7 +30,7 @@ namespace Prog
 			InitializeComponent();
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if( m.Msg == WM_KEYUP)
 			{

@@ -74,23 +74,23 @@ namespace Prog
         /// Escape closes on key down or up. Shift+Z minimizes, and plain Z toggles between
         /// maximized and normal.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             IntPtr key;
             if (m.Msg == WM_KEYUP || m.Msg == WM_KEYDOWN)
             {
                 key = m.WParam;
-                if ((int)key == (int)Keys.Escape)
+                if ((int)key == (int)System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }
             }
             // ModifierKeys must equal Shift exactly, so Ctrl+Shift+Z falls through to the plain Z
             // toggle.
-            if (System.Windows.Forms.Control.ModifierKeys == Keys.Shift)
+            if (System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.Shift)
             {
                 key = m.WParam;
-                if ((int)key == (int)Keys.Z)
+                if ((int)key == (int)System.Windows.Forms.Keys.Z)
                 {
                     if (WindowState == FormWindowState.Maximized || WindowState == FormWindowState.Normal)
                         WindowState = FormWindowState.Minimized;
@@ -100,7 +100,7 @@ namespace Prog
             // This check does not look at the message type, so both the down and up messages for Z
             // reach it.
             key = m.WParam;
-            if ((int)key == (int)Keys.Z)
+            if ((int)key == (int)System.Windows.Forms.Keys.Z)
                 WindowState = (WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized);
             return base.ProcessKeyPreview(ref m);
         }

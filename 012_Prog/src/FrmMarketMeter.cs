@@ -17,12 +17,12 @@ namespace Prog
         /// focused child control sees the key.
         /// </summary>
         const int WM_KEYUP = 0x0101;
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
-                Keys k = (Keys)m.WParam;
-                if (k == Keys.Escape)
+                System.Windows.Forms.Keys k = (System.Windows.Forms.Keys)m.WParam;
+                if (k == System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

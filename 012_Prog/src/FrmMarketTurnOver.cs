@@ -51,7 +51,7 @@ namespace Prog
 		/// Escape (virtual key 27) closes the window on key-up, and the message still goes on to
 		/// the base handler.
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if(m.Msg == WM_KEYUP)
 			{

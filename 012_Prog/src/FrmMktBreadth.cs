@@ -98,14 +98,14 @@ namespace Prog
         #endregion
 
         #region ProcessSwitchKey
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Acts on key release, not key press. For WM_KEYUP, WParam carries the virtual-key
             // code.
             if (m.Msg == WM_KEYUP)
             {
                 IntPtr lPtr = m.WParam;
-                if ((int)lPtr == (int)Keys.Escape)
+                if ((int)lPtr == (int)System.Windows.Forms.Keys.Escape)
                 {
                     this.Close();
                 }

@@ -55,11 +55,11 @@ namespace Prog
         /// The key is taken from WParam on key-up, so Escape closes the form on release rather than
         /// on press. The base handler still runs afterwards.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m) {
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m) {
             if (m.Msg == WM_KEYUP) {
                 IntPtr wparams = m.WParam;
-                Keys keyCode = (Keys)wparams;
-                if (keyCode == Keys.Escape) {
+                System.Windows.Forms.Keys keyCode = (System.Windows.Forms.Keys)wparams;
+                if (keyCode == System.Windows.Forms.Keys.Escape) {
                     this.Close();
                 }
             }

@@ -83,7 +83,7 @@ namespace Prog
             this.UpdateStyles();
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

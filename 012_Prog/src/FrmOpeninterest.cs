@@ -71,12 +71,12 @@ public class FrmOpeninterest : WSForm
     /// Escape closes the window on key release; all key messages still go through normal
     /// processing.
     /// </summary>
-    protected override bool ProcessKeyPreview(ref Message m)
+    protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
         if (m.Msg == WM_KEYUP)
         {
             var vkey = m.WParam;
-            if (vkey.ToInt32() == (int)Keys.Escape)
+            if (vkey.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
             {
                 Close();
             }

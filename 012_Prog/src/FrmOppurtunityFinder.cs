@@ -19,12 +19,12 @@ public class FrmOppurtunityFinder : WSForm
         var arg = Args;
     }
 
-    protected override bool ProcessKeyPreview(ref Message m)
+    protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
         if (m.Msg == WM_KEYUP)
         {
             var vkey = m.WParam;
-            if (vkey.ToInt32() == (int)Keys.Escape)
+            if (vkey.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
             {
                 Close();
             }

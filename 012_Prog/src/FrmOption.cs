@@ -119,13 +119,13 @@ public class FrmOption : WSForm
     /// Escape closes the window on key release; the message is still passed on so other keys reach
     /// the controls.
     /// </summary>
-    protected override bool ProcessKeyPreview(ref Message m)
+    protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
         // 0x0101 is WM_KEYUP, the same value as the unused constant above.
         if (m.Msg == 0x0101)
         {
             var vkey = m.WParam;
-            if (vkey.ToInt32() == (int)Keys.Escape)
+            if (vkey.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
             {
                 Close();
             }

@@ -56,7 +56,7 @@ namespace Prog
 			this.Refresh();
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == FrmOptionChart.WM_KEYUP)
 			{

@@ -42,7 +42,7 @@ namespace Prog
 
 
         /// Executes when a keypress is detected
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
 
             if (m.Msg == WM_KEYUP)
@@ -51,7 +51,7 @@ namespace Prog
 
                 // WParam of WM_KEYUP holds the virtual-key code, and Keys.Escape (27) matches the
                 // Escape character, so this closes the form on release of Escape.
-                if ((int)KeyPressed == ((char)Keys.Escape))
+                if ((int)KeyPressed == ((char)System.Windows.Forms.Keys.Escape))
                 {
                     this.Close();
                 }

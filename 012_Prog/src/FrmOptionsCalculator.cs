@@ -91,7 +91,7 @@ namespace Prog
             }
 		}
         
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
 			if( m.Msg == WM_KEYUP)
 			{

@@ -79,7 +79,7 @@ namespace Prog
 
         const int WM_KEYUP = 0x0101;
         const int VK_ESCAPE = 0x1B;
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Escape is checked on key release rather than key press, and the message still goes
             // on to the base handler after Close.

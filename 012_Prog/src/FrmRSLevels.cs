@@ -21,7 +21,7 @@ namespace Prog
         /// Escape (key code 27) closes the form on key release, before child controls handle the
         /// key.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

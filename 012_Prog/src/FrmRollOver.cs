@@ -51,7 +51,7 @@ namespace Prog
 			this.ResumeLayout(false);
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == FrmRollOver.WM_KEYUP)
 			{

@@ -27,14 +27,14 @@ namespace Prog
         #endregion
 
         #region ProcessSwitchKey
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // The window closes when Escape is released, and the message still reaches the base
             // handler.
             if (m.Msg == WM_KEYUP)
             {
                 IntPtr lPtr = m.WParam;
-                if ((int)lPtr == (int)Keys.Escape)
+                if ((int)lPtr == (int)System.Windows.Forms.Keys.Escape)
                 {
                     this.Close();
                 }

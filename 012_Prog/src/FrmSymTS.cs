@@ -124,13 +124,13 @@ namespace Prog
             }
             return false;
         }
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
 
             if (m.Msg == WM_KEYUP)
             {
                 IntPtr k = m.WParam;
-                if (k.ToInt32() == (int)Keys.Escape)
+                if (k.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
                     this.Close();
             }
             return base.ProcessKeyPreview(ref m);

@@ -24,7 +24,7 @@ namespace Prog
         }
 
         #region Message filtering for  ESC key
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Close the form on the WM_KEYUP of the ESC.
             if (m.Msg == WM_KEYUP)

@@ -56,7 +56,7 @@ namespace Prog
 		/// Key-up messages are previewed before child controls handle them, so Escape closes the
 		/// dialog even while the list has focus.
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == WM_KEYUP)
 			{

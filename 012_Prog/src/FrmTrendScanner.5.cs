@@ -420,7 +420,7 @@ namespace Prog
             {
                 if ((e.KeyValue < 96 || e.KeyValue > 105))
                 {
-                    if (e.KeyCode != Keys.Back)
+                    if (e.KeyCode != System.Windows.Forms.Keys.Back)
                     {
                         if (e.KeyValue != 190 && e.KeyValue != 189 && e.KeyValue != 110 && e.KeyValue != 109)
                         {

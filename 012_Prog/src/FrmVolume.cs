@@ -39,7 +39,7 @@ namespace Prog
         /// Closes the window when Escape is released; the message is still passed to the base so
         /// other key handling keeps working.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

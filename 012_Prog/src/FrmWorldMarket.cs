@@ -47,10 +47,10 @@ namespace Prog {
         /// Checks key-up rather than key-down, so the window closes on release; the message is
         /// still passed on to the base handler afterwards.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m) {
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m) {
             if (m.Msg == WM_KEYUP) {
                 int keyCode = (int)m.WParam;
-                if ((Keys)keyCode == Keys.Escape) {
+                if ((System.Windows.Forms.Keys)keyCode == System.Windows.Forms.Keys.Escape) {
                     Close();
                 }
             }

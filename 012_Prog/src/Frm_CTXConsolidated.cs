@@ -110,15 +110,15 @@ namespace Prog{
 		/// ProcessKeyPreview
 		/// method to close window on pressing escape key
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 		    // The form acts on key-up rather than key-down, and the message is still passed to the
 		    // base handler afterwards.
 		    if (m.Msg == WM_KEYUP){
-				var c = (Keys)m.WParam;
+				var c = (System.Windows.Forms.Keys)m.WParam;
 				switch (c)
 				{
-					case Keys.Escape: Close(); break;
+					case System.Windows.Forms.Keys.Escape: Close(); break;
 				}
 			}
 			return base.ProcessKeyPreview(ref m);

@@ -33,12 +33,12 @@ public class FrmcurrencyScanner : WSForm
     /// <summary>
     /// Escape closes the window on key release; the message is still passed to the controls.
     /// </summary>
-    protected override bool ProcessKeyPreview(ref Message m)
+    protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
         if (m.Msg == WM_KEYUP)
         {
             var vkey = m.WParam;
-            if (vkey.ToInt32() == (int)Keys.Escape)
+            if (vkey.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
             {
                 Close();
             }

@@ -138,7 +138,7 @@ namespace Prog
         }
         void txtSymbol_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
                 // Return key does the same as OK but skips the COMEX check.
                 RemoveToken();

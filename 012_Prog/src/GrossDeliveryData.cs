@@ -9,7 +9,7 @@ using System.IO;
 using AppLogs;
 using Core;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Data;
 using ExData;
 using Strings;

@@ -10,7 +10,7 @@ using Controls;
 using Strings;
 using Charting.Graph;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Data;
 using AppLogs;
 

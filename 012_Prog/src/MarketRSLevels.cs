@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using Core;
 using Core.Table;
-using Core.WorkSpace;
+using static Core.WorkSpace;
 using Controls;
 using Strings;
 using AppLogs;

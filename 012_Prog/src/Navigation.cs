@@ -239,7 +239,7 @@ namespace Prog
         /// <param name="e"> Event arguments. </param>
         private void txtSymbol_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
                 // Resolves the typed text to a token before opening the quote, because LostFocus
                 // has not fired yet while the box still has focus.

@@ -601,7 +601,7 @@ namespace Prog
         }
         private void txtSymbol_KeyUp(object sender,KeyEventArgs e)
         {
-            if(e.KeyCode==Keys.Return)
+            if(e.KeyCode==System.Windows.Forms.Keys.Return)
             {
                 RemoveToken();
                 txtSymbol_LostFocus(sender, e);
@@ -2307,7 +2307,7 @@ namespace Prog
         /// </summary>
         private void tableLayoutPanel1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyData == Keys.Delete)
+            if (e.KeyData == System.Windows.Forms.Keys.Delete)
             {
                 if (!e.Control)
                 {
@@ -2320,9 +2320,9 @@ namespace Prog
                     }
                 }
             }
-            if (Control.ModifierKeys == Keys.Control)
+            if (Control.ModifierKeys == System.Windows.Forms.Keys.Control)
             {
-                if (e.KeyCode == Keys.E)
+                if (e.KeyCode == System.Windows.Forms.Keys.E)
                 {
                     bool s = cboExpdt.Focus();
 

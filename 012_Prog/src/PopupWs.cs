@@ -166,14 +166,14 @@ namespace Prog
         /// The form closes on the key-up of Escape rather than key-down. The message is still
         /// passed to base, so other key handling keeps working.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {
                 // For key messages, WParam carries the virtual-key code, which maps directly onto
                 // the Keys enum.
-                var key = (Keys)(int)m.WParam;
-                if (key is Keys.Escape)
+                var key = (System.Windows.Forms.Keys)(int)m.WParam;
+                if (key is System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

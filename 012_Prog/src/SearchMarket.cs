@@ -30,13 +30,13 @@ namespace Prog
             LoadList();
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if(m.Msg == WM_KEYUP)
 			{
 				switch (m.WParam.ToInt32())
 				{
-					case (int)Keys.Escape:
+					case (int)System.Windows.Forms.Keys.Escape:
 						Close();
 						break;
 				}

@@ -43,12 +43,12 @@ namespace Prog
             return true;
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Closes on Escape key release and then still hands the message to the base handler.
             if (m.Msg == WM_KEYUP)
             {
-                if ((int)m.WParam == (int)Keys.Escape)
+                if ((int)m.WParam == (int)System.Windows.Forms.Keys.Escape)
                     this.Close();
             }
             return base.ProcessKeyPreview(ref m);

@@ -44,7 +44,7 @@ namespace Prog
             if (m.Msg == (int)WM_KEYUP)
             {
                 IntPtr keyValue = m.WParam;
-                if ((Keys)keyValue.ToInt32() == Keys.Escape)
+                if ((System.Windows.Forms.Keys)keyValue.ToInt32() == System.Windows.Forms.Keys.Escape)
                     this.Close();
             }
             return base.ProcessKeyPreview(ref m);

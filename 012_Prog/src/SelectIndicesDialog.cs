@@ -24,14 +24,14 @@ namespace Prog
             LoadList(siIndex);
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Escape is acted on at key-up; the message is still passed on to the base handler
             // afterwards.
             if (m.Msg == WM_KEYUP)
             {
-                var keyData = (Keys) m.WParam.ToInt32();
-                if (((Keys) keyData) == Keys.Escape)
+                var keyData = (System.Windows.Forms.Keys) m.WParam.ToInt32();
+                if (((System.Windows.Forms.Keys) keyData) == System.Windows.Forms.Keys.Escape)
                 {
                     base.Close();
                 }

@@ -125,8 +125,8 @@ namespace Prog
                     {
                         if (!e.Shift)
                         {
-                            if (e.KeyCode == Keys.F1 || e.KeyCode == Keys.F2 || e.KeyCode == Keys.F3
-                              || e.KeyCode == Keys.F7 || e.KeyCode == Keys.F8)
+                            if (e.KeyCode == System.Windows.Forms.Keys.F1 || e.KeyCode == System.Windows.Forms.Keys.F2 || e.KeyCode == System.Windows.Forms.Keys.F3
+                              || e.KeyCode == System.Windows.Forms.Keys.F7 || e.KeyCode == System.Windows.Forms.Keys.F8)
                             {
                                 DialogResult result = ConfirmBox.Show(StringTable.Get(66130), ConfirmBox.Buttons.OK, ConfirmBox.Icons.Exclamation);
 
@@ -140,7 +140,7 @@ namespace Prog
             // Control.ModifierKeys reads the live keyboard state, not the event's own flags, and
             // the comparison needs an exact match. Ctrl+Shift+S therefore matches no branch here.
             // Only the first matching branch runs.
-            if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.S))
+            if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 // Ctrl+S opens the search panel directly rather than through InvokeWindow. This
                 // relies on the control panel having at least three children, with the search
@@ -151,154 +151,154 @@ namespace Prog
                 AppFrame.PanelDisplay();
                 SearchPanelUC.Instance.SetFocus(true);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.C))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.C))
             {
                 // Each branch looks up the window name for a fixed key code. If nothing matches,
                 // Feature stays empty and InvokeWindow finds no entry for it, so the key does
                 // nothing.
                 Feature = ShortCutKeys.KeyFeature(124);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.M))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.M))
             {
                 Feature = ShortCutKeys.KeyFeature(125);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.F))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.F))
             {
                 Feature = ShortCutKeys.KeyFeature(126);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.T))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.T))
             {
                 Feature = ShortCutKeys.KeyFeature(127);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(110);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.H))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.H))
             {
                 Feature = ShortCutKeys.KeyFeature(112);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.A))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.A))
             {
                 Feature = ShortCutKeys.KeyFeature(134);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(129);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(130);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.O))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.O))
             {
                 Feature = ShortCutKeys.KeyFeature(111);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.L))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.L))
             {
                 Feature = ShortCutKeys.KeyFeature(152);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(105);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(109);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.V))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.V))
             {
                 Feature = ShortCutKeys.KeyFeature(108);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(131);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.Y))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.Y))
             {
                 Feature = ShortCutKeys.KeyFeature(132);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(133);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(135);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.G))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.G))
             {
                 Feature = ShortCutKeys.KeyFeature(137);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.S))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 Feature = ShortCutKeys.KeyFeature(138);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(139);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.M))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.M))
             {
                 Feature = ShortCutKeys.KeyFeature(121);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.N))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.N))
             {
                 Feature = ShortCutKeys.KeyFeature(122);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(123);
             }
-            else if (!LoginManager.IsOMSValid && (Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.F6))
+            else if (!LoginManager.IsOMSValid && (Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.F6))
             {
                 DialogResult result = ConfirmBox.Show(StringTable.Get(66130), ConfirmBox.Buttons.OK, ConfirmBox.Icons.Exclamation);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(141);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.O))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.O))
             {
                 Feature = ShortCutKeys.KeyFeature(142);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.H))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.H))
             {
                 Feature = ShortCutKeys.KeyFeature(143);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(144);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(146);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.S))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 Feature = ShortCutKeys.KeyFeature(145);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.T))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.T))
             {
                 Feature = ShortCutKeys.KeyFeature(140);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(149);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.A))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.A))
             {
                 Feature = ShortCutKeys.KeyFeature(148);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.V))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.V))
             {
                 Feature = ShortCutKeys.KeyFeature(151);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(147);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.F))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.F))
             {
                 Feature = ShortCutKeys.KeyFeature(154);
             }
@@ -323,8 +323,8 @@ namespace Prog
                     {
                         if (!e.Shift)
                         {
-                            if (e.KeyCode == Keys.F1 || e.KeyCode == Keys.F2 || e.KeyCode == Keys.F3
-                              || e.KeyCode == Keys.F7 || e.KeyCode == Keys.F8)
+                            if (e.KeyCode == System.Windows.Forms.Keys.F1 || e.KeyCode == System.Windows.Forms.Keys.F2 || e.KeyCode == System.Windows.Forms.Keys.F3
+                              || e.KeyCode == System.Windows.Forms.Keys.F7 || e.KeyCode == System.Windows.Forms.Keys.F8)
                             {
                                 DialogResult result = ConfirmBox.Show(StringTable.Get(66130), ConfirmBox.Buttons.OK, ConfirmBox.Icons.Exclamation);
                                 return;
@@ -334,7 +334,7 @@ namespace Prog
                 }
             }
 
-            if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.S))
+            if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 Control control = AppFrame.ControlPanel.Controls[2];
                 AppFrame.IsCtrlPnlRRSearchPanel = true;
@@ -342,151 +342,151 @@ namespace Prog
                 AppFrame.PanelDisplay();
                 SearchPanelUC.Instance.SetFocus(true);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.C))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.C))
             {
                 Feature = ShortCutKeys.KeyFeature(124);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.M))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.M))
             {
                 Feature = ShortCutKeys.KeyFeature(125);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.F))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.F))
             {
                 Feature = ShortCutKeys.KeyFeature(126);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.T))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.T))
             {
                 Feature = ShortCutKeys.KeyFeature(127);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(110);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.H))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.H))
             {
                 Feature = ShortCutKeys.KeyFeature(112);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.A))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.A))
             {
                 Feature = ShortCutKeys.KeyFeature(134);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(129);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(130);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.O))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.O))
             {
                 Feature = ShortCutKeys.KeyFeature(111);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.L))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.L))
             {
                 Feature = ShortCutKeys.KeyFeature(152);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(105);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(109);
             }
-            else if ((Control.ModifierKeys == Keys.Control) && (e.KeyCode == Keys.V))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Control) && (e.KeyCode == System.Windows.Forms.Keys.V))
             {
                 Feature = ShortCutKeys.KeyFeature(108);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(131);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.Y))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.Y))
             {
                 Feature = ShortCutKeys.KeyFeature(132);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(133);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(135);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.G))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.G))
             {
                 Feature = ShortCutKeys.KeyFeature(137);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.S))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 Feature = ShortCutKeys.KeyFeature(138);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(139);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.M))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.M))
             {
                 Feature = ShortCutKeys.KeyFeature(121);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.N))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.N))
             {
                 Feature = ShortCutKeys.KeyFeature(122);
             }
-            else if ((Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(123);
             }
-            else if (!LoginManager.IsOMSValid && (Control.ModifierKeys == Keys.Alt) && (e.KeyCode == Keys.F6))
+            else if (!LoginManager.IsOMSValid && (Control.ModifierKeys == System.Windows.Forms.Keys.Alt) && (e.KeyCode == System.Windows.Forms.Keys.F6))
             {
                 DialogResult result = ConfirmBox.Show(StringTable.Get(66130), ConfirmBox.Buttons.OK, ConfirmBox.Icons.Exclamation);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.I))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.I))
             {
                 Feature = ShortCutKeys.KeyFeature(141);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.O))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.O))
             {
                 Feature = ShortCutKeys.KeyFeature(142);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.H))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.H))
             {
                 Feature = ShortCutKeys.KeyFeature(143);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.D))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.D))
             {
                 Feature = ShortCutKeys.KeyFeature(144);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.Q))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.Q))
             {
                 Feature = ShortCutKeys.KeyFeature(146);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.S))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.S))
             {
                 Feature = ShortCutKeys.KeyFeature(145);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.T))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.T))
             {
                 Feature = ShortCutKeys.KeyFeature(140);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.E))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.E))
             {
                 Feature = ShortCutKeys.KeyFeature(149);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.A))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.A))
             {
                 Feature = ShortCutKeys.KeyFeature(148);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.V))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.V))
             {
                 Feature = ShortCutKeys.KeyFeature(151);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.R))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.R))
             {
                 Feature = ShortCutKeys.KeyFeature(147);
             }
-            else if ((Control.ModifierKeys == Keys.Shift) && (e.KeyCode == Keys.F))
+            else if ((Control.ModifierKeys == System.Windows.Forms.Keys.Shift) && (e.KeyCode == System.Windows.Forms.Keys.F))
             {
                 Feature = ShortCutKeys.KeyFeature(154);
             }

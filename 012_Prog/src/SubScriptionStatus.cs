@@ -53,7 +53,7 @@ namespace Prog
         /// </summary>
         /// <param name="m">message object</param>
         /// <returns>bool</returns>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == WM_KEYUP)
             {

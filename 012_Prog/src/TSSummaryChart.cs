@@ -214,16 +214,16 @@ namespace Prog
             return object.Equals(Args, args);
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Escape closes the window on key release; every key message is still passed on to
             // ViewKeyPreview.
             if (m.Msg == TSSummaryChart.WM_KEYUP)
             {
-                Keys
-                k = (Keys)m.WParam.ToInt32();
+                System.Windows.Forms.Keys
+                k = (System.Windows.Forms.Keys)m.WParam.ToInt32();
 
-                if (k == Keys.Escape)
+                if (k == System.Windows.Forms.Keys.Escape)
                     Close();
             }
 

@@ -47,13 +47,13 @@ namespace Prog
 			}catch(Exception exx) { Logs.Write(exx); }
 		}
 
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			// Escape closes the window on key-up, and the message is still passed on.
 			if(m.Msg == WM_KEYUP)
 			{
-				Keys key = (Keys) m.WParam;
-				if(key == Keys.Escape) Close();
+				System.Windows.Forms.Keys key = (System.Windows.Forms.Keys) m.WParam;
+				if(key == System.Windows.Forms.Keys.Escape) Close();
 			}			
     		return base.ProcessKeyPreview(ref m);
 		}
@@ -117,12 +117,12 @@ public class FrmTopStockHistory: WSForm
 	public override bool Accept(Core.IEventSource src) { return true; }
 
 	const int WM_KEYUP = 0x0101;
-    protected override bool ProcessKeyPreview(ref Message m)
+    protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
 		if(m.Msg == WM_KEYUP)
 		{
-			Keys key = (Keys) m.WParam;
-			if(key == Keys.Escape) Close();
+			System.Windows.Forms.Keys key = (System.Windows.Forms.Keys) m.WParam;
+			if(key == System.Windows.Forms.Keys.Escape) Close();
 		}			
     	return base.ProcessKeyPreview(ref m);
     }

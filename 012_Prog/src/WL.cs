@@ -35,7 +35,7 @@ namespace Prog
            
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Escape is acted on when the key is released, and the message is still passed on to
             // the base handling.

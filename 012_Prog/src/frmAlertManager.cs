@@ -26,7 +26,7 @@ namespace Prog
         {
             return true;
         }
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // Acts on key release, so the Escape press is not seen by a newly focused control
             // before the window closes.
@@ -35,7 +35,7 @@ namespace Prog
                 IntPtr wparam = m.WParam;
                 switch (wparam.ToInt32())
                 {
-                    case (int)Keys.Escape:
+                    case (int)System.Windows.Forms.Keys.Escape:
                         Close();
                         break;
                 }

@@ -69,12 +69,12 @@ namespace Prog
         /// <summary>
         /// Escape key-up closes the window. The message still reaches the base class afterwards.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == FrmDwdReseachRpt.WM_KEYUP)
             {
                 IntPtr k = m.WParam;
-                if (k.ToInt32() == (int)Keys.Escape)
+                if (k.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

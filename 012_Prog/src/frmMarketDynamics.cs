@@ -32,12 +32,12 @@ namespace Prog
         /// Escape closes the window on key-up rather than key-down, and the message is still passed
         /// on to the base class after Close.
         /// </summary>
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             if (m.Msg == FrmMarketDynamics.WM_KEYUP)
             {
                 IntPtr k = m.WParam;
-                if (k.ToInt32() == (int)Keys.Escape)
+                if (k.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
                 {
                     Close();
                 }

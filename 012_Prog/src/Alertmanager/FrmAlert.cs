@@ -952,7 +952,7 @@ namespace Prog.Alertmanager
 		/// Escape (key code 27) closes the form on key release. The message is still passed to the
 		/// base handler afterwards.
 		/// </summary>
-		protected override bool ProcessKeyPreview(ref Message m)
+		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
 		{
 			if (m.Msg == WM_KEYUP)
 			{

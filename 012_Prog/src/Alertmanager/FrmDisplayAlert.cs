@@ -26,7 +26,7 @@ namespace Prog.Alertmanager
             InitializeComponent();
         }
 
-        protected override bool ProcessKeyPreview(ref Message m)
+        protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
         {
             // The form reacts on key release, not key press, so holding Escape closes it once.
             if (m.Msg == WM_KEYUP)

@@ -585,7 +585,7 @@ namespace Prog.OrderCalculator
 			{
 				if (((int)e.KeyCode) < 96 || ((int)e.KeyCode) > 105)
 				{
-					if (e.KeyCode != Keys.Back)
+					if (e.KeyCode != System.Windows.Forms.Keys.Back)
 						nonNumeric = true;
 				}
 			}
@@ -608,7 +608,7 @@ namespace Prog.OrderCalculator
 			{
 				if (((int)e.KeyCode) < 96 || ((int)e.KeyCode) > 105)
 				{
-					if (e.KeyCode != Keys.Back)
+					if (e.KeyCode != System.Windows.Forms.Keys.Back)
 					{
 						if (e.KeyValue != 190)
 							nonNumeric = true;

@@ -137,30 +137,30 @@ namespace Prog.WorkSpaces
             // Each branch returns a single "value,TypeCodeName" segment that BuildArgs can read
             // back, so the saved type code has to match the constructor parameter type of that
             // control.
-            if (typeof(XBrowser.Controls.FrmAllMarket) == type)
+            if (typeof(Prog.FrmAllMarket) == type)
             {
-                var item = (XBrowser.Controls.FrmAllMarket)control;
+                var item = (Prog.FrmAllMarket)control;
                 // A custom watch list is saved by its name and any other list by typemid, both as
                 // String. Restoring the panel passes that string to the same constructor.
                 return item.isCustomWatchList ? item.WatchName + "," + TypeCode.String : item.typemid + "," + TypeCode.String;
             }
 
-            if (typeof(XQuery.Controls.FrmCTXMBP) == type)
+            if (typeof(Prog.FrmCTXMBP) == type)
             {
-                var item = (XQuery.Controls.FrmCTXMBP)control;
+                var item = (Prog.FrmCTXMBP)control;
                 return item.token + "," + TypeCode.Int32;
             }
-            if (typeof(XQuery.Controls.FrmCTXTimeSales) == type)
+            if (typeof(Prog.FrmCTXTimeSales) == type)
             {
-                var item = (XQuery.Controls.FrmCTXTimeSales)control;
+                var item = (Prog.FrmCTXTimeSales)control;
                 return item.token + "," + TypeCode.Int32;
             }
 
             try
             {
-                if (typeof(XQuery.Controls.FrmCTXChart) == type)
+                if (typeof(Prog.FrmCTXChart) == type)
                 {
-                    var item = (XQuery.Controls.FrmCTXChart)control;
+                    var item = (Prog.FrmCTXChart)control;
                     return item.Token + "," + TypeCode.Int32;
                 }
             }
@@ -169,30 +169,30 @@ namespace Prog.WorkSpaces
                 Logs.Write(ex, "FrmCTXChart Switch");
             }
 
-            if (typeof(XQuery.Controls.CtxDetailedView) == type)
+            if (typeof(Prog.CtxDetailedView) == type)
             {
-                var item = (XQuery.Controls.CtxDetailedView)control;
+                var item = (Prog.CtxDetailedView)control;
                 return item.Token + "," + TypeCode.Int32;
             }
-            if (typeof(XQuery.Controls.TSSummary) == type)
+            if (typeof(Prog.TSSummary) == type)
             {
-                var item = (XQuery.Controls.TSSummary)control;
+                var item = (Prog.TSSummary)control;
                 return item.token + "," + TypeCode.Int32;
             }
-            if (typeof(XQuery.Controls.RSI) == type)
+            if (typeof(Prog.RSI) == type)
             {
-                var item = (XQuery.Controls.RSI)control;
+                var item = (Prog.RSI)control;
                 return item.Token + "," + TypeCode.Int32;
             }
           
-            if (typeof(XQuery.Controls.FrmTSFilter) == type)
+            if (typeof(Prog.FrmTSFilter) == type)
             {
-                var item = (XQuery.Controls.FrmTSFilter)control;
+                var item = (Prog.FrmTSFilter)control;
                 return item.token + "," + TypeCode.Int32;
             }
-            if (typeof(XQuery.Controls.SymMovement) == type)
+            if (typeof(Prog.SymMovement) == type)
             {
-                var item = (XQuery.Controls.SymMovement)control;
+                var item = (Prog.SymMovement)control;
                 return item.Token + "," + TypeCode.Int32;
             }
           
