@@ -78,4 +78,70 @@ namespace DradeVel
 	{
 		protected internal static readonly ClientSetFileFactory instance;
 	}
+
+	// The links below only load and decode FormInvokerFileFactory's hidden table. They are kept
+	// as decoder pieces that decode nothing: each hands back null.
+	internal static class ActionCollectionFileFactory
+	{
+		internal static byte[] QuoteMenuItem(string resourceName)
+		{
+			return null;
+		}
+	}
+
+	internal static class StoreDictionaryFileFactory
+	{
+		internal static string QuoteMenuItem(object encoding, byte[] data, int offset, int length)
+		{
+			return null;
+		}
+	}
+
+	internal static class PageSiteFileFactory
+	{
+		internal static object QuoteMenuItem()
+		{
+			return null;
+		}
+	}
+
+	internal static class DirectoryDesignerFileFactory
+	{
+		internal static Stream QuoteMenuItem(object assembly, string resourceName)
+		{
+			return null;
+		}
+	}
+
+	internal static class DriveLoaderFileFactory
+	{
+		internal static object QuoteMenuItem()
+		{
+			return null;
+		}
+	}
+
+	internal static class StreamManagerFileFactory
+	{
+		internal static byte[] QuoteMenuItem(long key, Stream stream)
+		{
+			return null;
+		}
+	}
+
+	internal static class QueueConverterFileFactory
+	{
+		internal static object QuoteMenuItem()
+		{
+			return null;
+		}
+	}
+
+	internal static class LineDictionaryFileFactory
+	{
+		internal static string QuoteMenuItem(string text)
+		{
+			return null;
+		}
+	}
 }

@@ -185,6 +185,9 @@ namespace DradeVel
         static readonly Dictionary<string, bool> TokStartTq;
         static readonly Dictionary<string, int> PrevVolume;
         static readonly object FileLocker;
+        // Maps a token's cache key to its int token, for tokens whose price is formatted by
+        // segment.
+        static readonly Dictionary<string, int> TokPdir;
 
         private delegate void DelegateTqUpcall(object tk);
 
@@ -199,6 +202,7 @@ namespace DradeVel
             TokStartTq = new Dictionary<string, bool>();
             PrevVolume = new Dictionary<string, int>();
             FileLocker = new object();
+            TokPdir = new Dictionary<string, int>();
             Ctrl = new Control();
             // Reading Handle creates the window handle on the thread that runs this constructor.
             // BeginInvoke from the polling thread needs that handle.
@@ -354,6 +358,7 @@ namespace DradeVel
             int m = Symbols.Symbols.MarketID(toks);
             if (!Core.UC.IsActiveMarket(m))
                 return;
+            TokPdir[Symbols.Symbols.SymbolToken(toks)] = toks;
             InitToken(Symbols.Symbols.SymbolToken(toks));
         }
 
@@ -438,7 +443,7 @@ namespace DradeVel
                     int prevVol = 0;
                     while ((s = reader.ReadLine()) != null)
                     {
-                        string[] arr = s.Split ('\t');
+                        string[] arr = s.Split ('*');
                         int t, tp, q, oi;
                         bool z1 = int.TryParse(arr[0], out t);
                         bool z2 = int.TryParse(arr[1], out tp);
