@@ -1,0 +1,10 @@
+namespace Controls
+{
+    /// <summary>
+    /// Names of the events auto trading listens to.
+    /// </summary>
+    internal static class EventMgrConst
+    {
+        internal const string e_UpdateActivatex2 = "e_UpdateActivatex2";
+    }
+}
