@@ -521,6 +521,9 @@ namespace Prog {
 
     internal sealed class LineTableFileFactory {
         internal static readonly LineTableFileFactory captionDisposed;
+
+        // A decoder piece of MenuItemDesignerPartitionSite's table: hands back nothing.
+        internal static System.Reflection.Assembly QuoteMenuItem() { return null; }
     }
 
     internal sealed class LineTokenFileFactory {
@@ -753,6 +756,9 @@ namespace Prog {
 
     internal sealed class MenuListFileFactory {
         internal static readonly MenuListFileFactory captionDisposed;
+
+        // A decoder piece of MenuItemDesignerPartitionSite's table: hands back nothing.
+        internal static string QuoteMenuItem(string text) { return null; }
     }
 
     internal sealed class MenuOptionsFileFactory {
