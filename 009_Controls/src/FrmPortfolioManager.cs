@@ -12,6 +12,12 @@ namespace Controls
         /// Windows message code for a released key.
         /// </summary>
         private const int WM_KEYUP = 0x101;
+        /// <summary>
+        /// The form's hidden string table, indexed by offset. Its text is not shipped: each entry
+        /// is a placeholder made of the table name and the offset.
+        /// </summary>
+        private static readonly string[] strings = System.Linq.Enumerable.ToArray(
+            System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, 2274), i => "strings." + i));
         private System.ComponentModel.IContainer components;
         private readonly SecCmenu cMenuInd = new SecCmenu();
         /// <summary>
