@@ -267,7 +267,7 @@ namespace Prog
             foreach (int t in tokens)
             {
                 double ltd;
-                double.TryParse(ImpliedVolatilityCalc.TimetoMatured(t), out ltd);
+                double.TryParse(global::Data.ImpliedVolatilityCalc.TimetoMatured(t), out ltd);
                 // Converts days to maturity into years. For example, 73 days gives 0.2. If the
                 // text does not parse, ltd is 0 and the option is priced at zero time.
                 double ltdays = ltd / 365;

@@ -257,7 +257,7 @@ namespace Prog
 
 
                 txtXPrice.Text = Symbols.Symbols.StrikePrice(token);
-                txtETime.Text = ImpliedVolatilityCalc.TimetoMatured(token);
+                txtETime.Text = global::Data.ImpliedVolatilityCalc.TimetoMatured(token);
             }
             catch (System.Exception ex)
             {

@@ -29,7 +29,7 @@ namespace Prog
         private ComboBox cbomarkets;
         private ComboBox cboIndex;
         private readonly Controls.SymCMenu _cMenuSym;
-        private readonly CompareTopStocks _cmp;
+        private readonly global::Controls.CompareTopStocks _cmp;
         private readonly List<int> _eqtok;
         private readonly List<int> _cmtok;
         private readonly List<int> _tsGChgper;
@@ -77,7 +77,7 @@ namespace Prog
             };
             _tsGChgper = new List<int>(MAX_ITEM);
             _tsLChgper = new List<int>(MAX_ITEM);
-            _cmp = new CompareTopStocks();
+            _cmp = new global::Controls.CompareTopStocks();
             _st = new Sorter();
             fu = new Controls.FunctionsUtil();
             InitializeComponent();

@@ -4,7 +4,7 @@ namespace Prog.WorkSpaces
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Charting.Graph;
+	using global::Charting.Graph;
 	using Core;
 	using Core.Graph;
 	using Prog.Widgets;
