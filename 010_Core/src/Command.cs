@@ -8,6 +8,14 @@ namespace Core
     public abstract class Command
     {
         /// <summary>
+        /// Event ids shared by the windows: theme change (the Themes id), symbol data update and
+        /// watch list activation.
+        /// </summary>
+        public const string THEME_CHANGED = Table.Themes.ThemeChanged;
+        public const string UPDATE_SYMBOL = "UpdateSym";
+        public const string WL_ACTIVE = "WL_ACTIVE";
+        public const string WL_INACTIVE = "WL_INACTIVE";
+        /// <summary>
         /// Key under which Action is registered with EventManager; Init reads it, so it must be
         /// stable by then.
         /// </summary>

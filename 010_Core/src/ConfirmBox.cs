@@ -27,6 +27,12 @@ namespace Core
 			YesNoCancel,
 			OK,
 			OKCancel,
+			// Other names callers use: Ok and OkCancel are OK and OKCancel, Yes asks yes or no,
+			// and Retry only acknowledges.
+			Ok = OK,
+			OkCancel = OKCancel,
+			Yes = YesNo,
+			Retry = OK,
 		}
 
 		/// <summary>
@@ -43,7 +49,11 @@ namespace Core
 			Exclamation = 0x30,
 			Warning = 0x30,
 			Information = 0x40,
-			Asterisk = 0x40
+			Asterisk = 0x40,
+			// Other names callers use, drawn with the matching icon.
+			Warn = 0x30,
+			Update = 0x40,
+			Tick = 0x40
 		}
 
 		#endregion Fields
@@ -88,22 +98,22 @@ namespace Core
 			switch (sicon)
 			{
 				case Icons.Question:
-					ico = Images.QuestionIcon;
+					ico = Core.Res.Images.QuestionIcon;
 					break;
 				case Icons.Warning:
-					ico = Images.WarningIcon;
+					ico = Core.Res.Images.WarningIcon;
 					break;
 				case Icons.Error:
-					ico = Images.ErrorIcon;
+					ico = Core.Res.Images.ErrorIcon;
 					break;
 				case Icons.Information:
-					ico = Images.InfoIcon;
+					ico = Core.Res.Images.InfoIcon;
 					break;
 				case Icons.None:
 					return;
 				// Any value outside the listed ones falls back to the information icon.
 				default:
-					ico = Images.InfoIcon;
+					ico = Core.Res.Images.InfoIcon;
 					break;
 			}
 

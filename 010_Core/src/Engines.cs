@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Reflection.Emit;
-using X.Pack;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using System.Net.Sockets;

@@ -18,6 +18,32 @@ namespace Core
         {
         }
         /// <summary>
+        /// Shared event ids. Raised on every key-up in a workspace window (argument: KeyEventArgs).
+        /// </summary>
+        public const string EVENT_TOKEN_WSFORM_KEY_UP = "WSFormKeyUp";
+        /// <summary>
+        /// Raised with the new last-trade date and time; the same id the portfolio window listens on.
+        /// </summary>
+        public const string TIME_UPDATE_COMMAND = "UpdateLTDateTime";
+        /// <summary>
+        /// Raised with the token of the symbol the user picked.
+        /// </summary>
+        public const string Token = "SymbolSelected";
+        /// <summary>
+        /// Raised with a token so the symbol views show that symbol.
+        /// </summary>
+        public const string SelectedSymChange = "SymbolViewChanged";
+        public const string NewsViewCommand = "NewsViewCommand";
+
+        /// <summary>
+        /// The text an event carries: its argument as a string, "" for none.
+        /// </summary>
+        public static string MessageData(object obj)
+        {
+            return obj == null ? "" : obj.ToString();
+        }
+
+        /// <summary>
         /// Maps a message id to one combined multicast delegate. It is static and unsynchronized,
         /// so it is meant for a single UI thread.
         /// </summary>

@@ -37,7 +37,7 @@ namespace Core
             // already written stay in place.
             try
             {
-                using (FileStream fs = new FileStream(strFileName, FileMode.Open))
+                using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, FileMode.Open))
                 using (BinaryReader br = new BinaryReader(fs))
                 {
                     // Reads the fields in the same order WriteFile writes them.
@@ -54,7 +54,7 @@ namespace Core
                         if (!IsPlainFileName(filename))
                             continue;
                         // FileMode.Create overwrites a same-named file already in the user folder.
-                        using (BinaryWriter bw = new BinaryWriter(new FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
+                        using (BinaryWriter bw = new BinaryWriter(new System.IO.FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
                         {
                             bw.Write(Data);
                         }
@@ -78,7 +78,7 @@ namespace Core
             string strName = "";
             try
             {
-                using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.ReadWrite))
+                using (System.IO.FileStream fs = new System.IO.FileStream(filename, FileMode.Create, FileAccess.ReadWrite))
                 using (BinaryWriter bw = new BinaryWriter(fs))
                 {
                     bw.Write(datafilenames.Length);

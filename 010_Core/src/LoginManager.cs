@@ -48,6 +48,8 @@ namespace Core
         private static string _chgPerLow2 = "__App";
 
         private static string _pubIp = "";
+        // The key of the market-status encryption; the code keeps it hidden, so a placeholder.
+        internal const string keyValue = "LoginManager.keyValue";
         
             public static string DataserverIp = "CxInt";
         
@@ -620,7 +622,7 @@ namespace Core
             }
 
             string localPath = Path.Combine(HdatePath, "TemplateStack");
-            FileStream fs = File.Open(localPath, FileMode.Create, FileAccess.Write);
+            System.IO.FileStream fs = File.Open(localPath, FileMode.Create, FileAccess.Write);
             if (fs != null)
             {
                 try
@@ -740,7 +742,7 @@ namespace Core
             string localPath = Path.Combine(HdatePath, "TemplateStack");
             if (File.Exists(localPath))
             {
-                FileStream fs = File.Open(localPath, FileMode.Open, FileAccess.Read);
+                System.IO.FileStream fs = File.Open(localPath, FileMode.Open, FileAccess.Read);
                 if (fs != null)
                 {
                     try
@@ -864,7 +866,7 @@ namespace Core
                     return;
                 }
 
-                FileStream fs = File.Open(localPath, FileMode.Open, FileAccess.Read);
+                System.IO.FileStream fs = File.Open(localPath, FileMode.Open, FileAccess.Read);
                 try
                 {
                     WebProxy pxyServer = null;
@@ -1203,7 +1205,7 @@ namespace Core
             if (_proxy is WebProxy)
             {
                 string localPath = Path.Combine(_allUserPath, "DDAT2");
-                FileStream fs = File.Open(localPath, FileMode.Create, FileAccess.Write);
+                System.IO.FileStream fs = File.Open(localPath, FileMode.Create, FileAccess.Write);
                 try
                 {
                     try

@@ -274,6 +274,12 @@ namespace Core
 	internal sealed class RegistryManager
 	{
 		internal static readonly RegistryManager captionDisposed;
+		// The installed program's path, written with backslashes as the code splits it; the
+		// all-users data folder is two levels up (LoginManager).
+		internal static string AppProduct
+		{
+			get { return System.Windows.Forms.Application.ExecutablePath.Replace('/', '\\'); }
+		}
 	}
 
 	internal sealed class RegistryProvider

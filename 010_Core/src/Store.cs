@@ -26,7 +26,7 @@ namespace Core
 
 				if (File.Exists(fn))
 				{
-					using (FileStream fs = File.Open(fn, FileMode.Open, FileAccess.Read))
+					using (System.IO.FileStream fs = File.Open(fn, FileMode.Open, FileAccess.Read))
 					{
 						// An empty file is skipped so it loads as no settings rather than failing
 						// to deserialize.
@@ -53,7 +53,7 @@ namespace Core
 			try
 			{
 				// FileMode.Create truncates the file, so each save rewrites the whole dictionary.
-				using (FileStream fs = File.Open(fn, FileMode.Create, FileAccess.Write))
+				using (System.IO.FileStream fs = File.Open(fn, FileMode.Create, FileAccess.Write))
 				{
 					BinaryFormatter bf = new BinaryFormatter();
 
@@ -102,6 +102,14 @@ namespace Core
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Keys of the settings other parts keep here.
+		/// </summary>
+		public static class Keys
+		{
+			public const string BulkBlockDeals = "BulkBlockDeals";
+		}
 
 		sealed class StoreBinder : SerializationBinder
 		{

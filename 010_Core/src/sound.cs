@@ -42,7 +42,7 @@ namespace Core
 				return;
 			try
 			{
-				FileStream file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+				System.IO.FileStream file = new System.IO.FileStream(filePath, FileMode.Open, FileAccess.Read);
 				try
 				{
 					BinaryReader reader = new BinaryReader(file);
@@ -79,7 +79,7 @@ namespace Core
 			// Overwrites the whole file each time. The write order (version, alert, announcement)
 			// must match the read order in LoadSoundFilePath. A null path makes the Write call
 			// throw.
-			FileStream file = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+			System.IO.FileStream file = new System.IO.FileStream(filePath, FileMode.Create, FileAccess.Write);
 			try
 			{
 				BinaryWriter writer = new BinaryWriter(file);

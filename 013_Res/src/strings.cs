@@ -8,6 +8,22 @@ namespace Strings {
 	public class Strings {
 		public class kv { public string eval, aval; public kv(string e, string a) { eval = e; aval = a; } }
 		private static Hashtable ht = new Hashtable();
+		// Keys of the chart signal table.
+		public const string SmaKey = "SMA";
+		public const string MacdKey = "MACD";
+		public const string RsiKey = "RSI";
+		public const string StochasticOscKey = "StochasticOsc";
+		public const string SupertrendKey = "Supertrend";
+		public const string Empty = "";
+		// Texts of the alarm settings window and log messages, looked up by their keys.
+		public static string AlarmSettings { get { return Get(Constant.AlarmSettings); } }
+		public static string AlertTone { get { return Get("AlertTone"); } }
+		public static string AnnouncementAlert { get { return Get("AnnouncementAlert"); } }
+		public static string MarketOpenAlert { get { return Get("MarketOpenAlert"); } }
+		public static string MarketPreCloseAlert { get { return Get("MarketPreCloseAlert"); } }
+		public static string MakeSureSoundPathIsValid { get { return Get("MakeSureSoundPathIsValid"); } }
+		public static string CURRENCY_LS_ERROR { get { return Get("CURRENCY_LS_ERROR"); } }
+		public static string COMMODITY_LS_ERROR { get { return Get("COMMODITY_LS_ERROR"); } }
 		private static bool arabic = false;
 		public static bool IsArabic { get { return arabic; } set { arabic = value; } }
 		/// <summary>

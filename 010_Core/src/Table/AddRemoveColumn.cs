@@ -67,7 +67,7 @@ namespace Core.Table
 
         private void InitializeComponent()
         {
-            this.tableLayoutPanel1 = new Core.Table.CTableLayoutPanel();
+            this.tableLayoutPanel1 = new Core.CTableLayoutPanel();
             this.chkColumns = new System.Windows.Forms.CheckedListBox();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();

@@ -35,7 +35,7 @@ namespace Core.Table
             CustomizeColumn f = new CustomizeColumn();
             f.RightToLeft = Strings.Strings.IsArabic ? RightToLeft.Yes : RightToLeft.No;
             f.Text = Strings.Strings.Get("Row Colors");
-            f.Icon = Images.AppIcon;
+            f.Icon = Core.Res.Images.AppIcon;
             f.btnOK.Text = Strings.Strings.Get("OK");
             f.btnCancel.Text = Strings.Strings.Get("Cancel");
             f.lblRow1Color.BackColor = col.RowColor;

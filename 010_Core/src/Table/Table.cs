@@ -4,7 +4,6 @@ namespace Core.Table
     using System.Drawing;
     using System.Globalization;
     using System.Windows.Forms;
-    using brasaTec;
 
     public class Table
     {

@@ -461,5 +461,35 @@ namespace Core.Table
 
 
 
+        /// <summary>
+        /// Font family of the frame and status bar texts.
+        /// </summary>
+        public const string DefaultFontName = "Microsoft Sans Serif";
+
+        /// <summary>
+        /// Text colours of table cells: gains use the change-up colour, losses the change-down
+        /// colour, plain values the items colour.
+        /// </summary>
+        public static Color PositiveTextcolor { get { return changeUpColor; } }
+        public static Color NegativeTextcolor { get { return changeDownColor; } }
+        public static Color DefaultTextcolor { get { return itemscolor; } }
+        public static Color DateTimeTextcolor { get { return Color.FromArgb(0, 0, 180); } }
+        public static Color ClosingTextcolor { get { return Color.FromArgb(128, 128, 128); } }
+
+        /// <summary>
+        /// Title rows of tables: the header colours.
+        /// </summary>
+        public static Color BackColorTitle { get { return headerBackColor; } }
+        public static Color TextColorTitle { get { return headerForeColor; } }
+        public static Color TitleTextColor { get { return headerForeColor; } }
+        public static Color BackGroundColor { get { return backColor; } }
+
+        /// <summary>
+        /// The current theme's panel colour.
+        /// </summary>
+        public static Color ThemeColor()
+        {
+            return Themes.Color1;
+        }
 	}
 }

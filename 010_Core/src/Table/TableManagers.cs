@@ -15,7 +15,7 @@ namespace Core.Table
         {
             if (File.Exists(FilePath))
             {
-                FileStream stream = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
+                System.IO.FileStream stream = new System.IO.FileStream(FilePath, FileMode.Open, FileAccess.Read);
                 try
                 {
                     BinaryFormatter bin = new BinaryFormatter();
@@ -56,7 +56,7 @@ namespace Core.Table
         {
             if (!Directory.Exists(LoginManager.UserPath))
                 Directory.CreateDirectory(LoginManager.UserPath);
-            FileStream stream = new FileStream(FilePath, FileMode.Create, FileAccess.Write);
+            System.IO.FileStream stream = new System.IO.FileStream(FilePath, FileMode.Create, FileAccess.Write);
             try
             {
                 BinaryFormatter bin = new BinaryFormatter();

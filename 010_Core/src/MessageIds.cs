@@ -1,0 +1,13 @@
+namespace Core
+{
+    /// <summary>
+    /// EventManager ids.
+    /// </summary>
+    public static class MessageIds
+    {
+        /// <summary>
+        /// Asks every themed control to repaint with the current colours.
+        /// </summary>
+        public const string DoInvalidateAll = "DoInvalidateAll";
+    }
+}
