@@ -98,7 +98,7 @@ namespace Core
 
         private static string EventId(int code)
         {
-            if (Enum.IsDefined(typeof(Tuple), (short)code) && code <= short.MaxValue && code >= short.MinValue)
+            if (code >= short.MinValue && code <= short.MaxValue && Enum.IsDefined(typeof(Tuple), (short)code))
                 return Command.UPDATE_SYMBOL;
             if (code == (int)MCode.LTDateUpdate)
                 return EventManager.TIME_UPDATE_COMMAND;
