@@ -1,0 +1,279 @@
+// Stand-in for the data server and the DAD server (not the real services). It answers, on
+// 127.0.0.1 only, the requests the client makes at start and in its windows, building every
+// answer from the made-up data in data/ and the request's parameters.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Text;
+
+namespace Stubs.DataServer
+{
+	class Program
+	{
+		static Market mk;
+
+		static void Main(string[] args)
+		{
+			// The client adds :12001 to the data server's host for the scrip masters, so the main
+			// port is the plain HTTP one unless told otherwise.
+			var ports = new List<int> { 80, 12001, 8082 };
+			for (int i = 0; i + 1 < args.Length; i += 2)
+				if (args[i] == "--ports") ports = args[i + 1].Split(',').Select(int.Parse).ToList();
+			mk = new Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dataserver"));
+			var listener = new HttpListener();
+			foreach (int p in ports)
+				listener.Prefixes.Add("http://127.0.0.1:" + p + "/");
+			listener.Start();
+			Console.WriteLine("data-server stand-in on 127.0.0.1:" + string.Join(",", ports));
+			while (true)
+			{
+				HttpListenerContext ctx = listener.GetContext();
+				byte[] body;
+				try
+				{
+					body = Answer(ctx.Request);
+					if (body == null) { ctx.Response.StatusCode = 404; body = new byte[0]; }
+				}
+				catch (Exception ex)
+				{
+					ctx.Response.StatusCode = 500;
+					body = Encoding.UTF8.GetBytes(ex.Message);
+				}
+				ctx.Response.ContentLength64 = body.Length;
+				ctx.Response.OutputStream.Write(body, 0, body.Length);
+				ctx.Response.Close();
+			}
+		}
+
+		static byte[] Text(string s) { return Encoding.UTF8.GetBytes(s); }
+
+		static byte[] Answer(HttpListenerRequest req)
+		{
+			string path = req.Url.AbsolutePath;
+			string[] seg = path.Trim('/').Split('/');
+			if (req.Url.Port == 12001 && seg.Length == 1 && seg[0].EndsWith("seg.dat"))
+				return Encoding.Default.GetBytes(SegFile(int.Parse(seg[0].Substring(0, seg[0].Length - 7))));
+			if (path == "/" && req.QueryString["marketid"] != null)
+				return Text(Announcements(int.Parse(req.QueryString["marketid"]), req.QueryString["seqno"]));
+			if (path.Equals("/News/News.aspx", StringComparison.OrdinalIgnoreCase))
+				return Encoding.Unicode.GetBytes(News(req.QueryString["id"], req.QueryString["Count"], req.QueryString["RowNumber"]));
+			switch (path)
+			{
+				case "/getversions": return Text(Versions());
+				case "/getfeatures": return Text(Features());
+				case "/worldindices": return Text(WorldIndices(DateTime.Now));
+				case "/getfii": return Text(Flows("FII"));
+				case "/getdii": return Text(Flows("DII"));
+			}
+			if (seg.Length == 2 && seg[0] == "getfile")
+				return Text(SymbolFile(seg[1]));
+			if (seg.Length == 2 && seg[0] == "getca")
+				return Text("ERROR!");
+			int mid;
+			if (seg.Length >= 2 && int.TryParse(seg[0], out mid) && mk.Markets.ContainsKey(mid))
+			{
+				string name = seg[seg.Length - 1];
+				if (name == mid + "_idx.txt") return Text(IndexList(mid));
+				if (name.StartsWith(mid + "_assoc")) return Text(Association(mid, int.Parse(name.Substring((mid + "_assoc").Length, 1))));
+				if (name == mid + "holiday.txt") return Text(Holidays(mid));
+				if (seg.Length == 3 && seg[1] == "sector")
+					return Gzip(Classification(mid, name == mid + "sector.gz"));
+			}
+			return null;
+		}
+
+		static byte[] Gzip(string s)
+		{
+			var ms = new MemoryStream();
+			using (var gz = new GZipStream(ms, CompressionMode.Compress))
+			{
+				byte[] b = Encoding.UTF8.GetBytes(s);
+				gz.Write(b, 0, b.Length);
+			}
+			return ms.ToArray();
+		}
+
+		/// <summary>
+		/// One "^" block a market: a header whose second tab field is the market's name, then a
+		/// "name\tversion" line for each file the client keeps a version of.
+		/// </summary>
+		static string Versions()
+		{
+			var sb = new StringBuilder();
+			foreach (var m in mk.Markets)
+			{
+				int inst = mk.Version("instruments.txt"), idx = mk.Version("indices.txt");
+				sb.Append("^VER\t").Append(m.Value).Append('\n');
+				foreach (string k in new[] { "Scrip", "Index", "Future", "Option", "Sector" })
+					sb.Append(k).Append('\t').Append(inst).Append('\n');
+				foreach (string k in new[] { "Idx", "IdxAssocia1", "IdxAssocia2", "IdxAssocia3", "IdxAssocia4" })
+					sb.Append(k).Append('\t').Append(idx).Append('\n');
+				sb.Append("Holiday\t").Append(mk.Version("holidays.txt")).Append('\n');
+				sb.Append("LTDate\t").Append(mk.LastTradingDay(m.Key, DateTime.Today).ToString("yyyyMMdd")).Append('\n');
+			}
+			return sb.ToString();
+		}
+
+		static IEnumerable<Instrument> Of(int mid, string segments)
+		{
+			return mk.Instruments.Where(i => i.Mid == mid && segments.Contains(i.Segment));
+		}
+
+		/// <summary>The 21 "|" fields of a scrip master line.</summary>
+		static string MasterLine(Instrument i)
+		{
+			string market = mk.Markets[i.Mid];
+			int instrType = "CFOI".IndexOf(i.Segment);
+			// Cash lines carry the far date the master uses for "no expiry".
+			int expiry = i.Expiry == 0 ? 99991231 : i.Expiry;
+			return string.Join("|", new string[] {
+				market, i.Token.ToString(), i.Underlying.ToString(), i.Ticker, i.Name, market.Substring(0, 1), i.Segment,
+				i.Series, i.Strike.ToString("0.00"), i.Lot.ToString(), i.OptionType, expiry.ToString(), "N",
+				i.Segment == "C" ? "E" : "D", "100", i.Token.ToString(), i.Segment == "C" ? "EQ" : "DR",
+				instrType.ToString(), (expiry / 100 % 100).ToString(), "0.05", "1" });
+		}
+
+		static string SegFile(int mid)
+		{
+			return string.Join("\r\n", Of(mid, "CFO").Select(MasterLine)) + "\r\n";
+		}
+
+		/// <summary>
+		/// /getfile/&lt;kind&gt;&lt;mid&gt;_&lt;version&gt;: the records of that kind changed since the
+		/// client's version, "#"-separated, or ERROR! when it is up to date.
+		/// </summary>
+		static string SymbolFile(string name)
+		{
+			int us = name.LastIndexOf('_');
+			string head = name.Substring(0, us);
+			int ver = int.Parse(name.Substring(us + 1));
+			string kind = new string(head.TakeWhile(char.IsLetter).ToArray());
+			int mid = int.Parse(head.Substring(kind.Length));
+			if (!mk.Markets.ContainsKey(mid) || ver >= mk.Version("instruments.txt"))
+				return "ERROR!";
+			switch (kind)
+			{
+				case "scrip": return string.Join("#", Of(mid, "C").Select(MasterLine));
+				case "option": return string.Join("#", Of(mid, "O").Select(MasterLine));
+				case "index": return string.Join("#", Of(mid, "I").Select(MasterLine));
+				// No token has changed and none is disabled in this data.
+				case "future":
+				case "scripdel": return "ERROR!";
+			}
+			return null;
+		}
+
+		/// <summary>"~" groups: the group name, then "^name\ttoken" for each index.</summary>
+		static string IndexList(int mid)
+		{
+			return string.Join("~", mk.Indices.Where(x => x.Mid == mid).GroupBy(x => x.Group)
+				.Select(g => g.Key + "^" + string.Join("^", g.Select(x => x.Name + "\t" + x.Token))));
+		}
+
+		/// <summary>
+		/// Association n (1 futures, 2 options, 3 and 4 indices): "~" entries of name, token and
+		/// prefix; X when the group has nothing.
+		/// </summary>
+		static string Association(int mid, int n)
+		{
+			var idx = mk.Indices.Where(x => x.Mid == mid).ToList();
+			if (idx.Count == 0) return "X";
+			if (n == 1 || n == 2)
+			{
+				string seg = n == 1 ? "F" : "O";
+				var list = idx.SelectMany(x => mk.Instruments.Where(i => i.Mid == mid && i.Segment == seg && x.Constituents.Contains(i.Ticker))
+					.Select(i => x.Name + "\t" + i.Token + "\t" + i.Ticker)).Distinct().ToList();
+				return list.Count == 0 ? "X" : string.Join("~", list);
+			}
+			return string.Join("~", idx.Select(x => x.Name + "\t" + x.Token + "\tIDX_"));
+		}
+
+		static string Holidays(int mid)
+		{
+			return string.Join("\n", mk.Rows("holidays.txt", '|').Where(f => f[0] == mid.ToString()).Select(f => f[1] + "\t" + f[2]));
+		}
+
+		static string Classification(int mid, bool sector)
+		{
+			return string.Join("\n", Of(mid, "C").Select(i => i.Token + "\t" + i.Ticker + "\t" + (sector ? i.Sector : i.Industry)));
+		}
+
+		/// <summary>The feature codes the broker grants, one a line.</summary>
+		static string Features()
+		{
+			return string.Join("\n", mk.Rows("features.txt", '|').Select(f => f[0]));
+		}
+
+		/// <summary>"name,value,change,percent,time" rows, worked out for the moment asked.</summary>
+		static string WorldIndices(DateTime now)
+		{
+			var rows = new List<string>();
+			int n = 0;
+			foreach (string[] f in mk.Rows("world.txt", '|'))
+			{
+				decimal b = decimal.Parse(f[1]);
+				DateTime local = now.ToUniversalTime().AddMinutes(int.Parse(f[2]));
+				decimal prev = Market.DayClose(b, 9000 + n, local.Date.AddDays(-1));
+				decimal val = Market.PriceAt(b, 9000 + n, local);
+				decimal chg = val - prev;
+				rows.Add(string.Join(",", f[0], val.ToString("0.00"), chg.ToString("0.00"), (chg * 100 / prev).ToString("0.00"), local.ToString("HH:mm")));
+				n++;
+			}
+			return string.Join("\n", rows) + "~";
+		}
+
+		/// <summary>Tab rows: date, category, buy, sell, net, then the net in the other sign form.</summary>
+		static string Flows(string who)
+		{
+			string date = mk.LastTradingDay(1, DateTime.Today.AddDays(-1)).ToString("yyyyMMdd");
+			var rows = mk.Rows("flows.txt", '|').Where(f => f[0] == who).Select(f =>
+			{
+				decimal net = decimal.Parse(f[2]) - decimal.Parse(f[3]);
+				return string.Join("\t", date, f[1], f[2], f[3], net.ToString("0.00"), net < 0 ? "(" + (-net).ToString("0.00") + ")" : net.ToString("0.00"), who);
+			});
+			return string.Join("\n", rows) + "\n";
+		}
+
+		/// <summary>
+		/// Announcements after the client's sequence number: "^" records of 11 tab fields (market,
+		/// language, sequence, number, ticker, date, time, headline, rss flag, link, category), or
+		/// EROR when there is none.
+		/// </summary>
+		static string Announcements(int mid, string seqno)
+		{
+			int after;
+			int.TryParse(seqno, out after);
+			DateTime day = mk.LastTradingDay(mid, DateTime.Today);
+			var recs = mk.Rows("announcements.txt", '|').Where(f => f[0] == mid.ToString() && int.Parse(f[1]) > after)
+				.Select(f => string.Join("\t", f[0], "E", f[1], f[2], f[3], day.ToString("yyyyMMdd"),
+					new TimeSpan(9, 30 + int.Parse(f[1]), 0).ToString(@"hh\:mm\:ss"), f[4], "0", "", f[5])).ToList();
+			return recs.Count == 0 ? "EROR" : string.Join("^", recs);
+		}
+
+		/// <summary>
+		/// GETNEWS: items after Count, a line each of 8 tab fields (id, date, time, ticker, source,
+		/// headline, scrip code, row key); GETDETAILEDNEWS: the story of one row.
+		/// </summary>
+		static string News(string id, string count, string row)
+		{
+			DateTime day = mk.LastTradingDay(2, DateTime.Today);
+			var items = mk.Rows("news.txt", '|').ToList();
+			if (id == "GETDETAILEDNEWS")
+			{
+				var it = items.FirstOrDefault(f => RowKey(day, f[0]) == row);
+				return it == null ? "No-News" : it[4] + "\n" + it[5];
+			}
+			int after;
+			int.TryParse(count, out after);
+			var lines = items.Where(f => int.Parse(f[0]) > after).Select(f => string.Join("\t", f[0], day.ToString("yyyyMMdd"),
+				new TimeSpan(10, int.Parse(f[0]) * 5, 0).ToString(@"hh\:mm"), f[1], f[3], f[4], f[2], RowKey(day, f[0]))).ToList();
+			return lines.Count == 0 ? "No-News" : string.Join("\n", lines);
+		}
+
+		// The client asks for details with the key's first 8 characters as the news number.
+		static string RowKey(DateTime day, string id) { return day.ToString("yyyyMMdd") + id.PadLeft(4, '0'); }
+	}
+}
