@@ -7,10 +7,10 @@ namespace Controls
     public class AutoTrade
     {
         public static string wlName = "";
-        public static double Coefficient11, Coefficient12, Coefficient13;
-        public static double Coefficient21, Coefficient22;
-        public static double Coefficient31, Coefficient32, Coefficient33;
-        public static double Coefficient41, Coefficient42;
-        public static char Separator1, Separator2, Separator3, Separator4;
+        public static double c11, c12, c13;
+        public static double c21, c22;
+        public static double c31, c32, c33;
+        public static double c41, c42;
+        public static char s1, s2, s3, s4;
     }
 }
