@@ -17,7 +17,7 @@ namespace Symbols
     /// lookups read them. Lookups on sm return "" or 0 before init, but lookups on under,
     /// tickerToken, SeriesTicker and CommContractInfo do not check for null.
     /// </summary>
-    public class Symbols
+    public partial class Symbols
     {
         static DataSet ds;
         static DataTable dtScrip;
