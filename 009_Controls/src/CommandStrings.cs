@@ -5,9 +5,9 @@ namespace Controls
     /// </summary>
     internal static class CommandStrings
     {
-        internal const string Symbol_AddToWatchlistx3 = "Symbol_AddToWatchlistx3";
+        internal const string Symbol_AddToWatchlist = "Symbol_AddToWatchlist";
         internal const string Symbol_ContractInfo = "Symbol_ContractInfo";
-        internal const string Symbol_DetailQuotex2 = "Symbol_DetailQuotex2";
+        internal const string Symbol_DetailQuote = "Symbol_DetailQuote";
         internal const string Symbol_ResultSummary = "Symbol_ResultSummary";
     }
 }

@@ -5,6 +5,6 @@ namespace Controls
     /// </summary>
     internal static class EventMgrConst
     {
-        internal const string e_UpdateActivatex2 = "e_UpdateActivatex2";
+        internal const string e_UpdateActivate = "e_UpdateActivate";
     }
 }

@@ -5,10 +5,10 @@ namespace Controls
     /// </summary>
     internal static class FieldConstants
     {
-        internal const string cond1x2 = "cond1x2";
-        internal const string cond2x2 = "cond2x2";
-        internal const string l_ltpx2 = "l_ltpx2";
-        internal const string l_ltq_sx4 = "l_ltq_sx4";
-        internal const string l_per_chgx2 = "l_per_chgx2";
+        internal const string cond1 = "cond1";
+        internal const string cond2 = "cond2";
+        internal const string l_ltp = "l_ltp";
+        internal const string l_ltq_s = "l_ltq_s";
+        internal const string l_per_chg = "l_per_chg";
     }
 }

@@ -13,6 +13,10 @@ namespace Controls
         /// </summary>
         private const int WM_KEYUP = 0x101;
         /// <summary>
+        /// Amounts and percentages are shown with two decimals.
+        /// </summary>
+        private const string format2dec = "0.00";
+        /// <summary>
         /// The form's hidden string table, indexed by offset. Its text is not shipped: each entry
         /// is a placeholder made of the table name and the offset.
         /// </summary>

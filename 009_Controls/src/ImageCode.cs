@@ -5,9 +5,9 @@ namespace Controls
     /// </summary>
     internal static class ImageCode
     {
-        internal const string CLOSE_DEFAULTx2 = "CLOSE_DEFAULTx2";
-        internal const string DELETEx2 = "DELETEx2";
-        internal const string EDITx2 = "EDITx2";
-        internal const string PFALERTMGR_SETALERTx2 = "PFALERTMGR_SETALERTx2";
+        internal const string CLOSE_DEFAULT = "CLOSE_DEFAULT";
+        internal const string DELETE = "DELETE";
+        internal const string EDIT = "EDIT";
+        internal const string PFALERTMGR_SETALERT = "PFALERTMGR_SETALERT";
     }
 }

@@ -5,9 +5,9 @@ namespace Controls
     /// </summary>
     internal static class StringCode
     {
-        internal const string PFALERT_MGR_DELETEx2 = "PFALERT_MGR_DELETEx2";
-        internal const string PFALERT_MGR_EDITx2 = "PFALERT_MGR_EDITx2";
-        internal const string PFALERT_MGR_PURGEx2 = "PFALERT_MGR_PURGEx2";
-        internal const string PFALERT_MGR_SETALERTx2 = "PFALERT_MGR_SETALERTx2";
+        internal const string PFALERT_MGR_DELETE = "PFALERT_MGR_DELETE";
+        internal const string PFALERT_MGR_EDIT = "PFALERT_MGR_EDIT";
+        internal const string PFALERT_MGR_PURGE = "PFALERT_MGR_PURGE";
+        internal const string PFALERT_MGR_SETALERT = "PFALERT_MGR_SETALERT";
     }
 }
