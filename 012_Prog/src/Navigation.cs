@@ -7,11 +7,7 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using Core;
-using Core.MainFrame;
-using Core.Data;
 using Core.Table;
-using Core.Chart;
-using Core.Utilities;
 
 using Controls;
 using Symbols;
@@ -20,12 +16,7 @@ using Strings;
 using Images;
 
 using SDlg;
-using X.Infrastructure.Data;
-using MktHistory;
-using AnalysisReport;
 
-using BDHNSE;
-using X.Data;
 #endregion
 
 namespace Prog

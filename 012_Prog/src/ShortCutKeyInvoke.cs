@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Core;
-using Charting.CUImg;
 using Charting.ChartData;
 using DradeVel;
 using Data;
@@ -9,11 +8,7 @@ using System.Windows.Forms;
 using Charting.Graph;
 using WelroZo;
 using AppLogs;
-using VALRIVIA.Utils;
 using Controls;
-using VALRIVIA.Pack;
-using DDEServer;
-using TradeCharting;
 
 namespace Prog
 {

@@ -8,7 +8,6 @@ using System.Timers;
 using System.Xml.Serialization;
 using Core;
 using AppLogs;
-using Control.Popups;
 using Data;
 
 #endregion

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using Core;
 using Charting.Graph;
-using Prog.ExChart;
 
 using AppLogs;
-using TokenFunctionality;
 
 
 namespace Prog.WorkSpaces

@@ -2,8 +2,6 @@ namespace Prog.WorkSpaces
 {
     using AppLogs;
     using Core;
-    using Prog.Define;
-    using Prog.Models;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -6,10 +6,6 @@ namespace Prog.WorkSpaces
 	using System.Windows.Forms;
 	using global::Charting.Graph;
 	using Core;
-	using Core.Graph;
-	using Prog.Widgets;
-	using Prog.TechnicalIndicators;
-	using Core.Problem;
 
 	public class ScanTradesWithCharts : UserControl
 	{

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Core;
-using Prog.Workspaceloader;
 using Prog.WorkSpaces;
 using AppLogs;
 

@@ -3,11 +3,8 @@ using System.Windows.Forms;
 
 using Core;
 using Charting.Graph;
-using Prog.ExChart;
 using AppLogs;
 using Symbols;
-using TokenFunctionality;
-using Prog.SymGauge;
 using Prog.SymbolMeter;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Core;
 using Core.Res;
-using Prog.Strings;
 namespace Prog.WorkSpaces
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using Core;
-using Core.WorkSpaces;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,10 +5,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml;
 using Core;
-using Core.Forms;
 using Core.Table;
 using Strings;
-using Core.WorkSpaces;
 using AppLogs;
 
 namespace Prog.WorkSpaces {
