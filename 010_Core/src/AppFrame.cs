@@ -7,6 +7,7 @@ using Core.Res;
 namespace Core
 {
     using Core.Table;
+    using Core.Properties;
     using static Core.Constants;
 
     public class AppFrame

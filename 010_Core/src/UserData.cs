@@ -11,6 +11,14 @@ namespace Core
 {
     public class UserData
     {
+        /// <summary>
+        /// Names of the user data sets a save request (Sys.SaveUser) can name.
+        /// </summary>
+        public const string OppIds = "OppIds";
+        public const string Deals = "Deals";
+        public const string Alerts = "Alerts";
+        public const string WatchLists = "WatchLists";
+
         private static readonly string Url = "http://" + LoginManager.DataServerIP + "/ClientSaveFile";
         private static readonly string Foldername = Core.Res.Strings.Get("Foldername");
         private static string _downloadfn = LoginManager.UserName;

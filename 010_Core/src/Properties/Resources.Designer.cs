@@ -46,5 +46,60 @@ namespace Core.Properties {
                 resourceCulture = value;
             }
         }
+    
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Trading Board.
+        /// </summary>
+        internal static string BASE_TradingBoard {
+            get {
+                return ResourceManager.GetString("BASE_TradingBoard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to - Orders.
+        /// </summary>
+        internal static string Order_TradingBoard_Title {
+            get {
+                return ResourceManager.GetString("Order_TradingBoard_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Ready.
+        /// </summary>
+        internal static string BASE_Status {
+            get {
+                return ResourceManager.GetString("BASE_Status", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Client:.
+        /// </summary>
+        internal static string BASE_Client {
+            get {
+                return ResourceManager.GetString("BASE_Client", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connected.
+        /// </summary>
+        internal static string BASE_Connected {
+            get {
+                return ResourceManager.GetString("BASE_Connected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ExchangeStatus.
+        /// </summary>
+        internal static string BASE_panelsts {
+            get {
+                return ResourceManager.GetString("BASE_panelsts", resourceCulture);
+            }
+        }
     }
 }

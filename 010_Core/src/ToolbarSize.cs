@@ -1,0 +1,10 @@
+namespace Core
+{
+    /// <summary>
+    /// Tool bar heights in pixels.
+    /// </summary>
+    public enum ToolbarSize
+    {
+        NORMAL = 25
+    }
+}
