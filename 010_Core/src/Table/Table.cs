@@ -526,7 +526,8 @@ namespace Core.Table
             // must be distinct and within 0 to count-1, or the grid throws
             // ArgumentOutOfRangeException.
             for (int i = 0; i < _cols.Length; i++)
-                _grid.Columns[i].DisplayIndex = _cols[i].DisplayOrder;
+                if (_cols[i].DisplayOrder >= 0)     // -1: no order given, keeps its added place
+                    _grid.Columns[i].DisplayIndex = _cols[i].DisplayOrder;
             // With no state filter, GetLastColumn may return a hidden column. The fill column
             // takes up any width left over.
             if (_fillLastColumn)
