@@ -151,8 +151,10 @@ namespace Login
                     fileRel = lFiles[c];
                 }
 
-                wc.DownloadFile(new Uri(filesPathServer + "zip" + @"/" + fileRel),
-                    filesPathClient + @"\" + lFiles[c], lFiles[c], c.ToString(), lFiles.Count.ToString());
+                // The three strings travel as the download's user state, which the progress and
+                // completed handlers read back as string[].
+                wc.DownloadFileAsync(new Uri(filesPathServer + "zip" + @"/" + fileRel),
+                    filesPathClient + @"\" + lFiles[c], new string[] { lFiles[c], c.ToString(), lFiles.Count.ToString() });
             }
             catch (Exception ex)
             {

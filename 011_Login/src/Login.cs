@@ -26,8 +26,8 @@ namespace Login
         {
             InitializeComponent();
             this.Icon = Core.Res.Images.AppIcon;
-            this.picTitle.Image = Core.Res.Images.Get(Core.Images.OTRS_X);
-            this.picInitImage.Image = Core.Res.Images.Get(Core.Images.LS);
+            this.picTitle.Image = Core.Res.Images.Get("OTRS_X");
+            this.picInitImage.Image = Core.Res.Images.Get("LS");
 
             int ver = 0;
             bool res = int.TryParse(LoginManager.Version, out ver);

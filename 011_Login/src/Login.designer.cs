@@ -186,7 +186,6 @@ namespace Login
             // picInitImage
             // 
             this.picInitImage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picInitImage.Image = ((System.Drawing.Image)(resources.GetObject("picInitImage.Image")));
             this.picInitImage.Location = new System.Drawing.Point(3, 3);
             this.picInitImage.Name = "picInitImage";
             this.tblControls.SetRowSpan(this.picInitImage, 7);
@@ -335,7 +334,6 @@ namespace Login
             this.Controls.Add(this.tblControls);
             this.Controls.Add(this.pnlUpdates);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Login";

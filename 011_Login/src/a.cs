@@ -130,6 +130,9 @@ namespace Login
             {
                 LoginManager.CFSIPs = new string[2] { LoginManager.PublisherIP, LoginManager.PublisherIP };
             }
+            // The publisher this session uses: the tick queries go to it, and logout and
+            // heartbeat requests name it.
+            LoginManager.CurrentPubIP = LoginManager.CFSIPs[0];
 
             if (sysMachine == "")
             {
