@@ -44,7 +44,7 @@ namespace Prog.WorkSpaces
             LoadControls();
             // The theme handler only recolours lblname. The colour set above applies until the
             // first theme change.
-            Core.EventManager.Add((int)EventList.ThemeChanged, new Core.EventManager.CommandEventHandler(ThemeChanged));
+            Core.EventManager.Add(EventList.ThemeChanged, new Core.EventManager.CommandEventHandler(ThemeChanged));
             AppLogs.Logs.WriteFeatureCount((int)Feature.HomeWindow);
         }
 
@@ -420,7 +420,7 @@ namespace Prog.WorkSpaces
                     #region
                     // A missing or unparseable stored value leaves _isImg false, so the page opens
                     // on the market breadth view by default.
-                    var favourites = Core.Store.Get((int)EventList.HomePageImg);
+                    var favourites = Core.Store.Get(EventList.HomePageImg);
                     bool.TryParse(favourites, out _isImg);
 
                     var favws = new FavoriteWS { Dock = DockStyle.Fill };
@@ -523,7 +523,7 @@ namespace Prog.WorkSpaces
         {
             // A new delegate for the same instance and method is equal to the one added in the
             // constructor, so this detaches this page's handler.
-            Core.EventManager.Remove((int)EventList.ThemeChanged, new Core.EventManager.CommandEventHandler(ThemeChanged));
+            Core.EventManager.Remove(EventList.ThemeChanged, new Core.EventManager.CommandEventHandler(ThemeChanged));
             base.OnHandleDestroyed(e);
         }
         private void OnImageClick(object sender, EventArgs e)
@@ -540,7 +540,7 @@ namespace Prog.WorkSpaces
 
             // This runs after the toggle, so the value saved is the view now showing. LoadControls
             // reads it back on the next start.
-            Core.Store.Insert((int)EventList.HomePageImg, _isImg.ToString());
+            Core.Store.Insert(EventList.HomePageImg, _isImg.ToString());
         }
 
         private void ShowPanel()

@@ -32,7 +32,7 @@ namespace Prog.WorkSpaces
                 {
                     nse =("NSE");
                 }
-                all = new Workspaceloader.FrmAllMarket(stnorwat, nse);
+                all = new FrmAllMarket(stnorwat, nse);
                 all.Dock = DockStyle.Fill;
                 sptMain.Panel1.Controls.Add(all);
 
