@@ -5,8 +5,10 @@ namespace Data
  /// override only what they use.
  /// </summary>
  public abstract class AValue {
-  protected readonly float[] mult;
-  protected readonly string[] format;
+  // Divisor and format by segment (the scrip master's DecimalLocator), as in Symbols.Symbols:
+  // four decimals for segment 3 (currency), two for the rest.
+  protected readonly float[] mult = { 100, 100, 100, 10000, 100, 100, 100, 100 };
+  protected readonly string[] format = { "0.00", "0.00", "0.00", "0.0000", "0.00", "0.00", "0.00", "0.00" };
 
   public abstract string Value(int row);
 

@@ -14,6 +14,13 @@ namespace Data
 		int[] _val;
 		int[] _mult;
 
+		public AChange(int[] val, int[] close)
+		{
+			_val = val;
+			_close = close;
+			_mult = Array.ConvertAll(mult, m => (int)m);
+		}
+
 		public override string Value(int row)
 		{
 			int close = _close[row];

@@ -4,7 +4,6 @@ namespace Data
  using System.Collections.Generic;
  using System.Linq;
  using System.Text;
- using Symbols;
  using WL;
 
  public class DataReq{
@@ -355,7 +354,7 @@ namespace Data
    Symbol.Init();
    Trades.Init();
    Index.Init();
-   Core.LoginManager.TradingDates();
+   Core.LoginManager.TradingDates = Core.ExchangeDate.LoadDates();
   }
 
   /// <summary>
