@@ -52,7 +52,9 @@ namespace DradeVel
             byte[] data;
             string url;
 
-            if (FeatureMaster.Intradayfolder)
+            // FeatureMaster names the service's intraday folder kind; a service that has one gets
+            // the 16-byte records.
+            if (!string.IsNullOrEmpty(FeatureMaster.Intradayfolder))
             {
                 url = @"http://" + LoginManager.CurrentPubIP + "/python/TQ_greeks/TQJ_SERVER/t8k.py?TOKEN=" + tok + "&RANGE=" + range;
                 // Requests go one at a time through the single shared CWC instance, because both
@@ -409,7 +411,7 @@ namespace DradeVel
 
             // The range is the number of bytes already held for this token at the current record
             // size. For example, 25 cached ticks in the 10-byte format give 250.
-            int scale = FeatureMaster.Intradayfolder ? 16 : 10;
+            int scale = !string.IsNullOrEmpty(FeatureMaster.Intradayfolder) ? 16 : 10;
             // A token with no cached list gets range 0.
             return FData[tok].Count() *scale;
         }
@@ -486,7 +488,7 @@ namespace DradeVel
                 case "Time":
                     // In intraday mode, 21600 is subtracted from the stored time before
                     // formatting.
-                    int _t = FeatureMaster.Intradayfolder ? lst[row].time - 21600 : lst[row].time;
+                    int _t = !string.IsNullOrEmpty(FeatureMaster.Intradayfolder) ? lst[row].time - 21600 : lst[row].time;
 					return Core.DTConverter.TradeTime(_t);
                 case "LTT":
                     return Symbols.Symbols.FormatNumber(lst[row].time);
