@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Charting.ChartData;
 using Symbols;
 using STOCKCHARTXLib;
-using GlobalResource = Strings.Strings;
 #endregion
 
 namespace Charting.Graph

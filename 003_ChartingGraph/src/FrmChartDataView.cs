@@ -15,7 +15,6 @@ using ExData.Data;
 using Strings;
 using STOCKCHARTXLib;
 using CustomizeResource = Charting.Properties.Resources;
-using GlobalResource = Strings.Strings;
 
 #endregion
 

@@ -14,9 +14,9 @@ namespace Charting.Graph {
 
 		private static readonly int InflateCapacity = int.MinValue;
 
-		private static MemoryStream _decrypted;
+		private static System.IO.MemoryStream _decrypted;
 
-		private static MemoryStream _inflated;
+		private static System.IO.MemoryStream _inflated;
 
 		public PathInvoker() {
 		}
@@ -76,7 +76,7 @@ namespace Charting.Graph {
 
 		internal static byte[] CheckAssembly(long key, Stream stream) {
 			Stream source = stream;
-			MemoryStream memoryStream = null;
+			System.IO.MemoryStream memoryStream = null;
 			ushort flags = (ushort)stream.ReadByte();
 			flags = (ushort)~flags;
 			for (int i = 1; i < 3; i++) {
@@ -102,9 +102,9 @@ namespace Charting.Graph {
 				des.IV = iv;
 				if (PathInvoker._decrypted == null) {
 					if (PathInvoker.DecryptCapacity == int.MaxValue) {
-						PathInvoker._decrypted = new MemoryStream((int)stream.Length);
+						PathInvoker._decrypted = new System.IO.MemoryStream((int)stream.Length);
 					} else {
-						PathInvoker._decrypted = new MemoryStream(PathInvoker.DecryptCapacity);
+						PathInvoker._decrypted = new System.IO.MemoryStream(PathInvoker.DecryptCapacity);
 					}
 				}
 				PathInvoker._decrypted.Seek(0L, SeekOrigin.Begin);
@@ -130,9 +130,9 @@ namespace Charting.Graph {
 				try {
 					if (PathInvoker._inflated == null) {
 						if (PathInvoker.InflateCapacity == int.MinValue) {
-							PathInvoker._inflated = new MemoryStream((int)source.Length * 2);
+							PathInvoker._inflated = new System.IO.MemoryStream((int)source.Length * 2);
 						} else {
-							PathInvoker._inflated = new MemoryStream(PathInvoker.InflateCapacity);
+							PathInvoker._inflated = new System.IO.MemoryStream(PathInvoker.InflateCapacity);
 						}
 					}
 					PathInvoker._inflated.Seek(0L, SeekOrigin.Begin);

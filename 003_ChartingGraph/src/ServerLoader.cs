@@ -13,14 +13,25 @@ namespace Charting.Graph {
 				byte[] array = Convert.FromBase64String(text);
 				text = Encoding.UTF8.GetString(array, 0, array.Length);
 				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(text);
-				ServerLoader.StringData = PathInvoker.Decode(97L, stream);
+				// The table is not shipped: without its resource the lookups answer placeholders.
+				if (stream != null) {
+					ServerLoader.StringData = PathInvoker.Decode(97L, stream);
+				}
 			}
 		}
 
 		public ServerLoader() {
 		}
 
+		// Callers use both names for the one lookup.
+		internal static string QuoteMenuItem(int offset) {
+			return ServerLoader.GetString(offset);
+		}
+
 		internal static string GetString(int offset) {
+			if (ServerLoader.StringData == null) {
+				return "ServerLoader." + offset;
+			}
 			int num = 0;
 			if ((ServerLoader.StringData[offset] & 128) == 0) {
 				num = ServerLoader.StringData[offset];

@@ -1,0 +1,15 @@
+namespace Charting.Graph
+{
+    /// <summary>
+    /// A hidden string table read by offset. Its text is not shipped: each lookup answers a
+    /// placeholder made of the class name and the offset, so equal lookups stay equal and
+    /// different ones stay different.
+    /// </summary>
+    internal static class GlobalResource
+    {
+        internal static string QuoteMenuItem(int offset)
+        {
+            return "GlobalResource." + offset;
+        }
+    }
+}
