@@ -28,6 +28,44 @@ namespace Core
 
         }
 
+        private bool _applyTheme = true;
+
+        /// <summary>
+        /// Lets the container and its panels take a transparent back colour.
+        /// </summary>
+        public bool AllowTransparent
+        {
+            get { return GetStyle(ControlStyles.SupportsTransparentBackColor); }
+            set { SetStyle(ControlStyles.SupportsTransparentBackColor, value); }
+        }
+
+        /// <summary>
+        /// A single-line border around the container.
+        /// </summary>
+        public bool BorderVisible
+        {
+            get { return BorderStyle != BorderStyle.None; }
+            set { BorderStyle = value ? BorderStyle.FixedSingle : BorderStyle.None; }
+        }
+
+        /// <summary>
+        /// Paints the theme gradient behind the panels (on by default).
+        /// </summary>
+        public bool ApplyTheme
+        {
+            get { return _applyTheme; }
+            set { _applyTheme = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// The splitter's thickness in pixels.
+        /// </summary>
+        public int SplitterSize
+        {
+            get { return SplitterWidth; }
+            set { SplitterWidth = value; }
+        }
+
         private void Panel2_MouseClick(object sender, MouseEventArgs e)
         {
             // Tag records which panel was right-clicked (1 or 2) for the DockEvent handler to
@@ -89,6 +127,11 @@ namespace Core
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            if (!_applyTheme)
+            {
+                base.OnPaint(e);
+                return;
+            }
             Graphics g = e.Graphics;
                         
             Rectangle rect = this.ClientRectangle;

@@ -225,6 +225,50 @@ namespace Core
             return AllMarketInfo.Keys.FirstOrDefault(mid => AllMarketInfo[mid].mktName == marketname);
         }
 		
+        /// <summary>
+        /// The NSE cash and futures codes, as Helper.Segment numbers them.
+        /// </summary>
+        public const int NSECASH = (int)Helper.Segment.NSECASH;
+        public const int NSEFUT = (int)Helper.Segment.NSEFO;
+
+        /// <summary>
+        /// True for null, empty or blank text.
+        /// </summary>
+        public static bool isempty(string s)
+        {
+            return string.IsNullOrWhiteSpace(s);
+        }
+
+        /// <summary>
+        /// The text without surrounding blanks; null gives "".
+        /// </summary>
+        public static string Ntrim(string s)
+        {
+            return s == null ? "" : s.Trim();
+        }
+
+        /// <summary>
+        /// Reads the trimmed text in the given format and culture; text that does not match gives
+        /// DateTime.MinValue.
+        /// </summary>
+        public static DateTime ToDateTime(string s, string format, IFormatProvider culture)
+        {
+            DateTime dt;
+            if (DateTime.TryParseExact(Ntrim(s), format, culture, System.Globalization.DateTimeStyles.None, out dt))
+                return dt;
+            return DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// Appends the entry for a list that is not a market (e.g. the watch list) after the
+        /// market names already in the combo: its Strings text, or the name itself.
+        /// </summary>
+        public static void LoadMarketNameCombo(string name, ComboBox cb, int segment)
+        {
+            string text = Strings.Strings.Get(name);
+            cb.Items.Add(string.IsNullOrEmpty(text) ? name : text);
+        }
+
 		/// <summary>
 		/// Must be assigned before SegmentSubscription is called, or that call throws on null.
 		/// </summary>

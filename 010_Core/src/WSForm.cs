@@ -144,6 +144,42 @@ namespace Core
 		{
 			return false;
 		}
+
+		/// <summary>
+		/// Shows the window once the workspace has set its source, args and bounds: as a child of
+		/// the main frame when the frame is an MDI container, else owned by it.
+		/// </summary>
+		public virtual void Done()
+		{
+			Form frame = AppFrame.AppForm;
+			if (frame != null && frame.IsMdiContainer && !IsParentForm)
+			{
+				Owner = null;
+				MdiParent = frame;
+			}
+			Show();
+		}
+
+		/// <summary>
+		/// Applies the theme's back colour.
+		/// </summary>
+		public virtual void SetTheme(Color color)
+		{
+			BackColor = color;
+		}
+
+		/// <summary>
+		/// Ends the view (Escape in a workspace view).
+		/// </summary>
+		protected virtual void OnViewDestroy()
+		{
+			Close();
+		}
+
+		public void CloseWindow()
+		{
+			Close();
+		}
 		#endregion
 
 		private void KeyEvent()
