@@ -45,6 +45,8 @@ namespace WelroZo
         {
             InitializeComponent();
 
+            // The form that creates this control passes the token it was opened for.
+            token = tok;
             imgLoading.Image = Images.Images.Get("img_loading_sym");
             TableCreation();
         }
@@ -211,8 +213,8 @@ namespace WelroZo
                 // splits into several lines, or is skipped, the grid row and this index can point
                 // at different items.
                 string info = News[row];
-                string[] info_division = info.Split(new string[] { "~" }, StringSplitOptions.None);
-                // An entry needs at least eight '~'-separated fields. Shorter ones leave both the
+                string[] info_division = info.Split(new string[] { "\t" }, StringSplitOptions.None);
+                // An entry needs at least eight tab-separated (as DowJonesNewsReq stores them) fields. Shorter ones leave both the
                 // text and the loading state unchanged.
                 if (info_division.Length < 8)
                 {
@@ -308,6 +310,7 @@ namespace WelroZo
 	    {
 		    base.OnLoad(e);
 		    AppLogs.Logs.WriteFeatureCount("ENG_WELROZO");
+		    Process();
 	    }
 
         /// <summary>
@@ -347,7 +350,7 @@ namespace WelroZo
                     string[] news_strings = News[i].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string newsDetails in news_strings)
                     {
-                        string[] divisions = newsDetails.Split(new string[] { "~" }, StringSplitOptions.None);
+                        string[] divisions = newsDetails.Split(new string[] { "\t" }, StringSplitOptions.None);
                         if (divisions.Length >= 8)
                         {
                             DateTime da;
