@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Core;
 using Core.Table;
+using static Core.WorkSpace;
 
 namespace Controls
 {
@@ -436,9 +437,9 @@ namespace Controls
             // The last two rows are display-only: RowCount - 2 is left blank as a spacer and
             // RowCount - 1 (the else branch) is the totals row, so every data row must sit below
             // RowCount - 2.
-            if (e.Row == this.tblTransHoldings.RowCount - 2) return;
+            if (e.Row == tblTransHoldings.RowCount - 2) return;
 
-            if (e.Row < this.tblTransHoldings.RowCount - 2)
+            if (e.Row < tblTransHoldings.RowCount - 2)
             {
                 // Maps the visible row to a position in tTH, skipping entries whose HoldingQty is
                 // below 1, so only open holdings are shown. For example, with quantities 5, 0, 3,

@@ -68,7 +68,7 @@ namespace Controls
         // Respond to Theme change events 
         void ThemeChanged( object obj )
         {
-            BackColor = Table.Themes.Color1;
+            BackColor = Core.Table.Themes.Color1;
         }
 
         /// <summary>

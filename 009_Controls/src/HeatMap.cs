@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Strings;
+using Core;
 
 namespace Controls
 {

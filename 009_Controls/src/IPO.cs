@@ -1,5 +1,6 @@
 using Core;
 using Core.Table;
+using static Core.WorkSpace;
 using Data;
 using System;
 using System.Collections.Generic;
