@@ -31,7 +31,7 @@ namespace Prog
 				{
 					fm.EventSource = eventSrc;
 					fm.Done();
-					fm.SetTheme(Table.Themes.Color1);
+					fm.SetTheme(Core.Table.Themes.Color1);
 				}
 			}
 			catch(Exception ex)
@@ -111,7 +111,7 @@ namespace Prog
 					fm.Args = args;
 					fm.Bounds = bounds;
 					fm.Done();
-					fm.SetTheme(Table.Themes.Color1);
+					fm.SetTheme(Core.Table.Themes.Color1);
 				}
 			}
 			catch(Exception ex)
@@ -136,7 +136,7 @@ namespace Prog
 					fm.EventSource = eventSrc;
 					fm.Bounds = bounds;
 					fm.Done();
-					fm.SetTheme(Table.Themes.Color1);
+					fm.SetTheme(Core.Table.Themes.Color1);
 				}
 			}
 			catch(Exception ex)
@@ -169,7 +169,7 @@ namespace Prog
 					fm.StartPosition = FormStartPosition.Manual;
 					fm.Bounds = bounds;
 					fm.Done();
-					fm.SetTheme(Table.Themes.Color1);
+					fm.SetTheme(Core.Table.Themes.Color1);
 				}
 			}
 			catch(Exception ex)
@@ -198,7 +198,7 @@ namespace Prog
 					fm.Args = args;
 					fm.Size = size;
 					fm.Done();
-					fm.SetTheme(Table.Themes.Color1);
+					fm.SetTheme(Core.Table.Themes.Color1);
 				}
 			}
 			catch(Exception ex)

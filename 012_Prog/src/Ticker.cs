@@ -822,7 +822,7 @@ namespace Prog
         {
             // The current selection is persisted when the handle is destroyed. It is read back by
             // LoadDefaultWatchList on the next load.
-            Core.Store.Insert(StoreKeys.TICKER_DATA, _wl);
+            Core.Store.Insert(Strings.StoreKeys.TICKER_DATA, _wl);
             EventManager.Remove(Command.UPDATE_SYMBOL, UpdateSymbol);
             EventManager.Remove(Command.THEME_CHANGED, ThemeChanged);
             base.OnHandleDestroyed(e);
@@ -881,7 +881,7 @@ namespace Prog
         {
             string[] itemList = WL.WList.GetWL();
             if (itemList == null || itemList.Length <= 0) return;
-            string key = StoreKeys.TICKER_DATA;
+            string key = Strings.StoreKeys.TICKER_DATA;
             string tValue = "";
             string yValue = Core.Store.Get(key);
             // The stored value is one leading character, either a market id or 0 for a watchlist,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core;
-using Core.Logger;
 using Core.Table;
 using Strings;
 using WL;
