@@ -30,6 +30,7 @@ namespace Charting.Graph
     internal sealed class FunctionProvider
     {
         internal static readonly FunctionProvider captionDisposed;
+        internal static System.Drawing.Color QuoteMenuItem() { return System.Drawing.Color.Transparent; }
     }
 
     internal sealed class FunctionResolver
@@ -45,5 +46,6 @@ namespace Charting.Graph
     internal sealed class FunctionStream
     {
         protected internal static readonly FunctionStream captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TreeView tree, System.Windows.Forms.TreeViewEventHandler handler) { tree.AfterSelect += handler; }
     }
 }

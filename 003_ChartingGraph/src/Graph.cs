@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Charting.CUImg;
 
 namespace Charting.Graph
 {
@@ -34,6 +33,7 @@ namespace Charting.Graph
     internal sealed class OptionsCollection
     {
         internal static readonly OptionsCollection captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Windows.Forms.ToolStripTextDirection direction) { item.TextDirection = direction; }
     }
     /// <summary>
     /// The name ends in EventArgs, but no base type is listed, so the class derives from object and
@@ -99,6 +99,7 @@ namespace Charting.Graph
     internal sealed class OutlineSerializer
     {
         internal static readonly OutlineSerializer captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, string name) { item.Name = name; }
     }
     internal sealed class OutlineSet
     {
@@ -155,6 +156,7 @@ namespace Charting.Graph
     internal sealed class PackageType
     {
         internal static readonly PackageType captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Drawing.Point location) { control.Location = location; }
     }
     /// <summary>
     /// The class does not derive from System.Attribute, so it cannot be applied in square brackets
@@ -203,10 +205,12 @@ namespace Charting.Graph
     internal sealed class PageScope
     {
         internal static readonly PageScope captionDisposed;
+        internal static System.Windows.Forms.ListBox QuoteMenuItem() { return new System.Windows.Forms.ListBox(); }
     }
     internal sealed class PageSet
     {
         internal static readonly PageSet captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripButton item, System.Windows.Forms.CheckState state) { item.CheckState = state; }
     }
     internal sealed class PaneLayout
     {
@@ -239,6 +243,7 @@ namespace Charting.Graph
     internal sealed class PaneTree
     {
         internal static readonly PaneTree captionDisposed;
+        internal static System.Windows.Forms.ContextMenuStrip QuoteMenuItem(System.ComponentModel.IContainer container) { return new System.Windows.Forms.ContextMenuStrip(container); }
     }
     internal sealed class Partition
     {
@@ -264,6 +269,7 @@ namespace Charting.Graph
     internal sealed class PartitionLoader
     {
         internal static readonly PartitionLoader captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box, int width) { box.DropDownWidth = width; }
     }
     /// <summary>
     /// One of the few holders with two static fields of its own type. Both stay null, and they are
@@ -277,6 +283,8 @@ namespace Charting.Graph
         /// captionDisposed, so both fields need a null check before use.
         /// </summary>
         internal static readonly PartitionOptions line;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, bool performLayout) { control.ResumeLayout(performLayout); }
+        internal static void CheckAssembly(System.Windows.Forms.Control control, bool performLayout) { control.ResumeLayout(performLayout); }
     }
     internal sealed class PartitionScope
     {
@@ -313,6 +321,7 @@ namespace Charting.Graph
     internal sealed class PathEditor
     {
         internal static readonly PathEditor captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box, int height) { box.DropDownHeight = height; }
     }
     internal sealed class PathHelper
     {
@@ -325,10 +334,12 @@ namespace Charting.Graph
     internal sealed class PathLayout
     {
         internal static readonly PathLayout captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.PictureBox box, int index) { box.TabIndex = index; }
     }
     internal sealed class PathList
     {
         internal static readonly PathList captionDisposed;
+        internal static System.Windows.Forms.PictureBox QuoteMenuItem() { return new System.Windows.Forms.PictureBox(); }
     }
     internal sealed class PathOptions
     {
@@ -345,6 +356,7 @@ namespace Charting.Graph
     internal sealed class PathScope
     {
         internal static readonly PathScope captionDisposed;
+        internal static System.Windows.Forms.SplitterPanel QuoteMenuItem(System.Windows.Forms.SplitContainer split) { return split.Panel2; }
     }
     internal sealed class PathSettings
     {
@@ -514,10 +526,12 @@ namespace Charting.Graph
     internal sealed class ProcessStack
     {
         internal static readonly ProcessStack captionDisposed;
+        internal static System.Windows.Forms.Timer QuoteMenuItem(System.ComponentModel.IContainer container) { return new System.Windows.Forms.Timer(container); }
     }
     internal sealed class ProcessTree
     {
         internal static readonly ProcessTree captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ScrollBar bar, int value) { bar.LargeChange = value; }
     }
     internal sealed class ProcessType
     {
@@ -558,10 +572,12 @@ namespace Charting.Graph
     internal sealed class ProjectTable
     {
         internal static readonly ProjectTable captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control.ControlCollection controls, System.Windows.Forms.Control control) { controls.Add(control); }
     }
     internal sealed class ProjectTree
     {
         internal static readonly ProjectTree captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Drawing.Color color) { item.ImageTransparentColor = color; }
     }
     internal sealed class ProjectType
     {
@@ -578,6 +594,7 @@ namespace Charting.Graph
     internal sealed class QueueDesigner
     {
         internal static readonly QueueDesigner captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.SplitContainer split, int distance) { split.SplitterDistance = distance; }
     }
     internal sealed class QueueEventArgs
     {
@@ -632,6 +649,7 @@ namespace Charting.Graph
     internal sealed class ReferenceConverter
     {
         internal static readonly ReferenceConverter captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Windows.Forms.ImageLayout layout) { control.BackgroundImageLayout = layout; }
     }
     internal sealed class ReferenceEditor
     {
@@ -644,6 +662,7 @@ namespace Charting.Graph
     internal sealed class ReferenceScope
     {
         internal static readonly ReferenceScope captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Windows.Forms.Padding margin) { item.Margin = margin; }
     }
     internal sealed class ReferenceStack
     {
@@ -714,6 +733,7 @@ namespace Charting.Graph
     internal sealed class RegistryType
     {
         internal static readonly RegistryType captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripMenuItem item, System.Windows.Forms.Keys keys) { item.ShortcutKeys = keys; }
     }
     internal sealed class ResourceAttribute
     {
@@ -758,22 +778,27 @@ namespace Charting.Graph
     internal sealed class SelectionConverter
     {
         internal static readonly SelectionConverter captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Drawing.Color color) { control.BackColor = color; }
     }
     internal sealed class SelectionDesigner
     {
         internal static readonly SelectionDesigner captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Timer timer, System.EventHandler handler) { timer.Tick += handler; }
     }
     internal sealed class SelectionDictionary
     {
         internal static readonly SelectionDictionary captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripTextBox box, int length) { box.MaxLength = length; }
     }
     internal sealed class SelectionEventArgs
     {
         internal static readonly SelectionEventArgs captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripControlHost item, System.Windows.Forms.KeyPressEventHandler handler) { item.KeyPress += handler; }
     }
     internal sealed class SelectionFactory
     {
         internal static readonly SelectionFactory captionDisposed;
+        internal static System.Windows.Forms.SplitterPanel QuoteMenuItem(System.Windows.Forms.SplitContainer split) { return split.Panel1; }
     }
     internal sealed class SelectionInfo
     {
@@ -798,6 +823,7 @@ namespace Charting.Graph
     internal sealed class SelectionStream
     {
         internal static readonly SelectionStream captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, bool value) { item.AutoToolTip = value; }
     }
     internal sealed class SelectionType
     {
@@ -806,6 +832,7 @@ namespace Charting.Graph
     internal sealed class ServerAttribute
     {
         internal static readonly ServerAttribute captionDisposed;
+        internal static System.Windows.Forms.SplitContainer QuoteMenuItem() { return new System.Windows.Forms.SplitContainer(); }
     }
     /// <summary>
     /// No base type, so this does not derive from System.EventArgs either. Event handlers that
@@ -822,6 +849,7 @@ namespace Charting.Graph
     internal sealed class ServerInfo
     {
         internal static readonly ServerInfo captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box, System.Windows.Forms.ComboBoxStyle style) { box.DropDownStyle = style; }
     }
     internal sealed class ServerLayout
     {
@@ -830,6 +858,7 @@ namespace Charting.Graph
     internal sealed class ServerList
     {
         internal static readonly ServerList captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ListBox box, bool value) { box.FormattingEnabled = value; }
     }
     internal sealed class ServerManager
     {
@@ -890,6 +919,7 @@ namespace Charting.Graph
     internal sealed class SolutionTree
     {
         internal static readonly SolutionTree captionDisposed;
+        internal static System.Windows.Forms.HScrollBar QuoteMenuItem() { return new System.Windows.Forms.HScrollBar(); }
     }
     internal sealed class StoreDesigner
     {
@@ -934,6 +964,7 @@ namespace Charting.Graph
     internal sealed class StoreType
     {
         internal static readonly StoreType captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStrip strip, bool stretch) { strip.Stretch = stretch; }
     }
     internal sealed class StreamContext
     {
@@ -958,6 +989,7 @@ namespace Charting.Graph
     internal sealed class StreamProvider
     {
         internal static readonly StreamProvider captionDisposed;
+        internal static System.Windows.Forms.ToolStripPanel QuoteMenuItem() { return new System.Windows.Forms.ToolStripPanel(); }
     }
     internal sealed class StreamSite
     {
@@ -1009,6 +1041,7 @@ namespace Charting.Graph
     internal sealed class StubToken
     {
         internal static readonly StubToken captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ListBox box, bool value) { box.HorizontalScrollbar = value; }
     }
     internal sealed class StubTree
     {
@@ -1093,6 +1126,7 @@ namespace Charting.Graph
     internal sealed class TextFileConverter
     {
         internal static readonly TextFileConverter captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ContainerControl control, System.Windows.Forms.AutoScaleMode mode) { control.AutoScaleMode = mode; }
     }
     internal sealed class TextFileDesigner
     {
@@ -1113,6 +1147,7 @@ namespace Charting.Graph
     internal sealed class ToolbarCollection
     {
         internal static readonly ToolbarCollection captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ListBox box, int height) { box.ItemHeight = height; }
     }
     internal sealed class ToolbarDesigner
     {
@@ -1145,10 +1180,12 @@ namespace Charting.Graph
     internal sealed class ToolbarList
     {
         internal static readonly ToolbarList captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripButton item, bool value) { item.Checked = value; }
     }
     internal sealed class ToolbarManager
     {
         internal static readonly ToolbarManager captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutColumnStyleCollection styles, System.Windows.Forms.ColumnStyle style) { styles.Add(style); }
     }
     internal sealed class ToolbarService
     {
@@ -1177,6 +1214,7 @@ namespace Charting.Graph
     internal sealed class Toolbox
     {
         internal static readonly Toolbox captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutControlCollection controls, System.Windows.Forms.Control control, int column, int row) { controls.Add(control, column, row); }
     }
     internal sealed class ToolboxConverter
     {
@@ -1193,6 +1231,7 @@ namespace Charting.Graph
     internal sealed class ToolboxList
     {
         internal static readonly ToolboxList captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripMenuItem item, System.Windows.Forms.CheckState state) { item.CheckState = state; }
     }
     internal sealed class ToolboxLoader
     {
@@ -1205,6 +1244,7 @@ namespace Charting.Graph
     internal sealed class ToolboxService
     {
         internal static readonly ToolboxService captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, bool visible) { item.Visible = visible; }
     }
     internal sealed class ToolboxSite
     {
@@ -1245,6 +1285,7 @@ namespace Charting.Graph
     internal sealed class TreeNodeList
     {
         internal static readonly TreeNodeList captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Drawing.Font font) { item.Font = font; }
     }
     internal sealed class TreeNodeSet
     {
@@ -1253,6 +1294,7 @@ namespace Charting.Graph
     internal sealed class TreeNodeStack
     {
         internal static readonly TreeNodeStack captionDisposed;
+        internal static System.Windows.Forms.ToolStripSeparator QuoteMenuItem() { return new System.Windows.Forms.ToolStripSeparator(); }
     }
     internal sealed class TreeNodeTable
     {
@@ -1304,6 +1346,7 @@ namespace Charting.Graph
     internal sealed class VectorSite
     {
         internal static readonly VectorSite captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box, bool value) { box.IntegralHeight = value; }
     }
     internal sealed class VectorTree
     {
@@ -1352,6 +1395,7 @@ namespace Charting.Graph
     internal sealed class ViewSettings
     {
         internal static readonly ViewSettings captionDisposed;
+        internal static System.Windows.Forms.ToolStripItemCollection QuoteMenuItem(System.Windows.Forms.ToolStrip strip) { return strip.Items; }
     }
     internal sealed class ViewStack
     {
@@ -1376,6 +1420,7 @@ namespace Charting.Graph
     internal sealed class WindowDesigner
     {
         internal static readonly WindowDesigner captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.PictureBox box, System.Windows.Forms.PictureBoxSizeMode mode) { box.SizeMode = mode; }
     }
     internal sealed class WindowFactory
     {
@@ -1388,6 +1433,7 @@ namespace Charting.Graph
     internal sealed class WindowLoader
     {
         internal static readonly WindowLoader captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutRowStyleCollection styles, System.Windows.Forms.RowStyle style) { styles.Add(style); }
     }
     internal sealed class WindowOptions
     {
@@ -1432,6 +1478,7 @@ namespace Charting.Graph
     internal sealed class XmlFileFactory
     {
         internal static readonly XmlFileFactory captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, bool autoSize) { item.AutoSize = autoSize; }
     }
     internal sealed class XmlFileHelper
     {
@@ -1452,5 +1499,6 @@ namespace Charting.Graph
     internal sealed class XmlFileQueue
     {
         internal static readonly XmlFileQueue captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.EventHandler handler) { item.Click += handler; }
     }
 }

@@ -6,6 +6,7 @@ namespace Charting.Graph {
         /// initializer or static constructor here could set it.
         /// </summary>
         internal static readonly XmlFileService captionDisposed;
+        internal static System.Windows.Forms.MenuStrip QuoteMenuItem() { return new System.Windows.Forms.MenuStrip(); }
     }
     #endregion
     #region XmlFileSet
@@ -19,11 +20,13 @@ namespace Charting.Graph {
         /// The explicit null matches the default the sibling fields get implicitly.
         /// </summary>
         protected internal static readonly XmlFileSettings captionDisposed = null;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripControlHost item, System.Windows.Forms.KeyEventHandler handler) { item.KeyUp += handler; }
     }
     #endregion
     #region XmlFileType
     internal sealed class XmlFileType {
         protected internal static readonly XmlFileType captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStrip strip, System.Windows.Forms.ToolStripRenderMode mode) { strip.RenderMode = mode; }
     }
     #endregion
 }

@@ -13,6 +13,7 @@ namespace Charting.Graph
     internal sealed class CommandCollection
     {
         internal static readonly CommandCollection captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ContainerControl control, System.Drawing.SizeF dimensions) { control.AutoScaleDimensions = dimensions; }
     }
 
     internal sealed class CommandContext
@@ -48,5 +49,7 @@ namespace Charting.Graph
     {
         internal static readonly CommandType captionDisposed;
         protected internal static readonly CommandType line;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control) { control.SuspendLayout(); }
+        internal static void CheckAssembly(System.Windows.Forms.Control control) { control.SuspendLayout(); }
     }
 }

@@ -8,6 +8,7 @@ namespace Charting.Graph
     internal sealed class ComponentCollection
     {
         internal static readonly ComponentCollection captionDisposed;
+        internal static System.Drawing.Font QuoteMenuItem(string family, float size, System.Drawing.FontStyle style, System.Drawing.GraphicsUnit unit, byte charSet) { return new System.Drawing.Font(family, size, style, unit, charSet); }
     }
 
     internal sealed class ComponentContext
@@ -32,21 +33,25 @@ namespace Charting.Graph
     internal sealed class ComponentFactory
     {
         protected internal static readonly ComponentFactory captionDisposed;
+        internal static System.Windows.Forms.TableLayoutControlCollection QuoteMenuItem(System.Windows.Forms.TableLayoutPanel panel) { return panel.Controls; }
     }
 
     internal sealed class ComponentInvoker
     {
         protected internal static readonly ComponentInvoker captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Windows.Forms.ToolStripItemDisplayStyle style) { item.DisplayStyle = style; }
     }
 
     internal sealed class ComponentLoader
     {
         protected internal static readonly ComponentLoader captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutPanel panel, int count) { panel.ColumnCount = count; }
     }
 
     internal sealed class ComponentManager
     {
         protected internal static readonly ComponentManager captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ListBox box, System.EventHandler handler) { box.SelectedIndexChanged += handler; }
     }
 
     internal sealed class ComponentOptions
@@ -57,6 +62,7 @@ namespace Charting.Graph
     internal sealed class ComponentSerializer
     {
         protected internal static readonly ComponentSerializer captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Drawing.Size size) { item.Size = size; }
     }
 
     internal sealed class ComponentService

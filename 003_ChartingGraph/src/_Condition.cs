@@ -8,6 +8,7 @@ namespace Charting.Graph
     internal sealed class ConditionAttribute
     {
         protected internal static readonly ConditionAttribute captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripMenuItem item, bool value) { item.AutoToolTip = value; }
     }
 
     internal sealed class ConditionConverter
@@ -48,6 +49,7 @@ namespace Charting.Graph
     internal sealed class ConditionSite
     {
         protected internal static readonly ConditionSite captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripDropDownItem item, System.EventHandler handler) { item.DropDownOpening += handler; }
     }
 
     internal sealed class ConditionStack

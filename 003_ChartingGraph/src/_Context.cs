@@ -23,6 +23,7 @@ namespace Charting.Graph
     internal sealed class ContextEventArgs
     {
         protected internal static readonly ContextEventArgs captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Windows.Forms.Padding margin) { control.Margin = margin; }
     }
 
     internal sealed class ContextHelper
@@ -48,6 +49,7 @@ namespace Charting.Graph
     internal sealed class ContextManager
     {
         protected internal static readonly ContextManager captionDisposed;
+        internal static System.Windows.Forms.TableLayoutRowStyleCollection QuoteMenuItem(System.Windows.Forms.TableLayoutPanel panel) { return panel.RowStyles; }
     }
 
     internal sealed class ContextScope

@@ -8,6 +8,7 @@ namespace Charting.Graph
     internal sealed class ControlConverter
     {
         internal static readonly ControlConverter captionDisposed;
+        internal static System.Drawing.Font QuoteMenuItem(string family, float size) { return new System.Drawing.Font(family, size); }
     }
 
     internal sealed class ControlEventArgs
@@ -18,6 +19,7 @@ namespace Charting.Graph
     internal sealed class ControlHelper
     {
         protected internal static readonly ControlHelper captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutPanel panel, int count) { panel.RowCount = count; }
     }
 
     internal sealed class ControlLayout
@@ -38,6 +40,7 @@ namespace Charting.Graph
     internal sealed class ControlSite
     {
         protected internal static readonly ControlSite captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Windows.Forms.Padding margin) { item.Margin = margin; }
     }
 
     internal sealed class ControlTable

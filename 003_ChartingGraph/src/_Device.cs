@@ -23,6 +23,7 @@ namespace Charting.Graph
     internal sealed class DeviceProvider
     {
         protected internal static readonly DeviceProvider captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.PictureBox box, bool tabStop) { box.TabStop = tabStop; }
     }
 
     internal sealed class DeviceSerializer
@@ -33,6 +34,7 @@ namespace Charting.Graph
     internal sealed class DeviceService
     {
         protected internal static readonly DeviceService captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, string text) { item.Text = text; }
     }
 
     internal sealed class DeviceSet

@@ -13,11 +13,13 @@ namespace Charting.Graph
     internal sealed class DirectoryInfo
     {
         protected internal static readonly DirectoryInfo captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.EventHandler handler) { item.Click += handler; }
     }
 
     internal sealed class DirectoryQueue
     {
         protected internal static readonly DirectoryQueue captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.MenuStrip strip, bool show) { strip.ShowItemToolTips = show; }
     }
 
     internal sealed class DirectoryService

@@ -13,6 +13,7 @@ namespace Charting.Graph
     internal sealed class DiskConverter
     {
         protected internal static readonly DiskConverter captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, bool visible) { control.Visible = visible; }
     }
 
     internal sealed class DiskDesigner
@@ -23,6 +24,7 @@ namespace Charting.Graph
     internal sealed class DiskDictionary
     {
         internal static readonly DiskDictionary captionDisposed;
+        internal static System.ComponentModel.ComponentResourceManager QuoteMenuItem(System.Type type) { return new System.ComponentModel.ComponentResourceManager(type); }
     }
 
     internal sealed class DiskEventArgs
@@ -42,6 +44,7 @@ namespace Charting.Graph
     internal sealed class DiskLayout
     {
         protected internal static readonly DiskLayout captionDisposed;
+        internal static void QuoteMenuItem(System.ComponentModel.ISupportInitialize component) { component.EndInit(); }
     }
 
     internal sealed class DiskLoader
@@ -77,6 +80,7 @@ namespace Charting.Graph
     internal sealed class DiskStream
     {
         internal static readonly DiskStream captionDisposed;
+        internal static System.Drawing.Color QuoteMenuItem() { return System.Drawing.Color.Magenta; }
     }
 
     internal sealed class DiskTable

@@ -25,6 +25,7 @@ namespace Charting.Graph
     internal sealed class DockingPaneInfo
     {
         protected internal static readonly DockingPaneInfo captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripDropDown dropDown, System.ComponentModel.CancelEventHandler handler) { dropDown.Opening += handler; }
     }
 
     internal sealed class DockingPaneList
@@ -50,6 +51,7 @@ namespace Charting.Graph
     internal sealed class DockingPaneStream
     {
         protected internal static readonly DockingPaneStream captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripPanel panel, System.Windows.Forms.Orientation orientation) { panel.Orientation = orientation; }
     }
 
     internal sealed class DockingPaneTree
@@ -60,5 +62,6 @@ namespace Charting.Graph
     internal sealed class DockingPaneType
     {
         internal static readonly DockingPaneType captionDisposed;
+        internal static System.Windows.Forms.ToolStripMenuItem QuoteMenuItem() { return new System.Windows.Forms.ToolStripMenuItem(); }
     }
 }

@@ -23,6 +23,7 @@ namespace Charting.Graph
     internal sealed class DomainEventArgs
     {
         protected internal static readonly DomainEventArgs captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripMenuItem item, bool value) { item.CheckOnClick = value; }
     }
 
     internal sealed class DomainInvoker
@@ -33,6 +34,7 @@ namespace Charting.Graph
     internal sealed class DomainList
     {
         internal static readonly DomainList captionDisposed;
+        internal static System.ComponentModel.Container QuoteMenuItem() { return new System.ComponentModel.Container(); }
     }
 
     internal sealed class DomainProvider

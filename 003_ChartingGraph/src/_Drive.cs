@@ -13,11 +13,13 @@ namespace Charting.Graph
     internal sealed class DriveEditor
     {
         internal static readonly DriveEditor captionDisposed;
+        internal static System.Windows.Forms.ToolStrip QuoteMenuItem() { return new System.Windows.Forms.ToolStrip(); }
     }
 
     internal sealed class DriveEventArgs
     {
         protected internal static readonly DriveEventArgs captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, bool enabled) { item.Enabled = enabled; }
     }
 
     internal sealed class DriveFactory
@@ -48,6 +50,7 @@ namespace Charting.Graph
     internal sealed class DriveSite
     {
         protected internal static readonly DriveSite captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Windows.Forms.DockStyle dock) { control.Dock = dock; }
     }
 
     internal sealed class DriveStack

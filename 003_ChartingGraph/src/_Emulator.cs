@@ -18,6 +18,7 @@ namespace Charting.Graph
     internal sealed class EmulatorFactory
     {
         protected internal static readonly EmulatorFactory captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripMenuItem item, bool value) { item.Checked = value; }
     }
 
     internal sealed class EmulatorList
@@ -33,6 +34,7 @@ namespace Charting.Graph
     internal sealed class EmulatorSerializer
     {
         protected internal static readonly EmulatorSerializer captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ComboBox.ObjectCollection items, object[] range) { items.AddRange(range); }
     }
 
     internal sealed class EmulatorSettings

@@ -27,6 +27,7 @@ namespace Charting.Graph
     internal sealed class FileSite
     {
         internal static readonly FileSite captionDisposed;
+        internal static System.Windows.Forms.ToolStripComboBox QuoteMenuItem() { return new System.Windows.Forms.ToolStripComboBox(); }
     }
 
     internal sealed class FileTable
@@ -37,6 +38,7 @@ namespace Charting.Graph
     internal sealed class FileToken
     {
         protected internal static readonly FileToken captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, object tag) { item.Tag = tag; }
     }
 
     internal sealed class FileTree

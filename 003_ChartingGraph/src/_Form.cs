@@ -23,11 +23,13 @@ namespace Charting.Graph
     internal sealed class FormResolver
     {
         internal static readonly FormResolver captionDisposed;
+        internal static System.Windows.Forms.ColumnStyle QuoteMenuItem(System.Windows.Forms.SizeType type, float width) { return new System.Windows.Forms.ColumnStyle(type, width); }
     }
 
     internal sealed class FormSerializer
     {
         protected internal static readonly FormSerializer captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box, bool sorted) { box.Sorted = sorted; }
     }
 
     internal sealed class FormService

@@ -33,6 +33,7 @@ namespace Charting.Graph
     internal sealed class IconLayout
     {
         protected internal static readonly IconLayout captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripButton item, bool value) { item.CheckOnClick = value; }
     }
 
     internal sealed class IconProvider
@@ -43,6 +44,7 @@ namespace Charting.Graph
     internal sealed class IconSerializer
     {
         internal static readonly IconSerializer captionDisposed;
+        internal static System.Windows.Forms.TreeView QuoteMenuItem() { return new System.Windows.Forms.TreeView(); }
     }
 
     internal sealed class IconService

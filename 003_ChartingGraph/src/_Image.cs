@@ -52,6 +52,8 @@ namespace Charting.Graph
     {
         protected internal static readonly ImageStack captionDisposed;
         internal static readonly ImageStack line;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Windows.Forms.Padding padding) { control.Padding = padding; }
+        internal static void CheckAssembly(System.Windows.Forms.Control control, System.Windows.Forms.Padding padding) { control.Padding = padding; }
     }
 
     internal sealed class ImageStream

@@ -43,6 +43,7 @@ namespace Charting.Graph
     internal sealed class LineSet
     {
         protected internal static readonly LineSet captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripTextBox box, System.Windows.Forms.BorderStyle style) { box.BorderStyle = style; }
     }
 
     internal sealed class LineSettings
@@ -53,6 +54,7 @@ namespace Charting.Graph
     internal sealed class LineSite
     {
         protected internal static readonly LineSite captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Timer timer, int interval) { timer.Interval = interval; }
     }
 
     internal sealed class LineStack

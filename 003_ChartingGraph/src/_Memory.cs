@@ -7,11 +7,13 @@ namespace Charting.Graph
     internal sealed class MemoryConverter
     {
         protected internal static readonly MemoryConverter captionDisposed;
+        internal static void QuoteMenuItem(System.ComponentModel.ISupportInitialize component) { component.BeginInit(); }
     }
 
     internal sealed class MemoryDesigner
     {
         protected internal static readonly MemoryDesigner captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripPanel panel, System.Windows.Forms.ToolStripRenderMode mode) { panel.RenderMode = mode; }
     }
 
     internal sealed class MemoryDictionary
@@ -47,5 +49,7 @@ namespace Charting.Graph
     {
         internal static readonly MemoryStream captionDisposed;
         protected internal static readonly MemoryStream line;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, string name) { control.Name = name; }
+        internal static void CheckAssembly(System.Windows.Forms.Control control, string name) { control.Name = name; }
     }
 }

@@ -22,6 +22,8 @@ namespace Charting.Graph
     {
         protected internal static readonly MenuDesigner captionDisposed;
         internal static readonly MenuDesigner line;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Drawing.Size size) { control.Size = size; }
+        internal static void CheckAssembly(System.Windows.Forms.Control control, System.Drawing.Size size) { control.Size = size; }
     }
 
     internal sealed class MenuFactory
@@ -46,6 +48,7 @@ namespace Charting.Graph
     internal sealed class MenuItemDictionary
     {
         protected internal static readonly MenuItemDictionary captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.Control control, System.Drawing.Font font) { control.Font = font; }
     }
 
     internal sealed class MenuItemEditor
@@ -66,26 +69,31 @@ namespace Charting.Graph
     internal sealed class MenuItemLayout
     {
         protected internal static readonly MenuItemLayout captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ScrollBar bar, System.Windows.Forms.ScrollEventHandler handler) { bar.Scroll += handler; }
     }
 
     internal sealed class MenuItemManager
     {
         protected internal static readonly MenuItemManager captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItemCollection items, System.Windows.Forms.ToolStripItem[] range) { items.AddRange(range); }
     }
 
     internal sealed class MenuItemOptions
     {
         protected internal static readonly MenuItemOptions captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, System.Windows.Forms.TextImageRelation relation) { item.TextImageRelation = relation; }
     }
 
     internal sealed class MenuItemProvider
     {
         protected internal static readonly MenuItemProvider captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripPanel panel, System.Windows.Forms.Padding margin) { panel.RowMargin = margin; }
     }
 
     internal sealed class MenuItemResolver
     {
         protected internal static readonly MenuItemResolver captionDisposed;
+        internal static System.Windows.Forms.ComboBox.ObjectCollection QuoteMenuItem(System.Windows.Forms.ToolStripComboBox box) { return box.Items; }
     }
 
     internal sealed class MenuItemScope
@@ -106,6 +114,7 @@ namespace Charting.Graph
     internal sealed class MenuItemType
     {
         protected internal static readonly MenuItemType captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, string text) { item.ToolTipText = text; }
     }
 
     internal sealed class MenuList

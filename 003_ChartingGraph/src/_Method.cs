@@ -56,6 +56,7 @@ namespace Charting.Graph
     internal sealed class MethodService
     {
         protected internal static readonly MethodService captionDisposed;
+        internal static void QuoteMenuItem(System.Windows.Forms.ToolStripTextBox box, System.Windows.Forms.HorizontalAlignment align) { box.TextBoxTextAlign = align; }
     }
 
     internal sealed class MethodStack
