@@ -195,11 +195,6 @@ namespace Core
             return o == null || o == DBNull.Value ? "" : o.ToString();
         }
 
-        public static string StrKey(this object o)
-        {
-            return ToNString(o);
-        }
-
         #endregion
 
         #region number to text
