@@ -744,28 +744,31 @@ namespace Symbols
 
         static void BuildColumns()
         {
+            // Type.GetType("String") and the like give null, which DataColumn rejects, so the types
+            // are named directly. SegmentCode and SType hold codes such as "CM", "NSEFO" and
+            // "FUTIDX" (compared as text below), so they are strings.
             DataColumn[] dc = new DataColumn[]{
-                new DataColumn("Exchange", Type.GetType("String")),
-                new DataColumn("Token", Type.GetType("Integer")),
-                new DataColumn("UnderlyingToken", Type.GetType("Integer")),
-                new DataColumn("TickerName", Type.GetType("String")),
-                new DataColumn("ScripName", Type.GetType("String")),
-                new DataColumn("ExchangeCode", Type.GetType("String")),
-                new DataColumn("SegmentCode", Type.GetType("Char")),
-                new DataColumn("Series", Type.GetType("String")),
-                new DataColumn("StrikePrice", Type.GetType("Decimal")),
-                new DataColumn("MinimumLotQnt", Type.GetType("Integer")),
-                new DataColumn("OptionType", Type.GetType("String")),
-                new DataColumn("Expiry", Type.GetType("Integer")),
-                new DataColumn("T2T", Type.GetType("String")),
-                new DataColumn("SType", Type.GetType("Char")),
-                new DataColumn("DecimalLocator", Type.GetType("Integer")),
-                new DataColumn("OriginalToken", Type.GetType("Integer")),
-                new DataColumn("AssetClass", Type.GetType("String")),
-                new DataColumn("InstrumentType", Type.GetType("Integer")),
-                new DataColumn("Month", Type.GetType("Integer")),
-                new DataColumn("TickSize", Type.GetType("String")),
-                new DataColumn("Multiplier", Type.GetType("String"))
+                new DataColumn("Exchange", typeof(string)),
+                new DataColumn("Token", typeof(int)),
+                new DataColumn("UnderlyingToken", typeof(int)),
+                new DataColumn("TickerName", typeof(string)),
+                new DataColumn("ScripName", typeof(string)),
+                new DataColumn("ExchangeCode", typeof(string)),
+                new DataColumn("SegmentCode", typeof(string)),
+                new DataColumn("Series", typeof(string)),
+                new DataColumn("StrikePrice", typeof(decimal)),
+                new DataColumn("MinimumLotQnt", typeof(int)),
+                new DataColumn("OptionType", typeof(string)),
+                new DataColumn("Expiry", typeof(int)),
+                new DataColumn("T2T", typeof(string)),
+                new DataColumn("SType", typeof(string)),
+                new DataColumn("DecimalLocator", typeof(int)),
+                new DataColumn("OriginalToken", typeof(int)),
+                new DataColumn("AssetClass", typeof(string)),
+                new DataColumn("InstrumentType", typeof(int)),
+                new DataColumn("Month", typeof(int)),
+                new DataColumn("TickSize", typeof(string)),
+                new DataColumn("Multiplier", typeof(string))
             };
 
             dtScrip.Columns.AddRange(dc);

@@ -1,0 +1,223 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Builds the scrip master once, from segment-file lines written here, for market 1.
+    /// </summary>
+    public class ScripMasterFixture
+    {
+        public readonly string Exchange;
+
+        public ScripMasterFixture()
+        {
+            // Before Symbols and UC first run, so the scrip master and user folders go here.
+            LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "SymbolsDataTests");
+            LoginManager.IsSafeMode = true;   // no download: the segment file on disk is read
+            LoginManager.LastTradeDate = "";  // contracts expiring before 2009-12-31 are expired
+            LoginManager.Exchanges = new[] { "1,NSE" };
+            UC.BrokerMarket = new List<int> { 1 };
+            UC.ActiveMarket = new List<int> { 1 };
+            Exchange = UC.GetMarketName(1) ?? "";
+
+            string sPath = (string)typeof(Symbols.Symbols)
+                .GetField("sPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Directory.CreateDirectory(sPath);
+            // Exchange|Token|Underlying|Ticker|Name|ExchangeCode|SegmentCode|Series|Strike|Lot|
+            // OptionType|Expiry|T2T|SType|DecimalLocator|OriginalToken|AssetClass|InstrType|Month|TickSize|Multiplier
+            string x = Exchange;
+            File.WriteAllLines(Path.Combine(sPath, "1seg.dat"), new[]
+            {
+                "NSE|1001|0|ACME|ACME LTD|" + x + "|CM|EQ|0|1|XX|20991231|N|EQ|1|1001|EQ|0|0|0.05|1",
+                "NSE|1002|1001|ACME|ACME FUT|" + x + "|NSEFO|XX|0|100|XX|20991230|N|FUTSTK|1|1002|EQ|2|1|0.05|1",
+                "NSE|1003|1001|ACME|ACME FUT OLD|" + x + "|NSEFO|XX|0|100|XX|19990128|N|FUTSTK|1|1003|EQ|2|1|0.05|1",
+                "NSE|1005|0|ZERO|ZERO LOT|" + x + "|CM|EQ|0|0|XX|20991231|N|EQ|1|1005|EQ|0|0|0.05|1",
+                "NSE|1006|0|NODEC|NO DECIMALS|" + x + "|CM|EQ|0|1|XX|20991231|N|EQ|0|1006|EQ|0|0|0.05|1",
+                "NSE|1007|0|SHORT|TOO FEW FIELDS|" + x + "|CM|EQ|0|1",
+                "NSE|1004|0|USDINR|USDINR FUT|" + x + "|CDS|XX|0|1000|XX|20991230|N|FUTCUR|3|1004|CD|1|1|0.0025|1",
+                "NSE|1001|0|DUP|DUPLICATE TOKEN|" + x + "|CM|EQ|0|1|XX|20991231|N|EQ|1|1001|EQ|0|0|0.05|1",
+            });
+            Symbols.Symbols.DoInit(new string[0], 0);
+        }
+    }
+
+    public class SymbolsDataTests : IClassFixture<ScripMasterFixture>
+    {
+        private readonly ScripMasterFixture _fx;
+
+        public SymbolsDataTests(ScripMasterFixture fx)
+        {
+            _fx = fx;
+        }
+
+        // Feed integers: 7-bit groups, most significant first, the last group with bit 7 set.
+        private static IEnumerable<byte> Q(int v)
+        {
+            var g = new List<byte>();
+            do { g.Insert(0, (byte)(v & 0x7F)); v >>= 7; } while (v > 0);
+            g[g.Count - 1] |= 0x80;
+            return g;
+        }
+
+        // Feed prices: the value without its low byte as an integer, then the low byte.
+        private static IEnumerable<byte> P(int v)
+        {
+            return Q(v >> 8).Concat(new[] { (byte)(v & 0xFF) });
+        }
+
+        private static IEnumerable<byte> Tag(char c)
+        {
+            return new[] { (byte)c };
+        }
+
+        private static IEnumerable<byte> Text(string s)
+        {
+            return s.Select(ch => (byte)ch);
+        }
+
+        private static byte[] Msg(params IEnumerable<byte>[] parts)
+        {
+            return parts.SelectMany(p => p).ToArray();
+        }
+
+        [Theory]
+        [InlineData(new byte[] { 0x81 }, 1, 1)]
+        [InlineData(new byte[] { 0x01, 0x82 }, 130, 2)]
+        [InlineData(new byte[] { 0x01, 0x00, 0x80 }, 16384, 3)]
+        public void DecQtyReadsGroupsUpToTheMarkedByte(byte[] d, int value, int next)
+        {
+            byte[] buf = new byte[] { 0xEE }.Concat(d).Concat(new byte[] { 0x05 }).ToArray();
+            int f = 0;
+            int p = Data.Utils.DecQty(buf, 1, ref f);
+            Assert.Equal(value, f);
+            Assert.Equal(next + 1, p);
+        }
+
+        [Theory]
+        [InlineData(new byte[] { 0x81, 0x05 }, 261, 2)]
+        [InlineData(new byte[] { 0x80, 0xFF }, 255, 2)]
+        [InlineData(new byte[] { 0x01, 0x80, 0x39 }, 32825, 3)]
+        public void DecPriceAddsTheByteAfterTheGroups(byte[] d, int value, int next)
+        {
+            int f = 0;
+            int p = Data.Utils.DecPrice(d, 0, ref f);
+            Assert.Equal(value, f);
+            Assert.Equal(next, p);
+        }
+
+        [Fact]
+        public void ProcessDataStoresCloseTradeAndBestForTheSymbol()
+        {
+            const int tok = 1001;
+            Data.DataReq.ProcessData(Msg(
+                Tag('C'), Q(tok), P(10000),
+                Tag('T'), Q(tok), new byte[] { 0x7E, 0x90 }, P(10250), Q(75), Q(1000),
+                Tag('B'), Q(tok), P(10245), Q(50), P(10255), Q(60)));
+
+            Assert.Equal("100.00", Data.Symbol.Value(tok, "CLOSE"));
+            Assert.Equal("102.50", Data.Symbol.Value(tok, "PRICE"));
+            Assert.Equal("75", Data.Symbol.Value(tok, "QTY"));
+            Assert.Equal("1000", Data.Symbol.Value(tok, "VOL"));
+            Assert.Equal("+", Data.Symbol.Value(tok, "TK"));     // first trade ticks against the close
+            Assert.Equal("2.50", Data.Symbol.Value(tok, "NC"));  // change from the close
+            Assert.Equal("102.45", Data.Symbol.Value(tok, "BP"));
+            Assert.Equal("50", Data.Symbol.Value(tok, "BQ"));
+            Assert.Equal("102.55", Data.Symbol.Value(tok, "AP"));
+            Assert.Equal("60", Data.Symbol.Value(tok, "AQ"));
+            Assert.Equal(1, Data.Trades.Count(tok));
+        }
+
+        [Fact]
+        public void ProcessDataNamesAnIndexAndStoresItsValue()
+        {
+            const int pos = 57;
+            Data.DataReq.ProcessData(Msg(
+                Tag('I'), Q(pos), Text(" Test Index 57 \n"),
+                Tag('c'), Q(pos), P(1200000),
+                Tag('i'), Q(pos), P(1234567)));
+
+            Assert.Equal("Test Index 57", Data.Index.IndexName(pos));
+            Assert.Equal(pos, Data.Index.IndexPosition("TEST INDEX 57"));
+            Assert.Equal("12345.67", Data.Index.Value(pos, "IndexTicks"));
+            Assert.Equal("345.67", Data.Index.Value(pos, "Change"));
+            Assert.Equal(1, Data.Index.ICount("test index 57"));
+        }
+
+        [Fact]
+        public void ANewDayResetsSymbolsAndSequencesAndDropsTheRestOfTheReply()
+        {
+            const int tok = 1002;
+            const int day = 24000 * 86400;
+            Data.DataReq.ProcessData(Msg(Tag('d'), Q(day)));
+            Data.DataReq.ProcessData(Msg(
+                Tag('S'), Q(7), Q(42),
+                Tag('C'), Q(tok), P(20000),
+                Tag('T'), Q(tok), new byte[] { 0, 10 }, P(20100), Q(1), Q(1)));
+            Assert.Equal("201.00", Data.Symbol.Value(tok, "PRICE"));
+            Assert.Contains("tbjNSEl7n42c", Data.DataReq.MkReq("NSE"));
+
+            Data.DataReq.ProcessData(Msg(
+                Tag('d'), Q(day + 86400),
+                Tag('T'), Q(tok), new byte[] { 0, 11 }, P(20200), Q(1), Q(2)));
+
+            Assert.Equal("0.00", Data.Symbol.Value(tok, "PRICE"));
+            Assert.Equal("0.00", Data.Symbol.Value(tok, "CLOSE"));
+            Assert.Contains("tbjNSEl0n0c", Data.DataReq.MkReq("NSE"));
+        }
+
+        [Fact]
+        public void MkReqAsksForValuesTradesAndUserSequenceOfTheSegment()
+        {
+            Data.DataReq.ProcessData(Msg(Tag('S'), Q(3), Q(9), Tag('V'), Q(5)));
+            string user = LoginManager.UserName;
+
+            Assert.Equal("1cvbjCDSi5ctbjCDSl3n9cwbj" + user + "l3k9c", Data.DataReq.MkReq("CDS"));
+            Assert.Equal("", Data.DataReq.MkReq(""));
+        }
+
+        [Fact]
+        public void MkReqSendsABestFutureFirstWithoutThenWithSequences()
+        {
+            Data.DataReq.ProcessData(Msg(Tag('S'), Q(3), Q(9)));
+            Data.DataReq.BestFutDic[1002] = false;
+            try
+            {
+                Assert.Contains("q1002ososc", Data.DataReq.MkReq("NSE"));
+                Assert.Contains("q1002l3n9c", Data.DataReq.MkReq("NSE"));
+            }
+            finally
+            {
+                Data.DataReq.BestFutDic.Remove(1002);
+            }
+        }
+
+        [Fact]
+        public void ScripMasterKeepsValidLinesAndDropsExpiredAndMalformedOnes()
+        {
+            Assert.Equal(1001, Symbols.Symbols.Token(1, "ACME", "EQ"));
+            Assert.Equal("ACME LTD", Symbols.Symbols.Name(1001));   // the first line of a token wins
+            Assert.Equal("ACME", Symbols.Symbols.Ticker(1002));
+            Assert.Equal(new List<int> { 1002 }, Symbols.Symbols.UnderlyingFutures(1001));
+            Assert.Contains(1001, Symbols.Symbols.CashTokens());
+
+            Assert.False(Symbols.Symbols.Exist(1003));   // expired
+            Assert.False(Symbols.Symbols.Exist(1005));   // lot size 0
+            Assert.False(Symbols.Symbols.Exist(1006));   // decimal locator 0
+            Assert.False(Symbols.Symbols.Exist(1007));   // fewer than 21 fields
+            Assert.Equal(0, Symbols.Symbols.Token(1, "ZERO", "EQ"));
+        }
+
+        [Theory]
+        [InlineData(1001, 12345d, "123.45")]
+        [InlineData(1004, 831234d, "83.1234")]
+        public void ScripMasterDecimalLocatorPicksThePriceScale(int token, double value, string text)
+        {
+            Assert.Equal(text, Symbols.Symbols.FormatPriceForSegment(token, value));
+        }
+    }
+}
