@@ -30,25 +30,25 @@ namespace Prog
         }
 
         /// <summary>
-        /// Read live on every access from the symbol's "Ls" field; nothing is cached in the struct.
+        /// Read live on every access from the symbol's "PC" field; nothing is cached in the struct.
         /// </summary>
         public double value
         {
             get
             {
-                return Globals.Str2Dbl(Data.Symbol.Value(this.token, "Ls"));
+                return Globals.Str2Dbl(Data.Symbol.Value(this.token, "PC"));
             }
         }
 
         /// <summary>
-        /// Formats as ticker followed by the "Ls" value in parentheses; if the lookup fails, the
+        /// Formats as ticker followed by the "PC" value in parentheses; if the lookup fails, the
         /// error is logged and the default struct text is returned.
         /// </summary>
         public override string ToString()
         {
             try
             {
-                return Symbols.Symbols.Ticker(this.token) + " (" + Data.Symbol.Value(this.token, "Ls") + ")"; 
+                return Symbols.Symbols.Ticker(this.token) + " (" + Data.Symbol.Value(this.token, "PC") + ")"; 
             }
             catch (Exception e)
             {

@@ -188,18 +188,18 @@ namespace Prog.Alertmanager
                 switch ((AlertType)(this.type))
                 {
                     case AlertType.BidPrice:
-                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "Bi"));
+                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "BP"));
                         return this.ChkCriteria(_fr);
                     case AlertType.AskPrice:
-                       _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "Ai"));
+                       _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "AP"));
                        return this.ChkCriteria(_fr);
                     case AlertType.TargetPrice:
-                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "Lt"));
+                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "PRICE"));
                         return this.ChkCriteria(_fr);
                     // Volume is always tested with "greater than", whatever Criteria says; a zero
                     // reading is not skipped here.
                     case AlertType.TargetVolumn:
-                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "Tsq"));
+                        _fr = Globals.Str2Dbl(Symbol.Value(this.Token, "VOL"));
                         value = _fr;
                         if (value > this.value)
                         {
@@ -214,7 +214,7 @@ namespace Prog.Alertmanager
                     // Percentage alerts also ignore Criteria; the gain case fires only on a change
                     // above Value.
                     case AlertType.PriceGainPc:
-                        value = Globals.Str2Dbl(Symbol.Value(this.Token, "Ls"));
+                        value = Globals.Str2Dbl(Symbol.Value(this.Token, "PC"));
 
                         if (value > this.value)
                         {
@@ -227,7 +227,7 @@ namespace Prog.Alertmanager
                         }
                         return false;
                     case AlertType.PriceLossPc:
-                        value = Globals.Str2Dbl(Symbol.Value(this.Token, "Ls"));
+                        value = Globals.Str2Dbl(Symbol.Value(this.Token, "PC"));
 
                         // The loss is compared as a magnitude, so -3.5 with Value 3 triggers. A
                         // positive change above Value also triggers, because its sign is not
