@@ -24,8 +24,9 @@ namespace SDlg {
 
         SymbolsSelectionDialog() {
             InitializeComponent();
-            if(!Core.Res.SetThemeIcon(this))
-                this.Icon = Core.Res.Images.AppIcon;
+            // No theme in this code carries an icon of its own, so the dialog takes the
+            // application icon, as the other windows do.
+            this.Icon = Core.Res.Images.AppIcon;
             dgvScrip.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvScrip.CellClick += dgvScrip_CellClick;
             this.FormClosing += SymbolsSelectionDialog_FormClosing;
