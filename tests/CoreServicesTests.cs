@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Core;
+using WL;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The shared services: the feature gate, the watch lists and the feed's token list, the
+    /// feed-update dispatch and the log. They keep static state, so they run one at a time.
+    /// </summary>
+    [Collection("CoreServices")]
+    public class CoreServicesTests
+    {
+        private static readonly string Folder;
+
+        static CoreServicesTests()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "CoreServicesTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            UserFolder.Path = Folder;
+        }
+
+        public CoreServicesTests()
+        {
+            UserFolder.Path = Folder;
+        }
+
+        [Fact]
+        public void FeatureGateAcceptsOnlyWhatTheAnswerLists()
+        {
+            FeatureMaster.Populate("# features\r\nFNO\r\nMarket_Map\r\n18\r\nTotalSymbol\t50\r\nPEFO=R\r\nUserGold\t3\r\n");
+
+            Assert.True(FeatureMaster.AcceptedSilent("FNO"));
+            Assert.True(FeatureMaster.Accepted("FNO"));
+            Assert.False(FeatureMaster.AcceptedSilent("TPF"));
+            Assert.False(FeatureMaster.AcceptedSilent("TotalSymbol"));
+            Assert.False(FeatureMaster.AcceptedSilent("# features"));
+            // A numbered feature is granted by its name or by its number.
+            Assert.True(FeatureMaster.AcceptedSilent(Feature.Market_Map));
+            Assert.True(FeatureMaster.AcceptedSilent(Feature.Symbol_Chart));
+            Assert.False(FeatureMaster.AcceptedSilent(Feature.Announcement));
+            Assert.Equal(50, FeatureMaster.TotalSymbol);
+            Assert.Equal('R', FeatureMaster.PEFO);
+            Assert.Equal(3, FeatureMaster.UserGold);
+
+            // A new answer replaces the old one: nothing of it is left.
+            FeatureMaster.Populate("MBP");
+            Assert.False(FeatureMaster.AcceptedSilent("FNO"));
+            Assert.True(FeatureMaster.AcceptedSilent("MBP"));
+            Assert.Equal(0, FeatureMaster.TotalSymbol);
+            Assert.Equal('\0', FeatureMaster.PEFO);
+            Assert.Equal(int.MaxValue, FeatureMaster.UserDiamond);
+        }
+
+        [Fact]
+        public void PlanLevelLimitsWindowsToConfiguredSymbols()
+        {
+            FeatureMaster.Populate("SpLevel\t3\nConfiguredSymbols\t11, 12\n");
+            Assert.Equal(3, FeatureMaster.TsScripsData.SpLevel);
+            Assert.True(FeatureMaster.TsScripsData.IsConfiguredSymbol(12));
+            Assert.False(FeatureMaster.TsScripsData.IsConfiguredSymbol(13));
+
+            FeatureMaster.Populate("");
+            Assert.Equal(0, FeatureMaster.TsScripsData.SpLevel);
+            Assert.False(FeatureMaster.TsScripsData.IsConfiguredSymbol(12));
+        }
+
+        [Fact]
+        public void ChartCountsGoPerSymbolAndTheKeyGoesWithTheLastChart()
+        {
+            FeatureMaster.UpdateChartSymbol("T.Chart", true);
+            FeatureMaster.UpdateChartSymbol("T.Chart", true);
+            FeatureMaster.UpdateChartSymbol("T.Chart", false);
+            Assert.True(FeatureMaster.ChartSymbolDict.ContainsKey("T.Chart"));
+            FeatureMaster.UpdateChartSymbol("T.Chart", false);
+            Assert.False(FeatureMaster.ChartSymbolDict.ContainsKey("T.Chart"));
+        }
+
+        private static string SavedLists()
+        {
+            return File.ReadAllText(Path.Combine(Folder, "wl.txt"));
+        }
+
+        [Fact]
+        public void WatchListsAddRemoveAndSave()
+        {
+            Assert.True(WList.AddWL("T.List"));
+            Assert.False(WList.AddWL("T.List"));
+            Assert.False(WList.AddWL(""));
+            Assert.Contains("T.List", WList.GetWL());
+            Assert.Contains("T.List\t", SavedLists());
+
+            WList.AddWLItems("T.List", new List<int> { 5, 6 }, 0);
+            // New tokens go after the selected one; a token already listed is not added again.
+            WList.AddWLItems("T.List", new[] { 7, 5 }, 5);
+            Assert.Equal(new[] { 5, 7, 6 }, WList.GetWLItems("T.List"));
+            Assert.Equal(3, WList.GetWLItemsCount("T.List"));
+            Assert.Contains("T.List\t5,7,6", SavedLists());
+
+            // The caller gets a copy: changing it leaves the list alone.
+            WList.GetWLItems("T.List").Clear();
+            Assert.Equal(3, WList.GetWLItemsCount("T.List"));
+
+            WList.RemoveItem("T.List", 7);
+            Assert.Contains("T.List\t5,6", SavedLists());
+
+            WList.RemoveAll("T.List");
+            Assert.Empty(WList.GetWLItems("T.List"));
+            Assert.Contains("T.List", WList.GetWL());
+
+            WList.DeleteWL("T.List");
+            Assert.Null(WList.GetWLItems("T.List"));
+            Assert.Equal(0, WList.GetWLItemsCount("T.List"));
+            Assert.DoesNotContain("T.List", SavedLists());
+        }
+
+        [Fact]
+        public void TokenListHoldsTokensWhileAnyHolderOrViewNeedsThem()
+        {
+            TList.isviewlist = false;
+            TList.AddToken(9001);
+            TList.AddToken(9001);
+            Assert.True(TList.isviewlist);
+            TList.RemoveToken(9001);
+            Assert.Contains(9001, TList.GetViewList());
+            TList.RemoveToken(9001);
+            Assert.DoesNotContain(9001, TList.GetViewList());
+
+            WList.AddWL("T.View");
+            WList.AddWLItems("T.View", new List<int> { 9003, 9002 }, 0);
+            TList.BuildViewWatchList("T.Ws", 0, "T.View", "RBRC", false, false);
+            List<int> list = TList.GetViewList();
+            Assert.True(list.IndexOf(9002) >= 0 && list.IndexOf(9002) < list.IndexOf(9003));
+            TList.BuildViewWatchList("T.Ws", 0, "T.View", "RBRC", false, true);
+            WList.DeleteWL("T.View");
+            Assert.DoesNotContain(9002, TList.GetViewList());
+        }
+
+        [Fact]
+        public void FeedUpdatesBecomeEvents()
+        {
+            var got = new List<string>();
+            EventManager.CommandEventHandler sym = o => got.Add("sym " + o);
+            EventManager.CommandEventHandler time = o => got.Add("time " + o);
+            EventManager.CommandEventHandler mb = o => got.Add("mb " + o);
+            EventManager.Add(Command.UPDATE_SYMBOL, sym);
+            EventManager.Add(EventManager.TIME_UPDATE_COMMAND, time);
+            EventManager.Add(Globals.MB, mb);
+            try
+            {
+                UpCalls.Post((short)UpCalls.Tuple.Sy_High, 42);
+                UpCalls.Post(10, 20231);
+                UpCalls.Post((int)UpCalls.MCode.MktBreadthChange, 0);
+            }
+            finally
+            {
+                EventManager.Remove(Command.UPDATE_SYMBOL, sym);
+                EventManager.Remove(EventManager.TIME_UPDATE_COMMAND, time);
+                EventManager.Remove(Globals.MB, mb);
+            }
+            Assert.Equal(new[] { "sym 42", "time 20231", "mb 0" }, got);
+        }
+
+        [Fact]
+        public void FeedUpdatesFromAnotherThreadRunOnTheUiThreadOnce()
+        {
+            var got = new List<int>();
+            int uiThread = Thread.CurrentThread.ManagedThreadId;
+            bool onUi = true;
+            EventManager.CommandEventHandler sym = o =>
+            {
+                got.Add((int)o);
+                onUi &= Thread.CurrentThread.ManagedThreadId == uiThread;
+            };
+            EventManager.Add(Command.UPDATE_SYMBOL, sym);
+            UIThreadSync.Init();
+            try
+            {
+                var feed = new Thread(() =>
+                {
+                    UpCalls.Post((short)UpCalls.Tuple.Sy_Best, 7);
+                    UpCalls.Post((short)UpCalls.Tuple.Sy_Best, 7);
+                    UpCalls.Post((short)UpCalls.Tuple.Sy_Best, 8);
+                });
+                feed.Start();
+                feed.Join();
+                Assert.Empty(got);
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (got.Count < 2 && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Application.DoEvents();
+            }
+            finally
+            {
+                EventManager.Remove(Command.UPDATE_SYMBOL, sym);
+                FieldInfo f = typeof(UIThreadSync).GetField("_sync", BindingFlags.NonPublic | BindingFlags.Static);
+                ((Control)f.GetValue(null)).Dispose();
+                f.SetValue(null, null);
+            }
+            Assert.Equal(new[] { 7, 8 }, got);
+            Assert.True(onUi);
+        }
+
+        [Fact]
+        public void LogAndFeatureCountsAreKeptInTheUserFolder()
+        {
+            AppLogs.Logs.Write(new InvalidOperationException("T.Boom"), "T.Context");
+            string log = Directory.GetFiles(Folder, "Log_*.txt").Select(File.ReadAllText).Single();
+            Assert.Contains("T.Context", log);
+            Assert.Contains("T.Boom", log);
+
+            AppLogs.Logs.WriteFeatureCount("T.Feature");
+            AppLogs.Logs.WriteFeatureCount("T.Feature");
+            string counts = Path.Combine(Folder, "FeatureCount.txt");
+            Assert.Contains("T.Feature\t2", File.ReadAllText(counts));
+            // Counts read back at start are added to those already made.
+            AppLogs.Logs.ReadFeatureCount();
+            AppLogs.Logs.UploadFile();
+            Assert.Contains("T.Feature\t4", File.ReadAllText(counts));
+        }
+    }
+}
