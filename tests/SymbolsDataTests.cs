@@ -219,5 +219,69 @@ namespace Tests
         {
             Assert.Equal(text, Symbols.Symbols.FormatPriceForSegment(token, value));
         }
+
+        private static string FolderOf(System.Type t)
+        {
+            string dir = (string)t.GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void LiveScannerDataReadsStockIndexAndEarningsLines()
+        {
+            string fields = "101|99|105|97|110|90|120|80|150.00|70.00|20260105|20250310|12.5|4.2|20|1.1|31.5|18.2|"
+                          + "200.00|10.00|20240101|20010101|100.5|95.5|90.5|85.5|12000|15000|2.1|3.4";
+            File.WriteAllLines(FolderOf(typeof(ExData.LiveScannerData)) + "1.txt", new[]
+            {
+                "T|1001|" + fields,
+                "I|Test Index 57|" + fields.Replace("150.00", "18000.00"),
+                "E|1001|12.5|FY26Q1",
+                "T|1002|too|few|fields",
+            });
+            ExData.LiveScannerData.LoadData();
+
+            Assert.True(ExData.LiveScannerData.IsTokenAvailable(1001));
+            Assert.False(ExData.LiveScannerData.IsTokenAvailable(1002));
+            Assert.Null(ExData.LiveScannerData.GetLSItems(1002));
+            Assert.Equal("150.00", ExData.LiveScannerData.GetW52High(1001));
+            Assert.Equal("18000.00", ExData.LiveScannerData.GetW52High("TEST INDEX 57"));
+            Assert.Equal("20010101", ExData.LiveScannerData.GetAllTimeLowDate(1001));
+            Assert.Equal(95.5, ExData.LiveScannerData.GetMovingAvg(1001, 50));
+            Assert.Equal(0, ExData.LiveScannerData.GetMovingAvg(1001, 20));
+            Assert.Equal(15000, ExData.LiveScannerData.GetAvgDailyVol30(1001));
+            Assert.Equal("12.50", ExData.LiveScannerData.GetEPSValue(1001));
+            Assert.Equal("-", ExData.LiveScannerData.GetEPSValue(1004));
+        }
+
+        [Fact]
+        public void EODDatasReadsPreviousDayRecordsByTokenNameAndKey()
+        {
+            File.WriteAllLines(FolderOf(typeof(ExData.EODDatas)) + "1.txt", new[]
+            {
+                "D|20261211",
+                "T|1001|100|110|95|105.5|250000|120000|5.5|5.49|0|0|110000",
+                "N|Test Index 57|18000|18200|17900|18100|0|0|100|0.56|0|0|0",
+                "R|ACME,EQ|130|80|105.5|5000000",
+                "M|ACMEEQ|90|95|100|105|110",
+                "V|ACMEEQ|YHH|||D|123.25",
+                "F|Market closed higher",
+            });
+            ExData.EODDatas.LoadData();
+
+            Assert.Equal(105.5, ExData.EODDatas.GetPDayClose(1001));
+            Assert.Equal(120000, ExData.EODDatas.GetPDayGDD(1001));
+            Assert.Equal(0, ExData.EODDatas.GetPDayClose(1004));
+            Assert.Equal(18200, ExData.EODDatas.GetPDayHigh("test index 57"));
+            Assert.Equal(new List<int> { 1001 }, ExData.EODDatas.GetEODMktData(1));
+            Assert.Equal("20261211", ExData.EODDatas.GetLTDfromEODfile(1));
+            Assert.Equal(80f, ExData.EODDatas.Get(1, "ACME,EQ").low);
+            Assert.Null(ExData.EODDatas.Get(2, "ACME,EQ"));
+            Assert.Equal("100", ExData.EODDatas.GetMRSdata(1, "ACMEEQ").pp);
+            Assert.Equal("\0", ExData.EODDatas.GetMRSdata(1, "NONE").pp);
+            Assert.Equal(123.25f, ExData.EODDatas.GetRSValues(1, "ACMEEQ", "YHH||", 'D', 1001));
+            Assert.Equal(0f, ExData.EODDatas.GetRSValues(1, "ACMEEQ", "YHH||", 'W', 1001));
+            Assert.Equal("Market closed higher\n", ExData.EODDatas.newflash);
+        }
     }
 }

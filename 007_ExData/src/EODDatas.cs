@@ -17,7 +17,7 @@ namespace ExData
     /// "R|key|high|low|close|volume" a high/low/close/volume record by the key its readers build;
     /// "M|key|sl2|sl1|pp|rl1|rl2" support, pivot and resistance levels by key;
     /// "W|token|10 values" weekly then monthly levels (sl2, sl1, pp, rl1, rl2 each);
-    /// "V|series|field|period|value" a scanner figure of a series;
+    /// "V|series|field|period|value" a scanner figure of a series (the field may hold "|");
     /// "F|text" a line of the flash text. Lines of other shapes are skipped.
     /// </summary>
     public class EODDatas
@@ -107,11 +107,13 @@ namespace ExData
                                     Flt(f[7]), Flt(f[8]), Flt(f[9]), Flt(f[10]), Flt(f[11])));
                             break;
                         case "V":
-                            if (f.Length >= 5 && f[3].Trim().Length == 1)
+                            // The field may itself hold "|" (e.g. "YHH||"), so it is everything
+                            // between the series and the period.
+                            if (f.Length >= 5 && f[f.Length - 2].Trim().Length == 1)
                             {
-                                string vk = mid + "|" + key + "|" + f[2].Trim() + "|" + f[3].Trim();
+                                string vk = mid + "|" + key + "|" + string.Join("|", f, 2, f.Length - 4) + "|" + f[f.Length - 2].Trim();
                                 if (!Values.ContainsKey(vk))
-                                    Values.Add(vk, Flt(f[4]));
+                                    Values.Add(vk, Flt(f[f.Length - 1]));
                             }
                             break;
                         case "F":
