@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using Symbols;
 using Strings;
 using Data;
-using DataStructures;
 using Charting.Graph;
 using Charting.ChartData;
-using Core.ChartEventArgs;
 
 namespace Prog
 {

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Drawing;
 using Core.Table;
 using AppLogs;
-using Core.Serialize;
 
 namespace Prog
 {

@@ -1,7 +1,6 @@
 namespace Prog
 {
     using System;
-    using Prog.Viewer;
 
     /// <summary>
     /// A single point in the tree; the option value stays at -999 until one of the setters runs.

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Prog.Viewer;
 namespace Prog
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AppLogs;
-using BseCwd;
 using Core;
 using Data;
 using Prog.WorkSpaces;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AppLogs;
 using Charting.Graph;
 using Core.Table;
-using Common;
 using Controls;
 using Data;
 

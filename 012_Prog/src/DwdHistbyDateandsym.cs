@@ -1,7 +1,6 @@
 using Symbols;
 using SDlg;
 using Core;
-using Charting.CUImg;
 using WelroZo;
 using Controls;
 using Charting.ChartData;
@@ -13,7 +12,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DDEServer;
 
 namespace Prog
 {

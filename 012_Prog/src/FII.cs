@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Core;
-using X.UI;
-using Core.DiskUtils;
 using Charting;
 using Charting.Graph;
 using System.ComponentModel;

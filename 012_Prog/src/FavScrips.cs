@@ -10,7 +10,6 @@ namespace Prog
     using Core.Table;
     using Data;
     using ExData;
-    using Scripts;
     using SDlg;
     using WL;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Anns;
 using Core;
-using Ext;
-using Forms;
 using Strings;
 
 

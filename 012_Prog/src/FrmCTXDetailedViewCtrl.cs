@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Core;
 using Core.Table;
-using Emasx.Core;
-using Emasx.Logging;
 using Symbols;
 using Data;
 using Strings;
-using TL;
 using ExData;
 
 namespace Prog

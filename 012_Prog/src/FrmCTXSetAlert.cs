@@ -2,7 +2,6 @@ using Core;
 using ExData;
 
 using System.Windows.Forms;
-using ExLib;
 using Strings;
 
 namespace Prog

@@ -15,9 +15,6 @@ using ExData;
 using Symbols;
 using AppLogs;
 using X.Pack;
-using Psc.Pack;
-using Core.ChartEventArgs;
-using HelpIndex;
 #endregion
 
 namespace Prog

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Prog.Strings;
 namespace Prog
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using AppLogs;
 using Core;
 using ExData;
-using Report;
 using Strings;
 using Symbols;
 using System;

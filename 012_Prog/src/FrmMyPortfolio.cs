@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using OMTModule;
 using Core;
 using Strings;
 namespace Prog

@@ -6,11 +6,7 @@ namespace Prog
 	using System.Collections.Generic;
 	using System.Windows.Forms;
 
-	using AWin32;
 	using Core;
-	using Data.Sgn;
-	using Dse;
-	using ZZZ;
 
 	public class FrmOptionChart : WSForm
 	{

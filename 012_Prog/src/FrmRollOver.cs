@@ -7,10 +7,6 @@ namespace Prog
 	using System.Windows.Forms;
 
 	using Core;
-	using Dse;
-	using Tq;
-	using ZZZ;
-	using AWin32;
 
 	public class FrmRollOver : WSForm
 	{

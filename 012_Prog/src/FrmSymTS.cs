@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Data;
-using Scripts;
-using Series;
 using Symbols;
-using Timer;
 using Core;
 
 namespace Prog

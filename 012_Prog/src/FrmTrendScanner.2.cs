@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Core;
 using Symbols;
-using Core.TableView;
 using System.Windows.Forms;
 using Core.Table;
-using Symbols.ScripMaster;
 using Controls;
-using Logs;
 
 namespace Prog
 {

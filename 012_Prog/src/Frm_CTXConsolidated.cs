@@ -7,11 +7,9 @@ using Core.Table;
 using Controls;
 using SDlg;
 using Data;
-using ChartData;
 using Symbols;
 using Strings;
 using X.Pack;
-using Psc.Pack;
 
 
 

@@ -5,31 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-using Charting.Control;
-using Charting.Colors;
-using Charting.Pattern;
-using Charting.ObjContainer;
-using Charting.Pref;
-using Charting.Data;
-using Charting.Util;
 
 using Core;
-using Util;
-using Styles;
-using Applant;
 using Controls;
-using Cynerel.Util;
-using Cynerel.Controls;
-using Cynerel.Enumerations;
-using Cynerel.Plugins;
-using Cynerel.Analytics.Context;
-using Cynerel.Analytics.Interpreter;
-using Cynerel.Analytics.Runtime;
-using Cynerel.Analytics.Contracts;
-using Cynerel.Analytics.Optimizer;
-using Cynerel.StrategyWriter;
-using Cynerel.Resource;
-using Cynerel.Interfaces;
 
 namespace Prog
 {

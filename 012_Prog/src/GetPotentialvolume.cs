@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Core;
-using Psc.Pack;
 
 namespace Prog
 {

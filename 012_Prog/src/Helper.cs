@@ -4,21 +4,7 @@ namespace Prog
     using System.Drawing;
     using Core.Table;
     using Core;
-    using TQLStatistics;
     using DradeVel;
-    using Prog.FundamentalData;
-    using Prog.Viewer;
-    using Prog.AlertManager;
-    using Prog.News;
-    using TQLStatistics.Export;
-    using IndicatorPort;
-    using Prog.OptionsMeasure;
-    using Prog.SpillLayer;
-    using Prog.MaxPain;
-    using Prog.NewsPreview;
-    using Garteto.Sdlg;
-    using Prog.DynamicAlert;
-    using Prog.Finviz;
 
     public class Helper
         {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Symbols;
 using Strings;
 using System.Xml.Serialization;
-using WSConstants;
 
 namespace Prog
 {

@@ -1,10 +1,6 @@
 using System;
-using Charting.Controls;
 using Data;
-using Api;
 using Core;
-using Ext;
-using Forms;
 using Symbols;
 
 namespace Prog {

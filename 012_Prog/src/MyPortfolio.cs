@@ -1,7 +1,6 @@
 using AppLogs;
 using Core;
 using Core.Table;
-using Core.Table.Default;
 using Data;
 using Symbols;
 using System;
@@ -14,7 +13,6 @@ namespace Prog
 {
     using Core;
     using Core.Table;
-    using Core.Table.Default;
     using Data;
     using Symbols;
     using System;

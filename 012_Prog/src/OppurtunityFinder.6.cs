@@ -1,18 +1,11 @@
 using Core;
 using ExData;
-using ExLib;
-using ExLib.Controls;
-using ExLib.Data;
-using ExLib.TickerQuery;
 using Symbols;
 
 using System;
 using System.Windows.Forms;
 using Strings;
-using PluginCommon;
-using ExLib.Serialization;
 using System.Collections.Generic;
-using ExLib.Collections;
 
 namespace Prog
 {

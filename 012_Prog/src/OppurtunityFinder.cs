@@ -4,15 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Core;
-using Core.Indices;
-using Core.Service;
 using Core.Table;
-using Core.Table.Common;
-using Core.Util.DataTypeConversion;
-using Charting.Graph.Historical;
-using Charting.Graph.Intraday;
-using Charting.Layout;
-using Charting.Painters;
 using Controls;
 
 namespace Prog {

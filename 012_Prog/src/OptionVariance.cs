@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using WL;
 using Core;
-using Sectors;
 using Core.Table;
 using Symbols;
 using Strings;

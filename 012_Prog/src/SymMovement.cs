@@ -5,13 +5,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Strings;
-using Charting.CUImg;
 using Core;
 using Core.Table;
 using SDlg;
 using Data;
 using AppLogs;
-using Charts.ItemUI;
 using System.IO;
 
 namespace Prog

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Base.Drawing;
-using Base.Globalization;
-using Base.Settings;
 
 namespace Prog
 {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using AppLogs;
-using C_Res;
 using Core;
 using Core.Table;
 

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Core;
-using Styles;
-using Util;
-using Applant;
 
 namespace Prog
 {

@@ -3,11 +3,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 
 using Core;
-using Styles;
-using Util;
-using Applant;
-using Cynerel.Util;
-using Cynerel.Controls;
 
 namespace Prog
 {

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Core;
-using Prog.ExSnapShot;
 using Symbols;
 using AppLogs;
-using TokenFunctionality;
 
 namespace Prog.SymbolMeter
 {
