@@ -29,6 +29,16 @@ namespace Symbols
         }
 
         /// <summary>
+        /// Looks the key (ticker + series + exchange, as Token(string) takes it) up without
+        /// Token(string)'s logout on an empty map: false and 0 when unknown.
+        /// </summary>
+        public static bool GetToken(string midTickerSeries, out int token)
+        {
+            token = 0;
+            return tickerToken != null && midTickerSeries != null && tickerToken.TryGetValue(midTickerSeries, out token);
+        }
+
+        /// <summary>
         /// Plain invariant digits, so that int.TryParse reads the text back.
         /// </summary>
         public static string FormatNumber(int n)
