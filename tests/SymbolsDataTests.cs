@@ -283,5 +283,15 @@ namespace Tests
             Assert.Equal(0f, ExData.EODDatas.GetRSValues(1, "ACMEEQ", "YHH||", 'W', 1001));
             Assert.Equal("Market closed higher\n", ExData.EODDatas.newflash);
         }
+
+        [Theory]
+        [InlineData(100, 100, 0.0, 365.25, 7.965567, 0, 0.20)]     // call
+        [InlineData(100, 110, 0.05, 182.625, 12.871184, 1, 0.30)]  // put
+        public void ImpliedVolatilityRecoversTheVolatilityOfABlackScholesPremium(
+            double spot, double strike, double rate, double days, double premium, int type, double vol)
+        {
+            double iv = Data.ImpliedVolatilityCalc.GetImpliedVolatility(spot, strike, rate, days, premium, 0.0, type);
+            Assert.InRange(iv, vol - 0.001, vol + 0.001);
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Data {
 		/// </summary>
 		public override string Value(int row) {
 			int token = cells[row];
-			string p = Symbols.Symbols.Info(token,"NAME");
+			string p = Symbols.Symbols.Info(token,"ScripName");
                return p;
 		}
 	}

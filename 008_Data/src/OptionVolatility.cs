@@ -27,7 +27,7 @@ namespace Data
                   if (_tMature == "00:00:00")
                       return iv = 0;
 
-                  string _strike = Symbol.Value(i, "STRIKE");
+                  string _strike = Symbol.Value(i, "StrikePrice");
                   string _option = Symbols.Symbols.OPType(i);
                   double intvalue,tmatureValue,stricevalue;
                  
