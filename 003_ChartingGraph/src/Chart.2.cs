@@ -146,120 +146,120 @@ namespace Charting.Graph
         /// </summary>
         void InitImages()
         {
-            AddinStack.QuoteMenuItem(tsbtnTrendLine, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4097)));
-            AddinStack.QuoteMenuItem(tsbtnDrawEllipse, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4116)));
-            AddinStack.QuoteMenuItem(tsbtnDrawRectangle, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4131)));
-            AddinStack.QuoteMenuItem(tsbtnSpeedLine, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4150)));
-            AddinStack.QuoteMenuItem(tsbtnGannFan, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4161)));
-            AddinStack.QuoteMenuItem(tsbtnFibArcs, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4176)));
-            AddinStack.QuoteMenuItem(tsbtnFibRetr, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4189)));
-            AddinStack.QuoteMenuItem(tsbtnFibTimeZones, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4218)));
-            AddinStack.QuoteMenuItem(tsbtnTironeLevels, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4241)));
-            AddinStack.QuoteMenuItem(tsbtnRaffRegr, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4266)));
-            AddinStack.QuoteMenuItem(tsbtnQuadLines, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4295)));
-            AddinStack.QuoteMenuItem(tsbtnErrorChanel, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4322)));
+            AddinStack.QuoteMenuItem(tsbtnTrendLine, Images.Images.Get(ServerLoader.QuoteMenuItem(4097)));
+            AddinStack.QuoteMenuItem(tsbtnDrawEllipse, Images.Images.Get(ServerLoader.QuoteMenuItem(4116)));
+            AddinStack.QuoteMenuItem(tsbtnDrawRectangle, Images.Images.Get(ServerLoader.QuoteMenuItem(4131)));
+            AddinStack.QuoteMenuItem(tsbtnSpeedLine, Images.Images.Get(ServerLoader.QuoteMenuItem(4150)));
+            AddinStack.QuoteMenuItem(tsbtnGannFan, Images.Images.Get(ServerLoader.QuoteMenuItem(4161)));
+            AddinStack.QuoteMenuItem(tsbtnFibArcs, Images.Images.Get(ServerLoader.QuoteMenuItem(4176)));
+            AddinStack.QuoteMenuItem(tsbtnFibRetr, Images.Images.Get(ServerLoader.QuoteMenuItem(4189)));
+            AddinStack.QuoteMenuItem(tsbtnFibTimeZones, Images.Images.Get(ServerLoader.QuoteMenuItem(4218)));
+            AddinStack.QuoteMenuItem(tsbtnTironeLevels, Images.Images.Get(ServerLoader.QuoteMenuItem(4241)));
+            AddinStack.QuoteMenuItem(tsbtnRaffRegr, Images.Images.Get(ServerLoader.QuoteMenuItem(4266)));
+            AddinStack.QuoteMenuItem(tsbtnQuadLines, Images.Images.Get(ServerLoader.QuoteMenuItem(4295)));
+            AddinStack.QuoteMenuItem(tsbtnErrorChanel, Images.Images.Get(ServerLoader.QuoteMenuItem(4322)));
             // One Image instance is shared by the info menu entry and the info button. Disposing
             // it through either one affects both.
-            Image infoImage = Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4347));
+            Image infoImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4347));
             AddinStack.QuoteMenuItem(tsmnuShowInfoWindow, infoImage);
             AddinStack.QuoteMenuItem(tsbtnInfo, infoImage);
-            AddinStack.QuoteMenuItem(tsmiOpen, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4366)));
-            AddinStack.QuoteMenuItem(tsmiSave, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4385)));
-            AddinStack.QuoteMenuItem(tsmiPrint, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4404)));
-            AddinStack.QuoteMenuItem(tsmiBarMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4425)));
+            AddinStack.QuoteMenuItem(tsmiOpen, Images.Images.Get(ServerLoader.QuoteMenuItem(4366)));
+            AddinStack.QuoteMenuItem(tsmiSave, Images.Images.Get(ServerLoader.QuoteMenuItem(4385)));
+            AddinStack.QuoteMenuItem(tsmiPrint, Images.Images.Get(ServerLoader.QuoteMenuItem(4404)));
+            AddinStack.QuoteMenuItem(tsmiBarMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4425)));
             // The candle menu item uses GetTransparent, while tsbCandle further down uses Get with
             // the same key. The menu item and the button can therefore look different.
-            AddinStack.QuoteMenuItem(tsmiCandleMain, Charting.Images.ChartImages.GetTransparent(ServerLoader.QuoteMenuItem(4432)));
-            AddinStack.QuoteMenuItem(tsmiLineChartMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4445)));
-            AddinStack.QuoteMenuItem(tsmiHLCMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4454)));
-            AddinStack.QuoteMenuItem(tsmiOHLCChartMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4461)));
-            AddinStack.QuoteMenuItem(tsmiTrendLineMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4097)));
-            AddinStack.QuoteMenuItem(tsmiEllipseMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4116)));
-            AddinStack.QuoteMenuItem(tsmiRectangleMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4131)));
-            AddinStack.QuoteMenuItem(tsmiSpeedLineMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4150)));
-            AddinStack.QuoteMenuItem(tsmiGannFan, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4161)));
-            AddinStack.QuoteMenuItem(tsmiFibArcs, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4176)));
-            AddinStack.QuoteMenuItem(tsmiFibRetr, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4189)));
-            AddinStack.QuoteMenuItem(tsmiFibTimeZones, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4218)));
-            AddinStack.QuoteMenuItem(tsmiTironeLevelsMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4241)));
-            AddinStack.QuoteMenuItem(tsmiRaffRegr, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4266)));
-            AddinStack.QuoteMenuItem(tsmiQuadLinesMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4295)));
-            AddinStack.QuoteMenuItem(tsmiErrorChanelMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4322)));
-            AddinStack.QuoteMenuItem(tsmiIncSeriesWeightMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4470)));
-            AddinStack.QuoteMenuItem(tsmiDecSeriesWeightMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4489)));
-            AddinStack.QuoteMenuItem(tsmiZoomOutMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4508)));
-            AddinStack.QuoteMenuItem(tsmiZoomInMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4523)));
+            AddinStack.QuoteMenuItem(tsmiCandleMain, Images.Images.GetTransparent(ServerLoader.QuoteMenuItem(4432)));
+            AddinStack.QuoteMenuItem(tsmiLineChartMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4445)));
+            AddinStack.QuoteMenuItem(tsmiHLCMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4454)));
+            AddinStack.QuoteMenuItem(tsmiOHLCChartMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4461)));
+            AddinStack.QuoteMenuItem(tsmiTrendLineMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4097)));
+            AddinStack.QuoteMenuItem(tsmiEllipseMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4116)));
+            AddinStack.QuoteMenuItem(tsmiRectangleMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4131)));
+            AddinStack.QuoteMenuItem(tsmiSpeedLineMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4150)));
+            AddinStack.QuoteMenuItem(tsmiGannFan, Images.Images.Get(ServerLoader.QuoteMenuItem(4161)));
+            AddinStack.QuoteMenuItem(tsmiFibArcs, Images.Images.Get(ServerLoader.QuoteMenuItem(4176)));
+            AddinStack.QuoteMenuItem(tsmiFibRetr, Images.Images.Get(ServerLoader.QuoteMenuItem(4189)));
+            AddinStack.QuoteMenuItem(tsmiFibTimeZones, Images.Images.Get(ServerLoader.QuoteMenuItem(4218)));
+            AddinStack.QuoteMenuItem(tsmiTironeLevelsMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4241)));
+            AddinStack.QuoteMenuItem(tsmiRaffRegr, Images.Images.Get(ServerLoader.QuoteMenuItem(4266)));
+            AddinStack.QuoteMenuItem(tsmiQuadLinesMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4295)));
+            AddinStack.QuoteMenuItem(tsmiErrorChanelMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4322)));
+            AddinStack.QuoteMenuItem(tsmiIncSeriesWeightMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4470)));
+            AddinStack.QuoteMenuItem(tsmiDecSeriesWeightMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4489)));
+            AddinStack.QuoteMenuItem(tsmiZoomOutMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4508)));
+            AddinStack.QuoteMenuItem(tsmiZoomInMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4523)));
             // Selective zoom uses GetTransparent for both its menu item and its toolbar button, so
             // the two stay alike.
-            AddinStack.QuoteMenuItem(tsmiSelectiveZoomMain, Charting.Images.ChartImages.GetTransparent(ServerLoader.QuoteMenuItem(4536)));
-            AddinStack.QuoteMenuItem(tsmiResetZoomMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4563)));
-            AddinStack.QuoteMenuItem(tsmiCrossHairMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4582)));
-            AddinStack.QuoteMenuItem(tsmiDisplayTitleMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4601)));
-            AddinStack.QuoteMenuItem(tsmiAddAnnotionMain, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4626)));
-            AddinStack.QuoteMenuItem(tsbBar, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4425)));
-            AddinStack.QuoteMenuItem(tsbCandle, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4432)));
-            AddinStack.QuoteMenuItem(tsbLine, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4445)));
-            AddinStack.QuoteMenuItem(tsbHLC, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4454)));
-            AddinStack.QuoteMenuItem(tsbOHLC, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4461)));
-            AddinStack.QuoteMenuItem(tsbIncSeriesWeight, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4470)));
-            AddinStack.QuoteMenuItem(tsbDecSeriesWeight, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4489)));
-            AddinStack.QuoteMenuItem(tsbZoomOut, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4508)));
-            AddinStack.QuoteMenuItem(tsbZoomIn, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4523)));
-            AddinStack.QuoteMenuItem(tsbtnSelectiveZoom, Charting.Images.ChartImages.GetTransparent(ServerLoader.QuoteMenuItem(4536)));
-            AddinStack.QuoteMenuItem(tsbtnResetZoom, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4563)));
-            AddinStack.QuoteMenuItem(tsbtnCrossHair, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4582)));
-            AddinStack.QuoteMenuItem(tsbtnDisplayTitles, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4601)));
-            AddinStack.QuoteMenuItem(tsbtnAddText, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4626)));
-            AddinStack.QuoteMenuItem(tsbtnLastClose, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4641)));
-            AddinStack.QuoteMenuItem(tsbtnReloadData, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4654)));
-            AddinStack.QuoteMenuItem(tsbtnDelete, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4667)));
+            AddinStack.QuoteMenuItem(tsmiSelectiveZoomMain, Images.Images.GetTransparent(ServerLoader.QuoteMenuItem(4536)));
+            AddinStack.QuoteMenuItem(tsmiResetZoomMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4563)));
+            AddinStack.QuoteMenuItem(tsmiCrossHairMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4582)));
+            AddinStack.QuoteMenuItem(tsmiDisplayTitleMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4601)));
+            AddinStack.QuoteMenuItem(tsmiAddAnnotionMain, Images.Images.Get(ServerLoader.QuoteMenuItem(4626)));
+            AddinStack.QuoteMenuItem(tsbBar, Images.Images.Get(ServerLoader.QuoteMenuItem(4425)));
+            AddinStack.QuoteMenuItem(tsbCandle, Images.Images.Get(ServerLoader.QuoteMenuItem(4432)));
+            AddinStack.QuoteMenuItem(tsbLine, Images.Images.Get(ServerLoader.QuoteMenuItem(4445)));
+            AddinStack.QuoteMenuItem(tsbHLC, Images.Images.Get(ServerLoader.QuoteMenuItem(4454)));
+            AddinStack.QuoteMenuItem(tsbOHLC, Images.Images.Get(ServerLoader.QuoteMenuItem(4461)));
+            AddinStack.QuoteMenuItem(tsbIncSeriesWeight, Images.Images.Get(ServerLoader.QuoteMenuItem(4470)));
+            AddinStack.QuoteMenuItem(tsbDecSeriesWeight, Images.Images.Get(ServerLoader.QuoteMenuItem(4489)));
+            AddinStack.QuoteMenuItem(tsbZoomOut, Images.Images.Get(ServerLoader.QuoteMenuItem(4508)));
+            AddinStack.QuoteMenuItem(tsbZoomIn, Images.Images.Get(ServerLoader.QuoteMenuItem(4523)));
+            AddinStack.QuoteMenuItem(tsbtnSelectiveZoom, Images.Images.GetTransparent(ServerLoader.QuoteMenuItem(4536)));
+            AddinStack.QuoteMenuItem(tsbtnResetZoom, Images.Images.Get(ServerLoader.QuoteMenuItem(4563)));
+            AddinStack.QuoteMenuItem(tsbtnCrossHair, Images.Images.Get(ServerLoader.QuoteMenuItem(4582)));
+            AddinStack.QuoteMenuItem(tsbtnDisplayTitles, Images.Images.Get(ServerLoader.QuoteMenuItem(4601)));
+            AddinStack.QuoteMenuItem(tsbtnAddText, Images.Images.Get(ServerLoader.QuoteMenuItem(4626)));
+            AddinStack.QuoteMenuItem(tsbtnLastClose, Images.Images.Get(ServerLoader.QuoteMenuItem(4641)));
+            AddinStack.QuoteMenuItem(tsbtnReloadData, Images.Images.Get(ServerLoader.QuoteMenuItem(4654)));
+            AddinStack.QuoteMenuItem(tsbtnDelete, Images.Images.Get(ServerLoader.QuoteMenuItem(4667)));
             // Four compare and base-symbol controls all use the icon stored under key 4680. Only
             // tsmnuCompareIndices uses a different one.
-            AddinStack.QuoteMenuItem(tsbtnBaseSymbol, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4680)));
-            AddinStack.QuoteMenuItem(tsbtnCompare, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4680)));
-            AddinStack.QuoteMenuItem(tsbtnCompareSymbol, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4680)));
-            AddinStack.QuoteMenuItem(tsmnuCompareSymbol, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4680)));
-            AddinStack.QuoteMenuItem(tsmnuCompareIndices, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4693)));
-            AddinStack.QuoteMenuItem(tsbtnInd, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4706)));
+            AddinStack.QuoteMenuItem(tsbtnBaseSymbol, Images.Images.Get(ServerLoader.QuoteMenuItem(4680)));
+            AddinStack.QuoteMenuItem(tsbtnCompare, Images.Images.Get(ServerLoader.QuoteMenuItem(4680)));
+            AddinStack.QuoteMenuItem(tsbtnCompareSymbol, Images.Images.Get(ServerLoader.QuoteMenuItem(4680)));
+            AddinStack.QuoteMenuItem(tsmnuCompareSymbol, Images.Images.Get(ServerLoader.QuoteMenuItem(4680)));
+            AddinStack.QuoteMenuItem(tsmnuCompareIndices, Images.Images.Get(ServerLoader.QuoteMenuItem(4693)));
+            AddinStack.QuoteMenuItem(tsbtnInd, Images.Images.Get(ServerLoader.QuoteMenuItem(4706)));
             // Each shared Image below is loaded once and set on both the menu item and its toolbar
             // button. Both controls point to the same object.
-            Image scaleLeftAlignImage = Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4725));
+            Image scaleLeftAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4725));
             AddinStack.QuoteMenuItem(tsmiScaleLeftAlign, scaleLeftAlignImage);
             AddinStack.QuoteMenuItem(tsbtnScaleLeftAlign, scaleLeftAlignImage);
-            Image scaleRightAlignImage = Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4744));
+            Image scaleRightAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4744));
             AddinStack.QuoteMenuItem(tsmiScaleRightAlign, scaleRightAlignImage);
             AddinStack.QuoteMenuItem(tsbtnScaleRightAlign, scaleRightAlignImage);
-            AddinStack.QuoteMenuItem(tsbtnLinearScale, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4765)));
-            AddinStack.QuoteMenuItem(tsbtnSemilogScale, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4788)));
-            AddinStack.QuoteMenuItem(tsbtnHGrid, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4813)));
-            AddinStack.QuoteMenuItem(tsbtnVGrid, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4824)));
-            AddinStack.QuoteMenuItem(tsbtnPanelSeparator, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4835)));
-            AddinStack.QuoteMenuItem(tsbtnTitleBorders, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4864)));
-            AddinStack.QuoteMenuItem(tsbtnDarvaBoxes, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4887)));
-            AddinStack.QuoteMenuItem(tsbtnVolPanel, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4908)));
-            Image customizeColorsImage = Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4931));
+            AddinStack.QuoteMenuItem(tsbtnLinearScale, Images.Images.Get(ServerLoader.QuoteMenuItem(4765)));
+            AddinStack.QuoteMenuItem(tsbtnSemilogScale, Images.Images.Get(ServerLoader.QuoteMenuItem(4788)));
+            AddinStack.QuoteMenuItem(tsbtnHGrid, Images.Images.Get(ServerLoader.QuoteMenuItem(4813)));
+            AddinStack.QuoteMenuItem(tsbtnVGrid, Images.Images.Get(ServerLoader.QuoteMenuItem(4824)));
+            AddinStack.QuoteMenuItem(tsbtnPanelSeparator, Images.Images.Get(ServerLoader.QuoteMenuItem(4835)));
+            AddinStack.QuoteMenuItem(tsbtnTitleBorders, Images.Images.Get(ServerLoader.QuoteMenuItem(4864)));
+            AddinStack.QuoteMenuItem(tsbtnDarvaBoxes, Images.Images.Get(ServerLoader.QuoteMenuItem(4887)));
+            AddinStack.QuoteMenuItem(tsbtnVolPanel, Images.Images.Get(ServerLoader.QuoteMenuItem(4908)));
+            Image customizeColorsImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4931));
             AddinStack.QuoteMenuItem(tsbtnCustomizeColors, customizeColorsImage);
             AddinStack.QuoteMenuItem(tsmiCustomizeColors, customizeColorsImage);
             // Key 3373 is used here for the data-view image and also, in InitText, for the
             // data-view caption.
-            Image dataViewImage = Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(3373));
+            Image dataViewImage = Images.Images.Get(ServerLoader.QuoteMenuItem(3373));
             AddinStack.QuoteMenuItem(dataViewToolStripMenuItem, dataViewImage);
             AddinStack.QuoteMenuItem(tsbtnDataView, dataViewImage);
-            AddinStack.QuoteMenuItem(tsbtnShowRSILevels, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4962)));
-            AddinStack.QuoteMenuItem(tsbtnSnapQuote, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4979)));
-            AddinStack.QuoteMenuItem(tsbtnHideShow, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5006)));
-            AddinStack.QuoteMenuItem(tsbtnShowPreClose, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5023)));
+            AddinStack.QuoteMenuItem(tsbtnShowRSILevels, Images.Images.Get(ServerLoader.QuoteMenuItem(4962)));
+            AddinStack.QuoteMenuItem(tsbtnSnapQuote, Images.Images.Get(ServerLoader.QuoteMenuItem(4979)));
+            AddinStack.QuoteMenuItem(tsbtnHideShow, Images.Images.Get(ServerLoader.QuoteMenuItem(5006)));
+            AddinStack.QuoteMenuItem(tsbtnShowPreClose, Images.Images.Get(ServerLoader.QuoteMenuItem(5023)));
             // tsbtnAlerts takes its image from key 3485, which is the same key InitText uses for
             // its caption.
-            AddinStack.QuoteMenuItem(tsbtnAlerts, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(3485)));
-            AddinStack.QuoteMenuItem(tsbtnHL, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5040)));
-            AddinStack.QuoteMenuItem(tsbtnVL, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5051)));
-            AddinStack.QuoteMenuItem(tsbtnSignals, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5062)));
-            AddinStack.QuoteMenuItem(tsbtnDwldHis, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5077)));
+            AddinStack.QuoteMenuItem(tsbtnAlerts, Images.Images.Get(ServerLoader.QuoteMenuItem(3485)));
+            AddinStack.QuoteMenuItem(tsbtnHL, Images.Images.Get(ServerLoader.QuoteMenuItem(5040)));
+            AddinStack.QuoteMenuItem(tsbtnVL, Images.Images.Get(ServerLoader.QuoteMenuItem(5051)));
+            AddinStack.QuoteMenuItem(tsbtnSignals, Images.Images.Get(ServerLoader.QuoteMenuItem(5062)));
+            AddinStack.QuoteMenuItem(tsbtnDwldHis, Images.Images.Get(ServerLoader.QuoteMenuItem(5077)));
             // tsbtnClearAll reuses the icon stored under key 4667, the same one used by
             // tsbtnDelete.
-            AddinStack.QuoteMenuItem(tsbtnClearAll, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(4667)));
-            AddinStack.QuoteMenuItem(tsbtnApplyCA, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5094)));
+            AddinStack.QuoteMenuItem(tsbtnClearAll, Images.Images.Get(ServerLoader.QuoteMenuItem(4667)));
+            AddinStack.QuoteMenuItem(tsbtnApplyCA, Images.Images.Get(ServerLoader.QuoteMenuItem(5094)));
         }
 
         /// <summary>
@@ -274,11 +274,11 @@ namespace Charting.Graph
             // showing the icon for the old state.
             if (!tspnlLeft.Visible)
             {
-                AddinStack.QuoteMenuItem(tsbtnHideLeftBar, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5109)));
+                AddinStack.QuoteMenuItem(tsbtnHideLeftBar, Images.Images.Get(ServerLoader.QuoteMenuItem(5109)));
             }
             else
             {
-                AddinStack.QuoteMenuItem(tsbtnHideLeftBar, Charting.Images.ChartImages.Get(ServerLoader.QuoteMenuItem(5128)));
+                AddinStack.QuoteMenuItem(tsbtnHideLeftBar, Images.Images.Get(ServerLoader.QuoteMenuItem(5128)));
             }
         }
 

@@ -10,23 +10,11 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Core;
 using Core.Table;
-using Core.Table.Columns;
 using STOCKCHARTXLib;
-using Trackers;
 using ExData;
-using CoreUI;
-using Core.Xml;
 using global::Controls;
-using RES = Controls.Properties.Resources;
-using SCHARTMGR = STOCKCHARTXLib.StockChartX;
 using SCHART = AxSTOCKCHARTXLib.AxStockChartX;
-using SCBAROBJ = STOCKCHARTXLib.BarChart;
 using SCINDEX = STOCKCHARTXLib.Indicator;
-using INDMGR = ExData.Data.IndicatorManager;
-using VSCL = Core.VersionControl;
-using TQGetData2;
-using TQData2;
-using The_RENVATOR_Money_Management;
 using Symbols;
 #endregion
 

@@ -9,14 +9,10 @@ using System.Windows.Forms;
 using AxSTOCKCHARTXLib;
 using Charting.ChartData;
 using ExData;
-using IntraDayInfo;
 using STOCKCHARTXLib;
 using DradeVel;
 using Core;
-using Core.Contract.Constants;
 using System.Drawing;
-using ChartIndicators;
-using Core.Shares;
 
 namespace Charting.Graph
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Charting.Images;
 
 namespace Charting.Graph
 {
@@ -57,7 +56,7 @@ namespace Charting.Graph
 
 				var mit = new ToolStripMenuItem(s);
 				mit.Tag = (int)ct;
-				mit.Image = ChartImages.Get(imgKey);
+				mit.Image = Images.Images.Get(imgKey);
 				_mit = mit;
 
 				_mit.Click += new EventHandler(ChartTypesmi);

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Core;
-using Core.Menus;
 using Symbols;
 using AppLogs;
 
@@ -9,6 +8,10 @@ namespace Charting.Graph
 {
     public partial class DownloadTemplate : Form
     {
+        // Offset-named hidden-string keys: placeholders, the text is not shipped.
+        private const string _23129 = "DownloadTemplate._23129";
+        private const string _24996 = "DownloadTemplate._24996";
+
         /// <summary>
         /// The form only hosts the DwdTemplate control, and c is handed straight on to it.
         /// </summary>

@@ -8,6 +8,29 @@ namespace Charting.Graph
 {
     public partial class FrmConfigureSMA : WSForm
     {
+        // Offset-named hidden-string keys: placeholders, the text is not shipped.
+        private const string _541 = "FrmConfigureSMA._541";
+        private const string _811 = "FrmConfigureSMA._811";
+        private const string _820 = "FrmConfigureSMA._820";
+        private const string _839 = "FrmConfigureSMA._839";
+        private const string _1994 = "FrmConfigureSMA._1994";
+        private const string _2359 = "FrmConfigureSMA._2359";
+        private const string _21659 = "FrmConfigureSMA._21659";
+        private const string _22670 = "FrmConfigureSMA._22670";
+        private const string _22704 = "FrmConfigureSMA._22704";
+        private const string _22797 = "FrmConfigureSMA._22797";
+        private const string _22812 = "FrmConfigureSMA._22812";
+        private const string _22962 = "FrmConfigureSMA._22962";
+        private const string _24860 = "FrmConfigureSMA._24860";
+        private const string _25029 = "FrmConfigureSMA._25029";
+        private const string _25056 = "FrmConfigureSMA._25056";
+        private const string _25081 = "FrmConfigureSMA._25081";
+        private const string _25098 = "FrmConfigureSMA._25098";
+        private const string _25113 = "FrmConfigureSMA._25113";
+        private const string _25160 = "FrmConfigureSMA._25160";
+        private const string _25165 = "FrmConfigureSMA._25165";
+        private const string _25170 = "FrmConfigureSMA._25170";
+
         private System.ComponentModel.IContainer components;
 
         private CLabel label1;

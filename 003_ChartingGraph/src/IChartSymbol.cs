@@ -1,11 +1,5 @@
-using ChartDataApp.BL;
-using ChartDataApp.WLData;
 using System.Windows.Forms;
 
-using ChartDataApp.ChartData;
-using ChartDataApp.ChartData.Symbols;
-using ChartDataApp.ChartData.Market;
-using ChartDataApp.CUI;
 using STOCKCHARTXLib;
 
 namespace Charting.Graph

@@ -105,8 +105,8 @@ namespace Charting.Graph
             }
             finally
             {
-                _chart.DeleteSeries(resx.MACD);
-                _chart.DeleteSeries(resx.CHOSC);
+                _chart.RemoveSeries(resx.MACD);
+                _chart.RemoveSeries(resx.CHOSC);
                 UpdateChart();
             }
         }

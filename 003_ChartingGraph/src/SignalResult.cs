@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using AppLogs;
 using Core;
-using ChartData;
 
 #endregion
 
@@ -15,6 +14,13 @@ namespace Charting.Graph
     /// </summary>
     public partial class SignalResult
     {
+        // Offset-named hidden-string keys: placeholders, the text is not shipped.
+        private const string _538 = "SignalResult._538";
+        private const string _541 = "SignalResult._541";
+        private const string _1994 = "SignalResult._1994";
+        private const string _2359 = "SignalResult._2359";
+        private const string _21659 = "SignalResult._21659";
+
         /// <summary>
         /// 信号属于K线的位置
         /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Charting.Images;
 
 namespace Charting.Graph
 {
@@ -105,7 +104,7 @@ namespace Charting.Graph
 
 				var mit = new ToolStripMenuItem(s);
 				mit.Tag = (int)vt;
-				mit.Image = ChartImages.Get(imgKey);
+				mit.Image = Images.Images.Get(imgKey);
 				_mit = mit;
 
 				_mit.Click += new EventHandler(Viewmi);

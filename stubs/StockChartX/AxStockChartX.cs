@@ -180,6 +180,28 @@ namespace AxSTOCKCHARTXLib
 
         public Color PriceLow { get; set; }
 
+        public Color UpColor { get; set; }
+
+        public Color DownColor { get; set; }
+
+        public Color UpOutlineColor { get; set; }
+
+        public Color DownOutlineColor { get; set; }
+
+        public Color GradientTopColor { get; set; }
+
+        public Color GradientBottomColor { get; set; }
+
+        public Color HorizontalSeparatorColor { get; set; }
+
+        public Color ToolTipColor { get; set; }
+
+        public bool ThreeDStyle { get; set; }
+
+        public bool UseLineSeriesUpDownColors { get; set; }
+
+        public bool UseVolumeUpDownColors { get; set; }
+
         #endregion
 
         #region Records and series
