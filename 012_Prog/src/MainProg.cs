@@ -314,7 +314,7 @@ namespace Prog
 
                 DDE.Init();
 
-                Trades.Init();
+                DradeVel.Trades.Init();
 
                 Sound.LoadSoundFilePath();
                 Alertmanager.AlertManager.initAlerts();
@@ -396,7 +396,7 @@ namespace Prog
             if( res == DialogResult.Yes )
             {
                 TableManagers.Save();
-                LoginManager.ThemeId = Table.Themes.CurrentThemeId();
+                LoginManager.ThemeId = Core.Table.Themes.CurrentThemeId();
             }
             string result = WebProcess.Logout();
             DoFinalProcess();
