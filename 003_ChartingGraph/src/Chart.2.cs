@@ -160,7 +160,7 @@ namespace Charting.Graph
             AddinStack.QuoteMenuItem(tsbtnErrorChanel, Images.Images.Get(ServerLoader.QuoteMenuItem(4322)));
             // One Image instance is shared by the info menu entry and the info button. Disposing
             // it through either one affects both.
-            Image infoImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4347));
+            System.Drawing.Image infoImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4347));
             AddinStack.QuoteMenuItem(tsmnuShowInfoWindow, infoImage);
             AddinStack.QuoteMenuItem(tsbtnInfo, infoImage);
             AddinStack.QuoteMenuItem(tsmiOpen, Images.Images.Get(ServerLoader.QuoteMenuItem(4366)));
@@ -223,10 +223,10 @@ namespace Charting.Graph
             AddinStack.QuoteMenuItem(tsbtnInd, Images.Images.Get(ServerLoader.QuoteMenuItem(4706)));
             // Each shared Image below is loaded once and set on both the menu item and its toolbar
             // button. Both controls point to the same object.
-            Image scaleLeftAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4725));
+            System.Drawing.Image scaleLeftAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4725));
             AddinStack.QuoteMenuItem(tsmiScaleLeftAlign, scaleLeftAlignImage);
             AddinStack.QuoteMenuItem(tsbtnScaleLeftAlign, scaleLeftAlignImage);
-            Image scaleRightAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4744));
+            System.Drawing.Image scaleRightAlignImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4744));
             AddinStack.QuoteMenuItem(tsmiScaleRightAlign, scaleRightAlignImage);
             AddinStack.QuoteMenuItem(tsbtnScaleRightAlign, scaleRightAlignImage);
             AddinStack.QuoteMenuItem(tsbtnLinearScale, Images.Images.Get(ServerLoader.QuoteMenuItem(4765)));
@@ -237,12 +237,12 @@ namespace Charting.Graph
             AddinStack.QuoteMenuItem(tsbtnTitleBorders, Images.Images.Get(ServerLoader.QuoteMenuItem(4864)));
             AddinStack.QuoteMenuItem(tsbtnDarvaBoxes, Images.Images.Get(ServerLoader.QuoteMenuItem(4887)));
             AddinStack.QuoteMenuItem(tsbtnVolPanel, Images.Images.Get(ServerLoader.QuoteMenuItem(4908)));
-            Image customizeColorsImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4931));
+            System.Drawing.Image customizeColorsImage = Images.Images.Get(ServerLoader.QuoteMenuItem(4931));
             AddinStack.QuoteMenuItem(tsbtnCustomizeColors, customizeColorsImage);
             AddinStack.QuoteMenuItem(tsmiCustomizeColors, customizeColorsImage);
             // Key 3373 is used here for the data-view image and also, in InitText, for the
             // data-view caption.
-            Image dataViewImage = Images.Images.Get(ServerLoader.QuoteMenuItem(3373));
+            System.Drawing.Image dataViewImage = Images.Images.Get(ServerLoader.QuoteMenuItem(3373));
             AddinStack.QuoteMenuItem(dataViewToolStripMenuItem, dataViewImage);
             AddinStack.QuoteMenuItem(tsbtnDataView, dataViewImage);
             AddinStack.QuoteMenuItem(tsbtnShowRSILevels, Images.Images.Get(ServerLoader.QuoteMenuItem(4962)));

@@ -46,7 +46,7 @@ namespace Charting.Graph
         private Dictionary<string, int> _allSymList;
         #endregion
 
-        private ChartingType _oldtype = ChartingType.Intraday;
+        private ChartingType _oldtype = ChartingType.Intra;
         private ChartingType _newtype;
         private readonly ChartCMenu _chartCMenu;
         private List<FibonacciRetacementData> _fibonaccilines;
@@ -527,7 +527,7 @@ namespace Charting.Graph
                 if (obj.ToString() == _name) {
                     // Invoke marshals the redraw onto the UI thread, as the chart control may only
                     // be touched there.
-                    Invoke(new MethodInvoker(() => _chart.DoSignal()));
+                    Invoke(new System.Windows.Forms.MethodInvoker(() => _chart.DoSignal()));
                 }
             }
             else {
@@ -535,7 +535,7 @@ namespace Charting.Graph
                 if (token <= 0)
                     return;
                 if (_token == token) {
-                    Invoke(new MethodInvoker(() => _chart.DoSignal()));
+                    Invoke(new System.Windows.Forms.MethodInvoker(() => _chart.DoSignal()));
                 }
             }
         }
@@ -551,7 +551,7 @@ namespace Charting.Graph
             // Before the window handle exists Invoke would throw, so the work runs directly on the
             // calling thread instead.
             if (IsHandleCreated) {
-                Invoke(new MethodInvoker(() => AnimationLoad(show)));
+                Invoke(new System.Windows.Forms.MethodInvoker(() => AnimationLoad(show)));
             }
             else {
                 AnimationLoad(show);

@@ -1030,7 +1030,7 @@ namespace Charting.Graph
             // panel is kept as _mainPanel, so overlays, pivot levels and the custom horizontal
             // lines all go onto the base symbol's panel.
             ChartSymbol value = new ChartSymbol(_cchart, _symCmp.Count == 0, this, _cancellationToken);
-            value.SetChartSymbol(isSec, tk, tkr, scripType, _chartingStyle, ChartType == ChartingType.History);
+            value.SetChartSymbol(isSec, tk, tkr, scripType, (SeriesType)_chartingStyle, ChartType == ChartingType.History);
             if (_symCmp.Count == 0)
             {
                 _mainPanel = value.MainPanel;
@@ -1095,7 +1095,7 @@ namespace Charting.Graph
                             try
                             {
                                 Control.Invoke(
-                                    new MethodInvoker(() =>
+                                    new System.Windows.Forms.MethodInvoker(() =>
                                                           {
                                                               // The template was saved before ClearAllSeries.
                                                               // Reading it back here restores the indicators and
@@ -1156,19 +1156,19 @@ namespace Charting.Graph
                 case ChartingStyle.Candle:
                     foreach (var cs in _symCmp.Values)
                     { 
-                        bool changed = cs.ChangeSeriesType(selStyle);
+                        bool changed = cs.ChangeSeriesType((SeriesType)selStyle);
                     }
                     break;
                 case ChartingStyle.Bar:
                     foreach (var cs in _symCmp.Values)
                     {
-                        bool changed = cs.ChangeSeriesType(selStyle);
+                        bool changed = cs.ChangeSeriesType((SeriesType)selStyle);
                     }
                     break;
                 default:
                     foreach (var cs in _symCmp.Values)
                     { 
-                        bool changed = cs.ChangeSeriesType(selStyle);
+                        bool changed = cs.ChangeSeriesType((SeriesType)selStyle);
                     }
                     break;
             }
@@ -1261,7 +1261,7 @@ namespace Charting.Graph
                                 return;
 
                             Control.Invoke(
-                               new MethodInvoker(() =>
+                               new System.Windows.Forms.MethodInvoker(() =>
                                                    {
                                                        _graph.AnimationLoading(false);
                                                        _graph.ActivateToolbarMenu(true);
@@ -1302,7 +1302,7 @@ namespace Charting.Graph
                                 return;
 
                             Control.Invoke(
-                               new MethodInvoker(() =>
+                               new System.Windows.Forms.MethodInvoker(() =>
                                    {
                                        _graph.AnimationLoading(false);
                                        _graph.ActivateToolbarMenu(true);

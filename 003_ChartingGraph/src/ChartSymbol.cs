@@ -267,7 +267,7 @@ namespace Charting.Graph
             {
                 try
                 {
-                    chartX.Invoke(new MethodInvoker(() => ChartWindow.SetViewChartPaintingSuspend(chartX, freeze)));
+                    chartX.Invoke(new System.Windows.Forms.MethodInvoker(() => ChartWindow.SetViewChartPaintingSuspend(chartX, freeze)));
                     if (!freeze) UpdateChart();
                 }
                 catch (ObjectDisposedException ex)
@@ -380,7 +380,7 @@ namespace Charting.Graph
             {
                 try
                 {
-                    chartX.Invoke(new MethodInvoker(() => UpdateData(data)));
+                    chartX.Invoke(new System.Windows.Forms.MethodInvoker(() => UpdateData(data)));
                 }
                 catch (ObjectDisposedException ex)
                 {
@@ -407,7 +407,7 @@ namespace Charting.Graph
             {
                 try
                 {
-                    chartX.Invoke(new MethodInvoker(() => UpdateDataList(data)));
+                    chartX.Invoke(new System.Windows.Forms.MethodInvoker(() => UpdateDataList(data)));
                 }
                 catch (ObjectDisposedException ex)
                 {
@@ -435,6 +435,46 @@ namespace Charting.Graph
 
             if (IsBase) BaseSymbolDataUpdate(data);
             else ComparedSymbolDataUpdate(data);
+        }
+
+        /// <summary>
+        /// Puts a bar of the base symbol into its close, open, high and low series (and volume,
+        /// unless it is a sector), at the bar's date; a bar at the last date replaces it.
+        /// </summary>
+        private void BaseSymbolDataUpdate(SymbolData data)
+        {
+            double jDate = ToJDate(data.DateTime);
+            chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(1413), jDate, data.Close);
+            chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(26064), jDate, data.Open);
+            chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(26075), jDate, data.High);
+            chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(26086), jDate, data.Low);
+            if (IsSector == false)
+                chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(1398), jDate, data.Vol);
+        }
+
+        /// <summary>
+        /// Puts a bar of a compared symbol into its close line, scaled onto the base symbol's
+        /// price: the first point sets the factor from the base close at the same date (or the
+        /// latest base close), and every later point is multiplied by it.
+        /// </summary>
+        private void ComparedSymbolDataUpdate(SymbolData data)
+        {
+            double jDate = ToJDate(data.DateTime);
+            if (_isCompareFirstPoint || _compareFactor == 0)
+            {
+                string baseClose = chartX.Symbol + GlobalResource.QuoteMenuItem(1413);
+                double baseValue = AxSTOCKCHARTXLib.AxStockChartX.NullValue;
+                for (int r = chartX.RecordCount - 1; r >= 0; r--)
+                {
+                    if (chartX.GetJDate(baseClose, r) > jDate) continue;
+                    baseValue = chartX.GetValue(baseClose, r);
+                    break;
+                }
+                if (baseValue == AxSTOCKCHARTXLib.AxStockChartX.NullValue || data.Close == 0) return;
+                _compareFactor = baseValue / data.Close;
+                _isCompareFirstPoint = false;
+            }
+            chartX.AppendValue(DisplayName + GlobalResource.QuoteMenuItem(1413), jDate, data.Close * _compareFactor);
         }
 
         /// <summary>

@@ -138,7 +138,7 @@ namespace Charting.Graph
                 try
                 {
                     byte[] result = wc.DownLoadBytes(url);
-                    File.WriteAllBytes(s.FileName, result);
+                    System.IO.File.WriteAllBytes(s.FileName, result);
 
                 }
                 catch (System.Net.WebException ex)
@@ -158,7 +158,7 @@ namespace Charting.Graph
             var chartForm = this.FindForm();
             if (chartForm != null)
             {
-                WSForm.Close(chartForm);
+                FormImpl.Close(chartForm);
             }
         }
     }

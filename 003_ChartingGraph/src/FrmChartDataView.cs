@@ -53,7 +53,7 @@ namespace Charting.Graph
             var cv = new ChartDataView(sdata, sp) { ToolBarVisible = true };           
             cv.Dock = DockStyle.Fill;
             var ctrl = cv;
-            string title = GlobalResource.Get("Data");
+            string title = Strings.Strings.Get("Data");
             Text = string.Concat(title, "lblFor", Ticker);
             Size = new Size(530, 450);
             Controls.Add(ctrl);

@@ -29,9 +29,9 @@ namespace Charting.Graph
 
             // _chart comes from SetText and must be set before this runs, since every branch uses
             // it.
-            if (File.Exists(Path.Combine(_path, ServerLoader.QuoteMenuItem(2359))))
+            if (System.IO.File.Exists(Path.Combine(_path, ServerLoader.QuoteMenuItem(2359))))
             {
-                var scriptStatus = File.ReadAllLines(Path.Combine(_path, ServerLoader.QuoteMenuItem(2359)));
+                var scriptStatus = System.IO.File.ReadAllLines(Path.Combine(_path, ServerLoader.QuoteMenuItem(2359)));
 
                 if (scriptStatus.Length > 5)
                 {

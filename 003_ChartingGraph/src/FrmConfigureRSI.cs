@@ -240,7 +240,7 @@ namespace Charting.Graph
             _args = new object[] { _periods, _bottom, _top };
             _chart.SignalDict["RSI"].SetParams(_args);
             SignalResult.SaveCustomizeSettings(_chart);
-            Close(this);
+            FormImpl.Close(this);
         }
 
         private void SetPeriods()
@@ -252,7 +252,7 @@ namespace Charting.Graph
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Close(this);
+            FormImpl.Close(this);
         }
     }
 }

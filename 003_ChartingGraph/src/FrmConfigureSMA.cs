@@ -182,9 +182,9 @@ namespace Charting.Graph
         {
             base.OnLoad(e);
 
-            if (File.Exists(_path + _2359))
+            if (System.IO.File.Exists(_path + _2359))
             {
-                string[] parser = File.ReadAllText(_path + _2359).Split(new[] { _1994 }, StringSplitOptions.None);
+                string[] parser = System.IO.File.ReadAllText(_path + _2359).Split(new[] { _1994 }, StringSplitOptions.None);
                 // Fewer than three fields is treated like a missing file: default periods, and the
                 // signal is left unselected.
                 if (parser.Length > 2)

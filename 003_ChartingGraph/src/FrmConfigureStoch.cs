@@ -204,7 +204,7 @@ namespace Charting.Graph
 
             if (FileManager.Exist(_path + "\\" + "Charting"))
             {
-                string[] vals = File.ReadAllLines(_path + "\\" + "Charting");
+                string[] vals = System.IO.File.ReadAllLines(_path + "\\" + "Charting");
 
                 // Entries 11 to 13 hold the periods and entry 14 the selection flag, so at least
                 // 15 entries are needed. Shorter files fall back to the defaults.

@@ -1206,6 +1206,8 @@ namespace Charting.Graph
     internal sealed class ToolbarToken
     {
         internal static readonly ToolbarToken captionDisposed;
+        /// <summary>Live (intraday) data puts the chart control in real-time mode.</summary>
+        internal static void SetButtonOptions(AxSTOCKCHARTXLib.AxStockChartX chart, bool realTime) { chart.RealTime = realTime; }
     }
     internal sealed class ToolbarTree
     {

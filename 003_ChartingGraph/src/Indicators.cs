@@ -1,11 +1,45 @@
+using System;
+using System.Windows.Forms;
+
 namespace Charting.Graph
 {
     /// <summary>
-    /// Indicator names the chart treats apart: overlays, drawn on the price panel, and the
-    /// option-data indicators, which get guide lines in their own panel.
+    /// The chart's indicator menu (the indicators the chart control offers; a click adds one),
+    /// and the indicator names the chart treats apart: overlays, drawn on the price panel, and
+    /// the option-data indicators, which get guide lines in their own panel.
     /// </summary>
-    internal static class Indicators
+    public class Indicators
     {
+        private Core.CMenu _menu;
+        private Chart _chart;
+
+        public Core.CMenu MakeMenu(string menuname, Chart chart)
+        {
+            _chart = chart;
+            _menu = new Core.CMenu(menuname);
+            _menu.DropDownOpening += new EventHandler(menu_DropDownOpening);
+            menu_DropDownOpening(_menu, EventArgs.Empty);
+            return _menu;
+        }
+
+        private void menu_DropDownOpening(object sender, EventArgs e)
+        {
+            _menu.DropDownItems.Clear();
+            foreach (IndItem ind in _chart.IndicatorList())
+            {
+                var mit = new ToolStripMenuItem(ind.IndName) { Tag = ind };
+                mit.Click += new EventHandler(Indicatormi);
+                _menu.DropDownItems.Add(mit);
+            }
+        }
+
+        private void Indicatormi(object src, EventArgs e)
+        {
+            var mit = src as ToolStripMenuItem;
+            if (mit == null) return;
+            _chart.AddIndicator((IndItem)mit.Tag);
+        }
+
         internal const string OverlayPrefix = "Overlay";
         internal const string Overlay1 = "siMA";
         internal const string Overlay2 = "siSuperTrend";

@@ -141,10 +141,10 @@ namespace Charting.Graph
 
                         byte[] data;
                         // 判斷檔案存否
-                        if (fdsaf.Contains(tdy) && File.Exists(cmport))
+                        if (fdsaf.Contains(tdy) && System.IO.File.Exists(cmport))
                         {
                             // 檔案存在取檔案
-                            data = File.ReadAllBytes(cmport);
+                            data = System.IO.File.ReadAllBytes(cmport);
                         }
                         else
                         {
@@ -165,12 +165,12 @@ namespace Charting.Graph
                                 {
                                     byte[] abc = DecodeN(data);
                                     // 將tick data寫入本地端
-                                    File.WriteAllBytes(cmport, abc);
+                                    System.IO.File.WriteAllBytes(cmport, abc);
                                 }
                                 else
                                 {
                                     symdata = Decode(data, int.Parse(tdy.Trim()));
-                                    File.WriteAllBytes(cmport, symdata.ToArray());
+                                    System.IO.File.WriteAllBytes(cmport, symdata.ToArray());
                                 }
                             }
                             catch (Exception ex)

@@ -21,14 +21,14 @@ namespace Charting.Graph
         public static void QuoteMenuItem(int captionDisposed, int line, int fontToken)
         {
             Type type = Type.GetTypeFromHandle(moduleHandle.ResolveTypeHandle(captionDisposed));
-            MethodInfo methodInfo;
+            System.Reflection.MethodInfo methodInfo;
             if (fontToken == 16777215)
             {
-                methodInfo = (MethodInfo)MethodBase.GetMethodFromHandle(moduleHandle.ResolveMethodHandle(line));
+                methodInfo = (System.Reflection.MethodInfo)MethodBase.GetMethodFromHandle(moduleHandle.ResolveMethodHandle(line));
             }
             else
             {
-                methodInfo = (MethodInfo)MethodBase.GetMethodFromHandle(moduleHandle.ResolveMethodHandle(line), moduleHandle.ResolveTypeHandle(fontToken));
+                methodInfo = (System.Reflection.MethodInfo)MethodBase.GetMethodFromHandle(moduleHandle.ResolveMethodHandle(line), moduleHandle.ResolveTypeHandle(fontToken));
             }
 
             FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.GetField);

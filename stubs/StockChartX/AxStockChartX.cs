@@ -71,6 +71,8 @@ namespace AxSTOCKCHARTXLib
         private readonly Dictionary<int, int> _panelY1 = new Dictionary<int, int>();
         private readonly Dictionary<int, double> _priceStyleParams = new Dictionary<int, double>();
         private int _panelCount;
+        private int _firstVisible;
+        private int _lastVisible = -1;
         private string _symbol = "";
 
         public AxStockChartX()
@@ -132,19 +134,86 @@ namespace AxSTOCKCHARTXLib
             get { return _jdates.Count; }
         }
 
+        /// <summary>The first record shown; zooming and scrolling move it.</summary>
+        public int FirstVisibleRecord
+        {
+            get { return Math.Max(0, Math.Min(_firstVisible, _jdates.Count - 1)); }
+            set { _firstVisible = Math.Max(0, value); }
+        }
+
+        /// <summary>The last record shown: the latest one unless set.</summary>
         public int LastVisibleRecord
         {
-            get { return _jdates.Count - 1; }
+            get { return _lastVisible < 0 || _lastVisible >= _jdates.Count ? _jdates.Count - 1 : _lastVisible; }
+            set { _lastVisible = value; }
         }
 
         public int PaneFirstVisibleRecord
         {
-            get { return 0; }
+            get { return FirstVisibleRecord; }
         }
 
         public int PaneLastVisibleRecord
         {
-            get { return _jdates.Count - 1; }
+            get { return LastVisibleRecord; }
+        }
+
+        /// <summary>Shows fewer records: the first visible record moves towards the last.</summary>
+        public void ZoomIn(int records)
+        {
+            FirstVisibleRecord = Math.Min(LastVisibleRecord - 1, FirstVisibleRecord + records);
+        }
+
+        /// <summary>Shows more records: the first visible record moves back.</summary>
+        public void ZoomOut(int records)
+        {
+            FirstVisibleRecord = FirstVisibleRecord - records;
+        }
+
+        public void ResetZoom()
+        {
+            _firstVisible = 0;
+            _lastVisible = -1;
+        }
+
+        /// <summary>The next mouse drag picks the records to zoom to.</summary>
+        public void ZoomUserDefined()
+        {
+            DrawingMode = "Zoom";
+        }
+
+        public bool XGrid { get; set; }
+
+        public bool YGrid { get; set; }
+
+        public ScaleType ScaleType { get; set; }
+
+        public ScaleAlignment ScaleAlignment { get; set; }
+
+        public bool DisplayTitles { get; set; }
+
+        public bool DisplayTitleBorder { get; set; }
+
+        public bool HorizontalSeparators { get; set; }
+
+        public bool DarvasBoxes { get; set; }
+
+        /// <summary>The price style (0 standard, 1 point and figure, 2 renko, 3 kagi, ...).</summary>
+        public int PriceStyle { get; set; }
+
+        /// <summary>The kind of object the next mouse drawing makes, or null.</summary>
+        public string DrawingMode { get; private set; }
+
+        /// <summary>The next mouse drawing makes a line study (trend line, ellipse, ...) of this name.</summary>
+        public void DrawLineStudy(ObjectType type, string name)
+        {
+            DrawingMode = type + ":" + name;
+        }
+
+        /// <summary>The next click places a text object.</summary>
+        public void AddUserDefinedText()
+        {
+            DrawingMode = ObjectType.oChartText.ToString();
         }
 
         public int CurrentPanel { get; set; }
@@ -169,6 +238,9 @@ namespace AxSTOCKCHARTXLib
         public Color GridColor { get; set; }
 
         public bool CrossHairs { get; set; }
+
+        /// <summary>True while the chart is fed live data.</summary>
+        public bool RealTime { get; set; }
 
         public bool ShowPriceHighLow { get; set; }
 
@@ -539,6 +611,11 @@ namespace AxSTOCKCHARTXLib
             if (o != null) o.Color = color;
         }
 
+        public void SetObjectColor(ObjectType type, string[] names, uint color)
+        {
+            foreach (string name in names) SetObjectColor(type, name, color);
+        }
+
         public void SetObjectTag(string name, string tag)
         {
             foreach (ChartObject o in _objects.Where(x => x.Name == name)) o.Tag = tag;
@@ -711,6 +788,54 @@ namespace AxSTOCKCHARTXLib
                         o.X2.ToString(), o.Color.ToString(), o.Text ?? ""));
                 }
             }
+        }
+
+        /// <summary>Writes the records and every series with its values, then the template.</summary>
+        public void SaveFile(string fileName)
+        {
+            string template = fileName + ".tmpl";
+            TemplateWriteToFile(template);
+            using (StreamWriter writer = new StreamWriter(fileName))
+            {
+                writer.WriteLine(string.Join("\t", new[] { "R", Symbol }.Concat(_jdates.Select(d => d.ToString("R", CultureInfo.InvariantCulture)))));
+                foreach (Series series in _series.Values.Where(x => FindIndicator(x.Name) == null))
+                {
+                    writer.WriteLine(string.Join("\t", new[] { "S", series.Name, ((int)series.Type).ToString(), series.Panel.ToString() }
+                        .Concat(series.Values.Select(v => v.ToString("R", CultureInfo.InvariantCulture)))));
+                }
+                foreach (string line in File.ReadAllLines(template)) writer.WriteLine(line);
+            }
+            File.Delete(template);
+        }
+
+        /// <summary>Reads back what SaveFile wrote, in place of the chart's content.</summary>
+        public void LoadFile(string fileName)
+        {
+            ClearAllSeries();
+            string template = fileName + ".tmpl";
+            using (StreamWriter rest = new StreamWriter(template))
+            {
+                foreach (string line in File.ReadAllLines(fileName))
+                {
+                    string[] f = line.Split('\t');
+                    if (f[0] == "R")
+                    {
+                        Symbol = f[1];
+                        _jdates.AddRange(f.Skip(2).Select(v => double.Parse(v, CultureInfo.InvariantCulture)));
+                    }
+                    else if (f[0] == "S" && f.Length >= 4)
+                    {
+                        int panel = int.Parse(f[3]);
+                        while (_panelCount <= panel) AddChartPanel();
+                        Series series = GetOrAddSeries(f[1], panel);
+                        series.Type = (SeriesType)int.Parse(f[2]);
+                        series.Values.AddRange(f.Skip(4).Select(v => double.Parse(v, CultureInfo.InvariantCulture)));
+                    }
+                    else rest.WriteLine(line);
+                }
+            }
+            TemplateReadFromFile(template);
+            File.Delete(template);
         }
 
         public void TemplateReadFromFile(string fileName)

@@ -41,6 +41,18 @@ namespace STOCKCHARTXLib
         siSuperTrend = 84,
     }
 
+    public enum ScaleType
+    {
+        Linear = 1,
+        Semilog = 2,
+    }
+
+    public enum ScaleAlignment
+    {
+        Left = 1,
+        Right = 2,
+    }
+
     public enum MousePointer
     {
         Arrow = 0,
