@@ -269,7 +269,7 @@ namespace Controls
     public class Frmyrtap : WSForm
     {
         private IContainer components = null;
-        private SectorPanel YRT;
+        private Yrtap YRT;
         int token;
         public int issector = 0;
         public string indx = "";
@@ -363,11 +363,11 @@ namespace Controls
             if (issector == 1)
             {
                 // A sector view is keyed by token, and an index view also passes indx.
-                YRT = new SectorPanel(token, issector);
+                YRT = new Yrtap(token, issector);
             }
             if (issector == 0)
             {
-                YRT = new SectorPanel(token, issector, indx);
+                YRT = new Yrtap(token, issector, indx);
             }
             YRT.Dock = DockStyle.Fill;
             Controls.Add(YRT);
