@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.Linq;
+using AxSTOCKCHARTXLib;
+using Charting.Graph;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The chart's signal rules (SMA, RSI, MACD, stochastic, SuperTrend) run through their own
+    /// classes on a chart given one short price series, and the Fibonacci retracement levels.
+    /// The expected signal bars are worked out by hand below, bar by bar, from the indicator
+    /// values of that series.
+    /// </summary>
+    public class ChartingTests
+    {
+        private const string Symbol = "TST";
+
+        // Close falls, rises, falls and rises again; high = close + 2, low = close - 1.
+        private static readonly double[] Close = { 16, 15, 13, 11, 10, 11, 13, 16, 18, 17, 15, 12, 11, 12, 14, 17 };
+
+        /// <summary>
+        /// A chart holding the series: the close under the control's own ".close" name, and
+        /// under the close name SMA and RSI build from the hidden string table (whose text is not
+        /// shipped, so it reads as its placeholder).
+        /// </summary>
+        private static AxStockChartX MakeChart()
+        {
+            var chart = new AxStockChartX { Symbol = Symbol };
+            int panel = chart.AddChartPanel();
+            chart.AddSeries(Symbol + ".close", STOCKCHARTXLib.SeriesType.Candle, panel);
+            for (int i = 0; i < Close.Length; i++)
+            {
+                double jdate = 2460000 + i;
+                chart.AppendValue(Symbol + ".close", jdate, Close[i]);
+                chart.AppendValue(Symbol + "ServerLoader.1413", jdate, Close[i]);
+                chart.AppendValue(Symbol + ".high", jdate, Close[i] + 2);
+                chart.AppendValue(Symbol + ".low", jdate, Close[i] - 1);
+            }
+            return chart;
+        }
+
+        private static string Signals(ISignal signal)
+        {
+            signal.Compute();
+            return string.Join(" ", signal.GetResults().Select(r => r.Siganal + "@" + r.Record));
+        }
+
+        /// <summary>
+        /// SMA(2) against SMA(3): bar 6 has 12.0 over 11.33 after the short average stayed under
+        /// (sell), bar 10 has 16.0 under 16.67 after staying over (buy), bar 14 has 13.0 over
+        /// 12.33 (sell).
+        /// </summary>
+        [Fact]
+        public void Sma_crossings_give_the_signals()
+        {
+            var sma = new SMA(MakeChart());
+            sma.SetParams(2, 3);
+            Assert.Equal("Sell@6 Buy@10 Sell@14", Signals(sma));
+            Assert.True(sma.IsAvailable);
+        }
+
+        /// <summary>
+        /// Wilder RSI(2): 0, 0, 0 on bars 2-4, 42.1 on bar 5 (back over 30: buy), 78.4, 92.5,
+        /// 96.0, then 65.5 on bar 9 (back under 70: sell), 28.8, 10.8, 7.6, then 41.9 on bar 13
+        /// (buy).
+        /// </summary>
+        [Fact]
+        public void Rsi_leaving_the_bands_gives_the_signals()
+        {
+            var rsi = new RSI(MakeChart());
+            rsi.SetParams(2, 30, 70);
+            Assert.Equal("Buy@5 Sell@9 Buy@13", Signals(rsi));
+        }
+
+        /// <summary>
+        /// MACD = EMA(2) - EMA(3), signal = EMA(2) of MACD (each seeded with its simple average):
+        /// bar 4 MACD -0.769 over signal -0.799 after being under (buy), bar 9 0.461 under 0.558
+        /// after being over (sell), bar 13 -0.306 over -0.404 (buy).
+        /// </summary>
+        [Fact]
+        public void Macd_crossing_its_signal_line_gives_the_signals()
+        {
+            var macd = new MACD(MakeChart());
+            macd.SetParams(3, 2, 2);
+            Assert.Equal("Buy@4 Sell@9 Buy@13", Signals(macd));
+        }
+
+        /// <summary>
+        /// %K(3) = 100 (close - lowest low) / (highest high - lowest low), %D = 2-bar average:
+        /// bar 4 K 16.7 over D 15.5 after D was over K (sell), bar 9 K 40.0 under D 57.5 (buy),
+        /// bar 12 K 14.3 over D 13.4 (sell).
+        /// </summary>
+        [Fact]
+        public void Stochastic_crossings_give_the_signals()
+        {
+            var stoch = new StochasticOscillator(MakeChart());
+            stoch.SetParams(3, 1, 2);
+            Assert.Equal("Sell@4 Buy@9 Sell@12", Signals(stoch));
+        }
+
+        /// <summary>
+        /// SuperTrend(2, 0.5) on Wilder's ATR: the band is above the close until bar 6 (the close
+        /// 13 crosses over it: armed), under it until bar 10 (close 15 falls under 16.44: sell),
+        /// above again until bar 14 (close 14 rises over 13.16: buy).
+        /// </summary>
+        [Fact]
+        public void SuperTrend_band_crossings_give_the_signals()
+        {
+            var st = new SuperTrend(MakeChart());
+            st.SetParams(2, 0.5f);
+            Assert.Equal("Sell@10 Buy@14", Signals(st));
+        }
+
+        /// <summary>A second run with no new records scans nothing and keeps the results.</summary>
+        [Fact]
+        public void Signals_are_not_recomputed_without_new_records()
+        {
+            var sma = new SMA(MakeChart());
+            sma.SetParams(2, 3);
+            Signals(sma);
+            Assert.Equal(Close.Length, sma.EndRecordCount);
+            Assert.Equal("Sell@6 Buy@10 Sell@14", Signals(sma));
+        }
+
+        /// <summary>Too few records for the long period (2 x 10 needed) give no signals.</summary>
+        [Fact]
+        public void Too_short_a_series_gives_no_signal()
+        {
+            var sma = new SMA(MakeChart());
+            sma.SetParams(5, 10);
+            Assert.Equal("", Signals(sma));
+            Assert.False(sma.IsAvailable);
+        }
+
+        /// <summary>Levels between a high of 120 and a low of 100: high - 20 x ratio.</summary>
+        [Theory]
+        [InlineData(0.0, 120.0)]
+        [InlineData(23.6, 115.28)]
+        [InlineData(38.2, 112.36)]
+        [InlineData(50.0, 110.0)]
+        [InlineData(61.8, 107.64)]
+        [InlineData(100.0, 100.0)]
+        public void Fibonacci_retracement_levels(double percent, double level)
+        {
+            Assert.Equal(level, Chart.FibonacciLevel(120, 100, percent), 6);
+        }
+    }
+}
