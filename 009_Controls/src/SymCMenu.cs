@@ -121,7 +121,7 @@ namespace Controls
             #endregion
             int _itemver06 = _menu.Items.Add(new ToolStripSeparator());
 
-            menuItem = new ToolStripMenuItem(Strings.Strings.Get(Feature.CONTRACT_INFO), Images.Images.Get(Images.Img.Profile));
+            menuItem = new ToolStripMenuItem(Strings.Strings.Get(Feature.CONTRACT_INFO), Images.Images.Get(Img.Profile));
             menuItem.Name = Feature.CONTRACT_INFO;
             menuItem.Click += ContractInfo;
             int _itemind = _menu.Items.Add(menuItem);
