@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Anns;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Post-login state for the announcement store: market 1 active, safe mode (no start-up
+    /// fetch), addresses on this machine. Same values as the scrip master fixture, since both
+    /// set the same statics.
+    /// </summary>
+    public class AnnsFixture
+    {
+        public AnnsFixture()
+        {
+            LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "SymbolsDataTests");
+            LoginManager.IsSafeMode = true;
+            LoginManager.Exchanges = new[] { "1,NSE" };
+            LoginManager.DataServerIP = "127.0.0.1";
+            LoginManager.DADIPs = new[] { "127.0.0.1" };
+            UC.BrokerMarket = new List<int> { 1 };
+            UC.ActiveMarket = new List<int> { 1 };
+            // The poll runs after start-up has built the scrip master; build an empty one when no
+            // other test did.
+            FieldInfo tickers = typeof(Symbols.Symbols).GetField("tickerToken", BindingFlags.NonPublic | BindingFlags.Static);
+            if (tickers.GetValue(null) == null)
+                Symbols.Symbols.DoInit(new string[0], 0);
+        }
+    }
+
+    /// <summary>
+    /// Runs alone, after the parallel classes, since it sets the same login statics they read.
+    /// </summary>
+    [CollectionDefinition("AnnsSerial", DisableParallelization = true)]
+    public class AnnsSerialCollection
+    {
+    }
+
+    [Collection("AnnsSerial")]
+    public class AnnsTests : IClassFixture<AnnsFixture>
+    {
+        private static object Call(string method, params object[] args)
+        {
+            MethodInfo m = typeof(Announcements).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static);
+            return m.Invoke(null, args);
+        }
+
+        private static string Rec(int seq, string ticker, string headline)
+        {
+            // mid, lang, seq, annNo, ticker, date, time, headline, rssFlag, rssLink, category
+            return string.Join("\t", new[] { "1", "E", seq.ToString(), "A" + seq, ticker, "20261213",
+                "10:15", headline, "N", "http://127.0.0.1/a" + seq, "Board" });
+        }
+
+        [Fact]
+        public void PollReplyRecordsAreStoredFieldByField()
+        {
+            int before = Announcements.AnnCount;
+            string reply = Rec(501, "ACME", "Results declared") + "^" + "1\tE\t502\tshort record" + "^"
+                           + Rec(503, "ZETA", "Dividend") + "\r\n";
+
+            Call("ProcessAnnData", (object)new[] { reply, "EROR", "" });
+
+            Assert.Equal(before + 2, Announcements.AnnCount);
+            ann a = Announcements.AnnsData(before);
+            Assert.Equal(new[] { UC.GetMarketName(1), "E", "501", "A501", "ACME", "20261213", "10:15",
+                                 "Results declared", "N", "http://127.0.0.1/a501", "Board" },
+                         new[] { a.MID, a.Lang, a.SeqNo, a.AnnNo, a.Ticker, a.ADate, a.ATime,
+                                 a.HeadLine, a.RSSFlag, a.RSSLink, a.Category });
+            Assert.Equal("503", Announcements.AnnsData(before + 1).SeqNo);
+            Assert.Null(Announcements.AnnsData(before + 2));
+        }
+
+        [Fact]
+        public void MalformedMarketIdDropsTheRestOfTheBatch()
+        {
+            int before = Announcements.AnnCount;
+            string reply = Rec(601, "ACME", "First") + "^" + Rec(602, "ACME", "Bad").Replace("1\tE\t602", "x\tE\t602")
+                           + "^" + Rec(603, "ACME", "After");
+
+            Call("ProcessAnnData", (object)new[] { reply });
+
+            Assert.Equal(before + 1, Announcements.AnnCount);
+            Assert.Equal("601", Announcements.AnnsData(before).SeqNo);
+        }
+
+        [Fact]
+        public void NextPollAsksFromTheLastRecordReceived()
+        {
+            // The start-up number is the server's latest less 15; each batch then moves it to the
+            // sequence number of its last record, which the next poll sends as seqno.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            string asked = null;
+            var server = new Thread(() =>
+            {
+                try
+                {
+                    HttpListenerContext ctx = http.GetContext();
+                    asked = ctx.Request.Url.Query;
+                    byte[] b = Encoding.UTF8.GetBytes("120");
+                    ctx.Response.OutputStream.Write(b, 0, b.Length);
+                    ctx.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // listener closed before a request came; the asserts below report it
+                }
+            });
+            server.IsBackground = true;
+            server.Start();
+
+            FieldInfo aurl = typeof(Announcements).GetField("aurl", BindingFlags.NonPublic | BindingFlags.Static);
+            object oldUrl = aurl.GetValue(null);
+            try
+            {
+                aurl.SetValue(null, "http://127.0.0.1:" + port + "/");
+                Call("ReadSequenceNo");
+            }
+            finally
+            {
+                aurl.SetValue(null, oldUrl);
+                http.Close();
+            }
+
+            Assert.Equal("?marketid=1", asked);
+            Assert.Equal(105, (int)Call("GetAnnouncementSeqNo", 1));
+
+            Call("ProcessAnnData", (object)new[] { Rec(106, "ACME", "One") + "^" + Rec(108, "ACME", "Two") });
+            Assert.Equal(108, (int)Call("GetAnnouncementSeqNo", 1));
+
+            Call("ProcessAnnData", (object)new[] { "EROR" });
+            Assert.Equal(108, (int)Call("GetAnnouncementSeqNo", 1));
+        }
+
+        [Fact]
+        public void ResearchCallsSkipBlankFieldsAndKeepTheLastNumber()
+        {
+            int before = Announcements.ResCount;
+            // lang, seq, date, time, message, importance, category; blank columns shift left
+            string reply = "E\t71\t20261213\t\t09:30\tCall ACME\t0\t1" + "^" + "E\t72\t20261213\t09:45\ttoo few";
+
+            Call("ResearchCallProcess", reply);
+
+            Assert.Equal(before + 1, Announcements.ResCount);
+            RCallStrut r = Announcements.RSData[before];
+            Assert.Equal(new[] { "E", "71", "20261213", "09:30", "Call ACME", "0", "1" },
+                         new[] { r.Lang, r.SeqNo, r.UDate, r.UTime, r.Message, r.IMlevl, r.Category });
+            // The last record was too short, so the research number is not moved.
+            Assert.Equal(0, (int)Call("GetResearchSeqNo", 1));
+        }
+    }
+}
