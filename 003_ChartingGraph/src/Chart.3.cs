@@ -819,6 +819,9 @@ namespace Charting.Graph
         {
             if (_token <= 0)
                 return;
+            // IntradayDownload applies the actions IsCAApply has just read for the symbol.
+            if (!IntrdayCAApply.IsCAApply(Symbols.Symbols.MarketID(_token), Symbols.Symbols.Ticker(_token)))
+                return;
             IntrdayCAApply.IntradayDownload(_token);
             _chart.ChangeMode();
         }
