@@ -51,6 +51,11 @@ namespace X.Pack
             {
                 return "";
             }
+            catch (IOException)
+            {
+                // Mono reports a bad stream as an IOException.
+                return "";
+            }
         }
     }
 }
