@@ -56,6 +56,7 @@ namespace Tests
         }
     }
 
+    [Collection("LoginNewsUi")]
     public class LoginNewsAuthenticationTests
     {
         const string Head = "01OK\n02trader1\n04100\n0520301231\n0620240315\n";
@@ -192,6 +193,46 @@ namespace Tests
             Assert.Equal(new[] { a, b }, WelroZo.DowJonesNewsReq.DowJonesScripCode(900325));
             Assert.False(WelroZo.DowJonesNewsReq.IsDowJonesScripCode(900112));
             Assert.Null(WelroZo.DowJonesNewsReq.DowJonesScripCode(900113));
+        }
+    }
+
+    [Collection("LoginNewsUi")]
+    public class LoginNewsFormTests
+    {
+        [Fact]
+        public void ReceivedNewsLinesGoToTheAllTabAndTheirCategoryTabs()
+        {
+            string a = "201\tKEY201\tMarkets rise\tx\t20240315\t10:30\t500325\tFINANCEHEADLINESNEWS,BSEINSTITUTIONALCORPORATENEWS";
+            string b = "202\tKEY202\tClose firm\tx\t20240316\t15:40\t500112\tFINANCEINDMARKETCLOSINGCOMMENTSENG";
+            WelroZo.DowJonesNewsReq.AllNews.Add(a);
+            WelroZo.DowJonesNewsReq.AllNews.Add(b);
+            var shown = new List<string>();
+
+            var rows = LoginNewsUi.Run(() =>
+            {
+                var news = new WelroZo.DowJonesNews();
+                typeof(WelroZo.DowJonesNews).GetMethod("UpdateNews", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(news, null);
+                Func<string, string, string[]> grid = (name, keyColumn) =>
+                    ((DataGridView)news.Controls.Find(name, true)[0]).Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells[0].Value + "|" + r.Cells[keyColumn].Value + "|" + r.Cells[2].Value).ToArray();
+                return new[]
+                {
+                    grid("dgvNews", "ALLBSEENGLISHNEWS"),
+                    grid("dgvheadlines", "FINANCEHEADLINESNEWS"),
+                    grid("dgvBSEpress", "BSEINSTITUTIONALCORPORATENEWS"),
+                    grid("dgvclocingmarketcomments", "FINANCEINDMARKETINDIAECONOMIC"),
+                    grid("dgvtechanalysis", "ALLFINANCEMARKETEXCHTECHNICAL"),
+                };
+            }, shown);
+
+            string ra = new DateTime(2024, 3, 15).ToString("dd-MMM-yyyy") + "\n10:30|KEY201|Markets rise";
+            string rb = new DateTime(2024, 3, 16).ToString("dd-MMM-yyyy") + "\n15:40|KEY202|Close firm";
+            // The newest line is on top.
+            Assert.Equal(new[] { rb, ra }, rows[0]);
+            Assert.Equal(new[] { ra }, rows[1]);
+            Assert.Equal(new[] { ra }, rows[2]);
+            Assert.Equal(new[] { rb }, rows[3]);
+            Assert.Empty(rows[4]);
         }
     }
 }
