@@ -53,7 +53,7 @@ namespace Prog
 
 			FNOHIS = new FnOWSHis(tok);
 			// The caption opens a bracket that it never closes.
-			this.SetText("Historical Prices - [" + Symbols.Symbols.MarketName(tok) + "- " + Symbols.Symbols.Ticker(tok));
+			this.Text = ("Historical Prices - [" + Symbols.Symbols.MarketName(tok) + "- " + Symbols.Symbols.Ticker(tok));
 			
 			FNOHIS.Dock = DockStyle.Fill;
 			this.Controls.Add(FNOHIS);
