@@ -79,6 +79,11 @@ namespace AxSTOCKCHARTXLib
         {
             ScalePrecision = 2;
             MousePointer = MousePointer.Arrow;
+            ScaleType = ScaleType.Linear;
+            ScaleAlignment = ScaleAlignment.Right;
+            XGrid = true;
+            YGrid = true;
+            DisplayTitles = true;
         }
 
         #region Events
@@ -100,11 +105,116 @@ namespace AxSTOCKCHARTXLib
         public event EventHandler ClickEvent;
         public event EventHandler DoubleClickEvent;
 
+        private int RecordAt(int x)
+        {
+            int first = FirstVisibleRecord, count = LastVisibleRecord - first + 1;
+            if (Width <= 0 || count <= 0) return first;
+            return Math.Min(LastVisibleRecord, first + Math.Max(0, x) * count / Width);
+        }
+
+        private int PanelAt(int y)
+        {
+            int panels = Math.Max(1, _panelCount);
+            return Math.Max(0, Math.Min(panels - 1, y * panels / Math.Max(1, Height)));
+        }
+
+        /// <summary>The drawn object or series whose value at the record lies within 4 pixels of y.</summary>
+        private bool HitTest(int x, int y, out ObjectType type, out string name)
+        {
+            int record = RecordAt(x);
+            int panel = PanelAt(y);
+            foreach (ChartObject o in _objects)
+            {
+                if (o.Panel != panel || record < Math.Min(o.X1, o.X2) || record > Math.Max(o.X1, o.X2)) continue;
+                double v = o.X1 == o.X2 ? o.Y1 : o.Y1 + (o.Y2 - o.Y1) * (record - o.X1) / (o.X2 - o.X1);
+                if (Math.Abs(ValueToScreenY(panel, v) - y) > 4) continue;
+                type = o.Type;
+                name = o.Name;
+                return true;
+            }
+            foreach (Series series in _series.Values)
+            {
+                double v = GetValue(series.Name, record);
+                if (series.Panel != panel || v == NullValue || Math.Abs(ValueToScreenY(panel, v) - y) > 4) continue;
+                type = FindIndicator(series.Name) != null ? ObjectType.oChartIndicator : ObjectType.oChartSeries;
+                name = series.Name;
+                return true;
+            }
+            type = ObjectType.oChartSeries;
+            name = null;
+            return false;
+        }
+
+        private Point _downAt;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            _downAt = e.Location;
+        }
+
+        /// <summary>
+        /// Ends a pending drawing (the object spans the drag), a selective zoom, or selects the
+        /// object or series under the mouse.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (DrawingMode == "Zoom")
+            {
+                DrawingMode = null;
+                int a = RecordAt(_downAt.X), b = RecordAt(e.X);
+                if (a != b)
+                {
+                    FirstVisibleRecord = Math.Min(a, b);
+                    LastVisibleRecord = Math.Max(a, b);
+                }
+                return;
+            }
+            if (DrawingMode != null)
+            {
+                string mode = DrawingMode;
+                DrawingMode = null;
+                int colon = mode.IndexOf(':');
+                ObjectType type = colon < 0 ? ObjectType.oChartText
+                    : (ObjectType)Enum.Parse(typeof(ObjectType), mode.Substring(0, colon));
+                string name = colon < 0 ? "Text" + _objects.Count : mode.Substring(colon + 1);
+                int panel = PanelAt(_downAt.Y);
+                ChartObject o = GetOrAddObject(type, name);
+                o.Panel = panel;
+                o.X1 = RecordAt(_downAt.X);
+                o.Y1 = ScreenYtoValue(_downAt.Y);
+                o.X2 = RecordAt(e.X);
+                o.Y2 = ScreenYtoValue(e.Y);
+                SelectedObjectName = name;
+                SelectedObjectType = type;
+                if (UserDrawingComplete != null) UserDrawingComplete(this, new _DStockChartXEvents_UserDrawingCompleteEvent(type, name));
+                return;
+            }
+            ObjectType hitType;
+            string hitName;
+            if (!HitTest(e.X, e.Y, out hitType, out hitName)) return;
+            SelectedObjectName = hitName;
+            SelectedObjectType = hitType;
+            if (e.Button == MouseButtons.Right)
+            {
+                if (ItemRightClick != null) ItemRightClick(this, new _DStockChartXEvents_ItemRightClickEvent(hitType, hitName));
+                return;
+            }
+            if (ItemLeftClick != null) ItemLeftClick(this, new _DStockChartXEvents_ItemLeftClickEvent(hitType, hitName));
+            if ((hitType == ObjectType.oChartSeries || hitType == ObjectType.oChartIndicator) && SelectSeries != null)
+                SelectSeries(this, new _DStockChartXEvents_SelectSeriesEvent(hitName));
+        }
+
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            int record = Width <= 0 || _jdates.Count == 0 ? 0 : Math.Min(_jdates.Count - 1, e.X * _jdates.Count / Width);
-            if (MouseMoveEvent != null) MouseMoveEvent(this, new _DStockChartXEvents_MouseMoveEvent(e.X, e.Y, record));
+            CurrentPanel = PanelAt(e.Y);
+            if (MouseMoveEvent != null) MouseMoveEvent(this, new _DStockChartXEvents_MouseMoveEvent(e.X, e.Y, RecordAt(e.X)));
+            ObjectType hitType;
+            string hitName;
+            if (ItemMouseMove != null && HitTest(e.X, e.Y, out hitType, out hitName))
+                ItemMouseMove(this, new _DStockChartXEvents_ItemMouseMoveEvent(hitType, hitName));
         }
 
         protected override void OnClick(EventArgs e)
@@ -456,9 +566,16 @@ namespace AxSTOCKCHARTXLib
             return true;
         }
 
+        /// <summary>Adds an indicator the user picked; its series are then enumerated (EnumSeriesEvent).</summary>
         public bool AddIndicatorToPanel(Indicator type, string name, int panel, bool userParams)
         {
-            return AddIndicatorSeries(type, name, panel, userParams);
+            if (!AddIndicatorSeries(type, name, panel, userParams)) return false;
+            IndicatorInfo ind = FindIndicator(name);
+            Compute(ind);
+            if (EnumSeriesEvent != null)
+                foreach (string output in OutputNames(ind))
+                    EnumSeriesEvent(this, new _DStockChartXEvents_EnumSeriesEvent(output));
+            return true;
         }
 
         public bool SetIndicatorVisible(Indicator type, string name, int panel, bool userParams)
@@ -537,10 +654,18 @@ namespace AxSTOCKCHARTXLib
                 EnumPriceStyle(this, new _DStockChartXEvents_EnumPriceStyleEvent(type.ToString()));
         }
 
-        /// <summary>No dialog can be shown: it opens and closes at once.</summary>
+        /// <summary>
+        /// No dialog can be shown: it opens and is cancelled at once (a parameter dialog that is
+        /// hidden after its changes raises HideDialog instead).
+        /// </summary>
         public void ShowIndicatorDialog(string name)
         {
             if (ShowDialog != null) ShowDialog(this, EventArgs.Empty);
+            if (FindIndicator(name) == null)
+            {
+                if (DialogCancel != null) DialogCancel(this, EventArgs.Empty);
+                return;
+            }
             if (HideDialog != null) HideDialog(this, EventArgs.Empty);
         }
 
