@@ -141,6 +141,8 @@ namespace Tests
             TList.BuildViewWatchList("T.Ws", 0, "T.View", "RBRC", false, true);
             WList.DeleteWL("T.View");
             Assert.DoesNotContain(9002, TList.GetViewList());
+            // The feed request would otherwise send the token list next.
+            TList.isviewlist = false;
         }
 
         [Fact]

@@ -5,34 +5,42 @@ using System.Reflection;
 namespace Core
 {
     /// <summary>
-    /// The folder that the log, the feature counts and the watch lists are kept in. Until the
-    /// login sets it to LoginManager.UserPath, it is a folder of the program under the user's
-    /// local application data.
+    /// The folder that the log, the feature counts and the watch lists are kept in: the one set
+    /// here, else the signed-in user's folder (LoginManager.UserPath), else, before the login, a
+    /// folder of the program under the user's local application data.
     /// </summary>
     public static class UserFolder
     {
         private static string _path;
+        private static string _beforeLogin;
 
         public static string Path
         {
             get
             {
-                if (string.IsNullOrEmpty(_path))
+                string path = _path;
+                if (string.IsNullOrEmpty(path))
+                    path = LoginManager.UserPath;
+                if (string.IsNullOrEmpty(path))
                 {
-                    Assembly entry = Assembly.GetEntryAssembly();
-                    string name = entry != null ? entry.GetName().Name : "App";
-                    _path = System.IO.Path.Combine(
-                        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), name);
+                    if (_beforeLogin == null)
+                    {
+                        Assembly entry = Assembly.GetEntryAssembly();
+                        string name = entry != null ? entry.GetName().Name : "App";
+                        _beforeLogin = System.IO.Path.Combine(
+                            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), name);
+                    }
+                    path = _beforeLogin;
                 }
                 try
                 {
-                    if (!Directory.Exists(_path))
-                        Directory.CreateDirectory(_path);
+                    if (!Directory.Exists(path))
+                        Directory.CreateDirectory(path);
                 }
                 catch
                 {
                 }
-                return _path;
+                return path;
             }
             set { _path = value; }
         }
