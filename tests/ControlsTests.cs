@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Controls;
 using Core;
 using Xunit;
@@ -16,13 +17,24 @@ namespace Tests
         static readonly Portfolio P2 = new Portfolio { Name = "Income", TotalDeposit = 50000 };
 
         /// <summary>
-        /// The state a login leaves (the user folder, here one of the test's own; the portfolio
-        /// files go beside it) and empty portfolio tables.
+        /// The state a login leaves: the user folder (here one of the test's own; the portfolio
+        /// files go beside it), read once when the portfolio tables are first used. The previous
+        /// folder is put back at once, since other tests read it too.
+        /// </summary>
+        static ControlsTests()
+        {
+            FieldInfo userPath = typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object previous = userPath.GetValue(null);
+            userPath.SetValue(null, Path.Combine(Path.GetTempPath(), "ControlsPortfolioTests") + "\\user");
+            RuntimeHelpers.RunClassConstructor(typeof(PortfolioManagement).TypeHandle);
+            userPath.SetValue(null, previous);
+        }
+
+        /// <summary>
+        /// Empty portfolio tables.
         /// </summary>
         static void Reset()
         {
-            string user = Path.Combine(Path.GetTempPath(), "ControlsPortfolioTests") + "\\user";
-            typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, user);
             PortfolioManagement.Transactions = new List<Transaction>();
             PortfolioManagement.portfolios = new List<Portfolio>();
             PortfolioManagement.ConsHoldings = new List<ConsolidatedHoldings>();
