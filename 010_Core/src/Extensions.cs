@@ -339,6 +339,16 @@ namespace Core
             ts.ForeColor = Core.Table.Themes.Color1.GetBrightness() < 0.5f ? Color.White : Color.Black;
         }
 
+        /// <summary>
+        /// Puts a finished tool strip in the theme's colours.
+        /// </summary>
+        public static void Exec(this ToolStrip ts)
+        {
+            if (ts == null) return;
+            ts.BackColor = Core.Table.Themes.Color1;
+            SetForeColor(ts);
+        }
+
         public static T TagAs<T>(this T item, object tag) where T : ToolStripItem
         {
             item.Tag = tag;
