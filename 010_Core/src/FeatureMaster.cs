@@ -208,7 +208,7 @@ namespace Core
             string msg = Strings.Strings.Get("FeatureNotSubscribed");
             if (string.IsNullOrEmpty(msg))
                 msg = "This feature is not part of your subscription.";
-            System.Windows.Forms.MessageBox.Show(msg);
+            ConfirmBox.Show(msg);
         }
 
         private static Dictionary<int, string> FeatureNames
