@@ -1,7 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using AxSTOCKCHARTXLib;
+using Charting.ChartData;
 using Charting.Graph;
+using Core;
+using DradeVel;
 using Xunit;
 
 namespace Tests
@@ -144,6 +148,55 @@ namespace Tests
         public void Fibonacci_retracement_levels(double percent, double level)
         {
             Assert.Equal(level, Chart.FibonacciLevel(120, 100, percent), 6);
+        }
+
+        /// <summary>
+        /// Ticks (seconds from 06:00, price in paise) grouped into 5-minute mini-chart bars:
+        /// 09:15:10 100.00 x5, 09:17:00 101.00 x3, 09:19:59 99.50 x2 make one bar, 09:20:00
+        /// starts the next.
+        /// </summary>
+        [Fact]
+        public void Ticks_make_bars_of_the_plot_interval()
+        {
+            var ticks = new List<TickData>
+            {
+                new TickData(11710, 10000, 5, 0),
+                new TickData(11820, 10100, 3, 0),
+                new TickData(11999, 9950, 2, 0),
+                new TickData(12000, 10050, 1, 0),
+            };
+            List<SymbolData> bars = Charting.ChartData.Data.Bars(ticks, 100, 5);
+            Assert.Equal(2, bars.Count);
+            Assert.Equal(new System.TimeSpan(9, 15, 0), bars[0].DateTime.TimeOfDay);
+            Assert.Equal(new[] { 100.0, 101.0, 99.5, 99.5, 10.0 }, new[] { bars[0].Open, bars[0].High, bars[0].Low, bars[0].Close, bars[0].Vol });
+            Assert.Equal(new System.TimeSpan(9, 20, 0), bars[1].DateTime.TimeOfDay);
+            Assert.Equal(100.5, bars[1].Open);
+        }
+
+        /// <summary>
+        /// A 1:2 corporate action dated 2024-01-04 halves the prices and doubles the volume of
+        /// the bars before that date; the bars from the date on stay as they are.
+        /// </summary>
+        [Fact]
+        public void Corporate_action_adjusts_the_history_before_its_date()
+        {
+            LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "SymbolsDataTests");
+            string file = Eod.HistoryFile(1, 4711);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllLines(file, new[]
+            {
+                "20240102,100,110,90,104,1000",
+                "20240103,104,106,100,102,500",
+                "20240104,51,53,50,52,900",
+            });
+            Assert.True(HistDataDownload.ApplyAction(1, "4711,20240104,2"));
+            Assert.Equal(new[]
+            {
+                "20240102,50,55,45,52,2000",
+                "20240103,52,53,50,51,1000",
+                "20240104,51,53,50,52,900",
+            }, File.ReadAllLines(file));
+            Assert.False(HistDataDownload.ApplyAction(1, "4711,not a date,2"));
         }
     }
 }
