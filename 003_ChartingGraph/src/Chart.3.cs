@@ -791,15 +791,18 @@ namespace Charting.Graph
             _chart.AddIndicator(item.IndName, item.IndIndex);
         }
 
+        /// <summary>The symbol's alert window, as the symbol menu opens it.</summary>
         private void OnSetAlerts(object sender, EventArgs e)
         {
-            EventManager.Invoke("RaiseAlert", _token);
+            if (_token > 0 && FeatureMaster.Accepted("Symbol_Alert"))
+                WorkSpace.Manager.Create("Symalert", _token, WindowsBound.Get("WsProductAlert"));
         }
 
+        /// <summary>The symbol's snap quote, as the symbol menu opens it.</summary>
         private void tsbtnSnapQuote_Click(object sender, EventArgs e)
         {
-            if (_token > 0)
-                EventManager.Invoke("TOKEN_SELECTED", _token);
+            if (_token > 0 && FeatureMaster.Accepted("Symbol_SnapQuote"))
+                WorkSpace.Manager.Create("Symbol_SnapQuote", _token, WindowsBound.Get("Symbol_SnapQuote"));
         }
 
         public void OnBuyOrder()
