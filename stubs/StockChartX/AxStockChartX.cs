@@ -30,6 +30,7 @@ namespace AxSTOCKCHARTXLib
             public uint Color;
             public bool Visible = true;
             public int Weight = 1;
+            public double LastValueLabel = NullValue;
             public readonly List<double> Values = new List<double>();
         }
 
@@ -496,11 +497,12 @@ namespace AxSTOCKCHARTXLib
             return values.Length == 0 ? NullValue : values.Max();
         }
 
+        /// <summary>The value shown in the series' last-value marker on the scale (the data is not changed).</summary>
         public void SetSeriesLastValue(string name, double value)
         {
             Series s;
-            if (name == null || !_series.TryGetValue(name, out s) || s.Values.Count == 0) return;
-            s.Values[s.Values.Count - 1] = value;
+            if (name == null || !_series.TryGetValue(name, out s)) return;
+            s.LastValueLabel = value;
         }
 
         public void set_SeriesColor(string name, uint color)
