@@ -41,6 +41,21 @@ namespace Core
             return ParseDouble(s, out value);
         }
 
+        public static double ToDouble(this string s)
+        {
+            return DoubleTryParse(s);
+        }
+
+        public static double ToDouble(this double d)
+        {
+            return d;
+        }
+
+        public static double ConvertToDouble(this string s)
+        {
+            return DoubleTryParse(s);
+        }
+
         public static double DataToDouble(this string s)
         {
             return DoubleTryParse(s);
@@ -85,6 +100,16 @@ namespace Core
         }
 
         public static bool ToInt(this string s, out int value)
+        {
+            return ToInteger(s, out value);
+        }
+
+        public static int Int(this string s)
+        {
+            return ToInteger(s, 0);
+        }
+
+        public static bool ParseInt(this string s, out int value)
         {
             return ToInteger(s, out value);
         }
@@ -140,6 +165,19 @@ namespace Core
             if (string.IsNullOrEmpty(s) || start >= s.Length || length <= 0) return "";
             if (start < 0) start = 0;
             return s.Substring(start, Math.Min(length, s.Length - start));
+        }
+
+        /// <summary>
+        /// True for null, empty or white space only.
+        /// </summary>
+        public static bool IsEmpty(this string s)
+        {
+            return string.IsNullOrWhiteSpace(s);
+        }
+
+        public static int Len(this string s)
+        {
+            return s == null ? 0 : s.Length;
         }
 
         public static bool Includes(this string s, string part)
@@ -213,6 +251,13 @@ namespace Core
         public static string ToString_V(this long d) { return V(d); }
         public static string ToString_V(this int d) { return V(d); }
         public static string ToString_V(this string s) { return Num(s, V); }
+        /// <summary>A number as ToString_V shows it; anything else as its text.</summary>
+        public static string ToString_V(this object o)
+        {
+            if (o is double || o is float || o is decimal || o is long || o is int || o is short)
+                return V(Convert.ToDouble(o, Inv));
+            return ToNString(o);
+        }
 
         // ToString_N0W: whole number with group separators.
         private static string N0W(double d) { return d.ToString("#,##0", Inv); }
@@ -275,6 +320,22 @@ namespace Core
         public static string ToStringByFormat(this double d, string format) { return d.ToString(format, Inv); }
         public static string ToStringByFormat(this float d, string format) { return d.ToString(format, Inv); }
 
+        /// <summary>
+        /// The value rounded to the number of decimals shown.
+        /// </summary>
+        public static double Viewformate(this double d, int decimals)
+        {
+            return Math.Round(d, decimals);
+        }
+
+        /// <summary>
+        /// A price with two decimals.
+        /// </summary>
+        public static string GetPrice(this float price)
+        {
+            return price.ToString("0.00", Inv);
+        }
+
         public static string ToString_FMT(this DateTime dt, string format)
         {
             return dt.ToString(format, Inv);
@@ -295,6 +356,11 @@ namespace Core
         {
             if (items == null || action == null) return;
             foreach (T item in items) action(item);
+        }
+
+        public static bool ContainsKey(this List<int> list, int token)
+        {
+            return list != null && list.Contains(token);
         }
 
         public static void QAdd<T>(this List<T> list, T item)
@@ -322,6 +388,16 @@ namespace Core
         public static bool CheckInvoke(this DataGridView grid)
         {
             return grid != null && grid.IsHandleCreated && !grid.IsDisposed;
+        }
+
+        /// <summary>
+        /// Removes every row.
+        /// </summary>
+        public static void Clear(this DataGridView grid)
+        {
+            if (grid == null) return;
+            if (grid.DataSource != null) grid.DataSource = null;
+            grid.Rows.Clear();
         }
 
         public static void DoRepaint(this DataGridView grid)
@@ -358,6 +434,36 @@ namespace Core
         public static string AsString(this TextBox box)
         {
             return box == null ? "" : box.Text;
+        }
+
+        /// <summary>
+        /// The selected item's text ("" when none).
+        /// </summary>
+        public static string GetSelected(this ComboBox box)
+        {
+            if (box == null) return "";
+            return box.SelectedItem != null ? box.SelectedItem.ToString() : box.Text ?? "";
+        }
+
+        /// <summary>
+        /// Whether the selector is in use: enabled, with an item selected.
+        /// </summary>
+        public static bool AsBool(this ComboBox box)
+        {
+            return box != null && box.Enabled && box.SelectedIndex >= 0;
+        }
+
+        public static void SetText(this Control c, string text)
+        {
+            c.Text = text ?? "";
+        }
+
+        /// <summary>
+        /// A copy of the image drawn at the given size.
+        /// </summary>
+        public static Bitmap Resize(this Image img, Size size)
+        {
+            return new Bitmap(img, size);
         }
 
         public static void Set(this TextBox box, string text) { box.Text = text ?? ""; }
