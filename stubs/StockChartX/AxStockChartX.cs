@@ -453,12 +453,12 @@ namespace AxSTOCKCHARTXLib
             if (removed && DeleteSeries != null) DeleteSeries(this, new _DStockChartXEvents_DeleteSeriesEvent(name));
         }
 
+        /// <summary>Empties every series of its values (the records go); series, panels and indicators stay.</summary>
         public void ClearAllSeries()
         {
-            _series.Clear();
-            _indicators.Clear();
+            foreach (Series series in _series.Values) series.Values.Clear();
             _jdates.Clear();
-            _panelCount = 0;
+            ResetZoom();
         }
 
         public double GetValue(string name, int record)
@@ -938,7 +938,11 @@ namespace AxSTOCKCHARTXLib
         /// <summary>Reads back what SaveFile wrote, in place of the chart's content.</summary>
         public void LoadFile(string fileName)
         {
-            ClearAllSeries();
+            _series.Clear();
+            _indicators.Clear();
+            _objects.Clear();
+            _jdates.Clear();
+            _panelCount = 0;
             string template = fileName + ".tmpl";
             using (StreamWriter rest = new StreamWriter(template))
             {
