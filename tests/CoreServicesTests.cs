@@ -213,6 +213,32 @@ namespace Tests
             Assert.True(onUi);
         }
 
+        [Theory]
+        [InlineData(1234567.89, "12,34,567.9")]
+        [InlineData(-1234.5, "-1,234.5")]
+        [InlineData(12.34, "12.3")]
+        [InlineData(-0.01, "0.0")]
+        public void IndianFormatGroupsByTwoAboveTheThousands(double value, string shown)
+        {
+            Assert.Equal(shown, value.To_1f_NoE_IN());
+        }
+
+        [Fact]
+        public void TextConversionsToleratePoorInput()
+        {
+            Assert.Equal(1234.5, "1,234.5".DoubleTryParse());
+            Assert.Equal(0, "n/a".DoubleTryParse());
+            Assert.Equal(7, "x".ToInteger(7));
+            Assert.True("1".As<bool>());
+            Assert.Equal(0, "abc".As<int>());
+            Assert.Equal("2024", "12/05/2024".SubstringEx(6, 10));
+            Assert.Equal("", "12".SubstringEx(5, 2));
+            Assert.Equal("1,234,567", 1234567L.ToString_V());
+            Assert.Equal("n/a", "n/a".ToString_V());
+            Assert.Matches("^" + "AB*C".WildCard() + "$", "ABXYC");
+            Assert.DoesNotMatch("^" + "A.B".WildCard() + "$", "AXB");
+        }
+
         [Fact]
         public void LogAndFeatureCountsAreKeptInTheUserFolder()
         {
