@@ -21,6 +21,24 @@ namespace Core
 			Init();
 		}
 
+		/// <summary>
+		/// The text alignment, under the name the chart dialogs set.
+		/// </summary>
+		public HorizontalAlignment HorizontalAlignment
+		{
+			get { return TextAlign; }
+			set { TextAlign = value; }
+		}
+
+		/// <summary>
+		/// The most characters the box takes.
+		/// </summary>
+		public int MaxInput
+		{
+			get { return MaxLength; }
+			set { MaxLength = value; }
+		}
+
 		#region Event Handler
 
 		private void InputPrice_TextChanged(object sender, EventArgs e)
