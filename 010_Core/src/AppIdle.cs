@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Core.Message;
 using Strings;
 using Images;
 

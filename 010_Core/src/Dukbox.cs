@@ -19,7 +19,7 @@ namespace Core
 		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
 		private const int WM_KEYUP = 0x0101;
 
-		protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
+		protected override bool ProcessKeyPreview(ref Message m)
 		{
 			if (m.Msg == WM_KEYUP)
 			{

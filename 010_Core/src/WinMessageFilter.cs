@@ -27,13 +27,13 @@ namespace Core
         {
         }
 
-        public bool PreFilterMessage(ref System.Windows.Forms.Message m)
+        public bool PreFilterMessage(ref Message m)
         {
             // The message is copied before the task starts because a ref parameter cannot be
             // captured by a lambda.
             if (Enum.IsDefined(typeof(KeyUpMsg), (int)m.Msg))
             {
-                System.Windows.Forms.Message message = m;
+                Message message = m;
                 System.Threading.Tasks.Task t = System.Threading.Tasks.Task.Factory.StartNew(() =>
                 {
                     Keys keyData = (Keys)message.WParam.ToInt32() | Control.ModifierKeys;

@@ -1,4 +1,4 @@
-namespace Core.Message
+namespace Core
 {
     /// <summary>
     /// Win32 input message ids that count as user activity: AppIdle resets the workstation lock
