@@ -43,6 +43,13 @@ namespace Strings {
 			return kv.eval;
 		}
 		/// <summary>
+		/// Texts asked for by number come from a hidden table that is not shipped: each number
+		/// gives the placeholder "Strings.&lt;number&gt;", so equal lookups stay equal.
+		/// </summary>
+		public static string Get(int offset) {
+			return "Strings." + offset;
+		}
+		/// <summary>
 		/// Unlike Get(key), this gives no English fallback.
 		/// </summary>
 		public static string Get(string key, bool arabic) {

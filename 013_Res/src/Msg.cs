@@ -1,0 +1,33 @@
+namespace Strings {
+	/// <summary>
+	/// String keys of messages and tool tips. Each key is its own name.
+	/// </summary>
+	public static class Msg {
+		public const string invmne = "invmne";
+		public const string invxcl = "invxcl";
+		public const string mneI1 = "mneI1";
+		public const string mneID = "mneID";
+		public const string mneW2 = "mneW2";
+		public const string mrslvl = "mrslvl";
+		public const string optTag4 = "optTag4";
+		public const string tkOverView = "tkOverView";
+		public const string tskSelectSymbol = "tskSelectSymbol";
+		public const string tskUpdateSymbol = "tskUpdateSymbol";
+		public const string tskwk = "tskwk";
+		public const string ttId075 = "ttId075";
+		public const string ttld089 = "ttld089";
+		public const string ttloysday = "ttloysday";
+		public const string ttsCCy = "ttsCCy";
+		public const string ttsCLPrc = "ttsCLPrc";
+		public const string ttsCmREL1 = "ttsCmREL1";
+		public const string ttsCmREL2 = "ttsCmREL2";
+		public const string ttsCmRELPP = "ttsCmRELPP";
+		public const string ttsCmRSL1 = "ttsCmRSL1";
+		public const string ttsCmRSL2 = "ttsCmRSL2";
+		public const string ttsCmRSLPP = "ttsCmRSLPP";
+		public const string ttsDescLbl = "ttsDescLbl";
+		public const string ttsEName = "ttsEName";
+		public const string ttsIdLbl = "ttsIdLbl";
+		public const string ttsLastTm = "ttsLastTm";
+	}
+}
