@@ -25,10 +25,18 @@ namespace Core
             return s == null ? "" : s.Replace(",", "").Trim();
         }
 
-        public static double DoubleTryParse(this string s)
+        private static double Number(string s)
         {
             double d;
             return double.TryParse(Clean(s), NumberStyles.Float, Inv, out d) ? d : 0;
+        }
+
+        /// <summary>
+        /// The number as the single-precision value the return tables keep.
+        /// </summary>
+        public static float DoubleTryParse(this string s)
+        {
+            return (float)Number(s);
         }
 
         public static bool ParseDouble(this string s, out double value)
@@ -43,7 +51,7 @@ namespace Core
 
         public static double ToDouble(this string s)
         {
-            return DoubleTryParse(s);
+            return Number(s);
         }
 
         public static double ToDouble(this double d)
@@ -53,24 +61,24 @@ namespace Core
 
         public static double ConvertToDouble(this string s)
         {
-            return DoubleTryParse(s);
+            return Number(s);
         }
 
         public static double DataToDouble(this string s)
         {
-            return DoubleTryParse(s);
+            return Number(s);
         }
 
         public static long DataToLong(this string s)
         {
             long l;
             if (long.TryParse(Clean(s), NumberStyles.Integer, Inv, out l)) return l;
-            return (long)DoubleTryParse(s);
+            return (long)Number(s);
         }
 
         public static float To_Float(this string s)
         {
-            return (float)DoubleTryParse(s);
+            return (float)Number(s);
         }
 
         public static bool To_Float(this string s, out double value)

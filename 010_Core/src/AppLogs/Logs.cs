@@ -105,6 +105,14 @@ namespace AppLogs
         }
 
         /// <summary>
+        /// A feature named by its number.
+        /// </summary>
+        public static void WriteFeatureCount(int feature)
+        {
+            WriteFeatureCount(feature.ToString());
+        }
+
+        /// <summary>
         /// Reads the saved counts back (at start), so the counting goes on from them. Counts
         /// written in this run before the read are added to the saved ones.
         /// </summary>
