@@ -18,6 +18,8 @@ namespace Prog {
 		private readonly List<float> symprice = new List<float>();
 		private Core.Table.Table tbl;
 		private TableManager tm;
+		// The table layout is kept under the window's type name, as the other windows key theirs.
+		private string ScripType => GetType().Name;
 
 		private readonly TableColumn[] cols = new[]
 		                                      	{

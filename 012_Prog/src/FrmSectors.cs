@@ -123,7 +123,7 @@ namespace Prog {
 			_selectedRow = _rowVector.Token(rowIndex);
 			_cMenuInd.selectedToken = _selectedRow;
 			_cMenuInd.idxname = Data.Index.Value(Data.Index.IndexPosition(_selectedRow), lang.Index);
-			Controls.SecCmenu.IdxName = _cMenuInd.idxname;
+			global::Controls.SecCmenu.IdxName = _cMenuInd.idxname;
 			Core.LoginManager.LastTokenSelected = 0;
 			if (_fireIndexChange) {
 				Core.EventManager.Invoke(Event.ChangeSymbol, Data.Index.Value(Data.Index.IndexPosition(_selectedRow), lang.Index).Trim());
