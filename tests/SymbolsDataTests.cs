@@ -16,11 +16,17 @@ namespace Tests
 
         public ScripMasterFixture()
         {
-            // Before Symbols and UC first run, so the scrip master and user folders go here.
+            // Set before Symbols, UC and the ExData stores first run, so that their folders go here;
+            // put back at the end for the other tests.
+            string allUsers = LoginManager.AllUsersPath;
+            bool safe = LoginManager.IsSafeMode;
+            string ltd = LoginManager.LastTradeDate;
             LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "SymbolsDataTests");
+            if (LoginManager.Exchanges == null)
+                LoginManager.Exchanges = new[] { "1,NSE" };
+            List<int> broker = UC.BrokerMarket, active = UC.ActiveMarket;
             LoginManager.IsSafeMode = true;   // no download: the segment file on disk is read
             LoginManager.LastTradeDate = "";  // contracts expiring before 2009-12-31 are expired
-            LoginManager.Exchanges = new[] { "1,NSE" };
             UC.BrokerMarket = new List<int> { 1 };
             UC.ActiveMarket = new List<int> { 1 };
             Exchange = UC.GetMarketName(1) ?? "";
@@ -43,16 +49,37 @@ namespace Tests
                 "NSE|1001|0|DUP|DUPLICATE TOKEN|" + x + "|CM|EQ|0|1|XX|20991231|N|EQ|1|1001|EQ|0|0|0.05|1",
             });
             Symbols.Symbols.DoInit(new string[0], 0);
+            ExData.LiveScannerData.IsTokenAvailable(0);
+            ExData.EODDatas.GetEODTokens();
+            LoginManager.AllUsersPath = allUsers;
+            LoginManager.IsSafeMode = safe;
+            LoginManager.LastTradeDate = ltd;
+            UC.BrokerMarket = broker;
+            UC.ActiveMarket = active;
         }
     }
 
-    public class SymbolsDataTests : IClassFixture<ScripMasterFixture>
+    /// <summary>
+    /// Each test runs with market 1 active and no watch-list request pending (the state a login
+    /// and a first full request leave); the earlier values are put back after it.
+    /// </summary>
+    public class SymbolsDataTests : IClassFixture<ScripMasterFixture>, System.IDisposable
     {
         private readonly ScripMasterFixture _fx;
+        private readonly List<int> _active = UC.ActiveMarket;
+        private readonly bool _viewList = WL.TList.isviewlist;
 
         public SymbolsDataTests(ScripMasterFixture fx)
         {
             _fx = fx;
+            UC.ActiveMarket = new List<int> { 1 };
+            WL.TList.isviewlist = false;
+        }
+
+        public void Dispose()
+        {
+            UC.ActiveMarket = _active;
+            WL.TList.isviewlist = _viewList;
         }
 
         // Feed integers: 7-bit groups, most significant first, the last group with bit 7 set.
@@ -176,7 +203,10 @@ namespace Tests
             Data.DataReq.ProcessData(Msg(Tag('S'), Q(3), Q(9), Tag('V'), Q(5)));
             string user = LoginManager.UserName;
 
-            Assert.Equal("1cvbjCDSi5ctbjCDSl3n9cwbj" + user + "l3k9c", Data.DataReq.MkReq("CDS"));
+            string req = Data.DataReq.MkReq("CDS");
+            // best-price and depth requests of other windows' tokens may come between and after
+            Assert.StartsWith("1cvbjCDSi5ctbjCDSl3n9c", req);
+            Assert.Contains("wbj" + user + "l3k9c", req);
             Assert.Equal("", Data.DataReq.MkReq(""));
         }
 
