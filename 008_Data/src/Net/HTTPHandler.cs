@@ -28,7 +28,9 @@ namespace Net
         private readonly object _sync = new object();
         private readonly AutoResetEvent _wake = new AutoResetEvent(false);
         private Thread _thread;
-        private volatile bool _stop;
+        // The poller that may run: each Start makes a new one, Stop clears it, so a poller that
+        // outlives its Stop (a request still waiting) ends without a second one running on.
+        private volatile object _run;
         private bool _exitHooked;
 
         /// <summary>
@@ -59,9 +61,10 @@ namespace Net
                     Application.ApplicationExit += delegate { Stop(); };
                     _exitHooked = true;
                 }
-                _stop = false;
+                object run = new object();
+                _run = run;
                 string[] a = ips.ToArray();
-                _thread = new Thread(delegate() { Run(a, first); });
+                _thread = new Thread(delegate() { Run(a, first, run); });
                 _thread.IsBackground = true;
                 _thread.Name = "Feed";
                 _thread.Start();
@@ -78,16 +81,16 @@ namespace Net
             {
                 t = _thread;
                 _thread = null;
-                _stop = true;
+                _run = null;
             }
             if (t == null) return;
             _wake.Set();
             if (t != Thread.CurrentThread) t.Join(2000);
         }
 
-        private bool Running
+        private bool Running(object run)
         {
-            get { return !_stop && DataReq.Proceed; }
+            return _run == run && DataReq.Proceed;
         }
 
         /// <summary>
@@ -106,14 +109,14 @@ namespace Net
             return segs;
         }
 
-        private void Run(string[] ips, int first)
+        private void Run(string[] ips, int first, object run)
         {
             int cur = first;
             using (CWC wc = new CWC())
             {
                 wc.RequestTimeout = RequestTimeout;
                 wc.ReadWriteTimeout = true;
-                while (Running)
+                while (Running(run))
                 {
                     int began = Environment.TickCount;
                     if (NetStatus.TakeReconnect())
@@ -127,12 +130,12 @@ namespace Net
                     {
                         foreach (string seg in Segments())
                         {
-                            if (!Running || !NetStatus.FeedConnect) break;
+                            if (!Running(run) || !NetStatus.FeedConnect) break;
                             if (!Poll(wc, ips, ref cur, seg)) break;
                         }
                     }
                     int wait = LoginManager.UpdateFrequency - (Environment.TickCount - began);
-                    if (wait > 0 && Running)
+                    if (wait > 0 && Running(run))
                         WaitHandle.WaitAny(new WaitHandle[] { _wake, NetStatus.Changed }, wait);
                 }
             }
