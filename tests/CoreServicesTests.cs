@@ -240,6 +240,82 @@ namespace Tests
         }
 
         [Fact]
+        public void WebClientGivesUpAfterItsRequestTimeout()
+        {
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                int port = ((System.Net.IPEndPoint)silent.LocalEndpoint).Port;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                using (var wc = new CWC { RequestTimeout = 1000 })
+                {
+                    var ex = Assert.Throws<System.Net.WebException>(() => wc.DownloadData("http://127.0.0.1:" + port + "/"));
+                    Assert.Equal(System.Net.WebExceptionStatus.Timeout, ex.Status);
+                }
+                Assert.True(watch.ElapsedMilliseconds < 10000, watch.ElapsedMilliseconds + " ms");
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+
+        [Fact]
+        public void WebClientGoesThroughTheProxyOnlyWhileItIsOn()
+        {
+            var proxy = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            proxy.Start();
+            bool used = LoginManager.IsProxyUsed;
+            System.Net.IWebProxy server = LoginManager.ProxyServer;
+            try
+            {
+                int port = ((System.Net.IPEndPoint)proxy.LocalEndpoint).Port;
+                string firstLine = null;
+                var serve = new Thread(() =>
+                {
+                    using (var c = proxy.AcceptTcpClient())
+                    using (var st = c.GetStream())
+                    {
+                        var r = new StreamReader(st);
+                        firstLine = r.ReadLine();
+                        while (!string.IsNullOrEmpty(r.ReadLine())) { }
+                        byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
+                        st.Write(answer, 0, answer.Length);
+                    }
+                });
+                serve.Start();
+                LoginManager.ProxyServer = new System.Net.WebProxy("http://127.0.0.1:" + port);
+                LoginManager.IsProxyUsed = true;
+                using (var wc = new CWC { RequestTimeout = 5000 })
+                    Assert.Equal("ok", wc.DownString("http://proxied.invalid/x"));
+                serve.Join();
+                Assert.StartsWith("GET http://proxied.invalid/x", firstLine);
+
+                // Off again: the request goes straight to its host (nothing listens there).
+                LoginManager.IsProxyUsed = false;
+                int closed = FreePort();
+                using (var wc = new CWC { RequestTimeout = 5000 })
+                    Assert.Throws<System.Net.WebException>(() => wc.DownString("http://127.0.0.1:" + closed + "/x"));
+            }
+            finally
+            {
+                LoginManager.IsProxyUsed = used;
+                LoginManager.ProxyServer = server;
+                proxy.Stop();
+            }
+        }
+
+        private static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        [Fact]
         public void LogAndFeatureCountsAreKeptInTheUserFolder()
         {
             AppLogs.Logs.Write(new InvalidOperationException("T.Boom"), "T.Context");
