@@ -2,7 +2,7 @@ namespace Core
 {
     public class Encode
     {
-        private static char[] ec;
+        private static char[] ec = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789$.".ToCharArray();
 
         public static string encode2(int n)
         {

@@ -132,7 +132,7 @@ namespace Stubs.DataServer
 			return string.Join("|", new string[] {
 				market, i.Token.ToString(), i.Underlying.ToString(), i.Ticker, i.Name, market.Substring(0, 1), i.Segment,
 				i.Series, i.Strike.ToString("0.00"), i.Lot.ToString(), i.OptionType, expiry.ToString(), "N",
-				i.Segment == "C" ? "E" : "D", "100", i.Token.ToString(), i.Segment == "C" ? "EQ" : "DR",
+				i.Segment == "C" ? "E" : "D", "1", i.Token.ToString(), i.Segment == "C" ? "EQ" : "DR",
 				instrType.ToString(), (expiry / 100 % 100).ToString(), "0.05", "1" });
 		}
 
