@@ -201,10 +201,10 @@ namespace Stubs.DataServer
 			return string.Join("\n", Of(mid, "C").Select(i => i.Token + "\t" + i.Ticker + "\t" + (sector ? i.Sector : i.Industry)));
 		}
 
-		/// <summary>The feature codes the broker grants, one a line.</summary>
+		/// <summary>What the broker grants, one entry a line: a code, or a name and a value.</summary>
 		static string Features()
 		{
-			return string.Join("\n", mk.Rows("features.txt", '|').Select(f => f[0]));
+			return string.Join("\n", mk.Rows("features.txt", '\n').Select(f => f[0]));
 		}
 
 		/// <summary>"name,value,change,percent,time" rows, worked out for the moment asked.</summary>
