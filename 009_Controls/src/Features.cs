@@ -380,7 +380,7 @@ namespace Controls
         /// </summary>
         private void Setcombo()
         {
-            string item = Store.Get(Strings.StoreKeys.FEATURELIST);
+            string item = Store.Get(global::Strings.StoreKeys.FEATURELIST);
 
             if (String.IsNullOrEmpty(item))
             {
