@@ -8,6 +8,9 @@ using Data;
 
 namespace Controls
 {
+    // Inside the namespace, so that Strings names the Strings class (its keys), not the namespace.
+    using Strings;
+
     public partial class HMScripList : UserControl
     {
         TableColumn[] col = {new TableColumn(Strings.TableHeaderQuote,150, 0, true, false),
