@@ -9,7 +9,8 @@ namespace Charting.ChartData
 {
     /// <summary>
     /// End-of-day bars of one symbol, read from the market's history folder that the history
-    /// backlog download fills (AllUsersPath\hlftpDatabuddy\&lt;mid&gt;\History\&lt;token&gt;.txt):
+    /// backlog download fills (AllUsersPath\hlftpDatabuddy\&lt;mid&gt;\History\&lt;token&gt;.txt, an
+    /// index under its name):
     /// one comma row a day, date (yyyyMMdd), open, high, low, close, volume. Only the chosen
     /// number of months back from the last row is kept.
     /// </summary>
@@ -26,13 +27,18 @@ namespace Charting.ChartData
 
         public static string HistoryFile(int mid, int token)
         {
-            return LoginManager.AllUsersPath + "/hlftpDatabuddy/" + mid + "/History/" + token + ".txt";
+            return HistoryFile(mid, token.ToString());
+        }
+
+        public static string HistoryFile(int mid, string key)
+        {
+            return LoginManager.AllUsersPath + "/hlftpDatabuddy/" + mid + "/History/" + key + ".txt";
         }
 
         protected override List<SymbolData> Load()
         {
             List<SymbolData> bars = new List<SymbolData>();
-            string path = HistoryFile(Mid, Token);
+            string path = Token > 0 ? HistoryFile(Mid, Token) : HistoryFile(Mid, Name);
             if (!System.IO.File.Exists(path)) return bars;
             foreach (string line in System.IO.File.ReadAllLines(path))
             {
