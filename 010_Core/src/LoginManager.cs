@@ -1236,21 +1236,21 @@ namespace Core
             var sw = File.CreateText(_ufname);
             try
             {
-                sw.WriteLine(Encode(string.Format("{0}{1}", "__App", DefaultWorkSpace)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "Connect_Desktop", Language)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "Symbol", ThemeId)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "LinkString", ChgPerHigh)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "CxInt", ChgPerLow)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "PropertyType", ChgPerHigh2)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "PROFILE", ChgPerLow2)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "ATCP3", SetDefaultExchangeID)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "D", DefaultWorkSpace)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "L", Language)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "T", ThemeId)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "H", ChgPerHigh)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "O", ChgPerLow)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "h", ChgPerHigh2)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "o", ChgPerLow2)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "E", SetDefaultExchangeID)));
 
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "PROPERTY", Table.TableDefaults.TickUp.R, Table.TableDefaults.TickUp.G, Table.TableDefaults.TickUp.B)));
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "COMPANYNAME", Table.TableDefaults.TickDown.R, Table.TableDefaults.TickDown.G, Table.TableDefaults.TickDown.B)));
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "Phone", ChgHighColor.R, ChgHighColor.G, ChgHighColor.B)));
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "EODATA", ChgLowColor.R, ChgLowColor.G, ChgLowColor.B)));
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "OFFERINGPERIOD", ChgHighColor2.R, ChgHighColor2.G, ChgHighColor2.B)));
-                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "OFFERINGTYPE", ChgLowColor2.R, ChgLowColor2.G, ChgLowColor2.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "u", Table.TableDefaults.TickUp.R, Table.TableDefaults.TickUp.G, Table.TableDefaults.TickUp.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "d", Table.TableDefaults.TickDown.R, Table.TableDefaults.TickDown.G, Table.TableDefaults.TickDown.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "C", ChgHighColor.R, ChgHighColor.G, ChgHighColor.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "V", ChgLowColor.R, ChgLowColor.G, ChgLowColor.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "c", ChgHighColor2.R, ChgHighColor2.G, ChgHighColor2.B)));
+                sw.WriteLine(Encode(string.Format("{0}{1},{2},{3}", "v", ChgLowColor2.R, ChgLowColor2.G, ChgLowColor2.B)));
             }
             finally
             {
@@ -1268,20 +1268,20 @@ namespace Core
             var sw = File.CreateText(Fname);
             try
             {
-                sw.WriteLine(Encode(string.Format("{0}{1}", "OWNER", LoginName)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "Phone_E-Mail2", Password)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "OFFERINGPERIOD", PANDOBNumber)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "SERVERIPADDRESS", SAuthenticationIP)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "100PROPERTY", TQDate)));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "SPLIT", PublisherIP)));
-                sw.WriteLine(Encode("SIZECHECK"));
-                sw.WriteLine(Encode(string.Format("{0}{1}", "Connect_Desktop4", IsProxyUsed)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "N", LoginName)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "W", Password)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "O", PANDOBNumber)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "A", SAuthenticationIP)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "T", TQDate)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "I", PublisherIP)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "D", DataServerIP)));
+                sw.WriteLine(Encode(string.Format("{0}{1}", "P", IsProxyUsed)));
                 if (ProxyCredential != null)
                 {
                     NetworkCredential cred = ProxyCredential;
                     string user = (string.IsNullOrEmpty(cred.Domain) ? cred.UserName : string.Format("{0}\\{1}", cred.Domain, cred.UserName));
-                    sw.WriteLine(Encode(string.Format("{0}{1}", "Property", user)));
-                    sw.WriteLine(Encode(string.Format("{0}{1}", "Connect_Desktop5", cred.Password)));
+                    sw.WriteLine(Encode(string.Format("{0}{1}", "u", user)));
+                    sw.WriteLine(Encode(string.Format("{0}{1}", "p", cred.Password)));
                 }
             }
             finally
