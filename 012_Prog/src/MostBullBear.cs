@@ -96,7 +96,7 @@ namespace Prog
             this.LoadCombo();
             this.TableCreation();
 
-            this.fu.GetAllDate(out this.ltdate, out this.ltddate);
+            this.fu.GetAllDate(ref this.ltdate, ref this.ltddate);
         }
 
         private void LoadCombo()

@@ -431,6 +431,12 @@ namespace Prog {
             PaintValue(e, Onlysellers.Token(e.Row));
 		}
 		/// <summary>
+		/// Text on the solid green and red cells is white so that it stays readable.
+		/// </summary>
+		static System.Drawing.Color TextColor() {
+			return System.Drawing.Color.White;
+		}
+		/// <summary>
 		/// Column Col1 shows the market name instead of a symbol value. Change cells turn
 		/// down-colored on a leading minus and up-colored unless they read as zero percent.
 		/// </summary>
