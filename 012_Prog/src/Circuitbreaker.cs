@@ -76,7 +76,7 @@ namespace Prog
 
         private void TableCreation()
         {
-            _tm = TableManagers.Get(Parent);
+            _tm = TableManagers.Get(GetType().Name);
 
             _tblupper = new Table(_tm, col) {IsDragDropEnable = true};
             _tbllower = new Table(_tm, col) {IsDragDropEnable = true};

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using _Ex = Data.Exch;
 using _SB = Strings.ABS;
 using _SR = Strings.RecStrings;
 using _SS = Strings.Strings;

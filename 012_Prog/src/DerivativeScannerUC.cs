@@ -634,7 +634,7 @@ namespace Prog
         private void cboindices_SelectedIndexChanged(object sender, EventArgs e)
         {
             _selInd = cboindices.SelectedIndex;
-            _selIndName = Software.ToString(cboindices.SelectedItem);
+            _selIndName = Convert.ToString(cboindices.SelectedItem);
             _filterTokens.Clear();
             // This entry looks like a separator and cannot be selected, so the selection moves
             // back one item. It re-enters this handler with the new index.
@@ -647,7 +647,7 @@ namespace Prog
         private void cboMarket_SelectedIndexChanged(object sender, EventArgs e)
         {
             _selXch = cboMarket.SelectedIndex;
-            _selXchName = Software.ToString(cboMarket.SelectedItem);
+            _selXchName = Convert.ToString(cboMarket.SelectedItem);
             cboindices.Enabled = true;
             cboindices.Items.Clear();
             _filterTokens.Clear();

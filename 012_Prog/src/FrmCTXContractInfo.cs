@@ -67,7 +67,7 @@ namespace Prog
             // _token is read here because SetText runs before the form loads.
             CTXContractInfo view = new CTXContractInfo(_token, this);
             view.Dock = DockStyle.Fill;
-            Control.Controls.Add(view);
+            Controls.Add(view);
 
         }
 

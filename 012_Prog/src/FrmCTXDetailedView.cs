@@ -49,7 +49,7 @@ namespace Prog
             view.Dock = DockStyle.Fill;
             SetCaption();
             
-            Control.Controls.Add(view);
+            Controls.Add(view);
         }
 
         private void SetCaption()

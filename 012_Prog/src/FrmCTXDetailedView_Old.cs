@@ -553,7 +553,7 @@ namespace Prog
 			this.ClientSize = new System.Drawing.Size(292, 266);
 			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.panel1);
-			this.Caption = "Detail Quote";
+			this.Text = "Detail Quote";
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.ResumeLayout(false);

@@ -33,7 +33,7 @@ namespace Prog
             // Setting the title here overrides the "FrmSectors" placeholder that
             // InitializeComponent writes.
             this.Text = Strings.Strings.Get("M_LIVESCANSYMLIST");
-            this.Actions.Add(LSSL);
+            this.Controls.Add(LSSL);
         }
         #endregion
 

@@ -5,7 +5,7 @@ namespace Prog
     /// <summary>
     /// Hosts the contracts control and closes when Escape is released.
     /// </summary>
-    public class FrmMAContrats : WSForm
+    public class FrmMAContrats : Core.WSForm
     {
         private const int WM_KEYUP = 0x101;
         private MAContrats obj;

@@ -39,7 +39,7 @@ namespace Prog
 
 				if(k == 27)
 				{
-					CloseForm();
+					Close();
 				}
 			}
 			return base.ProcessKeyPreview(ref m);

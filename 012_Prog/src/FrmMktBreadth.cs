@@ -41,7 +41,7 @@ namespace Prog
             // hidden.
             MKT.ToolBarVisible = false;
             MKT.Dock = DockStyle.Fill;
-            this.Actions.Add(MKT);
+            this.Controls.Add(MKT);
         }
 
         public FrmMktBreadth(string navigationbar)
@@ -59,7 +59,7 @@ namespace Prog
             MKT = new FrmMarketBreadth();
             MKT.ToolBarVisible = false;
             MKT.Dock = DockStyle.Fill;
-            this.Actions.Add(MKT);
+            this.Controls.Add(MKT);
         }
         #endregion
 

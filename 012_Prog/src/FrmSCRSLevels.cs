@@ -52,7 +52,7 @@ namespace Prog
             SymCrossRSLevels SL = new SymCrossRSLevels(true);
             SL.Dock = DockStyle.Fill;
             SL.ToolBarVisible = false;
-            this.Actions.Add(SL);
+            this.Controls.Add(SL);
         }
         #endregion
     }

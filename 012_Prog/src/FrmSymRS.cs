@@ -58,7 +58,7 @@ namespace Prog
 			}
 
 			// If parsing fails, token keeps its previous value.
-			bool ok = Symbols.Symbols.Parse(args.ToString(), ref token);;	
+			int parsed; bool ok = int.TryParse(args.ToString(), out parsed); if (ok) token = parsed;	
 		}
 
 		public override bool Accept(object args)

@@ -28,7 +28,7 @@ namespace Prog
             this.Text = Strings.Strings.Get("M_MKTSECTOR");
             SEC = new FrmSectors();
             SEC.Dock = DockStyle.Fill;
-            this.Actions.Add(SEC);
+            this.Controls.Add(SEC);
         }
         #endregion
 

@@ -246,6 +246,15 @@ namespace Prog
             }
         }
 
+        /// <summary>
+        /// The return file comes packed from the data server and is kept packed on disk: the text
+        /// inside, or "" when the file holds no packed text.
+        /// </summary>
+        private static string UntarAndDecrptFiles(byte[] data)
+        {
+            return X.Pack.Compression.Decompress(data);
+        }
+
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             {

@@ -462,7 +462,7 @@ namespace Prog
                     new ToolStripLabel()
                 });
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
-            toolStrip.Renderer = new ORToolStripRenderer();
+            toolStrip.Renderer = new ToolStripOverride();
             
             pnlChart.Controls.Add(toolStrip);
         }

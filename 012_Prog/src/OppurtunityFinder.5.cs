@@ -10,7 +10,6 @@ using Strings;
 using DradeVel;
 using WL;
 using X.Pack;
-using Settings = Core.Legacy.Settings;
 
 namespace Prog
 {

@@ -54,7 +54,7 @@ namespace Prog
 
             fu = new Controls.FunctionsUtil();
             // ltdate and ltddate are readonly, so they can only be filled here in the constructor.
-            fu.GetAllDate(out ltdate, out ltddate);            
+            fu.GetAllDate(ref ltdate, ref ltddate);            
             tokens = new List<int>();
             values = new List<double>();
             _varval = new Dictionary<int, double>();

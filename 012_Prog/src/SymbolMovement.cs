@@ -46,7 +46,7 @@ namespace Prog
             _tRange = Convert.ToInt32(tRan);
 
             Trades.InitToken(_token);
-            Trades.AddTqToken(_token);
+            Trades.AddTqToken(_token.ToString());
             _rCount = Trades.Count(_token);
             // With trades already present, the first bucket is seeded and history is built at
             // once; otherwise UpdateSTS seeds it on the first update.
