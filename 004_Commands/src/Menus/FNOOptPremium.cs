@@ -1,7 +1,6 @@
 namespace Commands.Menus
 {
     using Core;
-    using Prog.Bounds;
     using Prog.Enums;
     using System;
 

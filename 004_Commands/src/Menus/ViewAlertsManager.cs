@@ -1,6 +1,5 @@
 using System;
 using Core;
-using Prog.Bounds;
 using Prog.Enums;
 
 namespace Commands.Menus
