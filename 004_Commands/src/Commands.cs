@@ -10,6 +10,7 @@ using System.Drawing.Drawing2D;
 using C = Prog.Constants;
 using L = Prog.Literals;
 using W = Prog.Windows;
+using Literals = Prog.Literals;
 using WL;
 using Symbols;
 using System.Linq;
@@ -1495,7 +1496,7 @@ namespace Commands
                 // when the broker list is not empty.
                 if ((LoginManager.Entitlement > Core.FeatureMaster.UserDiamond) && bWatchWL.Length > 0)
                 {
-                    CMenu brokerMenu = MakeWL.MakeBkrWL(Literals.BKRWL);
+                    CMenu brokerMenu = MakeWL.MakeBrokerWatchList(Literals.BKRWL);
                     menu.DropDownItems.Add(brokerMenu);
                 }
             }
