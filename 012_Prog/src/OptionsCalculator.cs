@@ -292,7 +292,7 @@ namespace Prog
 
             try
             {               
-                BlackScholes.Black_Scholes(S, X, T, r, v, d, out d1, out d2, out call, out put, out Gamma, out Theta, out Thetap, out Vega, out Rho, out Rhop);
+                BlackScholes.Black_Scholes(S, X, T, r, v, d, ref d1, ref d2, ref call, ref put, ref Gamma, ref Theta, ref Thetap, ref Vega, ref Rho, ref Rhop);
 
                 //Partial Derivative with respect to S
                 double q = r - d;

@@ -53,8 +53,8 @@ namespace Prog
             PCRlist = new List<int>();
             ToolBarVisible = bar;
             fillcol = col;
-            CaptionText = Strings.Strings.Get("sym14163", "Put/Call Ratio");
-            lblnote.Text = Strings.Strings.Get("note", "Note : Volume & Open Interest is on all Instruments.");
+            CaptionText = GetText("sym14163", "Put/Call Ratio");
+            lblnote.Text = GetText("note", "Note : Volume & Open Interest is on all Instruments.");
             // Combo items are added in broker market order, so a selected index maps back through
             // GetBrokerMktID(index).
             comboload();
@@ -80,7 +80,7 @@ namespace Prog
 
         private void TableCreation()
         {
-            tm = Core.Table.TableManagers.Get(Handle);
+            tm = Core.Table.TableManagers.Get(GetType().Name);
             tblputcallLeaders = new Core.Table.Table(tm, col);
             tblputcallLaggards = new Core.Table.Table(tm, col);
             tblputcallLeaders.RowCount = MAXITEM;
@@ -178,7 +178,7 @@ namespace Prog
             // another exchange is picked.
             if (!Core.UC.IsActiveMarket(BMk))
             {
-                string msg = Strings.Strings.Get("readinesscko", "Real time data is not available for ") + "\n\n" + mktname + "\n\n" + Strings.Strings.Get("choose", "Please change the Exchange!");
+                string msg = GetText("readinesscko", "Real time data is not available for ") + "\n\n" + mktname + "\n\n" + GetText("choose", "Please change the Exchange!");
                 DialogResult res = Core.ConfirmBox.Show(msg);
                 ctok.Clear();
                 ClearData();
@@ -271,7 +271,7 @@ namespace Prog
         {
             float ratio = 0;
             // Ratio and counts come from the open interest call of Putcallratios.
-            ratio = pc.DisplayPutCallRatiosoi(toke, out call, out put);
+            ratio = pc.DisplayPutCallRatiosoi(toke, ref call, ref put);
             return ratio;
         }
 
@@ -280,7 +280,7 @@ namespace Prog
             float rat = 0;
             int calls = 0;
             int puts = 0;
-            rat = pc.DisplayPutCallRatios(tok, out calls, out puts);
+            rat = pc.DisplayPutCallRatios(tok, ref calls, ref puts);
             if (!PCRData.ContainsKey(tok)) {
                 // This path requires more than 100 contracts, against 200 in DisplayPutCallRatio.
                 if (calls + puts > 100) {
@@ -394,6 +394,15 @@ namespace Prog
                 CellValue = (PCRData[tok].pcr.ToString("0.00"));
             }
             e.CellValue = CellValue;
+        }
+
+        /// <summary>
+        /// The text stored under key, or the given English text where the table has none.
+        /// </summary>
+        static string GetText(string key, string text)
+        {
+            string s = Strings.Strings.Get(key);
+            return string.IsNullOrEmpty(s) ? text : s;
         }
     }
 }
