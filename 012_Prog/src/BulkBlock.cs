@@ -26,7 +26,7 @@ namespace Prog
 
 		//------------------------
 		// c'tor
-		public BulkBlock(string mid, string bbdate, string ticker, string client, string dealtype,int qty,float price)
+		public BulkBlock(string mid, string bbdate, string ticker, string client, string dealtype,int qty,double price)
 		{
 			MID = mid;
 			BBDate  = bbdate;
@@ -34,7 +34,7 @@ namespace Prog
 			Client  = client;
 			Dealtype  = dealtype;
 			Qty = qty;
-            Price = price;
+            Price = (float)price;
             
 		}
 

@@ -243,11 +243,11 @@ namespace Prog
                         switch (_market)
                         {
                             case Language.Lang.Bullions:
-                                data = _contractInformation.MarketSize+" " + Language.Lang.Missed1 + ", " + Data.Symbol.Value(tok, Language.Lang.Segment);        
+                                data = _contractInformation.MarketLot+" " + Language.Lang.Missed1 + ", " + Data.Symbol.Value(tok, Language.Lang.Segment);        
                                 e.TextColor = Color.Blue;
                                 break;
                             case Language.Lang.Futures:
-                                data = _contractInformation.MarketSize + " " + Language.Lang.Missed1 + ", " + Data.Symbol.Value(tok, Language.Lang.Segment);
+                                data = _contractInformation.MarketLot + " " + Language.Lang.Missed1 + ", " + Data.Symbol.Value(tok, Language.Lang.Segment);
                                 e.TextColor = Color.Purple;
                                 break;
                             default:

@@ -731,7 +731,7 @@ namespace Prog
             if (FeatureMaster.AcceptedSilent("BTN_SNAPQUOTE"))
             {
                 var d = new CToolButton("BTN_SNAPQUOTE", "BTN_SNAPQUOTE", NullEventSource.Source )
-                            { IsPushLike = true };
+                            { CheckOnClick = true };
                 b = d;
                 b.Click += OnShowHideSnap;
                 mType.Add(b);
@@ -740,7 +740,7 @@ namespace Prog
 
             if (FeatureMaster.AcceptedSilent("BTN_AUTOSCROLLBROWSE")) {
                 var c = new CToolButton("BTN_AUTOSCROLLBROWSE",
-                                       "BTN_AUTOSCROLLBROWSE", NullEventSource.Source ) { IsPushLike = true };
+                                       "BTN_AUTOSCROLLBROWSE", NullEventSource.Source ) { CheckOnClick = true };
                 b = c;
                 b.Click += OnAutoScrollClick;
                 mType.Add(b);
@@ -1062,7 +1062,7 @@ namespace Prog
         private void OnShowHideSnap(object sender, EventArgs e)
         {
             if (FeatureMaster.Accepted("BTN_SNAPQUOTE"))
-                _showSnap = ((CToolButton) sender).IsPushLike;
+                _showSnap = ((CToolButton) sender).Checked;
         }
 
         private void OnCustomizeClick(object sender, EventArgs e)
@@ -1182,7 +1182,7 @@ namespace Prog
             if (!FeatureMaster.Accepted("BTN_AUTOSCROLLBROWSE")) return;
             CToolButton AutoScrollbtn = sender as CToolButton;
             if (AutoScrollbtn != null)
-                _autoScrollTimer.Enabled = AutoScrollbtn.IsPushLike;
+                _autoScrollTimer.Enabled = AutoScrollbtn.Checked;
             _selectedIndex = 0;
             _tbl.InvalidateTable();
         }

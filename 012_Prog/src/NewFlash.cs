@@ -450,6 +450,16 @@ namespace Prog
             CancelTask(cancellationTokenSource);
         }
 
+        private static void CancelTask(CancellationTokenSource source)
+        {
+            source.Cancel();
+        }
+
+        private static bool IsCancellationRequest(ref CancellationToken token)
+        {
+            return token.IsCancellationRequested;
+        }
+
         /// <summary>
         /// This runs on a pool thread after the refresh task ends. The labels can only be touched
         /// on the UI thread, hence the Invoke.

@@ -37,11 +37,11 @@ namespace Prog
 
         private readonly TableColumn[] col =
         {
-            new TableColumn(4697, 150, 0, true, false),
-            new TableColumn(37714, 95, 1, true, true),
-            new TableColumn(11054, 62, 2, true, true),
-            new TableColumn(37729, 62, 3, true, true),
-            new TableColumn(21232, 75, 4, true, true)
+            new TableColumn(Strings.Strings.Get(4697), 150, 0, true, false),
+            new TableColumn(Strings.Strings.Get(37714), 95, 1, true, true),
+            new TableColumn(Strings.Strings.Get(11054), 62, 2, true, true),
+            new TableColumn(Strings.Strings.Get(37729), 62, 3, true, true),
+            new TableColumn(Strings.Strings.Get(21232), 75, 4, true, true)
         };
 
         private System.ComponentModel.IContainer components;
@@ -138,10 +138,10 @@ namespace Prog
             int tok;
             // The selection broadcasts the underlying token, not the future in the row, so both
             // tables and the context menu act on the cash symbol.
-            tok = (int) Symbols.Symbols.UnderLyingToken(ta);
+            tok = Symbols.Symbols.UnderLyingToken(ta).ToInt();
             cMenuSym.selectedToken = tok;
             tblOIGainers.selectedToken = tok;
-            EventManager.Invoke(841, tok);
+            EventManager.Invoke(Strings.Strings.Get(841), tok);
         }
 
         private void tblOILosers_RowSelectionChanged(int rowIndex)
@@ -151,10 +151,10 @@ namespace Prog
             var ta = laggards[rowIndex];
 
             int tok;
-            tok = (int) Symbols.Symbols.UnderLyingToken(ta);
+            tok = Symbols.Symbols.UnderLyingToken(ta).ToInt();
             cMenuSym.selectedToken = tok;
             tblOILosers.selectedToken = tok;
-            EventManager.Invoke(841, tok);
+            EventManager.Invoke(Strings.Strings.Get(841), tok);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -296,7 +296,7 @@ namespace Prog
 
         private static double GetTotalTradeOi(List<int> t)
         {
-            var totcuroi = t.Sum(tok => Convert.ToDouble(Data.Symbol.Value(tok, 8983)));
+            var totcuroi = t.Sum(tok => Convert.ToDouble(Data.Symbol.Value(tok, Strings.Strings.Get(8983))));
             return totcuroi;
         }
 
@@ -351,7 +351,7 @@ namespace Prog
             if (rowIndex < 0 || leaders.Count <= rowIndex)
                 return;
 
-            var tok = (int) Symbols.Symbols.UnderLyingToken(leaders[rowIndex]);
+            var tok = Symbols.Symbols.UnderLyingToken(leaders[rowIndex]).ToInt();
             cMenuSym.DoubleClickEvent(tok);
         }
 
@@ -360,7 +360,7 @@ namespace Prog
             if (rowIndex < 0 || laggards == null || laggards.Count <= 0 || rowIndex >= laggards.Count)
                 return;
 
-            var tok = (int) Symbols.Symbols.UnderLyingToken(laggards[rowIndex]);
+            var tok = Symbols.Symbols.UnderLyingToken(laggards[rowIndex]).ToInt();
             cMenuSym.DoubleClickEvent(tok);
         }
 
@@ -371,35 +371,35 @@ namespace Prog
             var mtok = obj.Token;
             switch (e.ID)
             {
-                case 4697:
-                    var tok = (int) Symbols.Symbols.UnderLyingToken(mtok);
+                case string _ when e.ID == Strings.Strings.Get(4697):
+                    var tok = Symbols.Symbols.UnderLyingToken(mtok).ToInt();
                     value = Symbols.Symbols.Name(tok);
                     // Either condition gives the symbol name the title colour; the two checks are
                     // on the same future token.
-                    if (Symbols.Symbols.AssetClass(mtok) == 4464)
+                    if (Symbols.Symbols.AssetClass(mtok) == Strings.Strings.Get(4464))
                         e.TextColor = TableDefaults.TitleTextColor;
-                    if (Symbols.Symbols.SType(mtok) == 7057)
+                    if (Symbols.Symbols.SType(mtok) == Strings.Strings.Get(7057))
                         e.TextColor = TableDefaults.TitleTextColor;
                     break;
-                case 37714:
+                case string _ when e.ID == Strings.Strings.Get(37714):
                     value = FmtConvert.CurrToStr(obj.TotalCurrOi);
                     break;
-                case 11054:
+                case string _ when e.ID == Strings.Strings.Get(11054):
                     // The percentage is cast to int, which truncates toward zero, so 0.8 percent
                     // shows as 0 and -2.7 percent shows as -2.
                     value = FmtConvert.AddComma(FmtConvert.IntToStr((int) obj.ChgperOi), 37739);
                     break;
-                case 37729:
-                    value = Data.Symbol.Value(mtok, 8983);
+                case string _ when e.ID == Strings.Strings.Get(37729):
+                    value = Data.Symbol.Value(mtok, Strings.Strings.Get(8983));
                     break;
-                case 21232:
+                case string _ when e.ID == Strings.Strings.Get(21232):
                     value = FmtConvert.CurrToStr(obj.ChangeOi);
                     break;
             }
 
             // Only the percent and change columns are coloured, and the colour is chosen by
             // comparing the formatted text with fixed strings.
-            if (e.ID == 11054 || e.ID == 21232)
+            if (e.ID == Strings.Strings.Get(11054) || e.ID == Strings.Strings.Get(21232))
                 if (value.EqualsIgnoreCase(38197))
                     e.TextColor = TableDefaults.ChangeDownColor;
                 else if (!value.EqualsIgnoreCase(20983) && !value.EqualsIgnoreCase(20992))
@@ -482,7 +482,7 @@ namespace Prog
             // tableContainer
             // 
             this.tableContainer.Controls.Add(this.splitContainer1);
-            this.tableContainer.Font = new DFont(11117, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.tableContainer.Font = new System.Drawing.Font(Strings.Strings.Get(11117), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tableContainer.Location = new System.Drawing.Point(0, 22);
             this.tableContainer.Margin = new System.Windows.Forms.Padding(0);
             this.tableContainer.Size = new System.Drawing.Size(707, 315);
@@ -558,7 +558,7 @@ namespace Prog
             // 
             this.lblOIGainers.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lblOIGainers.AutoSize = true;
-            this.lblOIGainers.Font = new DFont(11117, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblOIGainers.Font = new System.Drawing.Font(Strings.Strings.Get(11117), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.lblOIGainers.Location = new System.Drawing.Point(0, 4);
             this.lblOIGainers.Margin = new System.Windows.Forms.Padding(0);
             this.lblOIGainers.Name = "lblOIGainers";
@@ -589,7 +589,7 @@ namespace Prog
             // 
             this.lblnote.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lblnote.AutoSize = true;
-            this.lblnote.Font = new DFont(11117, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblnote.Font = new System.Drawing.Font(Strings.Strings.Get(11117), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.lblnote.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (192)))));
             this.lblnote.Location = new System.Drawing.Point(0, 140);
             this.lblnote.Margin = new System.Windows.Forms.Padding(0);
@@ -601,7 +601,7 @@ namespace Prog
             // 
             this.lblOILosers.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lblOILosers.AutoSize = true;
-            this.lblOILosers.Font = new DFont(11117, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 177);
+            this.lblOILosers.Font = new System.Drawing.Font(Strings.Strings.Get(11117), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 177);
             this.lblOILosers.Location = new System.Drawing.Point(0, 2);
             this.lblOILosers.Margin = new System.Windows.Forms.Padding(0);
             this.lblOILosers.Name = "lblOILosers";

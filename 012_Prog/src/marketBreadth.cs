@@ -81,7 +81,7 @@ namespace Prog
                     pd.BackColor = Color.FromArgb(255, 90, 90);
                 else
                 {
-                    pd.BackColor = Themes1.SystemColorProvider.ControlLight();
+                    pd.BackColor = SystemColors.ControlLight;
                 }
             }
         }
@@ -104,7 +104,7 @@ namespace Prog
                     pu.BackColor = Core.Table.TableDefaults.VolumeLight;
                 else
                 {
-                    pu.BackColor = Themes1.SystemColorProvider.ControlLight();
+                    pu.BackColor = SystemColors.ControlLight;
                 }
             }
         }
@@ -151,7 +151,7 @@ namespace Prog
                 pd.BackColor = Color.FromArgb(255, 90, 90);
             else
             {
-                pd.BackColor = Themes1.SystemColorProvider.ControlLight();
+                pd.BackColor = SystemColors.ControlLight;
             }
             splitContainer1.Panel1.Controls.Add(pd);
 
@@ -168,7 +168,7 @@ namespace Prog
                 pu.BackColor = Core.Table.TableDefaults.VolumeLight; 
             else
             {
-                pu.BackColor = Themes1.SystemColorProvider.ControlLight();
+                pu.BackColor = SystemColors.ControlLight;
             }
             splitContainer1.Panel1.Controls.Add(pu);
             // when size of resizes this will also.

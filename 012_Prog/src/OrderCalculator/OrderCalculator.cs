@@ -94,7 +94,7 @@ namespace Prog.OrderCalculator
 		void ThemeChanged(object obj)
 		{
 			rdoBuy.ForeColor = rdoSell.ForeColor = Table.TableDefaults.ItemsColor;
-			rdoBuy.Color1=rdoSell.Color1 = Table.Themes.Color1;
+			rdoBuy.BackColor=rdoSell.BackColor = Table.Themes.Color1;
 		}
 
 		void UpdateSymbol(object obj)
