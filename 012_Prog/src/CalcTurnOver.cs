@@ -36,6 +36,8 @@ namespace Prog
 		//---------------------------------------------------------------
 		static readonly System.Threading.Thread	t;
 		static MktTurnOverCalc			mtobj = null;
+		// Unit suffix of the turnover figures, which the navigation strip shows in crores (1,00,00,000).
+		public const string CUR = " Cr";
 		static bool						proceed = true;
 		static double					cashtot = 0;
 		static double					fotot = 0;
