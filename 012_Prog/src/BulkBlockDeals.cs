@@ -158,7 +158,7 @@ namespace Prog
 
         private void TableCreation()
         {
-            _tm = TableManagers.Get(GetType().Assembly);
+            _tm = TableManagers.Get(GetType().Name);
             _tbl = new Table(_tm, _col) {FillLastColumn = _filcol};
             _tbl.PaintCell += tbl_PaintCell;
             _tbl.SortColumn += tbl_SortColumn;

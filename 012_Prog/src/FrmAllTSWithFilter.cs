@@ -13,6 +13,20 @@ namespace Prog
 {
     internal sealed class FrmAllTSWithFilter : WndFrame
     {
+        /// <summary>
+        /// Ids of the table's columns, in the order they are laid out.
+        /// </summary>
+        private static class Column
+        {
+            public const int Time = 0;
+            public const int Type = 1;
+            public const int Symbol = 2;
+            public const int Ltp = 3;
+            public const int Qty = 4;
+            public const int Volume = 5;
+            public const int TotalValue = 6;
+        }
+
         private readonly List<int> _rows;
         private readonly List<int> _toks;
         private bool AND;

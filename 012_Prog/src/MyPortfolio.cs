@@ -14,7 +14,6 @@ namespace Prog
     using Core;
     using Core.Table;
     using Data;
-    using Symbols;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -81,7 +80,7 @@ namespace Prog
                         return;
                     }
                     int num3 = this.GetToken(strArray2[1]);
-                    pdata.Add(new PortfolioData(strArray2[0], num3, strArray2[2], strArray2[3]));
+                    pdata.Add(new PortfolioData(Convert.ToInt32(strArray2[0]), num3, Convert.ToInt32(strArray2[2]), Convert.ToDouble(strArray2[3])));
                 }
                 this.tbl.RowCount = pdata.Count;
                 this.tbl.InvalidateTable();

@@ -727,12 +727,12 @@ namespace Prog
                         // 101.5 give 1.50. A near of 0 (missing or unparsed) yields Infinity or
                         // NaN, not an exception, so the catch does not guard this division.
                         var re = ((next - near) / near) * 100;
-                        t1.Nextnear = re.ToString(StringFormat.FormatTwoPnt);
+                        t1.Nextnear = re.ToString(NumberFormats.FormatTwoPnt);
                         // Rollover percentage is the open interest held beyond the near month over
                         // all three months, e.g. near 600, next 300, far 100 give
                         // (300+100)/1000*100 = 40.00. All three at zero give NaN.
                         double res = ((nextoi + faroi) / (nearoi + nextoi + faroi)) * 100;
-                        t1.Rollpc = res.ToString(StringFormat.FormatTwoPnt);
+                        t1.Rollpc = res.ToString(NumberFormats.FormatTwoPnt);
                     }
                     catch (Exception e1)
                     {
@@ -765,7 +765,7 @@ namespace Prog
                         t.Near = price.ToString(Symbols.Symbols.PriceFormatString(lt));
                         t.NearVol = vol;
                         t.Nearoi = oi;
-                        t.Nearoichgper = oichgper.ToString(StringFormat.FormatTwoPnt);
+                        t.Nearoichgper = oichgper.ToString(NumberFormats.FormatTwoPnt);
                         break;
                     }
                     case 2:
