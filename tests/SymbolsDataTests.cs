@@ -49,6 +49,19 @@ namespace Tests
                 "NSE|1001|0|DUP|DUPLICATE TOKEN|" + x + "|CM|EQ|0|1|XX|20991231|N|EQ|1|1001|EQ|0|0|0.05|1",
             });
             Symbols.Symbols.DoInit(new string[0], 0);
+
+            // Group name map (peer groups ~ sectors ~ exchange groups) and market 1's encrypted
+            // group file: ticker, scrip code, alternate ticker, peer group, sector, exchange group,
+            // shares, ISIN, Reuters code, face value. Groups reads them once, after the master.
+            File.WriteAllText(Path.Combine(LoginManager.AllUsersPath, "GroupMap.dat"),
+                "Cement\t3|Steel\t4~BANKS\t7|IT\t8~X|A|B");
+            Directory.CreateDirectory(LoginManager.AllUsersPath + "\\Extras\\Common");
+            File.WriteAllBytes(Path.Combine(LoginManager.AllUsersPath, "Extras\\Common\\Groups") + "1.grp", GroupFile(
+                "ACME\t500001\tACME-ALT\t3\t7\tA\t1000000\tINE000A01010\tACME.NS\t10|" +
+                "NOSUCH\t500002\tNOSUCH\t3\t7\tA\t5\tINE000B01010\tNOSUCH.NS\t1|" +
+                "SHORT\t500003\tSHORT"));
+            Symbols.Groups.Sectors();
+
             ExData.LiveScannerData.IsTokenAvailable(0);
             ExData.EODDatas.GetEODTokens();
             LoginManager.AllUsersPath = allUsers;
@@ -56,6 +69,21 @@ namespace Tests
             LoginManager.LastTradeDate = ltd;
             UC.BrokerMarket = broker;
             UC.ActiveMarket = active;
+        }
+
+        // The group files' encryption: Triple DES (ECB, PKCS7), key the MD5 of "Symbols.Groups".
+        private static byte[] GroupFile(string text)
+        {
+            using (var des = new System.Security.Cryptography.TripleDESCryptoServiceProvider())
+            {
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                    des.Key = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes("Symbols.Groups"));
+                des.Mode = System.Security.Cryptography.CipherMode.ECB;
+                des.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+                byte[] d = System.Text.Encoding.UTF8.GetBytes(text);
+                using (var t = des.CreateEncryptor())
+                    return t.TransformFinalBlock(d, 0, d.Length);
+            }
         }
     }
 
@@ -322,6 +350,23 @@ namespace Tests
         {
             double iv = Data.ImpliedVolatilityCalc.GetImpliedVolatility(spot, strike, rate, days, premium, 0.0, type);
             Assert.InRange(iv, vol - 0.001, vol + 0.001);
+        }
+
+        [Fact]
+        public void GroupFilesFileTokensBySectorAndPeerGroupWithTheirDetails()
+        {
+            Assert.Equal(7, Symbols.Groups.SectorId(1, "BANKS"));
+            Assert.Equal(new List<int> { 1001 }, Symbols.Groups.SectorialList(1, "BANKS"));
+            Assert.Equal(new List<int> { 1001 }, Symbols.Symbols.PeerGroupList(1, 3));
+            Assert.Equal(3, Symbols.Symbols.PeerGroupId(1, 1001));
+            Assert.Equal(new List<int> { 1001 }, Symbols.Groups.BSEGroupList(1, "A"));
+            Assert.Equal("500001", Symbols.Symbols.BSEScripCode(1, "ACME"));
+            Assert.Equal("500002", Symbols.Symbols.BSEScripCode(1, "NOSUCH"));  // codes need no token
+            Assert.Equal("", Symbols.Groups.GetIsinNumber(1, "NOSUCH"));        // details do
+            Assert.Equal("INE000A01010", Symbols.Groups.GetIsinNumber(1, "ACME"));
+            Assert.Equal("10.00", Symbols.Groups.GetFaceValue(1, "ACME"));
+            Assert.Equal("ACME.NS", Symbols.Symbols.ReusterCode(1, "ACME"));
+            Assert.Equal("", Symbols.Symbols.BSEScripCode(1, "SHORT"));         // under 9 fields
         }
     }
 }
