@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using AppLogs;
 using Charting.Graph;
+using Core;
 using Core.Table;
 using Controls;
 using Data;
@@ -339,7 +340,7 @@ namespace Prog
                                   new TableColumn(Messages.Message10777 ,130,5, true, false)
                               };
 
-            _tm = TableManagers.Get(this.GetForm());
+            _tm = TableManagers.Get(GetType().Name);
             _tbl = new Core.Table.Table(_tm, columns) {IsDragDropEnable = true};
             _tbl.PaintCell += tbl_PaintCell;
             _tbl.DoubleClick += tbl_DoubleClick;
@@ -663,7 +664,7 @@ namespace Prog
             WLTokens.ExForEach(t =>
                                    {
                                        var d = new ScannerEvent(-1, -1);
-                                       _scanData.Insert(t, d);
+                                       _scanData[t] = d;
                                    });
         }
 
@@ -682,13 +683,13 @@ namespace Prog
 
                     // With the watchlist entry selected in the market list, only tokens loaded
                     // from the chosen watchlist pass.
-                    if (!WLTokens.Exists(item.Token) && _selXchName == Messages.Message7029)
+                    if (!WLTokens.Contains(item.Token) && _selXchName == Messages.Message7029)
                         continue;
 
                     // filterTokens collects every token seen since the last market, period or list
                     // change, before the high/low and type filters; this list, not the grid, is
                     // what is offered for adding to a watchlist.
-                    if (!filterTokens.Exists(item.Token))
+                    if (!filterTokens.Contains(item.Token))
                         filterTokens.Add(item.Token);
 
                     if (_selXchName != Messages.Message27938)
@@ -809,7 +810,7 @@ namespace Prog
                     case 1: se.DL = 1;
                         break;
                 }
-                _scanData.Insert(token, se);
+                _scanData[token] = se;
 
                 return;
             } 
