@@ -90,7 +90,7 @@ namespace Prog
 
         private void TableCreation()
         {
-            tm = TableManagers.Get(this.FindForm());
+            tm = TableManagers.Get(GetType().Name);
             tblsell = new Table(tm, col);
             var mt = new ToolTip();
             mt.SetToolTip(inputInterestRate1,GETSTR.Interestrateinfo);
@@ -304,9 +304,9 @@ namespace Prog
 
                 // Only call and put are read below. The other outputs go to fields that are
                 // overwritten on every pass.
-                BlackScholes.Black_Scholes(underlying, strikeprice, ltdays, 0.10, vol, 0.00, out d1, out d2,
-                                           out call, out put, out Gamma, out Theta, out Thetap, out Vega, out Rho,
-                                           out Rhop);
+                BlackScholes.Black_Scholes(underlying, strikeprice, ltdays, 0.10, vol, 0.00, ref d1, ref d2,
+                                           ref call, ref put, ref Gamma, ref Theta, ref Thetap, ref Vega, ref Rho,
+                                           ref Rhop);
 
                 String OPType = Symbols.Symbols.OPType(t);
                 double ClosePrice = 0;
