@@ -881,7 +881,7 @@ namespace Prog
 			int id = ts.Items.Add(bb);
 			ts.ImageScalingSize = new Size(16, 16);
 			ts.GripStyle = ToolStripGripStyle.Hidden;
-			ts.BackgroundImage = Resource.excel;
+			ts.BackgroundImage = Images.Images.Get("excel");
 
             pnlImage.Controls.Add(ts);
 		}

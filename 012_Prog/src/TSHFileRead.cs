@@ -61,30 +61,30 @@ namespace Prog
                     if (!TSHHistory.ContainsKey(token))
                         TSHHistory.Add(token, new TopStockHistory(
                             shqc[0], 
-                            Convert.ToDecimal(shqc[1]),
-                            Convert.ToDecimal(shqc[2]),
-                            Convert.ToDecimal(shqc[3]),
-                            Convert.ToDecimal(shqc[4]),
-                            Convert.ToDecimal(shqc[5]),
-                            Convert.ToDecimal(shqc[6]),
-                            Convert.ToDecimal(shqc[7]),
-                            Convert.ToDecimal(shqc[8]),
-                            Convert.ToDecimal(shqc[9]),
-                            Convert.ToDecimal(shqc[10]),
-                            Convert.ToDecimal(shqc[11])));
+                            Convert.ToSingle(shqc[1]),
+                            Convert.ToSingle(shqc[2]),
+                            Convert.ToSingle(shqc[3]),
+                            Convert.ToSingle(shqc[4]),
+                            Convert.ToSingle(shqc[5]),
+                            Convert.ToSingle(shqc[6]),
+                            Convert.ToSingle(shqc[7]),
+                            Convert.ToSingle(shqc[8]),
+                            Convert.ToSingle(shqc[9]),
+                            Convert.ToSingle(shqc[10]),
+                            Convert.ToSingle(shqc[11])));
                     else TSHHistory[token] = new TopStockHistory(
                             shqc[0], 
-                            Convert.ToDecimal(shqc[1]),
-                            Convert.ToDecimal(shqc[2]),
-                            Convert.ToDecimal(shqc[3]),
-                            Convert.ToDecimal(shqc[4]),
-                            Convert.ToDecimal(shqc[5]),
-                            Convert.ToDecimal(shqc[6]),
-                            Convert.ToDecimal(shqc[7]),
-                            Convert.ToDecimal(shqc[8]),
-                            Convert.ToDecimal(shqc[9]),
-                            Convert.ToDecimal(shqc[10]),
-                            Convert.ToDecimal(shqc[11]));
+                            Convert.ToSingle(shqc[1]),
+                            Convert.ToSingle(shqc[2]),
+                            Convert.ToSingle(shqc[3]),
+                            Convert.ToSingle(shqc[4]),
+                            Convert.ToSingle(shqc[5]),
+                            Convert.ToSingle(shqc[6]),
+                            Convert.ToSingle(shqc[7]),
+                            Convert.ToSingle(shqc[8]),
+                            Convert.ToSingle(shqc[9]),
+                            Convert.ToSingle(shqc[10]),
+                            Convert.ToSingle(shqc[11]));
                 }
             }
             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace Prog
             // An empty symbol is treated as unknown without a lookup; 0 means skip the row.
             if (symName == "")
                 return 0;
-            return Symbols.Symbols.Token(mid, symName, (char)15956);
+            return Symbols.Symbols.Token(mid, symName, ((char)15956).ToString());
         }
     }
 }
