@@ -10,12 +10,13 @@ using Core;
 using Data;
 using Symbols;
 using Controls;
-using Strings = Strings.Strings;
 
 #endregion
 
 namespace Prog
 {
+    using Strings = global::Strings.Strings;
+
     public class FrmMarketBreadth : WndFrame
     {
         private readonly FunctionsUtil _fu;
@@ -287,7 +288,7 @@ namespace Prog
                 lblupval.ForeColor = upvol.ForeColor = lblnumupscrip.ForeColor = Color.White;
                 lbldownval.BackColor = dowvol.BackColor = lbldownscrips.BackColor = Color.FromArgb(255, 90, 90);
                 lbldownval.ForeColor = dowvol.ForeColor = lbldownscrips.ForeColor = Color.White;
-                lblnochgval.BackColor = lblunchgvol.BackColor = lblnochgscrips.BackColor = Table.TableDefaults.VolumeLight;
+                lblnochgval.BackColor = lblunchgvol.BackColor = lblnochgscrips.BackColor = Core.Table.TableDefaults.VolumeLight;
             }
             catch (Exception exp)
             {
