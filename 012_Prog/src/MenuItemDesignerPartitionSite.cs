@@ -27,6 +27,11 @@ namespace Prog
         /// </summary>
         internal static System.String QuoteMenuItem(System.Int32 captionDisposed)
         {
+            // The table is not shipped: without it the lookups answer placeholders.
+            if (MenuItemDesignerPartitionSite.captionDisposed == null)
+            {
+                return "MenuItemDesignerPartitionSite." + captionDisposed;
+            }
             System.Int32 length=0;
             // A clear top bit means a one-byte length of 0 to 127.
             if((MenuItemDesignerPartitionSite.captionDisposed[captionDisposed]&0x80)==0)
