@@ -51,7 +51,7 @@ namespace Prog.SymbolMeter
 			this.Name = "WL_SymbolMeter";
 			this.MouseMove += new MouseEventHandler(SymbolMeter_MouseMove);
 			this.MouseDoubleClick += new MouseEventHandler(SymbolMeter_MouseDoubleClick);
-			this.ContextMenu = cMenuSym.MkMenu();
+			this.ContextMenuStrip = cMenuSym.MkMenu();
 			this.Resize += new EventHandler(SymbolMeter_Resize);
 			this.ResumeLayout(false);
 			this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
