@@ -85,6 +85,18 @@ namespace Prog
             return null;
         }
 
+        /// <summary>
+        /// Asks for one index: the name of the first checked index, or null when the dialog is
+        /// cancelled or nothing is checked.
+        /// </summary>
+        public static string Show()
+        {
+            int[] picked = Show(new int[0]);
+            if (picked == null || picked.Length == 0)
+                return null;
+            return Symbols.SIMap.Indices()[picked[0]];
+        }
+
         #region Private
 
         private void InitializeComponent()
