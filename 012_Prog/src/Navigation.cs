@@ -34,7 +34,7 @@ namespace Prog
             AutoFillSymbols();
             #region alert Button
             ToolStrip toolstripMenu = new ToolStrip();
-            ToolStripButton tb = new ToolStripButton(Images.Images.Get(49860));
+            ToolStripButton tb = new ToolStripButton(Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(49860)));
             tb.Text = Strings.Strings.Get(48706);
             tb.Click += new EventHandler(tb_Click);
             int indexsnus = toolstripMenu.Items.Add(tb);
@@ -45,7 +45,7 @@ namespace Prog
             #endregion alert Button
             #region flash Button
             ToolStrip toolstripFlash = new ToolStrip();
-            ToolStripButton tbf = new ToolStripButton(Images.Images.Get(49869));
+            ToolStripButton tbf = new ToolStripButton(Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(49869)));
             tbf.Text = Strings.Strings.Get(49869);
             tbf.Click += new EventHandler(tbf_Click);
             int indexsnusf = toolstripFlash.Items.Add(tbf);
@@ -57,7 +57,7 @@ namespace Prog
 
             #region market breadth
             ToolStrip toolstriplogos = new ToolStrip();
-            ToolStripButton tb1m = new ToolStripButton(Images.Images.Get(1747));
+            ToolStripButton tb1m = new ToolStripButton(Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(1747)));
             tb1m.Text = Strings.Strings.Get(1747);
             tb1m.Click += new EventHandler(tb1m_Click);
             int indexsnsm = toolstriplogos.Items.Add(tb1m);
@@ -149,7 +149,7 @@ namespace Prog
             // strictly above the gold tier. Otherwise the click does nothing.
             if (FeatureMaster.Accepted(1747) == true)
             { if (LoginManager.Entitlement > FeatureMaster.UserGold)
-                { FrmMktBreadth f = new FrmMktBreadth(48697);
+                { FrmMktBreadth f = new FrmMktBreadth(MenuItemDesignerPartitionSite.QuoteMenuItem(48697));
                     f.Show();}}
         }
 
@@ -212,11 +212,11 @@ namespace Prog
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            EventManager.Remove(7548, new EventManager.CommandEventHandler(SymbolChanged));
-            EventManager.Remove(49142, new EventManager.CommandEventHandler(NavigationFocus));
-            EventManager.Remove(44340, new EventManager.CommandEventHandler(OnUpdateTurnOver));
-            EventManager.Remove(49173, new EventManager.CommandEventHandler(OnSelectedExchange));
-            EventManager.Remove(10804, new EventManager.CommandEventHandler(Themechanged));
+            EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(7548), new EventManager.CommandEventHandler(SymbolChanged));
+            EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(49142), new EventManager.CommandEventHandler(NavigationFocus));
+            EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(44340), new EventManager.CommandEventHandler(OnUpdateTurnOver));
+            EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(49173), new EventManager.CommandEventHandler(OnSelectedExchange));
+            EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(10804), new EventManager.CommandEventHandler(Themechanged));
             base.OnHandleDestroyed(e);
         }
 
@@ -274,7 +274,7 @@ namespace Prog
             // The token is boxed and sent as-is, without the empty-text or zero checks the other
             // buttons make, so a token of 0 can be sent.
             object value = this.token;
-            EventManager.Invoke(7251, value);
+            EventManager.Invoke(MenuItemDesignerPartitionSite.QuoteMenuItem(7251), value);
         }
 
         /// <summary> Event handler. Called by btnChart for click events. </summary>
@@ -290,7 +290,7 @@ namespace Prog
                 if (txtSymbol.Text == "" || token <= 0)
                     return;
 
-                EventManager.Invoke(1481, new ChartSelection(token));
+                EventManager.Invoke(MenuItemDesignerPartitionSite.QuoteMenuItem(1481), new ChartSelection(token));
             }
         }
 
@@ -301,7 +301,7 @@ namespace Prog
 
             if (txtSymbol.Text == "" || token <= 0)
                 return;
-            Core.WorkSpace.Manager.Create(12999, token, Core.WindowsBound.Get(12999));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(12999), token, Core.WindowsBound.Get(12999));
         }
 
         private void btnAlert_Click(object sender, EventArgs e)
@@ -311,7 +311,7 @@ namespace Prog
 
             if (txtSymbol.Text == "" || token <= 0)
                 return;
-            Core.WorkSpace.Manager.Create(8615, token, Core.WindowsBound.Get(8658));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(8615), token, Core.WindowsBound.Get(8658));
         }
 
         private void btnFutr_Click(object sender, EventArgs e)
@@ -325,7 +325,7 @@ namespace Prog
             // The arguments are passed in order: token as a string, a label, then the ticker. The
             // futures window reads them by position.
             string[] args = new string[] { token.ToString(), Strings.Strings.Get(8585), ticker };
-            Core.WorkSpace.Manager.Create(49211, args, Core.WindowsBound.Get(49230));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(49211), args, Core.WindowsBound.Get(49230));
         }
 
         private void btnoptn_Click(object sender, EventArgs e)
@@ -337,7 +337,7 @@ namespace Prog
                 return;
             string ticker = Symbols.Symbols.Ticker(token);
             string[] args = new string[] { token.ToString(), Strings.Strings.Get(28694), ticker };
-            Core.WorkSpace.Manager.Create(46755, args, Core.WindowsBound.Get(3568));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(46755), args, Core.WindowsBound.Get(3568));
         }
 
 
@@ -348,7 +348,7 @@ namespace Prog
             if (str == "")
                 return;
             // The trimmed search text is passed as the query. Blank input does nothing.
-            Core.WorkSpace.Manager.Create(8384, 49831, str, Core.WindowsBound.Get(49831));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(8384), MenuItemDesignerPartitionSite.QuoteMenuItem(49831), str, Core.WindowsBound.Get(49831));
         }
 
         /// <summary> Event handler. Called by btnRS for click events. </summary>
@@ -360,7 +360,7 @@ namespace Prog
             // Unlike the other actions, Compare has no feature-acceptance check.
             if (txtSymbol.Text.Length <= 0 || token <= 0)
                 return;
-            Core.WorkSpace.Manager.Create(35950, token, Core.WindowsBound.Get(35950));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(35950), token, Core.WindowsBound.Get(35950));
         }
 
         /// <summary> Event handler. Called by btnSymbolSelect for click events. </summary>
@@ -393,7 +393,7 @@ namespace Prog
 
             if (txtSymbol.Text.Length <= 0 || token <= 0)
                 return;
-            Core.WorkSpace.Manager.Create(42692, token, Core.WindowsBound.Get(42692));
+            Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(42692), token, Core.WindowsBound.Get(42692));
         }
 
         #endregion Event Handlers
@@ -480,11 +480,11 @@ namespace Prog
             txtSymbol.GotFocus += txtSymbol_GotFocus;
             txtSymbol.Click += txtSymbol_GotFocus;
             txtSymbol.KeyUp += txtSymbol_KeyUp;
-            EventManager.Add(7548, new EventManager.CommandEventHandler(SymbolChanged));
-            EventManager.Add(44340, new EventManager.CommandEventHandler(OnUpdateTurnOver));
-            EventManager.Add(49142, new EventManager.CommandEventHandler(NavigationFocus));
-            EventManager.Add(49173, new EventManager.CommandEventHandler(OnSelectedExchange));
-            EventManager.Add(10804, new EventManager.CommandEventHandler(Themechanged));
+            EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(7548), new EventManager.CommandEventHandler(SymbolChanged));
+            EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(44340), new EventManager.CommandEventHandler(OnUpdateTurnOver));
+            EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(49142), new EventManager.CommandEventHandler(NavigationFocus));
+            EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(49173), new EventManager.CommandEventHandler(OnSelectedExchange));
+            EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(10804), new EventManager.CommandEventHandler(Themechanged));
             // Applies the current theme colours once at start-up, since the theme event only fires
             // on later changes.
             Themechanged(null);
@@ -971,8 +971,8 @@ namespace Prog
             // view opens and the broadcast is sent even when token is 0.
             if (FeatureMaster.Accepted(48571) == true)
             {
-                Core.WorkSpace.Manager.Create(12950, token, Core.WindowsBound.Get(12950));
-                EventManager.Invoke(20330, token);
+                Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(12950), token, Core.WindowsBound.Get(12950));
+                EventManager.Invoke(MenuItemDesignerPartitionSite.QuoteMenuItem(20330), token);
             }
         }
         /// <summary> Updates the turn over. </summary>
@@ -1026,7 +1026,7 @@ namespace Prog
         {
             if (FeatureMaster.AcceptedSilent(44461) == true)
             {
-                Core.WorkSpace.Manager.Create(41576, null, Core.WindowsBound.Get(41576));
+                Core.WorkSpace.Manager.Create(MenuItemDesignerPartitionSite.QuoteMenuItem(41576), null, Core.WindowsBound.Get(41576));
             }
         }
 

@@ -1,15 +1,15 @@
 namespace Prog
 {
     /// <summary>
-    /// A hidden string table read by offset. Its text is not shipped: each lookup answers a
-    /// placeholder made of the class name and the offset, so equal lookups stay equal and
-    /// different ones stay different.
+    /// The hidden string table read by offset in another form: the same table as
+    /// MenuItemDesignerPartitionSite (offset 10804, the theme event, is read through both), so
+    /// each lookup is that table's.
     /// </summary>
     internal static class StringTable
     {
         internal static string Get(int offset)
         {
-            return "StringTable." + offset;
+            return MenuItemDesignerPartitionSite.QuoteMenuItem(offset);
         }
     }
 }
