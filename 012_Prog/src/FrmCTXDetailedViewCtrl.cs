@@ -258,7 +258,7 @@ namespace Prog
 			string month = date.Substring(4, 2);
 			string day = date.Substring(6, 2);
 
-			string format = TS.Append(day, "-", month, "-", year);
+			string format = string.Concat(day, "-", month, "-", year);
 
 			return format;
 		}
@@ -266,9 +266,9 @@ namespace Prog
 		private void SetCaption()
 		{
 			string caption = Strings.Strings.Get("HEADER_QUOTE_VALUATION");
-			caption = TS.Append(caption, " - ");
-			caption = TS.Append(caption, Symbols.Symbols.MarketName(token), " ");
-			caption = TS.Append(caption, Symbols.Symbols.Name(token));
+			caption = string.Concat(caption, " - ");
+			caption = string.Concat(caption, Symbols.Symbols.MarketName(token), " ");
+			caption = string.Concat(caption, Symbols.Symbols.Name(token));
 			CaptionText = caption;
 		}
 
@@ -320,7 +320,7 @@ namespace Prog
 
 					if (s == "360_CHANGEPERCENT")
 					{
-						val = TS.Append(val, "%");	
+						val = string.Concat(val, "%");	
 					}
 
 					e.CellValue = val;
@@ -546,7 +546,7 @@ namespace Prog
 						e.TextColor = TableDefaults.ChangeUpColor;
 					}
 
-					e.CellValue = TS.Append(val4, "%");
+					e.CellValue = string.Concat(val4, "%");
 					return;
 				}
 
@@ -561,7 +561,7 @@ namespace Prog
 					{
 						e.TextColor = TableDefaults.ChangeUpColor;
 					}
-					e.CellValue = TS.Append(val4, "%");
+					e.CellValue = string.Concat(val4, "%");
 					return;
 				}
 

@@ -15,6 +15,7 @@ using ExData;
 using Symbols;
 using AppLogs;
 using X.Pack;
+using HelpIndex;
 #endregion
 
 namespace Prog
