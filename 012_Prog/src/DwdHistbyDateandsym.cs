@@ -162,7 +162,7 @@ namespace Prog
             // selected.
             for (int index1 = 0; index1 < UC.GetBrokerMktCount(); ++index1)
             {
-                string[] strArray = Symbols.SIMap.Indices(UC.GetBrokerMktID(index1), 2);
+                string[] strArray = Symbols.SIMap.Indices(UC.GetBrokerMktID(index1), "ALL INDICES");
                 if (strArray != null)
                 {
                     foreach (string str in strArray)
@@ -233,7 +233,7 @@ namespace Prog
             if (!UC.IsActiveMarket(mid))
             {
                 string msg = Strings.Strings.Get(11054) + " " + UC.GetMarketName(mid) + " " + Strings.Strings.Get(11075);
-                DialogResult Result = DwdUtils.CustomizableMessageBox.Show(msg);
+                DialogResult Result = ConfirmBox.Show(msg);
                 return;
             }
 
