@@ -65,7 +65,7 @@ namespace Prog
         {
             try
             {
-                string[] timeArr = Trades.Value(_token, pos, "TM").Split(new[] { ':' });
+                string[] timeArr = Trades.Value(_token, pos, "Time").Split(new[] { ':' });
                 // Bucket index is minutes since midnight divided by the range: "09:17" with a
                 // 5-minute range gives 557 / 5 = 111.
                 int time = (Convert.ToInt32(timeArr[0]) * 60 + Convert.ToInt32(timeArr[1])) / _tRange;
@@ -188,16 +188,16 @@ namespace Prog
                 string tim = GetTime(ft).ToString("HH:mm") + "-" +
                     GetTime(ft).AddMinutes(_tRange).ToString("HH:mm");
 
-                double opn = Convert.ToDouble(Trades.Value(_token, rVal[0], "PR"));
+                double opn = Convert.ToDouble(Trades.Value(_token, rVal[0], "Trade Price"));
                 double high = opn;
                 double low = opn;
 
                 // Close and open interest come from the last trade in the bucket.
-                double cls = Convert.ToDouble(Trades.Value(_token, rVal[rVal.Count - 1], "PR"));
-                int oi = Convert.ToInt32(Trades.Value(_token, rVal[rVal.Count - 1], "OI"));
+                double cls = Convert.ToDouble(Trades.Value(_token, rVal[rVal.Count - 1], "Trade Price"));
+                int oi = Convert.ToInt32(Trades.Value(_token, rVal[rVal.Count - 1], "Open Interest"));
                 for (var i = 0; i < rVal.Count; i++)
                 {
-                    double prc = Convert.ToDouble(Trades.Value(_token, rVal[i], "PR"));
+                    double prc = Convert.ToDouble(Trades.Value(_token, rVal[i], "Trade Price"));
                     if (prc > high)
                     {
                         high = prc;
@@ -207,7 +207,7 @@ namespace Prog
                         low = prc;
                     }
 
-                    double ntVal = Convert.ToDouble(Trades.Value(_token, rVal[i], "AF"));
+                    double ntVal = Convert.ToDouble(Trades.Value(_token, rVal[i], "Trade Quantity"));
                     tVol = tVol + ntVal;
 
                     stmVal += (ntVal * prc);
