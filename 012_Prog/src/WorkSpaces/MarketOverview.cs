@@ -4,8 +4,6 @@ using System.Drawing;
 using Charting.Graph;
 
 using CTable = Core.Table.Table;
-using CToken = Core.CoreToken;
-using CComparer = Core.Comparer.Table;
 
 namespace Prog.WorkSpaces
 {
