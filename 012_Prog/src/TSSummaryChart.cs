@@ -227,7 +227,7 @@ namespace Prog
                     Close();
             }
 
-            return this.ViewKeyPreview(ref m);
+            return base.ProcessKeyPreview(ref m);
         }
         #endregion Protected Methods
         #region Fields
@@ -329,7 +329,7 @@ namespace Prog
             Data.Symbol.Value(token, "9732") 
             };
 
-            ss = Str.Concat(sz);
+            ss = string.Concat(sz);
 
             label1.Text = ss;
         }

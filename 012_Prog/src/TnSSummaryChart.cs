@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Prog
@@ -417,6 +418,15 @@ namespace Prog
         /// selection removes a fixed range of fifteen. The axes are drawn before the bars so the Y
         /// scale is known when bar heights are computed.
         /// </summary>
+        /// <summary>
+        /// Painting works the chart area, scales and bars out from the items each time, so
+        /// rendering the chart is a repaint.
+        /// </summary>
+        private void Render()
+        {
+            Invalidate();
+        }
+
         private void TnSTradesChart_Paint(object sender, PaintEventArgs e)
         {
             var graphics = e.Graphics;
