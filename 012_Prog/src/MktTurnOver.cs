@@ -8,12 +8,19 @@ using ExData;
 using Symbols;
 using AppLogs;
 
-using Data = ExData.Data;
 
 namespace Prog
 {
+    using Data = global::ExData.Data;
+
     public partial class MktTurnOver : System.Windows.Forms.UserControl
     {
+        // Column ids of the index turnover table, and the crore (1,00,00,000) the amounts are
+        // shown in.
+        private const string strColumn0 = "Index";
+        private const string strColumn1 = "Turnover";
+        private const double Crore = 10000000;
+
 
         #region Class Variables
 
@@ -41,7 +48,7 @@ namespace Prog
 
         private void TableCreation()
         {
-            tm = TableManagers.Get(MObj.Mid(this));
+            tm = TableManagers.Get(GetType().Name);
 
             tbl = new Table(tm, col);
             tbl.PaintCell += tbl_PaintCell;
