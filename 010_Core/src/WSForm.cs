@@ -60,6 +60,16 @@ namespace Core
 		#region Public Properties
 
 		/// <summary>
+		/// Whether the window opens in the middle of the screen, as the parameterless constructor
+		/// sets it; false leaves the place to the system.
+		/// </summary>
+		public bool ShowInCenter
+		{
+			get { return StartPosition == FormStartPosition.CenterScreen; }
+			set { StartPosition = value ? FormStartPosition.CenterScreen : FormStartPosition.WindowsDefaultLocation; }
+		}
+
+		/// <summary>
 		/// Setting this property calls SetText again, so subclasses can refresh the caption from
 		/// the new source.
 		/// </summary>
