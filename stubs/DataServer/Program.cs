@@ -71,7 +71,9 @@ namespace Stubs.DataServer
 			if (seg.Length == 2 && seg[0] == "getfile")
 				return Text(SymbolFile(seg[1]));
 			if (seg.Length == 2 && seg[0] == "getca")
-				return Text("ERROR!");
+				return Text(CorporateActions(seg[1]));
+			if (seg.Length == 4 && seg[0] == "symbolfiles" && seg[2] == "History")
+				return Text(seg[3] == "File.list" ? HistoryList(int.Parse(seg[1])) : History(int.Parse(seg[1]), seg[3]));
 			int mid;
 			if (seg.Length >= 2 && int.TryParse(seg[0], out mid) && mk.Markets.ContainsKey(mid))
 			{
@@ -112,6 +114,7 @@ namespace Stubs.DataServer
 				foreach (string k in new[] { "Idx", "IdxAssocia1", "IdxAssocia2", "IdxAssocia3", "IdxAssocia4" })
 					sb.Append(k).Append('\t').Append(idx).Append('\n');
 				sb.Append("Holiday\t").Append(mk.Version("holidays.txt")).Append('\n');
+				sb.Append("CA\t").Append(mk.Version("corporate_actions.txt")).Append('\n');
 				sb.Append("LTDate\t").Append(mk.LastTradingDay(m.Key, DateTime.Today).ToString("yyyyMMdd")).Append('\n');
 			}
 			return sb.ToString();
@@ -189,6 +192,48 @@ namespace Stubs.DataServer
 				return list.Count == 0 ? "X" : string.Join("~", list);
 			}
 			return string.Join("~", idx.Select(x => x.Name + "\t" + x.Token + "\tIDX_"));
+		}
+
+		/// <summary>
+		/// /getca/&lt;mid&gt;_&lt;version&gt;: "token,ex-date,factor" lines of the market's actions, or
+		/// ERROR! when the client's version is current.
+		/// </summary>
+		static string CorporateActions(string name)
+		{
+			int us = name.IndexOf('_');
+			string mid = name.Substring(0, us);
+			if (int.Parse(name.Substring(us + 1)) >= mk.Version("corporate_actions.txt"))
+				return "ERROR!";
+			return string.Join("\n", mk.Rows("corporate_actions.txt", '|').Where(f => f[0] == mid).Select(f => f[1] + "," + f[2] + "," + f[3]));
+		}
+
+		/// <summary>The market's history files, "name,size" a line.</summary>
+		static string HistoryList(int mid)
+		{
+			return string.Join("\n", Of(mid, "C").Select(i => i.Token + ".txt," + History(mid, i.Token + ".txt").Length));
+		}
+
+		/// <summary>
+		/// A year of daily bars of one instrument, "yyyyMMdd,open,high,low,close,volume" a line,
+		/// worked out from its base price; null for an unknown one.
+		/// </summary>
+		static string History(int mid, string file)
+		{
+			var inst = Of(mid, "C").FirstOrDefault(i => i.Token + ".txt" == file);
+			if (inst == null) return null;
+			var sb = new StringBuilder();
+			DateTime last = mk.LastTradingDay(mid, DateTime.Today.AddDays(-1));
+			for (DateTime d = last.AddYears(-1); d <= last; d = d.AddDays(1))
+			{
+				if (mk.LastTradingDay(mid, d) != d) continue;
+				decimal open = Market.DayClose(inst.BasePrice, inst.Token, d.AddDays(-1));
+				decimal close = Market.DayClose(inst.BasePrice, inst.Token, d);
+				decimal hi = Math.Max(open, close) * 1.01m, lo = Math.Min(open, close) * 0.99m;
+				long vol = 10000 + (inst.Token * 7919L + d.DayOfYear * 104729L) % 90000;
+				sb.Append(d.ToString("yyyyMMdd")).Append(',').Append(open.ToString("0.00")).Append(',').Append(hi.ToString("0.00"))
+					.Append(',').Append(lo.ToString("0.00")).Append(',').Append(close.ToString("0.00")).Append(',').Append(vol).Append('\n');
+			}
+			return sb.ToString();
 		}
 
 		static string Holidays(int mid)
