@@ -541,5 +541,32 @@ namespace Core
         }
 
         #endregion
+
+        #region windows and panels
+
+        /// <summary>
+        /// Gives a workspace panel or splitter a raised 3D edge, drawn over its own painting.
+        /// </summary>
+        public static void SetBevel(this Control c)
+        {
+            if (c == null) return;
+            c.Paint += (s, e) => ControlPaint.DrawBorder3D(e.Graphics, ((Control)s).ClientRectangle, Border3DStyle.Raised);
+            c.Invalidate();
+        }
+
+        /// <summary>
+        /// Opens a free (not docked) window in front of the main frame, which owns it.
+        /// </summary>
+        public static void LaunchWindow(this Form form)
+        {
+            if (form == null) return;
+            Form owner = AppFrame.AppForm;
+            if (owner != null && owner != form && !owner.IsDisposed && !form.IsMdiChild)
+                form.Show(owner);
+            else
+                form.Show();
+        }
+
+        #endregion
     }
 }

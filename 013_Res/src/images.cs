@@ -41,6 +41,14 @@ namespace Images {
 		}
 
 		/// <summary>
+		/// Images asked for by number come from a hidden table that is not shipped: like an unknown
+		/// key, a number gives no image.
+		/// </summary>
+		public static Image Get(int offset) {
+			return null;
+		}
+
+		/// <summary>
 		/// Returns a fresh copy on every call, with the colour of the top-left pixel made
 		/// transparent; the cached image is left untouched.
 		/// </summary>
