@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Core
 {
-public class CLabel : Label
+public class CLabel : Label, IButtonControl
 {
     public CLabel()
     {
@@ -17,6 +17,18 @@ public class CLabel : Label
     {
         this.ForeColor = Core.Table.TableDefaults.ItemsColor;
     }
+    // A label can stand as a form's accept button: Enter then clicks it.
+    public DialogResult DialogResult { get; set; }
+
+    public void NotifyDefault(bool value)
+    {
+    }
+
+    public void PerformClick()
+    {
+        OnClick(EventArgs.Empty);
+    }
+
     protected override void OnHandleDestroyed(EventArgs e)
     {
         EventManager.Remove(UID.ThemeChanged, new EventManager.CommandEventHandler(ThemeChanged));

@@ -55,7 +55,7 @@ namespace Prog
             // that is why SetText checks for null.
             mainCrtl = new Prog.Alertmanager.FrmAlertManager();
             mainCrtl.Dock = DockStyle.Fill;
-            Center.Controls.Add(mainCrtl);
+            Controls.Add(mainCrtl);
         }
 
         #endregion
