@@ -19,6 +19,7 @@ using Core.Table;
 using Charting.ChartData;
 using Charting.Graph;
 using Timer = System.Timers.Timer;
+using DDEServer;
 namespace Prog
 {
     /// <summary>

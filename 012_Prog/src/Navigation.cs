@@ -162,7 +162,7 @@ namespace Prog
             if (Core.AppFrame.TitleText == Strings.Strings.Get(48706))
             {
 
-                WorkSpaces.WorkSpaceManager.LoadSystemWS(48723);
+                WorkSpaces.WorkSpaceManager.LoadSystemWS(Strings.Strings.Get(48723));
             }
         }
 

@@ -1,3 +1,4 @@
+using Core;
 namespace Prog.WorkSpaces {
     public class WorkSpaceCreator : System.Windows.Forms.UserControl {
         System.Windows.Forms.ToolStripButton tsbtnDelete;
