@@ -188,6 +188,23 @@ namespace ExData
             return 0;
         }
 
+        /// <summary>
+        /// The same averages of an index, by name.
+        /// </summary>
+        public static double GetMovingAvg(string indexName, int days)
+        {
+            LSDataStructute d = GetLSindItems(indexName);
+            if (d == null) return 0;
+            switch (days)
+            {
+                case 14: return d.movAvg14;
+                case 50: return d.movAvg50;
+                case 100: return d.movAvg100;
+                case 200: return d.movAvg200;
+            }
+            return 0;
+        }
+
         public static int GetAvgDailyVol5(int token)
         {
             LSDataStructute d = GetLSItems(token);

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using Core;
 
-using Strings;
 using Data;
 #endregion
 
 namespace Controls
 {
+    using Strings;
 	/// <summary>
 	/// Window that shows a KeyRates view filling its whole client area and closes when Escape is
 	/// released.

@@ -5,10 +5,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-using Strings;
 
 namespace Controls
 {
+    using Strings;
     /// <summary>
     /// One pie slice: a legend label and a non-negative value whose share of the total sets the
     /// slice size.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Text;
 
 namespace Strings {
-	public class Strings {
+	public partial class Strings {
 		public class kv { public string eval, aval; public kv(string e, string a) { eval = e; aval = a; } }
 		private static Hashtable ht = new Hashtable();
 		// Keys of the chart signal table.

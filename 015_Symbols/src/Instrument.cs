@@ -4,7 +4,7 @@ namespace Symbols
 
     /// <summary>
     /// No member is 0, so default(Instrument) matches no name. The named members run from 1 through
-    /// 10.
+    /// 11.
     /// </summary>
     public enum Instrument
     {
@@ -17,6 +17,7 @@ namespace Symbols
         OPTCUR = 7,
         FUTCOM = 8,
         OPTCOM = 9,
-        FUTIRD = 10
+        FUTIRD = 10,
+        OPTFUT = 11
     }
 }
