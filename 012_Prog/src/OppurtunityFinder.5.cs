@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Controls;
+using Core;
 using Core.Table;
 using Data;
 using Strings;
@@ -271,11 +272,11 @@ namespace Prog
 
                     // The detail labels show only the first row, which is the best match under the
                     // selected sort.
-                    lblSymbolD.Text = (this._allrow[0][Fields.NAME].Str());
-                    lblOpenD.Text = (this._allrow[0][Fields.OPEN].Str());
-                    lblHighD.Text = (this._allrow[0][Fields.HIGH].Str());
-                    lblLowD.Text = (this._allrow[0][Fields.LOW].Str());
-                    lblCloseD.Text = (this._allrow[0][Fields.CLOSE].Str());
+                    lblSymbolD.Text = (this._allrow[0][Fields.NAME].ToNString());
+                    lblOpenD.Text = (this._allrow[0][Fields.OPEN].ToNString());
+                    lblHighD.Text = (this._allrow[0][Fields.HIGH].ToNString());
+                    lblLowD.Text = (this._allrow[0][Fields.LOW].ToNString());
+                    lblCloseD.Text = (this._allrow[0][Fields.CLOSE].ToNString());
                 }
             }
             catch (Exception ex)
