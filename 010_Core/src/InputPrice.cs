@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Core
 {
-	public class InputPrice : TextBox
+	public partial class InputPrice : TextBox
 	{
 		bool nonNumber;
 		bool allowZero;
