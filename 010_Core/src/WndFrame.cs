@@ -119,5 +119,42 @@ namespace Core
         }
 
         #endregion
+
+        #region workspace contract
+        // The preset workspaces build their views, call these, then place them in their panels.
+
+        /// <summary>
+        /// Finishes a view for showing: its tool strip takes the theme's colours.
+        /// </summary>
+        public virtual void Exec()
+        {
+            ToolStrip.Exec();
+            ToolStrip.Invalidate();
+        }
+
+        /// <summary>
+        /// Creates the view's window now, so its Load runs before a workspace places it.
+        /// </summary>
+        public virtual void AfterLoad()
+        {
+            CreateControl();
+        }
+
+        /// <summary>
+        /// Loads the view's saved template. A plain view keeps none; views that keep one
+        /// override this.
+        /// </summary>
+        public virtual void LoadTemplet()
+        {
+        }
+
+        /// <summary>
+        /// Detaches the view's own closing handling when a workspace panel holds it. A plain view
+        /// has none; views that close with their window override this.
+        /// </summary>
+        public virtual void RemoveClosingEvent()
+        {
+        }
+        #endregion
     }
 }
