@@ -101,7 +101,7 @@ namespace Prog
 				// Virtual key code 27 is Escape, so releasing Escape closes the form.
 				if(k == 27)
 				{
-					CloseForm();
+					Close();
 				}
 			}
 			return base.ProcessKeyPreview(ref m);
@@ -113,7 +113,7 @@ namespace Prog
 
 			if(token != 0)  
 			{
-                int token2 = Symbols.Symbols.UnderLyingToken(token);
+                int token2 = Symbols.Symbols.UnderLyingToken(token).ToInt();
                 Text = String.Join("", new string[]{
                                        Strings.Strings.Get("S_TOS_015"),
                                        ":", 
