@@ -137,6 +137,23 @@ namespace Core
             wsforms.Clear();
         }
 
+        /// <summary>
+        /// The open-window list as an object, for callers that hand it a finished window.
+        /// </summary>
+        public static readonly WindowList Instance = new WindowList();
+
+        public sealed class WindowList
+        {
+            /// <summary>
+            /// Registers the window with the workspace and shows it in the main frame.
+            /// </summary>
+            public void Add(WSForm form)
+            {
+                WorkSpace.Add(form);
+                form.Done();
+            }
+        }
+
         public static List<WSForm> Wsforms()
         {
             if (wsforms.Count <= 0)
