@@ -36,6 +36,17 @@ namespace Controls
             return ln;
         }
 
+        /// <summary>
+        /// The underlying token of a derivative, read from the scrip master; 0 when the symbol
+        /// has none or is unknown.
+        /// </summary>
+        public int GetUltoken(int t)
+        {
+            int ut;
+            int.TryParse(Symbols.Symbols.UnderLyingToken(t), out ut);
+            return ut;
+        }
+
         public int GetoiContract(int t)
         {
             int q;

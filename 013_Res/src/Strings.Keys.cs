@@ -34,6 +34,24 @@ namespace Strings {
 		public const string Negative = "-";
 		public const string Zero = "0";
 		public const string Percentage = "%";
+		public const string TokenEvent = "TokenEvent";
+		public const string IndexEvent = "IndexEvent";
+		public const string Exchange = "Exchange";
+		public const string ScannersKey = "ScannersKey";
+		public const string ScannerEvent = "ScannerEvent";
+		public const string mktWatch = "mktWatch";
+		public const string AllMarket = "AllMarket";
+		public const string Market = "Market";
+		public const string MarketOpen = "MarketOpen";
+		public const string NoData = "NoData";
+		public const string FutureOptionFilter = "FutureOptionFilter";
+		public const string CreateLessWL = "CreateLessWL";
+		public const string NoSymFilterWL = "NoSymFilterWL";
+		public const string StockWatch = "StockWatch";
+		public const string Spreads = "Spreads";
+		public const string comma = ",";
+		/// <summary>Title of a spreads window: formatted with the symbol and the Spreads text.</summary>
+		public const string ViewSpreadsContextMenu = "{0} {1}";
 
 		/// <summary>Label texts a window names as Strings.Label.</summary>
 		public static class Label {
