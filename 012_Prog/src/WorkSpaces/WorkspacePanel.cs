@@ -262,7 +262,10 @@ namespace Prog.WorkSpaces {
                     writer.WriteEndElement();
                 } else {
 					writer.WriteStartElement("control");
-                    writer.WriteAttributeString("Name", chld.GetType().FullName);
+                    // Saved under the base namespace, which GetControl puts back in front.
+                    var typeName = chld.GetType().FullName;
+                    var baseNs = PrfInit.BaseNamespace(PrfContainer.GetAssembly()) + ".";
+                    writer.WriteAttributeString("Name", typeName.StartsWith(baseNs) ? typeName.Substring(baseNs.Length) : typeName);
                     writer.WriteAttributeString("value", WorkspaceControlBuilder.GetControlArgs(chld));
 
 					writer.WriteEndElement();
