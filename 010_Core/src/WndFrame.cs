@@ -155,6 +155,15 @@ namespace Core
         public virtual void RemoveClosingEvent()
         {
         }
+
+        /// <summary>
+        /// True when the view can no longer be painted or invoked on (disposed, being disposed,
+        /// or without a window yet); live updates skip it then.
+        /// </summary>
+        public bool CheckAssembly()
+        {
+            return IsDisposed || Disposing || !IsHandleCreated;
+        }
         #endregion
     }
 }
