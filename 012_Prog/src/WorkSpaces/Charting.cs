@@ -174,7 +174,7 @@ namespace Prog.WorkSpaces
                 
                 FrmCTXTimeSales sales = new FrmCTXTimeSales(Signals.RegSymbolUse) { Dock = DockStyle.Fill };
                 sales.LoadTemplet();
-                RSI xrsi= new RSI(Signals.RegSymbolUse) { Dock = DockStyle.Fill };
+                Prog.RSI xrsi= new Prog.RSI(Signals.RegSymbolUse) { Dock = DockStyle.Fill };
                 xrsi.LoadTemplet();
                 FrmCTXChart c1, c2, c3, c4;
                 // A chart failure is logged under RegChart3 and the board, time-and-sales and RSI

@@ -276,7 +276,7 @@ namespace Prog.WorkSpaces
 					urlidx = "64965";
 				
 				_am = new FrmAllMarket("ScanTradesWithCharts", urlidx) {Dock = DockStyle.Fill };
-				RSI rs = new RSI("ScanTradesWithCharts") {Dock = DockStyle.Fill };
+				Prog.RSI rs = new Prog.RSI("ScanTradesWithCharts") {Dock = DockStyle.Fill };
 				LiveScanner ns = new LiveScanner(true) {ToolBarVisible = true, Dock = DockStyle.Fill };
 				FrmAllTSWithFilter sdes = new FrmAllTSWithFilter() {Dock = DockStyle.Fill };
 				
