@@ -8,5 +8,7 @@ namespace Prog
     {
         public const string SetSymbolIndex = "SetSymbolIndex";
         public const string SymbolChange = "SymbolChange";
+        public const string SearchSymbolSelected = "SearchSymbolSelected";
+        public const string IndexWindowChange = "IndexWindowChange";
     }
 }

@@ -436,6 +436,51 @@ namespace Prog
             }
         }
 
+        /// <summary>
+        /// Fills one cell of any of the four result tables from a trend row: symbol, last price,
+        /// change (down or up colour), open-interest change, value, the criterion met and the time
+        /// it was met. Column ids are the texts the column sets (_col, _col1) were made with.
+        /// </summary>
+        private void CommonPaint(PaintCellArgs e, TrendData td)
+        {
+            string id = e.ID;
+            string txt = "";
+            if (id == Strings.Strings.Get(131) || id == Strings.Strings.Get(151))
+            {
+                txt = Symbols.Symbols.DisplayName(td.token);
+            }
+            else if (id == Strings.Strings.Get(118) || id == Strings.Strings.Get(159))
+            {
+                txt = td.ltPrice;
+            }
+            else if (id == Strings.Strings.Get(126))
+            {
+                txt = td.chgPer ?? "";
+                if (txt.Contains("-"))
+                    e.TextColor = TableDefaults.ChangeDownColor;
+                else if (txt.Length > 0)
+                    e.TextColor = TableDefaults.ChangeUpColor;
+            }
+            else if (id == Strings.Strings.Get(362))
+            {
+                txt = td.oichgPer;
+            }
+            else if (id == Strings.Strings.Get(133))
+            {
+                txt = td.totalvalue.ToString("#,##0.##");
+            }
+            else if (id == Strings.Strings.Get(397))
+            {
+                // Criteria without a text of their own in _trend show none.
+                txt = td.con >= 0 && td.con < _trend.Length ? _trend[td.con] : "";
+            }
+            else if (id == Strings.Strings.Get(127))
+            {
+                txt = td.time;
+            }
+            e.CellValue = txt;
+        }
+
         private void tblBullish_PaintCell(PaintCellArgs e)
         {
             if (e.Row < 0 || _bullish == null || _bullish.Count <= 0 || e.Row >= _bullish.Count)

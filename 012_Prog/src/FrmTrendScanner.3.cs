@@ -109,7 +109,7 @@ namespace Prog
                             // without a lookup.
                             if ((Symbols.Series(allTrendData.token) == "OPTIDX") && ((allTrendData.con == this._oih) || (allTrendData.con == this._oil)))
                             {
-                                int token = Symbols.UnderLyingToken(allTrendData.token);
+                                int token = Convert.ToInt32(Symbols.UnderLyingToken(allTrendData.token));
                                 if (!this._wlAllTokDictionary.ContainsKey(3))
                                 {
                                     listed = true;
@@ -425,7 +425,7 @@ namespace Prog
             }
             if (this.chkResLevel.Checked)
             {
-                TrendProcess.BURESLevel = this.cboResLevel.SelectedIndex;
+                TrendProcess.BURESLevel = this.cboResLevel.SelectedItem.ToString();
                 TrendProcess.BURESPeriod = this._selResprd;
                 // Only the chosen period's code is set. The other two keep their earlier value, so
                 // switching from D to W can leave the daily resistance code enabled.
