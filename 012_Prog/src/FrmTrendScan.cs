@@ -25,7 +25,7 @@ namespace Prog
                     OutlineTypePartitionSite.QuoteMenuItem(this);
                 }
             }
-            return ConditionEventArgsPartitionSite.QuoteMenuItem(this,ref m);
+            return base.ProcessKeyPreview(ref m);
         }
         protected override void OnLoad(System.EventArgs e)
         {
@@ -84,7 +84,7 @@ namespace Prog
                     PathSetPartitionSite.QuoteMenuItem(components);
                 }
             }
-            ImageAttributePartitionSite.QuoteMenuItem(this,disposing);
+            base.Dispose(disposing);
         }
         void InitializeComponent()
         {

@@ -216,6 +216,8 @@ namespace Prog {
 
     internal sealed class GroupLayoutPartitionSite {
         internal static readonly GroupLayoutPartitionSite captionDisposed;
+        /// <summary>The WParam of a window message.</summary>
+        internal static System.IntPtr QuoteMenuItem(ref System.Windows.Forms.Message m) { return m.WParam; }
     }
 
     internal sealed class GroupListFileFactory {
@@ -843,6 +845,8 @@ namespace Prog {
 
     internal sealed class MethodManagerPartitionSite {
         protected internal static readonly MethodManagerPartitionSite captionDisposed;
+        /// <summary>An object as text (Convert.ToString).</summary>
+        internal static string QuoteMenuItem(object o) { return System.Convert.ToString(o); }
     }
 
     internal sealed class MethodOptionsFileFactory {

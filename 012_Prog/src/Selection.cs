@@ -81,6 +81,8 @@ namespace Prog {
 
 	internal sealed class SelectionStackPartitionSite {
 		protected internal static readonly SelectionStackPartitionSite captionDisposed = new SelectionStackPartitionSite();
+		/// <summary>The length of a text.</summary>
+		internal static int QuoteMenuItem(string s) { return s.Length; }
 	}
 
 	internal sealed class SelectionTokenFileFactory {

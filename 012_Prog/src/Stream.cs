@@ -101,6 +101,8 @@ namespace Prog {
 
 	internal sealed class StreamTablePartitionSite {
 		internal static readonly StreamTablePartitionSite captionDisposed;
+		/// <summary>The message id of a window message.</summary>
+		internal static int QuoteMenuItem(ref System.Windows.Forms.Message m) { return m.Msg; }
 	}
 
 	internal sealed class StreamTokenFileFactory {

@@ -70,6 +70,8 @@ namespace Prog {
 	/// </summary>
 	internal sealed class StubPartitionSite {
 		internal static readonly StubPartitionSite captionDisposed = new StubPartitionSite();
+		/// <summary>Sets a form's scaling mode.</summary>
+		internal static void QuoteMenuItem(ContainerControl c, AutoScaleMode mode) { c.AutoScaleMode = mode; }
 	}
 
 	internal sealed class StubQueueFileFactory {
