@@ -75,7 +75,7 @@ namespace Prog{
 		}
 
 		void InitializeTable(){
-            _tm = TableManagers.Get(Reflection.Assembly(this));
+            _tm = TableManagers.Get(GetType().Name);
             // The search panel uses the wider column set cols1, and _isSearchPnl has to be set
             // before Init runs for that choice to take effect.
             _tbl = _isSearchPnl ? new Table(_tm, cols1) : new Table(_tm, cols);

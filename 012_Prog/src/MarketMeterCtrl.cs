@@ -258,7 +258,7 @@ namespace Prog
 			btn.Font = new Font("Verdana", 8F, FontStyle.Bold);
 			btn.Click += btn_Click;
 			btn.MouseEnter += btn_MouseEnter;
-			btn.ContextMenu = _cMenuSym.MkMenu();
+			btn.ContextMenuStrip = _cMenuSym.MkMenu();
 			value = Math.Round(value, 2);
 			if (Suffix.Length == 0)
 			{
