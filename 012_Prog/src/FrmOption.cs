@@ -134,6 +134,16 @@ public class FrmOption : WSForm
     }
 
     /// <summary>
+    /// Widens the window's client area to the given width, but no wider than the screen's working
+    /// area; the height stays.
+    /// </summary>
+    private void AdjustClientSize(int width)
+    {
+        int max = Screen.FromControl(this).WorkingArea.Width;
+        ClientSize = new System.Drawing.Size(Math.Min(width, max), ClientSize.Height);
+    }
+
+    /// <summary>
     /// Any arguments are accepted; SetText ignores those that do not fit.
     /// </summary>
     public override bool Accept(object? args)

@@ -61,6 +61,10 @@ namespace Prog
         internal const string Message42001 = "Messages.Message42001";
         internal const string Message42010 = "Messages.Message42010";
         internal const string CE = "CE";
+        internal const string PE = "PE";
+        internal const string MsgRefresh = "MsgRefresh";
+        internal const string MsgChart = "MsgChart";
+        internal const string MsgChartWhite = "MsgChartWhite";
         internal const string MsgEQ = "MsgEQ";
         internal const string Spc = "Spc";
         internal const string StrAll = "StrAll";
