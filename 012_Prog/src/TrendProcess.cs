@@ -390,7 +390,7 @@ namespace Prog
                     return;
                 // Any conversion failure below is swallowed by the empty catch, and the token is
                 // skipped.
-                double ltp = Convert.ToDouble(Data.Symbol.Value(t, "LAST_TRADE_PRICE"));
+                double ltp = Convert.ToDouble(Data.Symbol.Value(t, "PRICE"));
                 float ho = Convert.ToSingle(Data.Symbol.Value(t, "HIGH"));
                 float lo = Convert.ToSingle(Data.Symbol.Value(t, "LOW"));
                 // A value that is zero or below means no trade has printed yet, so nothing is
@@ -408,7 +408,7 @@ namespace Prog
                 double hChg = (ltp - pph) / pph*100;
                 double lChg = (ltp - ppl) / ppl*100;
                 string gp = ltp.ToString("0.##");
-                double ch = Convert.ToDouble(Data.Symbol.Value(t, "NET_CHANGE_INDICATOR"));
+                double ch = Convert.ToDouble(Data.Symbol.Value(t, "NC"));
                 // Both the tab and the filter must be on. The bearish gap is tried only when this
                 // bullish test fails, so one call adds at most one gap row.
                 if (ho > pph && hChg >= BUGapUp && TabBullish && BUOPGAP)
@@ -526,16 +526,16 @@ namespace Prog
                 // catch below would log it.
                 FilterFlags bufil = BullFlags[t];
                 FilterFlags befil = BearFlags[t];
-                string t1 = Data.Symbol.Value(t, "TICKER");
+                string t1 = Data.Symbol.Value(t, "PRICE");
                 bool av = double.TryParse(t1, out wh);
                 // Ticks whose field does not parse, or parses as 0, are ignored.
                 if (wh == 0)
                     return;
-                string ser = Data.Symbol.Value(t, "SERIES");
+                string ser = Data.Symbol.Value(t, "PC");
                 bool ah = double.TryParse(Data.Symbol.Value(t, "HIGH"), out fh);
-                string ch = Data.Symbol.Value(t, "NET_CHANGE_INDICATOR");
+                string ch = Data.Symbol.Value(t, "TIME");
                 bool ac = double.TryParse(Data.Symbol.Value(t, "LOW"), out fc);
-                bool al = double.TryParse(Data.Symbol.Value(t, "LAST_TRADE_PRICE"), out fl);
+                bool al = double.TryParse(Data.Symbol.Value(t, "PRICE"), out fl);
                 if (fil.BuPDayHigh > 0 && wh > fil.BuPDayHigh && BURCPDAYHIGH)
                 {
                     // The flag makes each crossing add a single row. The else branch clears it, so
@@ -770,15 +770,15 @@ namespace Prog
             }
             if (oiA != 0)
             {
-                string t1 = Data.Symbol.Value(t, "TICKER");
+                string t1 = Data.Symbol.Value(t, "PRICE");
                 double wh1 = 0;
                 bool av1 = double.TryParse(t1, out wh1);
                 if (wh1 == 0)
                     return;
-                string ser = Data.Symbol.Value(t, "SERIES");
+                string ser = Data.Symbol.Value(t, "PC");
                 double gh = 0;
                 bool av2 = double.TryParse(Data.Symbol.Value(t, "HIGH"), out gh);
-                string ch2 = Data.Symbol.Value(t, "NET_CHANGE_INDICATOR");
+                string ch2 = Data.Symbol.Value(t, "TIME");
                 // Getfuturetok adds an OiFlags entry for every token in _tokens, so this lookup
                 // matches the Contains check above.
                 FilterFlags fl = OiFlags[t];
