@@ -10,7 +10,7 @@ namespace Controls
     /// Orders tokens by a numeric quote field. A value that fails to parse counts as 0, so those
     /// stocks sort together with real zeros.
     /// </summary>
-    sealed class CompareTopStocks : IComparer<int>
+    public sealed class CompareTopStocks : IComparer<int>
     {
         public string FieldId;
         public bool IsAsc;
