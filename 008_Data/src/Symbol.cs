@@ -42,6 +42,11 @@ namespace Data
 		private static char[] bqf;
 		private static char[] aqf;
 
+		// Last-price tables that views keep per token to flash against; they hold values of the
+		// previous snapshot, so Init empties them when a new one begins.
+		private static readonly System.Collections.Generic.List<System.Collections.Generic.Dictionary<int, float>> snapshotDependents =
+			new System.Collections.Generic.List<System.Collections.Generic.Dictionary<int, float>>();
+
 		static Symbol() {
 			Init();
 		}
@@ -57,6 +62,9 @@ namespace Data
 		{
 			synum = 0;
 			lut = new int[256*256*112]; 
+			lock (snapshotDependents)
+				foreach (System.Collections.Generic.Dictionary<int, float> d in snapshotDependents)
+					d.Clear();
 			
 			
 			ht = new Hashtable();
@@ -129,6 +137,16 @@ namespace Data
 			ht["AHIGH"]=new APrice(ahigh);
 			ht["ALOW"]=new APrice(alow);
 
+		}
+
+		/// <summary>
+		/// Registers a view's last-price table, which the next snapshot (Init) empties.
+		/// </summary>
+		public static void AddSnaphotScripDependendents(System.Collections.Generic.Dictionary<int, float> prices)
+		{
+			if (prices == null) return;
+			lock (snapshotDependents)
+				if (!snapshotDependents.Contains(prices)) snapshotDependents.Add(prices);
 		}
 
 		public static void UpdatePrevOI(int tok,int val)
