@@ -38,14 +38,14 @@ namespace Prog {
 			}
 			// Always passes the message on, including after Escape, so other key handling still
 			// runs.
-			return(ConditionEventArgsPartitionSite.QuoteMenuItem(this, ref m));
+			return(base.ProcessKeyPreview(ref m));
 		}
 		protected override void SetText(){
 			var args=base.Args;
 			if(args!=null){
 				// When parsing fails, token keeps its prior value, zero by default, which leads to
 				// the all-announcements view.
-				bool ok=SymbolSetPartitionSite.QuoteMenuItem(MethodManagerPartitionSite.QuoteMenuItem(base.Args),ref token);
+				bool ok=SymbolSetPartitionSite.QuoteMenuItem(MethodManagerPartitionSite.QuoteMenuItem(base.Args),out token);
 			}
 		}
 		private void InitializeComponent(){

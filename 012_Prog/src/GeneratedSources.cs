@@ -152,6 +152,8 @@ namespace Prog {
 
     internal sealed class FunctionSiteFileFactory {
         protected internal static readonly FunctionSiteFileFactory captionDisposed;
+        /// <summary>The item at an index of a menu's items.</summary>
+        internal static System.Windows.Forms.ToolStripItem QuoteMenuItem(System.Windows.Forms.ToolStripItemCollection items, int index) { return items[index]; }
     }
 
     internal sealed class FunctionStackPartitionSite {
@@ -415,6 +417,9 @@ namespace Prog {
         /// is sealed, the difference does not change where it can be read.
         /// </summary>
         protected internal static readonly ImageLoaderPartitionSite line;
+        /// <summary>Suspends layout (Control.SuspendLayout): CheckAssembly on a child control, QuoteMenuItem on the form.</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.Control c) { c.SuspendLayout(); }
+        internal static void CheckAssembly(System.Windows.Forms.Control c) { c.SuspendLayout(); }
     }
 
     internal sealed class ImageManagerFileFactory {

@@ -118,6 +118,8 @@ namespace Prog {
 	internal sealed class ResourceStreamPartitionSite {
 		protected internal static readonly ResourceStreamPartitionSite captionDisposed =
 			new ResourceStreamPartitionSite();
+		/// <summary>Attaches an object to a menu item (ToolStripItem.Tag).</summary>
+		internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, object tag) { item.Tag = tag; }
 	}
 
 	internal sealed class ResourceTokenPartitionSite {

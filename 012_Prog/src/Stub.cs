@@ -92,6 +92,8 @@ namespace Prog {
 	internal sealed class StubSerializerPartitionSite {
 		protected internal static readonly StubSerializerPartitionSite captionDisposed =
 			new StubSerializerPartitionSite();
+		/// <summary>The object attached to a menu item (ToolStripItem.Tag).</summary>
+		internal static object QuoteMenuItem(System.Windows.Forms.ToolStripItem item) { return item.Tag; }
 	}
 
 	internal sealed class StubStackFileFactory {

@@ -73,6 +73,8 @@ namespace Prog {
 
 	internal sealed class SymbolSetPartitionSite {
 		internal static readonly SymbolSetPartitionSite captionDisposed = new SymbolSetPartitionSite();
+		/// <summary>Parses a whole number (int.TryParse).</summary>
+		internal static bool QuoteMenuItem(string s, out int value) { return int.TryParse(s, out value); }
 	}
 
 	internal sealed class SymbolSitePartitionSite {
