@@ -323,7 +323,7 @@ namespace Prog
             cbMarket.Items.Clear();
             for (int i = 0; i < UC.GetBrokerMktCount(); i++)
                 cbMarket.Items.Add(UC.GetMarketName(UC.GetBrokerMktID(i)));
-            UC.LoadMarketNameCombo("EQ", cbMarket, (int)MARKET_SEGMENT.WATCHLIST);
+            UC.LoadMarketNameCombo("EQ", cbMarket.ComboBox, (int)MARKET_SEGMENT.WATCHLIST);
             cbType.Items.Clear();
             // cbType items are added in comboitems declaration order. This keeps SelectedIndex
             // castable straight back to comboitems in cbType_SelectedIndexChanged and
@@ -360,7 +360,7 @@ namespace Prog
                         // Watchlist names are appended without clearing cbIndex first.
                         cbIndex.Items.AddRange(wl);
                         cbMarket.Items.Clear();
-                        UC.LoadMarketNameCombo("EQ", cbMarket, (int)MARKET_SEGMENT.WATCHLIST);
+                        UC.LoadMarketNameCombo("EQ", cbMarket.ComboBox, (int)MARKET_SEGMENT.WATCHLIST);
                         // Selecting the first watchlist raises cbIndex_SelectedIndexChanged, which
                         // loads its tokens.
                         cbIndex.SelectedIndex = 0;

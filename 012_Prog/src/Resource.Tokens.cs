@@ -7,5 +7,11 @@ namespace Prog
     public static class Resource
     {
         public const string ChangePWToken = "ChangePWToken";
+
+        // The line break of multi-line messages, the index the market meter opens on for NSE
+        // cash (as the other index windows name it), and the equity series code.
+        public const string NEWLINE = "\r\n";
+        public const string NIFTY50INDEX = "NIFTY 50";
+        public const string EXCHSERIES_EQ_CODE = "EQ";
     }
 }
