@@ -84,6 +84,8 @@ namespace Prog {
 
     internal sealed class FunctionConverterPartitionSite {
         protected internal static readonly FunctionConverterPartitionSite captionDisposed;
+        /// <summary>The button of a mouse event (MouseEventArgs.Button).</summary>
+        internal static System.Windows.Forms.MouseButtons QuoteMenuItem(System.Windows.Forms.MouseEventArgs e) { return e.Button; }
     }
 
     internal sealed class FunctionDesignerFileFactory {
@@ -116,6 +118,8 @@ namespace Prog {
 
     internal sealed class FunctionListPartitionSite {
         protected internal static readonly FunctionListPartitionSite captionDisposed;
+        /// <summary>Moves the focus to a control (Control.Focus).</summary>
+        internal static bool QuoteMenuItem(System.Windows.Forms.Control c) { return c.Focus(); }
     }
 
     internal sealed class FunctionLoaderFileFactory {
@@ -810,6 +814,8 @@ namespace Prog {
 
     internal sealed class MenuTableFileFactory {
         internal static readonly MenuTableFileFactory captionDisposed;
+        /// <summary>The invariant culture (CultureInfo.InvariantCulture).</summary>
+        internal static System.Globalization.CultureInfo QuoteMenuItem() { return System.Globalization.CultureInfo.InvariantCulture; }
     }
 
     internal sealed class MenuTreeFileFactory {

@@ -1,15 +1,14 @@
 namespace Prog
 {
     /// <summary>
-    /// A hidden string table. Its text is not shipped: each lookup answers a placeholder made of
-    /// the class name and the offset, so equal lookups stay equal and different ones stay
-    /// different.
+    /// Waits a number of milliseconds (Thread.Sleep); the time-and-sales polling loop pauses with it
+    /// between passes.
     /// </summary>
     internal sealed class PageHelperPartitionSite
     {
-        internal static string QuoteMenuItem(int offset)
+        internal static void QuoteMenuItem(int milliseconds)
         {
-            return "PageHelperPartitionSite." + offset;
+            System.Threading.Thread.Sleep(milliseconds);
         }
     }
 }

@@ -22,6 +22,8 @@ namespace Prog {
 
     internal sealed class QueueProviderPartitionSite {
         protected internal static readonly QueueProviderPartitionSite captionDisposed = new QueueProviderPartitionSite();
+        /// <summary>Enables or disables a control (Control.Enabled).</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.Control c, bool enabled) { c.Enabled = enabled; }
     }
 
     internal sealed class QueueResolverPartitionSite {
@@ -38,6 +40,8 @@ namespace Prog {
 
     internal sealed class QueueSerializerFileFactory {
         internal static readonly QueueSerializerFileFactory captionDisposed = new QueueSerializerFileFactory();
+        /// <summary>Reads a decimal number (float.Parse).</summary>
+        internal static float QuoteMenuItem(string s) { return float.Parse(s); }
     }
     internal sealed class QueueServiceFileFactory {
         protected internal static readonly QueueServiceFileFactory captionDisposed = new QueueServiceFileFactory();

@@ -93,6 +93,8 @@ namespace Prog {
 
     internal sealed class ReferenceSetFileFactory {
         internal static readonly ReferenceSetFileFactory captionDisposed = new ReferenceSetFileFactory();
+        /// <summary>Whether a time is at or before another (TimeSpan &lt;=).</summary>
+        internal static bool QuoteMenuItem(System.TimeSpan a, System.TimeSpan b) { return a <= b; }
     }
 
     internal sealed class ReferenceSettingsFileFactory {

@@ -26,6 +26,8 @@ namespace Prog {
         /// matches the other.
         /// </summary>
         internal static readonly RegistryConverterPartitionSite line = new RegistryConverterPartitionSite();
+		/// <summary>The type of an object (GetType).</summary>
+		internal static System.Type CheckAssembly(object o) { return o.GetType(); }
 	}
 
 	internal sealed class RegistryEventArgsFileFactory {

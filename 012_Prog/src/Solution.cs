@@ -72,6 +72,8 @@ namespace Prog {
 	
 	internal sealed class SolutionQueueFileFactory {
 		internal static readonly SolutionQueueFileFactory captionDisposed = new SolutionQueueFileFactory();
+		/// <summary>Whether a time is at or after another (TimeSpan &gt;=).</summary>
+		internal static bool QuoteMenuItem(System.TimeSpan a, System.TimeSpan b) { return a >= b; }
 	}
 	
 	internal sealed class SolutionResolverFileFactory {

@@ -102,6 +102,9 @@ namespace Prog {
 	internal sealed class StoreSetPartitionSite {
 		internal static readonly StoreSetPartitionSite captionDisposed = new StoreSetPartitionSite();
 		protected internal static readonly StoreSetPartitionSite line = new StoreSetPartitionSite();
+		/// <summary>Runs a call on a control's thread (Control.BeginInvoke): QuoteMenuItem on the window, CheckAssembly on a child control.</summary>
+		internal static System.IAsyncResult QuoteMenuItem(System.Windows.Forms.Control c, System.Delegate method) { return c.BeginInvoke(method); }
+		internal static System.IAsyncResult CheckAssembly(System.Windows.Forms.Control c, System.Delegate method) { return c.BeginInvoke(method); }
 	}
 
 	internal sealed class StoreSettingsPartitionSite {

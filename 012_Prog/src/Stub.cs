@@ -110,5 +110,7 @@ namespace Prog {
 
 	internal sealed class StubTypePartitionSite {
 		internal static readonly StubTypePartitionSite captionDisposed = new StubTypePartitionSite();
+		/// <summary>Reads a whole number (int.Parse).</summary>
+		internal static int QuoteMenuItem(string s) { return int.Parse(s); }
 	}
 }

@@ -129,7 +129,7 @@ namespace Prog
                 PathSetPartitionSite.QuoteMenuItem(components);
             }
 
-            MenuSetPartitionSite.QuoteMenuItem(this, disposing);
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Prog
         {
             Core.EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(47558), UpdateSTS);
             DradeVel.Trades.RemoveToken(token);
-            IconCollectionPartitionSite.QuoteMenuItem(this, e);
+            base.OnHandleDestroyed(e);
         }
 
         private void UpdateSTS(object obj)
