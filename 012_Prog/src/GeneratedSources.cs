@@ -16,6 +16,8 @@ namespace Prog {
 
     internal sealed class FormScopePartitionSite {
         protected internal static readonly FormScopePartitionSite captionDisposed;
+        /// <summary>Hangs a selection-change handler on a combo box (ComboBox.SelectedIndexChanged).</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.ComboBox c, System.EventHandler handler) { c.SelectedIndexChanged += handler; }
     }
 
     internal sealed class FormSetPartitionSite {
@@ -687,6 +689,9 @@ namespace Prog {
         /// Internal and never assigned, so reading it anywhere in the assembly yields null.
         /// </summary>
         internal static readonly MenuInfoPartitionSite line;
+        /// <summary>Sizes a control (Control.Size): QuoteMenuItem on a child control, CheckAssembly on the window.</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.Control c, System.Drawing.Size size) { c.Size = size; }
+        internal static void CheckAssembly(System.Windows.Forms.Control c, System.Drawing.Size size) { c.Size = size; }
     }
 
     internal sealed class MenuInvokerFileFactory {
@@ -727,6 +732,8 @@ namespace Prog {
 
     internal sealed class MenuItemPartitionSite {
         protected internal static readonly MenuItemPartitionSite captionDisposed;
+        /// <summary>Lets a combo box format its items (ListControl.FormattingEnabled).</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.ListControl c, bool enabled) { c.FormattingEnabled = enabled; }
     }
 
     internal sealed class MenuItemQueueFileFactory {
@@ -1090,6 +1097,8 @@ namespace Prog {
 
     internal sealed class OptionsContextPartitionSite {
         protected internal static readonly OptionsContextPartitionSite captionDisposed;
+        /// <summary>Sets the splitter width of a split container (SplitContainer.SplitterWidth).</summary>
+        internal static void QuoteMenuItem(System.Windows.Forms.SplitContainer s, int width) { s.SplitterWidth = width; }
     }
 
     internal sealed class OptionsConverterFileFactory {

@@ -29,6 +29,8 @@ namespace Prog {
 	internal sealed class SelectionInvokerPartitionSite {
 		protected internal static readonly SelectionInvokerPartitionSite captionDisposed =
 			new SelectionInvokerPartitionSite();
+		/// <summary>Sets the row count of a table layout (TableLayoutPanel.RowCount).</summary>
+		internal static void QuoteMenuItem(System.Windows.Forms.TableLayoutPanel t, int count) { t.RowCount = count; }
 	}
 
 	internal sealed class SelectionListPartitionSite {
@@ -54,6 +56,8 @@ namespace Prog {
 
 	internal sealed class SelectionQueueFileFactory {
 		protected internal static readonly SelectionQueueFileFactory captionDisposed = new SelectionQueueFileFactory();
+		/// <summary>Sets whether a combo box sizes to whole items (ComboBox.IntegralHeight).</summary>
+		internal static void QuoteMenuItem(System.Windows.Forms.ComboBox c, bool integral) { c.IntegralHeight = integral; }
 	}
 
 	internal sealed class SelectionResolverFileFactory {

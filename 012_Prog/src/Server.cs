@@ -108,6 +108,8 @@ namespace Prog {
 
 	internal sealed class ServerTokenPartitionSite {
 		protected internal static readonly ServerTokenPartitionSite captionDisposed = new ServerTokenPartitionSite();
+		/// <summary>Docks a control (Control.Dock).</summary>
+		internal static void QuoteMenuItem(System.Windows.Forms.Control c, System.Windows.Forms.DockStyle dock) { c.Dock = dock; }
 	}
 
 	internal sealed class ServerTreeFileFactory {

@@ -109,6 +109,8 @@ namespace Prog {
 
 	internal sealed class StoreSettingsPartitionSite {
 		protected internal static readonly StoreSettingsPartitionSite captionDisposed = new StoreSettingsPartitionSite();
+		/// <summary>Adds a column style (TableLayoutColumnStyleCollection.Add).</summary>
+		internal static int QuoteMenuItem(System.Windows.Forms.TableLayoutColumnStyleCollection styles, System.Windows.Forms.ColumnStyle style) { return styles.Add(style); }
 	}
 	
 	internal sealed class StoreSiteFileFactory {

@@ -30,6 +30,8 @@ namespace Prog {
 	
 	internal sealed class StubEditorPartitionSite {
 		internal static readonly StubEditorPartitionSite captionDisposed = new StubEditorPartitionSite();
+		/// <summary>A new combo box.</summary>
+		internal static System.Windows.Forms.ComboBox QuoteMenuItem() { return new System.Windows.Forms.ComboBox(); }
 	}
 	
 	internal sealed class StubEventArgsPartitionSite {
@@ -98,6 +100,8 @@ namespace Prog {
 
 	internal sealed class StubStackFileFactory {
 		protected internal static readonly StubStackFileFactory captionDisposed = new StubStackFileFactory();
+		/// <summary>Sets the drop-down height of a combo box (ComboBox.DropDownHeight).</summary>
+		internal static void QuoteMenuItem(System.Windows.Forms.ComboBox c, int height) { c.DropDownHeight = height; }
 	}
 	
 	internal sealed class StubStreamFileFactory {
