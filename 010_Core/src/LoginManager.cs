@@ -224,6 +224,11 @@ namespace Core
 
         public static string Status { get; set; }
 
+        /// <summary>
+        /// How status items show their image and text, e.g. the history window's fetching label.
+        /// </summary>
+        public static ToolStripItemDisplayStyle DisplayStyle { get; set; } = ToolStripItemDisplayStyle.ImageAndText;
+
         public static string UserName { get; set; }
 
         public static string TempNewPassword { get; set; }
