@@ -15,6 +15,9 @@ namespace Prog
     {
         #region Fields
 
+        // Key of the gainer and loser tables' saved layout, the window's name as other windows
+        // key theirs by type name.
+        private const string GroupName = "TSHistory";
         private System.ComponentModel.IContainer components;
         private Core.CTableLayoutPanel TlPnlMain;
         private System.Windows.Forms.ComboBox CboMarket;
@@ -399,9 +402,9 @@ namespace Prog
                     var mid = UC.GetAciveMktID(i);
                     var mName = UC.GetMarketName(mid);
                     if (string.IsNullOrEmpty(mName)) continue;
-                    if (SDManager.FData.Exists(mName + "\\History.tsh"))
+                    if (SDManager.Proceed(mName + "\\History.tsh"))
                     {
-                        if (SDManager.FData.Exists(mName + "\\History.tsh"))
+                        if (SDManager.Proceed(mName + "\\History.tsh"))
                         {
                             if (Core.FeatureMaster.AcceptedSilent("TSHistory"))
                             {
@@ -412,8 +415,8 @@ namespace Prog
                                 if (success && data != null && data.Length > 0)
                                 {
                                     SDManager.WriteBytes(data, mid + @"\History.tsh");
-                                    SDManager.LrawData.Delete(mName + @"\History.tsh", SDManager.DrawData.GetLastWriteTime(mName + @"\History.tsh"));
-                                    SDManager.FData.WriteInfo(mName + @"\History.tsh", false);
+                                    SDManager.LrawData[mName + @"\History.tsh"] = SDManager.DrawData[mName + @"\History.tsh"];
+                                    SDManager.FData[mName + @"\History.tsh"] = false;
                                 }
                             }
                         }
@@ -496,7 +499,7 @@ namespace Prog
             {
                 if (_getTsh.TSHHistory != null)
                 {
-                    _getTsh.TSHHistory.Release();
+                    _getTsh.TSHHistory.Clear();
                 }
                 _topGainer.Clear();
                 _topLoser.Clear();
@@ -518,7 +521,7 @@ namespace Prog
             var mktName = UC.GetMarketName(_mid);
             if (!UC.IsActiveMarket(_mid))
             {
-                var qryString = Strings.Strings.Get("Symbol") + " " + mktName + " " + Strings.Strings.Get("is not available, contact support team");
+                var qryString = global::Strings.Strings.Get("Symbol") + " " + mktName + " " + global::Strings.Strings.Get("is not available, contact support team");
                 var result = ConfirmBox.Show(qryString);
                 return _isfile;
             }
@@ -738,56 +741,56 @@ namespace Prog
                     }
                 // The "Chg %" column is sorted and painted from LClose, not from a period change.
                 case "Chg %":
-                    u = _getTsh.TSHHistory.Data[xm].LClose;
-                    v = _getTsh.TSHHistory.Data[ym].LClose;
+                    u = _getTsh.TSHHistory[xm].LClose;
+                    v = _getTsh.TSHHistory[ym].LClose;
                     break;
                 case "LTP":
-                    u = _getTsh.TSHHistory.Data[xm].LClose;
-                    v = _getTsh.TSHHistory.Data[ym].LClose;
+                    u = _getTsh.TSHHistory[xm].LClose;
+                    v = _getTsh.TSHHistory[ym].LClose;
                     break;
                 case "Period":
                     {
                         switch (period)
                         {
                             case "D  1":
-                                u = _getTsh.TSHHistory.Data[xm].QDChgp;
-                                v = _getTsh.TSHHistory.Data[ym].QDChgp;
+                                u = _getTsh.TSHHistory[xm].QDChgp;
+                                v = _getTsh.TSHHistory[ym].QDChgp;
                                 break;
                             case "W  1":
-                                u = _getTsh.TSHHistory.Data[xm].WDChgp;
-                                v = _getTsh.TSHHistory.Data[ym].WDChgp;
+                                u = _getTsh.TSHHistory[xm].WDChgp;
+                                v = _getTsh.TSHHistory[ym].WDChgp;
                                 break;
                             case "M  1":
-                                u = _getTsh.TSHHistory.Data[xm].MDChgp;
-                                v = _getTsh.TSHHistory.Data[ym].MDChgp;
+                                u = _getTsh.TSHHistory[xm].MDChgp;
+                                v = _getTsh.TSHHistory[ym].MDChgp;
                                 break;
                             case "YTD":
-                                u = _getTsh.TSHHistory.Data[xm].YDChgp;
-                                v = _getTsh.TSHHistory.Data[ym].YDChgp;
+                                u = _getTsh.TSHHistory[xm].YDChgp;
+                                v = _getTsh.TSHHistory[ym].YDChgp;
                                 break;
                             case "1Mth":
-                                u = _getTsh.TSHHistory.Data[xm].WkChgp;
-                                v = _getTsh.TSHHistory.Data[ym].WkChgp;
+                                u = _getTsh.TSHHistory[xm].WkChgp;
+                                v = _getTsh.TSHHistory[ym].WkChgp;
                                 break;
                             case "3Mth":
-                                u = _getTsh.TSHHistory.Data[xm].MnChgp;
-                                v = _getTsh.TSHHistory.Data[ym].MnChgp;
+                                u = _getTsh.TSHHistory[xm].MnChgp;
+                                v = _getTsh.TSHHistory[ym].MnChgp;
                                 break;
                             case "6Mth":
-                                u = _getTsh.TSHHistory.Data[xm].TMChgp;
-                                v = _getTsh.TSHHistory.Data[ym].TMChgp;
+                                u = _getTsh.TSHHistory[xm].TMChgp;
+                                v = _getTsh.TSHHistory[ym].TMChgp;
                                 break;
                             case "9Mth":
-                                u = _getTsh.TSHHistory.Data[xm].SMChgp;
-                                v = _getTsh.TSHHistory.Data[ym].SMChgp;
+                                u = _getTsh.TSHHistory[xm].SMChgp;
+                                v = _getTsh.TSHHistory[ym].SMChgp;
                                 break;
                             case "1 Year":
-                                u = _getTsh.TSHHistory.Data[xm].YChgp;
-                                v = _getTsh.TSHHistory.Data[ym].YChgp;
+                                u = _getTsh.TSHHistory[xm].YChgp;
+                                v = _getTsh.TSHHistory[ym].YChgp;
                                 break;
                             case "2 Year":
-                                u = _getTsh.TSHHistory.Data[xm].LDChgp;
-                                v = _getTsh.TSHHistory.Data[ym].LDChgp;
+                                u = _getTsh.TSHHistory[xm].LDChgp;
+                                v = _getTsh.TSHHistory[ym].LDChgp;
                                 break;
                         }
                         break;
@@ -880,40 +883,40 @@ namespace Prog
                     chg = Symbols.Symbols.Ticker(x);
                     break;
                 case "Chg %":
-                    chg = _getTsh.TSHHistory.Data[x].LClose.ToString("F2");
+                    chg = _getTsh.TSHHistory[x].LClose.ToString("F2");
                     break;
                 case "Period":
                     switch (period)
                     {
                         case "D  1":
-                            chg = _getTsh.TSHHistory.Data[x].QDChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].QDChgp.ToString("0.00");
                             break;
                         case "W  1":
-                            chg = _getTsh.TSHHistory.Data[x].WDChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].WDChgp.ToString("0.00");
                             break;
                         case "M  1":
-                            chg = _getTsh.TSHHistory.Data[x].MDChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].MDChgp.ToString("0.00");
                             break;
                         case "YTD":
-                            chg = _getTsh.TSHHistory.Data[x].YDChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].YDChgp.ToString("0.00");
                             break;
                         case "1Mth":
-                            chg = _getTsh.TSHHistory.Data[x].WkChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].WkChgp.ToString("0.00");
                             break;
                         case "3Mth":
-                            chg = _getTsh.TSHHistory.Data[x].MnChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].MnChgp.ToString("0.00");
                             break;
                         case "6Mth":
-                            chg = _getTsh.TSHHistory.Data[x].TMChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].TMChgp.ToString("0.00");
                             break;
                         case "9Mth":
-                            chg = _getTsh.TSHHistory.Data[x].SMChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].SMChgp.ToString("0.00");
                             break;
                         case "1 Year":
-                            chg = _getTsh.TSHHistory.Data[x].YChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].YChgp.ToString("0.00");
                             break;
                         case "2 Year":
-                            chg = _getTsh.TSHHistory.Data[x].LDChgp.ToString("0.00");
+                            chg = _getTsh.TSHHistory[x].LDChgp.ToString("0.00");
                             break;
                     }
                     break;
@@ -1003,7 +1006,7 @@ namespace Prog
             var t = _topGainer;
             if (t.Count <= 0)
             {
-                var result = ConfirmBox.Show(Strings.Strings.Get("S076"));
+                var result = ConfirmBox.Show(global::Strings.Strings.Get("S076"));
                 return;
             }
             using (var form = new SelectWatchListDialog(true))
@@ -1024,7 +1027,7 @@ namespace Prog
             var t = _topLoser;
             if (t.Count <= 0)
             {
-                var result = ConfirmBox.Show(Strings.Strings.Get("S076"));
+                var result = ConfirmBox.Show(global::Strings.Strings.Get("S076"));
                 return;
             }
 
@@ -1142,59 +1145,59 @@ namespace Prog
             foreach (var token in _ctok)
             {
                 var x = token;
-                if (!_getTsh.TSHHistory.IsInit(x)) continue;
+                if (!_getTsh.TSHHistory.ContainsKey(x)) continue;
                 // These period texts, double spaces included, must match the CboPeriod items and
                 // the switches in SortNumber and PaintValue exactly. Any mismatch silently drops
                 // the row or sorts it as zero.
                 switch (_period)
                 {
                     case "D  1":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].QDChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].QDChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "W  1":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].WDChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].WDChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "M  1":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].MDChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].MDChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "YTD":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].YDChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].YDChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "1Mth":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].WkChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].WkChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "3Mth":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].MnChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].MnChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "6Mth":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].TMChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].TMChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "9Mth":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].SMChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].SMChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "1 Year":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].YChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].YChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
                     case "2 Year":
-                        if (string.Equals(_getTsh.TSHHistory.Data[x].LDChgp.AsEvStatus(), "-"))
+                        if (string.Equals(_getTsh.TSHHistory[x].LDChgp.AsEvStatus(), "-"))
                             _topLoser.Add(x);
                         else _topGainer.Add(x);
                         break;
