@@ -100,6 +100,8 @@ namespace Controls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // The feed sends trades for the symbols that windows hold.
+            WL.TList.AddToken(Tokens);
             tbl.RowCount = Tokens.Count;
             tbl.InvalidateTable();
         }
@@ -107,6 +109,7 @@ namespace Controls
         protected override void OnHandleDestroyed(EventArgs e)
         {
             EventManager.Remove(Command.UPDATE_SYMBOL, new EventManager.CommandEventHandler(SymbolUpdated));
+            WL.TList.RemoveToken(Tokens);
             base.OnHandleDestroyed(e);
         }
     }
