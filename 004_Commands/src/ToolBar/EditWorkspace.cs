@@ -16,7 +16,7 @@ namespace Commands.ToolBar
 
         public override void Action(object obj)
         {
-            FrmEditWorkSpace formEdit = new FrmEditWorkSpace();
+            WorkSpaceEditor formEdit = new WorkSpaceEditor();
             // The dialog result is not acted on.
             DialogResult ds = formEdit.ShowDialog();
         }
