@@ -13,10 +13,21 @@ using STOCKCHARTXLib;
 
 namespace AxSTOCKCHARTXLib
 {
-    public class AxStockChartX : UserControl
+    public class AxStockChartX : UserControl, System.ComponentModel.ISupportInitialize
     {
         /// <summary>The value the control answers for an empty cell.</summary>
         public const double NullValue = -987654321;
+
+        /// <summary>
+        /// The saved ActiveX state a designer assigns. The stand-in has no ActiveX control to load
+        /// it into, so the state is simply kept and handed back.
+        /// </summary>
+        public AxHost.State OcxState { get; set; }
+
+        /// <summary>Designer batch initialisation (as on AxHost); the stand-in has nothing to defer.</summary>
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         private const string CloseSuffix = ".close";
         private const string HighSuffix = ".high";
