@@ -707,7 +707,7 @@ namespace Prog
             int mktid;
             switch (col)
             {
-                case 0:
+                case "Col1":
                     e.CellValue = colName;
                     if (colName == DelegateInfo.S81107)
                     {
@@ -715,10 +715,10 @@ namespace Prog
                         e.TextColor = Settings.Setting.TableHForward;
                     }
                     return;
-                case 1:
+                case "Col2":
                     painttok = _currentTokens.Count > 0 ? _currentTokens[0] : 0;
                     break;
-                case 2:
+                case "Col3":
                     painttok = _currentTokens.Count > 1 ? _currentTokens[1] : 0;
                     break;
             }
