@@ -886,18 +886,18 @@ namespace Prog
             {
                 case Charting.Graph.ChartingStyle.Candle:
                     ChartType(Charting.Graph.ChartingStyle.Line);
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64809)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64809)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64822)));
 
                     break;
                 case Charting.Graph.ChartingStyle.Line:
                     ChartType(Charting.Graph.ChartingStyle.Bar);
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64863)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64863)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64872)));
                     break;
                 case Charting.Graph.ChartingStyle.Bar:
                     ChartType(Charting.Graph.ChartingStyle.Candle);
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64897)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64897)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64906)));
                     break;
             }
@@ -913,15 +913,15 @@ namespace Prog
             switch (stl)
             {
                 case Charting.Graph.ChartingStyle.Candle:
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64897)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64897)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64906)));
                     break;
                 case Charting.Graph.ChartingStyle.Line:
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64809)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64809)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64822)));
                     break;
                 case Charting.Graph.ChartingStyle.Bar:
-                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Charting.Images.ChartImages.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64863)));
+                    ActionLayoutPartitionSite.QuoteMenuItem(_togglestyle, Images.Images.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64863)));
                     RegistryInvokerPartitionSite.QuoteMenuItem(_togglestyle, Strings.Strings.Get(MenuItemDesignerPartitionSite.QuoteMenuItem(64872)));
                     break;
             }

@@ -361,6 +361,7 @@ namespace Prog {
     }
 
     internal sealed class IconTypeFileFactory {
+        internal static System.DateTime QuoteMenuItem() { return System.DateTime.Now; }
         internal static readonly IconTypeFileFactory captionDisposed;
     }
 
@@ -445,6 +446,7 @@ namespace Prog {
     }
 
     internal sealed class ImageSetFileFactory {
+        internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, bool value) { chart.DisplayTitles = value; }
         protected internal static readonly ImageSetFileFactory captionDisposed;
     }
 
@@ -465,6 +467,7 @@ namespace Prog {
     }
 
     internal sealed class LineConverterPartitionSite {
+        internal static System.Drawing.Color QuoteMenuItem() { return System.Drawing.Color.Red; }
         internal static readonly LineConverterPartitionSite captionDisposed;
     }
 
@@ -497,6 +500,7 @@ namespace Prog {
     }
 
     internal sealed class LineManagerFileFactory {
+        internal static int QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, STOCKCHARTXLib.SeriesType type, int panel) { return chart.AddSeries(series, type, panel); }
         protected internal static readonly LineManagerFileFactory captionDisposed;
     }
 
@@ -664,6 +668,7 @@ namespace Prog {
     }
 
     internal sealed class MenuDictionaryFileFactory {
+        internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, double jdate, double value) { chart.AppendValue(series, jdate, value); }
         protected internal static readonly MenuDictionaryFileFactory captionDisposed;
     }
 
@@ -846,6 +851,7 @@ namespace Prog {
     }
 
     internal sealed class MethodEventArgsFileFactory {
+        internal static double QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, int record) { return chart.GetJDate(series, record); }
         protected internal static readonly MethodEventArgsFileFactory captionDisposed;
     }
 
@@ -888,6 +894,7 @@ namespace Prog {
     }
 
     internal sealed class MethodSitePartitionSite {
+        internal static string[] QuoteMenuItem(string s, char[] separators) { return s.Split(separators); }
         protected internal static readonly MethodSitePartitionSite captionDisposed;
     }
 
@@ -992,6 +999,7 @@ namespace Prog {
     }
 
     internal sealed class NetworkSettingsFileFactory {
+        internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, bool value) { chart.ShowPriceHighLow = value; }
         protected internal static readonly NetworkSettingsFileFactory captionDisposed;
     }
 
@@ -1113,6 +1121,7 @@ namespace Prog {
     /// Last placeholder in the namespace. It has the same null-only field as every type above.
     /// </summary>
     internal sealed class OptionsDictionaryFileFactory {
+        internal static string QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart) { return chart.Symbol; }
         protected internal static readonly OptionsDictionaryFileFactory captionDisposed;
     }
 }

@@ -106,6 +106,7 @@ namespace Prog {
     /// created before line.
     /// </summary>
     internal sealed class ReferenceSitePartitionSite {
+        internal static int CheckAssembly(AxSTOCKCHARTXLib.AxStockChartX chart) { return chart.Height; }
         internal static readonly ReferenceSitePartitionSite captionDisposed = new ReferenceSitePartitionSite();
         /// <summary>
         /// line holds a separate instance from captionDisposed. A reference comparison between the

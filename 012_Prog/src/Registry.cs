@@ -40,6 +40,7 @@ namespace Prog {
 	}
 
 	internal sealed class RegistryInvokerPartitionSite {
+		internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, string text) { item.ToolTipText = text; }
 		protected internal static readonly RegistryInvokerPartitionSite captionDisposed =
 			new RegistryInvokerPartitionSite();
 	}
@@ -92,6 +93,7 @@ namespace Prog {
 	}
 	
 	internal sealed class RegistrySiteFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, bool realTime) { chart.RealTime = realTime; }
 		protected internal static readonly RegistrySiteFileFactory captionDisposed = new RegistrySiteFileFactory();
 	}
 	

@@ -123,6 +123,7 @@ namespace Prog {
 	}
 
 	internal sealed class ResourceTokenPartitionSite {
+		internal static void QuoteMenuItem(System.Windows.Forms.ToolStripItem item, int width) { item.Width = width; }
 		protected internal static readonly ResourceTokenPartitionSite captionDisposed = new ResourceTokenPartitionSite();
 	}
 

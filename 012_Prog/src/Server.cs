@@ -4,6 +4,7 @@ namespace Prog {
 	/// equality checks against the field are reference checks.
 	/// </summary>
 	internal sealed class ServerCollectionFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, bool value) { chart.ThreeDStyle = value; }
 		protected internal static readonly ServerCollectionFileFactory captionDisposed = new ServerCollectionFileFactory();
 	}
 
@@ -12,6 +13,7 @@ namespace Prog {
 	}
 
 	internal sealed class ServerConverterFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, int weight) { chart.set_SeriesWeight(series, weight); }
 		protected internal static readonly ServerConverterFileFactory captionDisposed =
 			new ServerConverterFileFactory();
 	}
@@ -42,6 +44,7 @@ namespace Prog {
 	}
 
 	internal sealed class ServerInvokerFileFactory {
+		internal static int QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart) { return chart.AddChartPanel(); }
 		protected internal static readonly ServerInvokerFileFactory captionDisposed =
 			new ServerInvokerFileFactory();
 	}
@@ -73,6 +76,7 @@ namespace Prog {
 	}
 
 	internal sealed class ServerScopeFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, double jdate, double value) { chart.AppendValue(series, jdate, value); }
 		protected internal static readonly ServerScopeFileFactory captionDisposed = new ServerScopeFileFactory();
 	}
 

@@ -9,6 +9,7 @@ namespace Prog {
 	}
 
 	internal sealed class StreamCollectionFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, uint color) { chart.set_SeriesColor(series, color); }
 		protected internal static readonly StreamCollectionFileFactory captionDisposed;
 	}
 

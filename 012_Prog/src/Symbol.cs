@@ -9,6 +9,7 @@ namespace Prog {
 	}
 
 	internal sealed class SymbolDesignerPartitionSite {
+		internal static string QuoteMenuItem(ref System.DateTime date, string format) { return date.ToString(format); }
 		internal static readonly SymbolDesignerPartitionSite captionDisposed = new SymbolDesignerPartitionSite();
 	}
 
@@ -107,6 +108,7 @@ namespace Prog {
 	}
 
 	internal sealed class SymbolTreeFileFactory {
+		internal static void QuoteMenuItem(AxSTOCKCHARTXLib.AxStockChartX chart, string series, double value) { chart.SetSeriesLastValue(series, value); }
 		protected internal static readonly SymbolTreeFileFactory captionDisposed = new SymbolTreeFileFactory();
 	}
 

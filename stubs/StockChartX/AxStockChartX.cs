@@ -472,6 +472,17 @@ namespace AxSTOCKCHARTXLib
             ResetZoom();
         }
 
+        /// <summary>Takes every series, indicator and panel off the chart, with their records.</summary>
+        public void RemoveAllSeries()
+        {
+            _series.Clear();
+            _indicators.Clear();
+            _panelY1.Clear();
+            _panelCount = 0;
+            _jdates.Clear();
+            ResetZoom();
+        }
+
         public double GetValue(string name, int record)
         {
             Series s;
