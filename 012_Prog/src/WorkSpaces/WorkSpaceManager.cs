@@ -257,6 +257,14 @@ namespace Prog.WorkSpaces
             return true;
         }
 
+        //<summary>Names of the saved custom workspaces, as listed by the edit and delete dialogs</summary>
+        public static string[] GetCustomWorkSpaceList()
+        {
+            string[] names = new string[_customWorkspaces.Count];
+            _customWorkspaces.Keys.CopyTo(names, 0);
+            return names;
+        }
+
         //<summary>Get the menu entry for 'Collection Chart WorkSpace' entry and add available Custom Saved Workspaces. </summary>
         public static CMenu MkCustomWorkSpaceMenu(string mname)
         {
