@@ -16,7 +16,7 @@ namespace Commands.ToolBar
 
         public override void Action(object obj)
         {
-            WorkSpaceEditor formEdit = new WorkSpaceEditor();
+            FrmEditWorkSpace formEdit = new FrmEditWorkSpace();
             // The dialog result is not acted on.
             DialogResult ds = formEdit.ShowDialog();
         }
