@@ -5,11 +5,12 @@ using System.Text;
 namespace Prog
 {
     // The links that MenuItemDesignerPartitionSite calls to load and decode its string table.
-    // The table is not shipped and nothing is decoded: each link compiles and hands back nothing.
+    // The table is not shipped and nothing is decoded: each link compiles and hands back nothing
+    // (the name decoder gives no bytes, the others null).
 
     internal sealed class PageContextFileFactory
     {
-        internal static byte[] QuoteMenuItem(string text) { return null; }
+        internal static byte[] QuoteMenuItem(string text) { return new byte[0]; }
     }
 
     internal sealed class ProcessTypeFileFactory
