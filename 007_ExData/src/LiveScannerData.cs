@@ -176,16 +176,7 @@ namespace ExData
         /// </summary>
         public static double GetMovingAvg(int token, int days)
         {
-            LSDataStructute d = GetLSItems(token);
-            if (d == null) return 0;
-            switch (days)
-            {
-                case 14: return d.movAvg14;
-                case 50: return d.movAvg50;
-                case 100: return d.movAvg100;
-                case 200: return d.movAvg200;
-            }
-            return 0;
+            return MovingAvg(GetLSItems(token), days);
         }
 
         /// <summary>
@@ -193,7 +184,11 @@ namespace ExData
         /// </summary>
         public static double GetMovingAvg(string indexName, int days)
         {
-            LSDataStructute d = GetLSindItems(indexName);
+            return MovingAvg(GetLSindItems(indexName), days);
+        }
+
+        static double MovingAvg(LSDataStructute d, int days)
+        {
             if (d == null) return 0;
             switch (days)
             {
