@@ -99,13 +99,22 @@ namespace Charting.Graph
         /// Loads a symbol (or, with token 0, the sector index named by ticker) as the chart's base
         /// symbol.
         /// </summary>
-        private void DoInitIntra(int token, string ticker, string name)
+        public void DoInitIntra(int token, string ticker, string name)
         {
             bool isSector = token <= 0;
             if (isSector)
                 SetMarketSymbol(true, GetResource.NSE_CASH, ticker, 0);
             else
                 SetMarketSymbol(false, _scripType ?? GetResource.NODE_KEY, name, token);
+        }
+
+        /// <summary>
+        /// Loads an index, named by idxname, as the chart's base symbol: indices are charted as
+        /// sectors under the cash segment, as DoInitIntra does for token 0.
+        /// </summary>
+        public void DoInitIntraIndex(int token, string idxname, string name)
+        {
+            SetMarketSymbol(true, GetResource.NSE_CASH, idxname, 0);
         }
 
         private string UpdateSymType(int token, string exch)
@@ -694,6 +703,18 @@ namespace Charting.Graph
             LoadHideShowbtnImg();
         }
 
+        /// <summary>
+        /// The style of a chart placed as a pane of a workspace that chooses its symbol itself:
+        /// the left panel (index tree and line studies) is collapsed. The user's saved left-panel
+        /// flag is left as it is.
+        /// </summary>
+        public void SetStyle()
+        {
+            tspnlLeft.Visible = false;
+            splitContainer1.Panel1Collapsed = true;
+            LoadHideShowbtnImg();
+        }
+
         /// <summary>Enables or disables the toolbars while the chart loads.</summary>
         public void ActivateToolbarMenu(bool active)
         {
@@ -945,6 +966,15 @@ namespace Charting.Graph
             if (System.IO.File.Exists(_defaultTemplate))
                 System.IO.File.Delete(_defaultTemplate);
             _isDefaultTemplateLoaded = false;
+        }
+
+        /// <summary>
+        /// The workspace-view contract (WndFrame.LoadTemplet): a workspace pane applies the saved
+        /// default template now rather than after the first load.
+        /// </summary>
+        public void LoadTemplet()
+        {
+            LoadDefaulTemplate();
         }
 
         /// <summary>The default template, once per chart, after the first load.</summary>
