@@ -108,5 +108,13 @@ namespace Core.Table
             cc.Show(this);      //same objects
             return this;
         }
+        /// <summary>
+        /// A font of the given family and size that keeps the style and unit of the given font, so
+        /// a table can take the user's items font (bold, italic) at a size and face of its own.
+        /// </summary>
+        public static Font AdjustFont(Font font, float size, FontFamily family)
+        {
+            return new Font(family, size, font.Style, font.Unit);
+        }
     }
 }
