@@ -47,6 +47,11 @@ namespace Controls
         int mid = 0;
         Thread t;
         bool proceed = true;
+        /// <summary>
+        /// The kind of index list the rows are read from: the sector lists here, the index lists
+        /// in IndicesMap.
+        /// </summary>
+        protected string groupType = ViewProvider.QuoteMenuItem(7949);
 
         object lk = new object();
         object lkt = new object();
@@ -70,6 +75,16 @@ namespace Controls
 
             this.TableCreation();
             this.InitCombo();
+        }
+
+        /// <summary>
+        /// The style of the map as a pane of a workspace, which names the map in its own title:
+        /// the note line under the table is hidden and the table takes its row.
+        /// </summary>
+        public void SetStyle()
+        {
+            lblNote.Visible = false;
+            tableLayoutPanel1.RowStyles[2].Height = 0;
         }
 
         void TableCreation()
@@ -311,7 +326,7 @@ namespace Controls
 
         void CalculateSectorMap()
         {
-            string[] Sectors = SIMap.Indices(mid, ViewProvider.QuoteMenuItem(7949));
+            string[] Sectors = SIMap.Indices(mid, groupType);
 
             // The list is cleared before the sectors are rebuilt, so rows painted while the
             // rebuild runs may see a short or half-filled list. The paint and click handlers check
