@@ -3,7 +3,7 @@ namespace Prog
     public class Frmsymview:Core.WSForm
     {
         private const System.Int32 WM_KEYUP=0x0101;
-        Prog.WorkSpaces.SymView SYMVW;
+        Prog.WorkSpaces.SymbolView SYMVW;
         System.Int32 token;
         System.ComponentModel.IContainer components;
         public Frmsymview()
@@ -24,7 +24,7 @@ namespace Prog
                     OutlineTypePartitionSite.QuoteMenuItem(this);
                 }
             }
-            return ConditionEventArgsPartitionSite.QuoteMenuItem(this, ref m);            
+            return base.ProcessKeyPreview(ref m);            
         }        
         public override System.Boolean Accept(System.Object args)
         {
@@ -56,7 +56,7 @@ namespace Prog
             FormManagerPartitionSite.QuoteMenuItem(this,title);
             // The symbol view is created only after the token is set by SetText, since it is built
             // from that token.
-            SYMVW= new Prog.WorkSpaces.SymView(token);
+            SYMVW= new Prog.WorkSpaces.SymbolView(token);
             ActivityServicePartitionSite.QuoteMenuItem(SYMVW,System.Windows.Forms.DockStyle.Fill);
             TreeNodeInvokerPartitionSite.QuoteMenuItem(ActionPartitionSite.QuoteMenuItem(this),SYMVW);
         }
@@ -73,7 +73,7 @@ namespace Prog
                     PathSetPartitionSite.QuoteMenuItem(components);
                 }
             }
-            ImageAttributePartitionSite.QuoteMenuItem(this,disposing);
+            base.Dispose(disposing);
         }
         void InitializeComponent()
         {

@@ -58,6 +58,8 @@ namespace Prog {
 
 	internal sealed class StreamLoaderPartitionSite {
 		internal static readonly StreamLoaderPartitionSite captionDisposed;
+		/// <summary>Joins the parts into one string (string.Concat).</summary>
+		internal static string QuoteMenuItem(string[] parts) { return string.Concat(parts); }
 	}
 
 	internal sealed class StreamManagerPartitionSite {

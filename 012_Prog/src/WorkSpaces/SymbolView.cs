@@ -176,7 +176,7 @@ namespace Prog.WorkSpaces
 		private void SymbolViewChanged(object obj)
 		{
 			// SymbolSet may update _t through the ref argument; its return value is not used here.
-			bool i = SymbolSet(Core.EventManager.MessageData(obj), ref _t);
+			bool i = SymbolSetPartitionSite.QuoteMenuItem(Core.EventManager.MessageData(obj), out _t);
 		}
 		//------------------------------------------------------------------------------
 		#region Methods
