@@ -133,6 +133,16 @@ namespace Core
         }
 
         /// <summary>
+        /// The style of a view placed as a pane of a workspace: the table area drops its padding,
+        /// so the view sits edge to edge with the other panes, whose splitters and panels have
+        /// none. The tool bar and caption stay as the view set them.
+        /// </summary>
+        public void SetStyle()
+        {
+            tableContainer.Padding = new Padding(0);
+        }
+
+        /// <summary>
         /// Creates the view's window now, so its Load runs before a workspace places it.
         /// </summary>
         public virtual void AfterLoad()
