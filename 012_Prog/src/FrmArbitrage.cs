@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace Prog
 {
+    using Strings = global::Strings.Strings;
+
     public partial class FrmArbitrage : Core.WSForm
     {
         const int WM_KEYUP = 0x0101;
