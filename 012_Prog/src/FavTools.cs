@@ -28,7 +28,7 @@ namespace Prog
             _col = new[]
                 {
                     new TableColumn("ÿ", 30, 0, true, false), // icon or favorite icon
-				    new TableColumn("Name", 50, (int) Align.Left, true, false)
+				    new TableColumn("Name", 50, (int) System.Web.UI.WebControls.HorizontalAlign.Left, true, false)
 			    };
 
             InitializeComponent();
@@ -86,7 +86,7 @@ namespace Prog
 				// Every name is followed by "|", e.g. Chart and News give "Chart|News|", with a
 				// trailing separator.
 				string tools = _toolsList.Aggregate("", (current, k) => current + k + "|");
-                Store.Insert("FavTools", tools);
+                Store.Insert("Tools", tools);
             }
             // The table is refreshed whether the list was loaded or freshly built.
             RefreshTable();

@@ -106,10 +106,10 @@ namespace Prog
                 {
                     _wsList.Add("FEID_WORKSPACE_NEWS");
                 }
-                // Keys are stored '~'-terminated, e.g. two keys give
-                // "FEID_WORKSPACE_QUOTES~FEID_WORKSPACE_NEWS~".
-                var str = _wsList.Aggregate("", (current, k) => current + k + "~");
-                Core.Store.Insert("FavoriteWSCompanies", str);
+                // Keys are stored '|'-terminated under "WorkSpace", where FavouriteList reads
+                // them, e.g. two keys give "FEID_WORKSPACE_QUOTES|FEID_WORKSPACE_NEWS|".
+                var str = _wsList.Aggregate("", (current, k) => current + k + "|");
+                Core.Store.Insert("WorkSpace", str);
             }
             // Relies on _tbl existing; calling this static method before any panel is built would
             // dereference a null table.

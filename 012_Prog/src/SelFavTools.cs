@@ -227,7 +227,7 @@ namespace Prog
             if (this.chkedListBoxTools.CheckedItems.Count > 6)
             {
 
-                DialogResult result = Dialog.Show(59996);
+                DialogResult result = MessageBox.Show(Strings.Strings.Get(59996));
                 bool isSlientMode = this.chkedListBoxTools.Focus();
                 return;
             }
@@ -271,7 +271,7 @@ namespace Prog
             // Every code is followed by a comma, e.g. codes 11012 and 7817 give "11012,7817,", and
             // no selection gives "".
             var menulstStr = _menuList.Aggregate("", (current, k) => current + (k + ","));
-            Core.Store.Insert(19041, menulstStr);
+            Core.Store.Insert(Strings.Strings.Get(19041), menulstStr);
         }
 
         #region 释放

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Prog
 {
     /// <summary>
-    /// Dialog for picking favourite symbols; OK writes the checked ones to the "Favorites"
+    /// Dialog for picking favourite symbols; OK writes the checked ones to the "Favourite1"
     /// watchlist, at most ten.
     /// </summary>
     public class SelectFavScrips : Core.WSForm
@@ -52,7 +52,7 @@ namespace Prog
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            SetThemeAssembly(this, false);
+            SetTheme(Core.Table.Themes.Color1);
             this.Size = new System.Drawing.Size(264, 250);
             LoadFavScripsList();
             // Running the OK logic straight after loading saves the list, including any token from
@@ -131,15 +131,15 @@ namespace Prog
         }
         static void AddWlItems()
         {
-            if (WL.WList.wlItems.ContainsKey("Favorites"))
+            if (WL.WList.wlItems.ContainsKey("Favourite1"))
             {
                 // The watchlist gets the shared tokList instance itself, so later changes to
                 // tokList appear there too.
-                WL.WList.wlItems["Favorites"] = tokList;
+                WL.WList.wlItems["Favourite1"] = tokList;
             }
             else
             {
-                WL.WList.wlItems.Add("Favorites", tokList);
+                WL.WList.wlItems.Add("Favourite1", tokList);
             }
         }
         private void btnCancel_Click(object sender, EventArgs e)

@@ -336,15 +336,14 @@ namespace Prog
         }
 
         /// <summary>
-        ///     Saves the choosen favourite workspaces in the database. Note: the entries are separated with the '_' symbol
+        ///     Saves the choosen favourite workspaces in the database. Note: the entries are separated with the '|' symbol
         /// </summary>
         private static void SaveControls()
         {
-            // Every entry gets a trailing '_', e.g. ["mnuHMT","lbAD"] gives "mnuHMT_lbAD_", and an
-            // empty choice gives "". A custom workspace name containing '_' would be stored with
-            // that same separator inside it.
-            string fullfavs = _selWsList.Aggregate("", (current, k) => current + k + "_");
-            Store.Insert("FavoritesWorkspaces", fullfavs);
+            // Every entry gets a trailing '|', e.g. ["mnuHMT","lbAD"] gives "mnuHMT|lbAD|", and an
+            // empty choice gives "". Stored under "WorkSpace", where FavouriteList reads it.
+            string fullfavs = _selWsList.Aggregate("", (current, k) => current + k + "|");
+            Store.Insert("WorkSpace", fullfavs);
         }
 
         protected override void Dispose(bool disposing)
