@@ -281,6 +281,14 @@ namespace Prog
 
             EventManager.Add(MenuItemDesignerPartitionSite.QuoteMenuItem(25033), UpdateSTS);
         }
+        /// <summary>
+        /// Whether the last column of both tables stretches to the panel's width.
+        /// </summary>
+        protected bool FillLastColumn
+        {
+            set { _tblLeft.FillLastColumn = _tblRight.FillLastColumn = value; }
+        }
+
         private void ThemeChanged(object obj)
         {
             Color color = Themes.Color1;
