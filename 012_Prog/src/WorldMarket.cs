@@ -113,6 +113,16 @@ namespace Prog
             
         }
 
+        /// <summary>
+        /// The workspace-pane call that puts a view's tool strip in the theme (WndFrame.Exec).
+        /// This view has no tool strip; its tables take the theme themselves, so it is only
+        /// redrawn.
+        /// </summary>
+        public void Exec()
+        {
+            Invalidate(true);
+        }
+
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);

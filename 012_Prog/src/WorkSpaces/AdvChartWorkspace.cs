@@ -128,7 +128,7 @@ namespace Prog.WorkSpaces
                 pnlWatch1.Controls.Add(_am);
 
                 // Listen to symbol change events
-                EventManager.Add(typeEvents.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
+                EventManager.Add(BroadCastMessages.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
             }
             catch { };
         }
@@ -219,7 +219,7 @@ namespace Prog.WorkSpaces
 
             // Unregisters the handler so this control stops receiving symbol changes after its
             // handle is gone.
-            EventManager.Remove(typeEvents.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
+            EventManager.Remove(BroadCastMessages.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
             base.OnHandleDestroyed(e);
         }
     }
