@@ -197,5 +197,40 @@ namespace Tests
             if (fires)
                 Assert.Equal(type == AlertType.GAINVAL || type == AlertType.LOSSVAL ? gainLoss : gainLossPc, alert.LastTriggeredValue, 6);
         }
+
+        /// <summary>
+        /// The sector view of the growth value portfolio reads the holdings GrowthValue keeps: rows
+        /// of one sector add their weights into one slice, in the order the sectors first come.
+        /// </summary>
+        [Fact]
+        public void SectorViewSumsTheGrowthValueWeightsBySector()
+        {
+            List<Growthval> rows = GrowthValue.GetEntryData();
+            rows.Clear();
+            rows.Add(new Growthval(TokA, "Banks", "A", "", 100, 100, 10));
+            rows.Add(new Growthval(TokB, "IT", "B", "", 50, 50, 5));
+            rows.Add(new Growthval(TokB + 1, "Banks", "C", "", 20, 20, 15));
+            try
+            {
+                using var view = new SectorView("growth value");
+                var pie = Find<System.Drawing.PieChart.PieChartControl>(view);
+                Assert.Equal(new decimal[] { 25, 5 }, pie.Values);
+            }
+            finally
+            {
+                rows.Clear();
+            }
+        }
+
+        static T Find<T>(System.Windows.Forms.Control c) where T : System.Windows.Forms.Control
+        {
+            if (c is T t) return t;
+            foreach (System.Windows.Forms.Control child in c.Controls)
+            {
+                T found = Find<T>(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
     }
 }
