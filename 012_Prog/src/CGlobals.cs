@@ -6,7 +6,8 @@ namespace Prog
     /// </summary>
     public static class CGlobals
     {
-        public const string AMST = "AMST";
+        /// <summary>Between the two watch-list names; the workspace splits them at '|'.</summary>
+        public const string AMST = "|";
         public const string LSST = "LSST";
     }
 }

@@ -19,6 +19,15 @@ namespace Prog
         public static int
             nwnames = 0;
 
+        /// <summary>
+        /// Default list names of the multi-chart workspace: futures and options for a futures
+        /// broker, the cash lists otherwise. Each holds its own name as its value.
+        /// </summary>
+        public const string FUTWP = "FUTWP";
+        public const string OPTWP = "OPTWP";
+        public const string CELWP1 = "CELWP1";
+        public const string CELWP3 = "CELWP3";
+
         static WatchLists()
         {
             try
