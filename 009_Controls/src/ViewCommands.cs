@@ -6,7 +6,8 @@ namespace Controls
     internal static class ViewCommands
     {
         internal const string AddDerivaties = "AddDerivaties";
-        internal const string AddToFavourites = "AddToFavourites";
+        // The window that adds the symbol it is given to the favourites (Prog.SelectFavScrips).
+        internal const string AddToFavourites = "SelectFavScrips";
         internal const string Announcement = "Announcement";
         internal const string DetailQuote = "DetailQuote";
         internal const string FetchDowJonesNews = "FetchDowJonesNews";
