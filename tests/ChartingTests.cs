@@ -199,4 +199,52 @@ namespace Tests
             Assert.False(HistDataDownload.ApplyAction(1, "4711,not a date,2"));
         }
     }
+
+    /// <summary>
+    /// The multi-chart workspace, opened with no saved lists, shows the default watch lists of
+    /// the broker's market kind: the cash lists when cash is active, futures and options for a
+    /// futures subscription, the same general list in both panels otherwise.
+    /// </summary>
+    public class ChartingWorkspaceTests
+    {
+        [Theory]
+        [InlineData((int)Helper.Segment.NSECASH, "TC_WLHC", "CELWP3")]
+        [InlineData((int)Helper.Segment.NSEFO, "FUTWP", "OPTWP")]
+        [InlineData((int)Helper.Segment.MCX, "CELWP1", "CELWP1")]
+        public void Multi_chart_layout_picks_the_watch_lists_of_the_market_kind(int segment, string first, string second)
+        {
+            // The market lists load from the signed-in exchanges on first use.
+            string[] exchanges = LoginManager.Exchanges;
+            string allUsers = LoginManager.AllUsersPath;
+            LoginManager.Exchanges = new[] { "1,NSE,1,1,1,1,0" };
+            LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "ChartingWorkspaceTests");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            var segments = (List<int>)typeof(UC).GetField("_activesegment", flags).GetValue(null);
+            var savedSegments = new List<int>(segments);
+            List<int> broker = UC.BrokerMarket;
+            string saved = Store.Get("MultiCharts");
+            try
+            {
+                segments.Clear();
+                segments.Add(segment);
+                UC.BrokerMarket = new List<int> { 1 };
+                Store.Insert("MultiCharts", "");
+                using (var ws = new Prog.WorkSpaces.MultiCharts())
+                {
+                    var lists = (Prog.FrmAllMarket[])typeof(Prog.WorkSpaces.MultiCharts)
+                        .GetField("_am", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ws);
+                    Assert.Equal(new[] { first, second }, lists.Select(l => l.typemid).ToArray());
+                }
+            }
+            finally
+            {
+                segments.Clear();
+                segments.AddRange(savedSegments);
+                UC.BrokerMarket = broker;
+                Store.Insert("MultiCharts", saved);
+                LoginManager.Exchanges = exchanges;
+                LoginManager.AllUsersPath = allUsers;
+            }
+        }
+    }
 }
