@@ -3,14 +3,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Strings = global::Strings.Strings;
-using Images=global::Images.Images;
-
 using Anns;
 using Controls;
 
 namespace Prog.WorkSpaces
 {
+    using Strings = global::Strings.Strings;
+    using Images=global::Images.Images;
+
     public class HomePage : UserControl
     {
         private System.ComponentModel.IContainer components;
