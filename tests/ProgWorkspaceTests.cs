@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using Prog.WorkSpaces;
@@ -89,6 +90,33 @@ namespace Tests
             {
                 root.Dispose();
                 loaded.Dispose();
+            }
+        }
+
+        // The market overview's lower-right pane opens on the map the store names; its switch
+        // puts the other map there alone and saves the new choice for the next start.
+        [Fact]
+        public void MarketOverviewSwitchShowsTheOtherMapAndSavesIt()
+        {
+            // The sector pane reads the markets a login leaves.
+            if (Core.LoginManager.Exchanges == null)
+                Core.LoginManager.Exchanges = new[] { "1,NSE" };
+            string saved = Core.Store.Get("MarketOverview");
+            Core.Store.Insert("MarketOverview", "True");
+            var overview = new MarketOverview();
+            try
+            {
+                Control pane = overview.Controls.Find("pnlTermsCond", true).Single();
+                Assert.IsType<Controls.SectorMap>(Assert.Single(pane.Controls.Cast<Control>()));
+                ToolStrip strip = overview.Controls.Find("pnlicon", true).Single().Controls.OfType<ToolStrip>().Single();
+                strip.Items[0].PerformClick();
+                Assert.IsType<Controls.IndicesMap>(Assert.Single(pane.Controls.Cast<Control>()));
+                Assert.Equal("False", Core.Store.Get("MarketOverview"));
+            }
+            finally
+            {
+                overview.Dispose();
+                Core.Store.Insert("MarketOverview", saved);
             }
         }
     }
