@@ -704,15 +704,13 @@ namespace Charting.Graph
         }
 
         /// <summary>
-        /// The style of a chart placed as a pane of a workspace that chooses its symbol itself:
-        /// the left panel (index tree and line studies) is collapsed. The user's saved left-panel
-        /// flag is left as it is.
+        /// The style of a chart placed as a pane of a workspace, as WndFrame.SetStyle gives a
+        /// view: the chart drops its padding, so it sits edge to edge with the other panes. The
+        /// tool bars and side panels stay as the user set them.
         /// </summary>
         public void SetStyle()
         {
-            tspnlLeft.Visible = false;
-            splitContainer1.Panel1Collapsed = true;
-            LoadHideShowbtnImg();
+            Padding = new Padding(0);
         }
 
         /// <summary>Enables or disables the toolbars while the chart loads.</summary>
