@@ -203,6 +203,19 @@ namespace Charting.Graph
             get{ return _cchart; }
         }
 
+        /// <summary>
+        /// Runs a load's finishing work on the control's thread, as ChartSymbol does with its
+        /// updates: before the control has a window (a load started while the chart is still being
+        /// built) Invoke would throw, so the work runs directly and the loading state still ends.
+        /// </summary>
+        private void InvokeOnUi(System.Windows.Forms.MethodInvoker work)
+        {
+            if (_cchart.InvokeRequired)
+                _cchart.Invoke(work);
+            else
+                work();
+        }
+
         public SymbolData[] ChartData
         {
             get
@@ -1094,7 +1107,7 @@ namespace Charting.Graph
                                 return;
                             try
                             {
-                                Control.Invoke(
+                                InvokeOnUi(
                                     new System.Windows.Forms.MethodInvoker(() =>
                                                           {
                                                               // The template was saved before ClearAllSeries.
@@ -1260,7 +1273,7 @@ namespace Charting.Graph
                             if (_cchart.IsDisposed && _cancellationToken.IsCancellationRequested)
                                 return;
 
-                            Control.Invoke(
+                            InvokeOnUi(
                                new System.Windows.Forms.MethodInvoker(() =>
                                                    {
                                                        _graph.AnimationLoading(false);
@@ -1301,7 +1314,7 @@ namespace Charting.Graph
                             if (_cchart.IsDisposed && _cancellationToken.IsCancellationRequested)
                                 return;
 
-                            Control.Invoke(
+                            InvokeOnUi(
                                new System.Windows.Forms.MethodInvoker(() =>
                                    {
                                        _graph.AnimationLoading(false);
