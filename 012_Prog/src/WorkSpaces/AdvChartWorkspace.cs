@@ -129,8 +129,16 @@ namespace Prog.WorkSpaces
 
                 // Listen to symbol change events
                 EventManager.Add(BroadCastMessages.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
+                // The market list sends its selected token under this workspace's name.
+                EventManager.Add(CtxName.AdvChartWs, new EventManager.CommandEventHandler(ListSymbolChanged));
             }
             catch { };
+        }
+        /// <summary>A token the list selected, taken as a symbol change aimed at this workspace.</summary>
+        private void ListSymbolChanged(object obj)
+        {
+            if (obj is int)
+                SymbolViewChanged(obj + "~" + CtxName.AdvChartWs);
         }
         private void SymbolViewChanged(object obj)
         {
@@ -220,6 +228,7 @@ namespace Prog.WorkSpaces
             // Unregisters the handler so this control stops receiving symbol changes after its
             // handle is gone.
             EventManager.Remove(BroadCastMessages.SymbolChanged, new EventManager.CommandEventHandler(SymbolViewChanged));
+            EventManager.Remove(CtxName.AdvChartWs, new EventManager.CommandEventHandler(ListSymbolChanged));
             base.OnHandleDestroyed(e);
         }
     }
