@@ -15,6 +15,39 @@ namespace Tests
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+        private static T Hosted<T>(System.Windows.Forms.Form form) where T : System.Windows.Forms.Control
+        {
+            form.Show();
+            System.Windows.Forms.Application.DoEvents();
+            foreach (System.Windows.Forms.Control c in form.Controls)
+            {
+                if (c is T && c.Dock == System.Windows.Forms.DockStyle.Fill)
+                    return (T)c;
+            }
+            return null;
+        }
+
+        // The spreads window opened on a watch list's items shows their spreads under the list's
+        // name, and the options history window its view, each filling the window without the
+        // view's own tool bar.
+        [Fact]
+        public void SpreadsAndOptionsHistoryWindowsHostTheirViews()
+        {
+            using (var form = new FrmArbitrage())
+            {
+                form.Args = new object[] { new List<int> { 1001 }, "WL" };
+                FutSpread fs = Hosted<FutSpread>(form);
+                Assert.NotNull(fs);
+                Assert.Equal(string.Format(global::Strings.Strings.ViewSpreadsContextMenu, "WL", global::Strings.Strings.Spreads), form.Text);
+                Assert.False(fs.ToolBarVisible);
+            }
+            using (var form = new FrmPutCallHis())
+            {
+                form.Args = new object[] { 1002 };
+                Assert.NotNull(Hosted<PutCallHistory>(form));
+            }
+        }
+
         // Each spread is the later price less the earlier one, in the price format; a side with
         // no price yet leaves its spreads N/A.
         [Theory]

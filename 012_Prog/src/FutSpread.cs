@@ -222,12 +222,15 @@ namespace Prog
             _fToken.Clear();
             foreach (int t in _dtoken)
             {
-                int utok;
-                // Equity rows stand for their underlying, other tokens are taken as underlyings.
+                int utok = t;
+                // Equity rows stand for the underlying they name, other tokens are taken as
+                // underlyings; an equity naming none is its own underlying.
                 if (Symbols.Symbols.Series(t) == "EQ")
+                {
                     int.TryParse(Symbols.Symbols.UnderLyingToken(t), out utok);
-                else
-                    utok = t;
+                    if (utok == 0)
+                        utok = t;
+                }
                 if (_fToken.Contains(utok))
                     continue;
                 List<int> ft = Symbols.Symbols.UnderlyingFutures(utok);

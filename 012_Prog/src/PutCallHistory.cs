@@ -67,6 +67,8 @@ namespace Prog
                     _tok = utok;
             }
             CaptionText = Symbols.Symbols.Ticker(_tok);
+            // The window's title names the symbol, so the view's own caption bar stays hidden.
+            ToolBarVisible = false;
             _tm = TableManagers.Get(GetType().Name);
             _tbl = new Table(_tm, _col);
             _tbl.PaintCell += tbl_PaintCell;
