@@ -28,10 +28,10 @@ namespace Tests
         }
 
         // The spreads window opened on a watch list's items shows their spreads under the list's
-        // name, and the options history window its view, each filling the window without the
-        // view's own tool bar.
+        // name; it, the options history and the market dynamics windows host their views filling
+        // the window.
         [Fact]
-        public void SpreadsAndOptionsHistoryWindowsHostTheirViews()
+        public void SpreadsOptionsHistoryAndMarketDynamicsWindowsHostTheirViews()
         {
             using (var form = new FrmArbitrage())
             {
@@ -45,6 +45,10 @@ namespace Tests
             {
                 form.Args = new object[] { 1002 };
                 Assert.NotNull(Hosted<PutCallHistory>(form));
+            }
+            using (var form = new FrmMarketDynamics())
+            {
+                Assert.NotNull(Hosted<MarketDynamics>(form));
             }
         }
 

@@ -8,7 +8,7 @@ using AppLogs;
 namespace Prog
 {
     /// <summary>
-    /// How a market's scrips are moving: the cash scrips of the market chosen in the tool bar are
+    /// How a market's scrips are moving: the cash scrips of the market chosen above the table are
     /// counted by their percentage change from the close into bands, from 5% and more up down to
     /// 5% and more down, with each band's share of the traded scrips. Refreshed every 15 seconds.
     /// </summary>
@@ -20,7 +20,7 @@ namespace Prog
         /// </summary>
         internal static readonly double[] Bounds = { 5, 2 };
 
-        private readonly ToolStripComboBox _cbMarket = new ToolStripComboBox();
+        private readonly ComboBox _cbMarket = new ComboBox();
         private readonly TableManager _tm;
         private readonly Table _tbl;
         private readonly Timer _timer;
@@ -43,13 +43,22 @@ namespace Prog
                 _cbMarket.Items.Add(UC.GetMarketName(UC.GetBrokerMktID(i)));
             }
             _cbMarket.SelectedIndexChanged += cbMarket_SelectedIndexChanged;
-            AddToolBarItems(new ToolStripItem[] { _cbMarket });
+            _cbMarket.Dock = DockStyle.Right;
+            _cbMarket.Width = 75;
+            // As in PutcallRatio, the market combo sits in a row above the table and the caption
+            // bar stays hidden; the host window's title names the view.
+            ToolBarVisible = false;
+            CPanel top = new CPanel();
+            top.Dock = DockStyle.Top;
+            top.Height = 23;
+            top.Controls.Add(_cbMarket);
 
             _tm = TableManagers.Get(GetType().Name);
             _tbl = new Table(_tm, _col);
             _tbl.RowCount = _counts.Length;
             _tbl.PaintCell += tbl_PaintCell;
             AddTableControl(_tbl.Grid);
+            AddTableControl(top);
 
             _timer = new Timer();
             _timer.Interval = 15000;
@@ -71,7 +80,6 @@ namespace Prog
             if (_cbMarket.SelectedIndex < 0)
                 return;
             _mid = UC.GetBrokerMktID(_cbMarket.SelectedIndex);
-            CaptionText = _cbMarket.SelectedItem.ToString();
             Process();
         }
 
