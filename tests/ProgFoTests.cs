@@ -8,10 +8,38 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
+    /// The scrip master of ScripMasterFixture, built with a user folder even when an earlier test
+    /// class has left none (the master's build writes its near-contract file there).
+    /// </summary>
+    public class ProgFoFixture
+    {
+        public ProgFoFixture()
+        {
+            // The class's own start runs first, so that a folder it sets counts as set.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Core.LoginManager).TypeHandle);
+            FieldInfo userPath = typeof(Core.LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static);
+            string mine = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ProgFoTests") + System.IO.Path.DirectorySeparatorChar;
+            bool set = userPath.GetValue(null) == null;
+            if (set)
+                userPath.SetValue(null, mine);
+            try
+            {
+                new ScripMasterFixture();
+            }
+            finally
+            {
+                // Put back unless the build set a folder of its own meanwhile.
+                if (set && (string)userPath.GetValue(null) == mine)
+                    userPath.SetValue(null, null);
+            }
+        }
+    }
+
+    /// <summary>
     /// The futures-spread, options-history and market-dynamics views: the spread figures, when a
     /// put/call reading becomes a history row, and the change bands scrips are counted in.
     /// </summary>
-    public class ProgFoTests : IClassFixture<ScripMasterFixture>
+    public class ProgFoTests : IClassFixture<ProgFoFixture>
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
