@@ -56,7 +56,10 @@ namespace Core
             strFormat.FormatFlags = StringFormatFlags.NoWrap;
             strFormat.Trimming = StringTrimming.EllipsisCharacter;
 
-            toolStrip.Font = new Font(UID.FontName, 8.25f, FontStyle.Bold);
+            // Set only when it differs: a font change lays the strip out and paints it again.
+            Font font = new Font(UID.FontName, 8.25f, FontStyle.Bold);
+            if (!font.Equals(toolStrip.Font))
+                toolStrip.Font = font;
             g.DrawString(_captionText, toolStrip.Font, new SolidBrush(Core.Table.TableDefaults.WatchlistControlTextcolor), rect, strFormat);
         }
         #region properties
