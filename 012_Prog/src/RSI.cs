@@ -235,7 +235,9 @@ namespace Prog
             }
             // The price is read once per paint, so all five level cells of one repaint are
             // compared against the same value.
-            float num = Convert.ToSingle(this._price);
+            // "NA" (no price yet) reads as 0, which the level tests below treat as no price.
+            float num;
+            float.TryParse(this._price, out num);
             switch (e.Row)
             {
                 case 0:
