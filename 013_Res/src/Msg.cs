@@ -1,6 +1,7 @@
 namespace Strings {
 	/// <summary>
-	/// String keys of messages and tool tips. Each key is its own name.
+	/// String keys of messages and tool tips. Each key is its own name, but for the level columns,
+	/// which hold the column ids the RS-levels windows switch on.
 	/// </summary>
 	public static class Msg {
 		public const string invmne = "invmne";
@@ -19,15 +20,15 @@ namespace Strings {
 		public const string ttloysday = "ttloysday";
 		public const string ttsCCy = "ttsCCy";
 		public const string ttsCLPrc = "ttsCLPrc";
-		public const string ttsCmREL1 = "ttsCmREL1";
-		public const string ttsCmREL2 = "ttsCmREL2";
-		public const string ttsCmRELPP = "ttsCmRELPP";
-		public const string ttsCmRSL1 = "ttsCmRSL1";
-		public const string ttsCmRSL2 = "ttsCmRSL2";
+		public const string ttsCmREL1 = "mrs-REL1";
+		public const string ttsCmREL2 = "mrs-REL2";
+		public const string ttsCmRELPP = "mrs-RELPP";
+		public const string ttsCmRSL1 = "mrs-RSL1";
+		public const string ttsCmRSL2 = "mrs-RSL2";
 		public const string ttsCmRSLPP = "ttsCmRSLPP";
 		public const string ttsDescLbl = "ttsDescLbl";
 		public const string ttsEName = "ttsEName";
 		public const string ttsIdLbl = "ttsIdLbl";
-		public const string ttsLastTm = "ttsLastTm";
+		public const string ttsLastTm = "mrs-LastTm";
 	}
 }
