@@ -132,11 +132,14 @@ namespace Stubs.DataServer
 			int instrType = "CFOI".IndexOf(i.Segment);
 			// Cash lines carry the far date the master uses for "no expiry".
 			int expiry = i.Expiry == 0 ? 99991231 : i.Expiry;
+			// The contract month the client reads: 1 near, 2 next, 3 far among the underlying's expiries.
+			int month = i.Expiry == 0 ? 0 : mk.Instruments.Where(x => x.Mid == i.Mid && x.Underlying == i.Underlying
+				&& x.Segment == i.Segment && x.Expiry != 0 && x.Expiry <= i.Expiry).Select(x => x.Expiry).Distinct().Count();
 			return string.Join("|", new string[] {
 				market, i.Token.ToString(), i.Underlying.ToString(), i.Ticker, i.Name, market.Substring(0, 1), i.Segment,
 				i.Series, i.Strike.ToString("0.00"), i.Lot.ToString(), i.OptionType, expiry.ToString(), "N",
 				i.Segment == "C" ? "E" : "D", "1", i.Token.ToString(), i.Segment == "C" ? "EQ" : "DR",
-				instrType.ToString(), (expiry / 100 % 100).ToString(), "0.05", "1" });
+				instrType.ToString(), month.ToString(), "0.05", "1" });
 		}
 
 		static string SegFile(int mid)
