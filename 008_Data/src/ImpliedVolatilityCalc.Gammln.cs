@@ -8,9 +8,9 @@ namespace Data {
 
   /// <summary>
   /// ln(Gamma(xx)) for xx &gt; 0 by the Lanczos series (error below 2e-10), e.g. 0.5 gives
-  /// ln(sqrt(pi)) = 0.5723649.
+  /// ln(sqrt(pi)) = 0.5723649. Prog's BlackScholes uses it too.
   /// </summary>
-  private static double Gammln(double xx) {
+  public static double Gammln(double xx) {
    double x = xx, y = xx;
    double tmp = x + 5.5;
    tmp -= (x + 0.5) * Math.Log(tmp);
