@@ -294,7 +294,7 @@ namespace Tests
 
                 // Off again: the request goes straight to its host (nothing listens there).
                 LoginManager.IsProxyUsed = false;
-                int closed = FreePort();
+                int closed = FeedServerFixture.FreePort();
                 using (var wc = new CWC { RequestTimeout = 5000 })
                     Assert.Throws<System.Net.WebException>(() => wc.DownString("http://127.0.0.1:" + closed + "/x"));
             }
@@ -304,15 +304,6 @@ namespace Tests
                 LoginManager.ProxyServer = server;
                 proxy.Stop();
             }
-        }
-
-        private static int FreePort()
-        {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         [Fact]

@@ -26,10 +26,18 @@ namespace Tests
         public FeedServerFixture()
         {
             Port = FreePort();
+            _server = StartStandIn("Feed.exe", Port);
+        }
+
+        /// <summary>
+        /// Starts a stand-in of bin/ under mono on the port, and answers once it takes connections.
+        /// </summary>
+        public static Process StartStandIn(string exeName, int port)
+        {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
-            string exe = Path.Combine(root, "bin", "Feed.exe");
+            string exe = Path.Combine(root, "bin", exeName);
             Assert.True(File.Exists(exe), exe + " is not built");
-            _server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port)
+            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + port)
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,
@@ -41,12 +49,12 @@ namespace Tests
             {
                 try
                 {
-                    using (var c = new TcpClient()) c.Connect(IPAddress.Loopback, Port);
-                    break;
+                    using (var c = new TcpClient()) c.Connect(IPAddress.Loopback, port);
+                    return server;
                 }
                 catch (SocketException)
                 {
-                    if (DateTime.Now > until || _server.HasExited) throw;
+                    if (DateTime.Now > until || server.HasExited) throw;
                     Thread.Sleep(100);
                 }
             }

@@ -23,28 +23,7 @@ namespace Tests
         public SignInTests()
         {
             int port = FeedServerFixture.FreePort();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "SignIn.exe"));
-            Assert.True(File.Exists(exe), exe + " is not built");
-            server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + port)
-            {
-                UseShellExecute = false,
-                CreateNoWindow = true,
-                RedirectStandardOutput = true,
-            });
-            DateTime until = DateTime.Now.AddSeconds(20);
-            while (true)
-            {
-                try
-                {
-                    using (var c = new TcpClient()) c.Connect(IPAddress.Loopback, port);
-                    break;
-                }
-                catch (SocketException)
-                {
-                    if (DateTime.Now > until || server.HasExited) throw;
-                    Thread.Sleep(100);
-                }
-            }
+            server = FeedServerFixture.StartStandIn("SignIn.exe", port);
             LoginManager.AuthenticationIP = "127.0.0.1:" + port;
         }
 
