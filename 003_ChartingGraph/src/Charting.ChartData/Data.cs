@@ -63,20 +63,30 @@ namespace Charting.ChartData
 
         /// <summary>
         /// Groups ticks into bars of the given minutes: first, highest, lowest and last price and
-        /// the traded quantity. Tick times count seconds from 06:00 of today. No ticks give null.
+        /// the traded quantity. No ticks give null.
         /// </summary>
         public static List<SymbolData> Bars(List<TickData> ticks, int divider, int minutes)
         {
             if (ticks == null)
                 return null;
             var bars = new List<SymbolData>();
+            AddBars(bars, ticks, divider, minutes);
+            return bars;
+        }
+
+        /// <summary>
+        /// Folds ticks into the bars, extending the last bar while a tick falls in its slot of the
+        /// given minutes. Tick times count seconds from 06:00 of today.
+        /// </summary>
+        public static void AddBars(List<SymbolData> bars, List<TickData> ticks, int divider, int minutes)
+        {
             DateTime day = DateTime.Today;
             minutes = Math.Max(1, minutes);
             foreach (TickData tick in ticks)
             {
                 DateTime at = day.AddSeconds(tick.time + 6 * 3600);
                 int slot = (at.Hour * 60 + at.Minute) / minutes * minutes;
-                DateTime start = day.AddMinutes(slot);
+                DateTime start = at.Date.AddMinutes(slot);
                 double price = (double)tick.tprice / divider;
                 SymbolData last = bars.Count > 0 ? bars[bars.Count - 1] : null;
                 if (last != null && last.DateTime == start)
@@ -91,7 +101,6 @@ namespace Charting.ChartData
                     bars.Add(new SymbolData(start, price, price, price, price, tick.qty));
                 }
             }
-            return bars;
         }
     }
 }

@@ -63,26 +63,7 @@ namespace Charting.ChartData
             List<TickData> ticks = Trades.GetTickData(Symbols.Symbols.SymbolToken(Token), _tickCount);
             if (ticks == null || ticks.Count == 0) return false;
             _tickCount += ticks.Count;
-            DateTime day = DateTime.Today;
-            foreach (TickData tick in ticks)
-            {
-                // Tick times count seconds from 06:00.
-                DateTime at = day.AddSeconds(tick.time + 6 * 3600);
-                DateTime minute = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
-                double price = (double)tick.tprice / Divider;
-                SymbolData last = bars.Count > 0 ? bars[bars.Count - 1] : null;
-                if (last != null && last.DateTime == minute)
-                {
-                    last.High = Math.Max(last.High, price);
-                    last.Low = Math.Min(last.Low, price);
-                    last.Close = price;
-                    last.Vol += tick.qty;
-                }
-                else
-                {
-                    bars.Add(new SymbolData(minute, price, price, price, price, tick.qty));
-                }
-            }
+            Data.AddBars(bars, ticks, Divider, 1);
             return true;
         }
     }
