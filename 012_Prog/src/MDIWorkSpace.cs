@@ -26,7 +26,7 @@ namespace Prog
 			{
 				Assembly asm = Loader.FindForm();
 				string ns = Utils.GetCMns(Utils.GetTop(asm));
-				WSForm fm = asm.CreateInstance(ns + "." + typeName) as WSForm;
+				WSForm fm = Loader.Open(typeName) ?? asm.CreateInstance(ns + "." + typeName) as WSForm;
 				if(fm != null)
 				{
 					fm.EventSource = eventSrc;
@@ -105,7 +105,7 @@ namespace Prog
 			{
 				Assembly asm = Loader.FindForm();
 				string ns = Utils.GetCMns(Utils.GetTop(asm));
-				WSForm fm = asm.CreateInstance(ns + "." + typeName) as WSForm;
+				WSForm fm = Loader.Open(typeName) ?? asm.CreateInstance(ns + "." + typeName) as WSForm;
 				if(fm != null)
 				{
 					fm.Args = args;
@@ -130,7 +130,7 @@ namespace Prog
 			{
 				Assembly asm = Loader.FindForm(Application.StartupPath + Message.Five + assemblyName + ".dll");
 				string ns = Utils.GetCMns(Utils.GetTop(asm));
-				WSForm fm = asm.CreateInstance(ns + "." + typeName) as WSForm;
+				WSForm fm = Loader.Open(typeName) ?? asm.CreateInstance(ns + "." + typeName) as WSForm;
 				if(fm != null)
 				{
 					fm.EventSource = eventSrc;
@@ -160,7 +160,7 @@ namespace Prog
 				}
 				Assembly asm = Loader.FindForm(apath);
 				string ns = Utils.GetCMns(Utils.GetTop(asm));
-				WSForm fm = asm.CreateInstance(ns + "." + typeName) as WSForm;
+				WSForm fm = Loader.Open(typeName) ?? asm.CreateInstance(ns + "." + typeName) as WSForm;
 				if(fm != null)
 				{
 					fm.Args = args;
@@ -192,7 +192,7 @@ namespace Prog
 				}
 				Assembly asm = Loader.FindForm(apath);
 				string ns = Utils.GetCMns(Utils.GetTop(asm));
-				WSForm fm = asm.CreateInstance(ns + "." + typeName) as WSForm;
+				WSForm fm = Loader.Open(typeName) ?? asm.CreateInstance(ns + "." + typeName) as WSForm;
 				if(fm != null)
 				{
 					fm.Args = args;
