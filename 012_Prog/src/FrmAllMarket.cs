@@ -118,6 +118,34 @@ namespace Prog
                 new TableColumn( "Fld_YearHigh",     65, 38, false, true )
             };
 
+        /// <summary>
+        /// The data field each column shows: the live fields of Data.Symbol, or the scrip master's
+        /// column for the names. A column not listed here is read under its own id.
+        /// </summary>
+        private static readonly Dictionary<string, string> Fields = new Dictionary<string, string>
+            {
+                { "Fld_Name", "ScripName" }, { "Fld_Ticker", "TickerName" }, { "Fld_Inst", "InstrumentType" },
+                { "Fld_Mult", "Multiplier" }, { "Fld_LTP", "PRICE" }, { "Fld_Volume", "VOL" },
+                { "Fld_LTQ", "QTY" }, { "Fld_PClose", "CLOSE" }, { "Fld_BVol", "BQ" }, { "Fld_BPrice", "BP" },
+                { "Fld_APrice", "AP" }, { "Fld_AVol", "AQ" }, { "Fld_High", "HIGH" }, { "Fld_Low", "LOW" },
+                { "Fld_Open", "OPEN" }, { "Fld_Chg", "NC" }, { "Fld_Chgper", "PC" }, { "Fld_VWAP", "AVG" },
+                { "Fld_LTT", "TIME" }, { "Fld_StPrice", "StrikePrice" }, { "Fld_CallPut", "OptionType" }
+            };
+
+        private static string Field(string id)
+        {
+            string field;
+            return Fields.TryGetValue(id, out field) ? field : id;
+        }
+
+        /// <summary>
+        /// The grid reads every cell through here, so a column's value is its field's value.
+        /// </summary>
+        private static string Value(int token, string id)
+        {
+            return Data.Symbol.Value(token, Field(id));
+        }
+
         public FrmAllMarket()
         {
             Init();
@@ -324,9 +352,9 @@ namespace Prog
             _rowVector = new RowVector();
 
             InitializeTable();
-            EventManager.Add("EVT_LNKUPDATED", UpdateSymbol);
+            EventManager.Add(Command.UPDATE_SYMBOL, UpdateSymbol);
 
-            EventManager.Add("EVT_UPDOTS_ALLWL", UpdateSym);
+            EventManager.Add(Command.UPDATE_SYMBOL, UpdateSym);
             EventManager.Add("EVT_MOVSCRIPTOMIDHT", OnWlUpdated);
             EventManager.Add("EVT_DELWLDWN", OnWlDelete);
             EventManager.Add("EVT_CHARTURUPD", UpdateSymbol);
@@ -346,9 +374,9 @@ namespace Prog
         {
             _oldWl = WatchName;
             StoreWatchList();
-            EventManager.Remove("EVT_LNKUPDATED", UpdateSymbol);
+            EventManager.Remove(Command.UPDATE_SYMBOL, UpdateSymbol);
 
-            EventManager.Remove("EVT_UPDOTS_ALLWL", UpdateSym);
+            EventManager.Remove(Command.UPDATE_SYMBOL, UpdateSym);
             EventManager.Remove("EVT_MOVSCRIPTOMIDHT", OnWlUpdated);
             EventManager.Remove("EVT_DELWLDWN", OnWlDelete);
             EventManager.Remove("EVT_CHARTURUPD", UpdateSymbol);
@@ -1251,9 +1279,9 @@ namespace Prog
             int sortOrder = _tbl.SortOrderColumn;
             if (sortId == "Fld_Name" || sortId == "Fld_Source" || sortId == "Fld_Inst" ||
                 sortId == "Fld_Mult" || sortId == "Fld_ISIN")
-                _rowVector.ASort(sortId, sortOrder);
+                _rowVector.ASort(Field(sortId), sortOrder);
             else
-                _rowVector.NSort(sortId, sortOrder);
+                _rowVector.NSort(Field(sortId), sortOrder);
             _tbl.InvalidateTable();
         }
 
@@ -1296,10 +1324,10 @@ namespace Prog
                     if (RBIRate.CurSpotPrice.ContainsKey(ut1))
                         spotprice = RBIRate.CurSpotPrice[ut1];
                     else
-                    spotprice = Data.Symbol.Value(ut1, "Fld_LTP");
+                    spotprice = Value(ut1, "Fld_LTP");
                 }
                 else
-                    spotprice = Data.Symbol.Value(ut1, "Fld_LTP");
+                    spotprice = Value(ut1, "Fld_LTP");
                 IV = Data.OptionVolatility.GetOptionVolatity(t, spotprice);
                 if (IV != 0 && IV > .001)
                 {
@@ -1351,7 +1379,7 @@ namespace Prog
                 else e.Selected = false;
                 // When the text does not parse, ch is left at 0, which the next check treats as
                 // "no value" and skips the coloring.
-                bool tg = float.TryParse(Data.Symbol.Value(t, "Fld_PClose"), out ch);
+                bool tg = float.TryParse(Value(t, "Fld_Chgper"), out ch);
                 if (e.ID == "Fld_Name" || e.ID == "Fld_Source")
                 {
                     // 0 and -100 are skipped as "no value" readings. The change-percent bands are
@@ -1495,7 +1523,7 @@ namespace Prog
                         colName = Groups.GetIsinNumber(m, tk);
                         break;
                     case "Fld_Bandwidth":
-                        colName = Data.Symbol.Value(t, e.ID);
+                        colName = Value(t, e.ID);
                         // If the text does not parse, vol is 0, so the column shows zero instead
                         // of the raw text.
                         bool tx = long.TryParse(colName, out vol);
@@ -1513,31 +1541,31 @@ namespace Prog
                         if (iv2 == "FIELD_INDEXLOW" || iv2 == "FIELD_HIGH" || iv2 == "MONTH" ||
                             iv2 == "FIELD_CLOSE")
                         {
-                            bool btx = double.TryParse(Data.Symbol.Value(t, "Fld_Chgper"), out bqtyval);
-                            bool bty = float.TryParse(Data.Symbol.Value(t, "Fld_Bandwidth"), out bprice);
+                            bool btx = double.TryParse(Value(t, "Fld_Chgper"), out bqtyval);
+                            bool bty = float.TryParse(Value(t, "Fld_Bandwidth"), out bprice);
                             bool btz = float.TryParse(Symbols.Symbols.StrikePrice(t), out bqty);
                             double turnover = (bqtyval + bqty)*bprice;
                             colName = turnover.ToString("NUMERIC");
                         }
                         else
                         {
-                            colName = Data.Symbol.Value(t, e.ID);
+                            colName = Value(t, e.ID);
                             bool btwr = double.TryParse(colName, out val);
                             colName = val.ToString("NUMERIC");
                         }
                         break;
                     case "Fld_VWAP":
-                        colName = Data.Symbol.Value(t, e.ID);
+                        colName = Value(t, e.ID);
                         bool btw = double.TryParse(colName, out val);
                         colName = val.ToString("NUMERIC");
                         break;
                     case "Fld_StPrice":
-                        colName = Data.Symbol.Value(t, e.ID);
+                        colName = Value(t, e.ID);
                         bool bti = double.TryParse(colName, out val);
                         colName = val.ToString("NUMERIC");
                         break;
                     case "Fld_CallPut":
-                        colName = Data.Symbol.Value(t, e.ID) + "TRIMSTRING";
+                        colName = Value(t, e.ID) + "TRIMSTRING";
                         break;
                     case "Fld_YearPer":
                         bool btg = float.TryParse(ExData.LiveScannerData.GetOYReturn(t), out tr);
@@ -1564,10 +1592,10 @@ namespace Prog
                         colName = rsdata.high.ToString (Symbols.Symbols.PriceFormatString ( t ));
                         break;
                     case "Fld_High":
-                        bool btl = float.TryParse(Data.Symbol.Value(t, "Fld_High"), out cp);
-                        bool btm = float.TryParse(Data.Symbol.Value(t, "Fld_Chg"),
+                        bool btl = float.TryParse(Value(t, "Fld_High"), out cp);
+                        bool btm = float.TryParse(Value(t, "Fld_Chg"),
                                                   out chg);
-                        bool btn = float.TryParse(Data.Symbol.Value(t, "Fld_Open"),
+                        bool btn = float.TryParse(Value(t, "Fld_Open"),
                                                   out open);
                         // Both checks run in order, so when High equals both Chg and Open, the red
                         // from the second check wins.
@@ -1579,10 +1607,10 @@ namespace Prog
                         {
                             e.FillColor = Color.FromArgb(255, 62, 62);
                         }
-                        colName = Data.Symbol.Value(t, "Fld_High");
+                        colName = Value(t, "Fld_High");
                         break;
                     default:
-                        colName = Data.Symbol.Value(t, e.ID);
+                        colName = Value(t, e.ID);
                         break;
                 }
                 // This block applies to every column whose id starts with "Fld_LTQ". When there is
@@ -1590,7 +1618,7 @@ namespace Prog
                 // number, so no up or down color is set.
                 if (e.ID.StartsWith("Fld_LTQ") && e.ID != "Fld_StPrice")
                 {
-                    bool btn = float.TryParse(Data.Symbol.Value(t, "Fld_LTP"), out td);
+                    bool btn = float.TryParse(Value(t, "Fld_LTP"), out td);
                     if (td <= 0)
                     {
                         colName = "DASH";
@@ -1659,22 +1687,22 @@ namespace Prog
                 }
                 if (e.ID == "Fld_BPrice")
                 {
-                    string tick = Data.Symbol.Value(t, "FLD_BQTY");
+                    string tick = Value(t, "FLD_BQTY");
                     GetTickColor(e, tick);
                 }
                 if (e.ID == "Fld_APrice")
                 {
-                    string tick = Data.Symbol.Value(t, "FLD_AQTY");
+                    string tick = Value(t, "FLD_AQTY");
                     GetTickColor(e, tick);
                 }
                 if (e.ID == "Fld_BVol")
                 {
-                    string tick = Data.Symbol.Value(t, "FLD_BPRICE");
+                    string tick = Value(t, "FLD_BPRICE");
                     GetTickColor(e, tick);
                 }
                 if (e.ID == "Fld_AVol")
                 {
-                    string tick = Data.Symbol.Value(t, "FLD_APRICE");
+                    string tick = Value(t, "FLD_APRICE");
                     GetTickColor(e, tick);
                 }
                 // A one-sided book is marked here. Only bids gives up-colors on the bid cells, and
@@ -1738,9 +1766,9 @@ namespace Prog
         private static bool CheckBidValue(int tb, bool isBidQty)
         {
             double bv;
-            bool tg = double.TryParse(Data.Symbol.Value(tb, "Fld_BVol"), out bv);
+            bool tg = double.TryParse(Value(tb, "Fld_BVol"), out bv);
             double av;
-            bool th = double.TryParse(Data.Symbol.Value(tb, "Fld_AVol"), out av);
+            bool th = double.TryParse(Value(tb, "Fld_AVol"), out av);
             if (isBidQty)
                 return bv > 0 && av == 0 ? true : false;
             return bv == 0 && av > 0 ? true : false;
@@ -1840,7 +1868,7 @@ namespace Prog
             if (!_pprice.ContainsKey(i))
             {
                 float val;
-                bool tg = float.TryParse(Data.Symbol.Value(i, "Fld_LTP"), out val);
+                bool tg = float.TryParse(Value(i, "Fld_LTP"), out val);
                 _pprice.Add(i, val);
             }
         }
@@ -1862,7 +1890,7 @@ namespace Prog
             if (!_pprice.ContainsKey(t))
             {
                 float p = 0f;
-                bool tg = float.TryParse(Data.Symbol.Value(t, "Fld_LTP"), out p);
+                bool tg = float.TryParse(Value(t, "Fld_LTP"), out p);
                 _pprice.Add(t, p);
             }
         }
