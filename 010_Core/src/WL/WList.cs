@@ -13,6 +13,11 @@ namespace WL
     public static class WList
     {
         private const string FileName = "wl.txt";
+        /// <summary>
+        /// Raised with the list's name after an add, a remove or a remove-all is saved, so the
+        /// windows that show the list reload it.
+        /// </summary>
+        private const string Updated = "EVT_MOVSCRIPTOMIDHT";
         private static readonly object Sync = new object();
 
         public static Dictionary<string, List<int>> wlItems;
@@ -166,6 +171,7 @@ namespace WL
                 }
                 Save();
             }
+            Core.EventManager.Invoke(Updated, wlName);
         }
 
         public static void AddWLItems(string wlName, int[] toks, int selToken)
@@ -207,9 +213,10 @@ namespace WL
             lock (Sync)
             {
                 List<int> list;
-                if (wlItems.TryGetValue(wlName, out list) && list != null && list.Remove(token))
-                    Save();
+                if (!wlItems.TryGetValue(wlName, out list) || list == null || !list.Remove(token)) return;
+                Save();
             }
+            Core.EventManager.Invoke(Updated, wlName);
         }
 
         /// <summary>
@@ -221,12 +228,11 @@ namespace WL
             lock (Sync)
             {
                 List<int> list;
-                if (wlItems.TryGetValue(wlName, out list) && list != null)
-                {
-                    list.Clear();
-                    Save();
-                }
+                if (!wlItems.TryGetValue(wlName, out list) || list == null) return;
+                list.Clear();
+                Save();
             }
+            Core.EventManager.Invoke(Updated, wlName);
         }
 
         /// <summary>
