@@ -90,7 +90,7 @@ namespace Core
                     {
                         exchids.Add(brkmscm);
                         //Commodity
-                        if (exchances[1].Equals("1"))
+                        if (brkmscm == 1)
                         {
                             if (exchances[4].Equals("1"))
                                 _activesegment.Add((int)Helper.Segment.NSECASH);
@@ -103,7 +103,7 @@ namespace Core
 
                         }
                         //CFO
-                        if (exchances[1].Equals("2"))
+                        if (brkmscm == 2)
                         {
                             if (exchances[4].Equals("1"))
                                 _activesegment.Add((int)Helper.Segment.BSECASH);
@@ -136,6 +136,7 @@ namespace Core
             }
 
             LoadAllMarketStatus();
+            SegmentSubscriptionList = _activesegment;
             return true;
 		}
 		        
@@ -270,7 +271,7 @@ namespace Core
         }
 
 		/// <summary>
-		/// Must be assigned before SegmentSubscription is called, or that call throws on null.
+		/// DoMarketCheck assigns it the active segments; SegmentSubscription throws on null before.
 		/// </summary>
 		public static List<int> SegmentSubscriptionList { get; set; }
 		public static bool SegmentSubscription(int Segment)

@@ -38,6 +38,11 @@ namespace Prog{
 			new TableColumn("Ask2",105, 4, true, true, TableDefaults.AskLight, TableDefaults.AskDark),
 			new TableColumn("Correction", 70, 5, true, true)};
 		readonly FrmCTXSnapQuote FrmCTXsnapMBP;
+		/// <summary>
+		/// The depth key (MBP) each price and size column shows.
+		/// </summary>
+		static readonly Dictionary<string, string> DepthKeys = new Dictionary<string, string> {
+			{ "Bid", "BID_PRICE" }, { "Size", "BID_QTY" }, { "Ask", "OFR_PRICE" }, { "Ask2", "OFR_QTY" } };
 
         public FrmCTXMBP(){ Init(); }
         /// <summary>
@@ -69,7 +74,7 @@ namespace Prog{
 		
 		void Init(){
 			InitializeTable();
-			EventManager.Add("MarketBookRefresh", UpdateMBP);
+			EventManager.Add(nameof(UpCalls.MCode.MBPUpdate), UpdateMBP);
 			EventManager.Add("SetHtSymbol", SymbolChanged);
             Logs.WriteFeatureCount("MarketBook");
 		}
@@ -145,12 +150,12 @@ namespace Prog{
 				e.TextColor = System.Drawing.SystemColors.MenuHighlight;
 				switch(e.ID){
 					case "Size": value = "MktBkTouch"; break;
-					case "Bid": value = Symbol.Value(token, "Close"); break;
+					case "Bid": value = Symbol.Value(token, "CLOSE"); break;
 					case "Ask": value = "MktBkLastTrade"; break;
-					case "Ask2": value = Symbol.Value(token, "LastPrice"); break;
+					case "Ask2": value = Symbol.Value(token, "PRICE"); break;
 				}
 			}
-			else{ value = MBP.Value(token, e.Row, e.ID); }
+			else{ string key; value = MBP.Value(token, e.Row, DepthKeys.TryGetValue(e.ID, out key) ? key : e.ID); }
 			e.CellValue = value;
 		}
 		
@@ -164,7 +169,7 @@ namespace Prog{
 			// handler fires into a destroyed window.
 			MBP.ReleaseRef(token);
 			EventManager.Remove(_workSpace, SymbolChanged);
-			EventManager.Remove("MarketBookRefresh", UpdateMBP);
+			EventManager.Remove(nameof(UpCalls.MCode.MBPUpdate), UpdateMBP);
 			EventManager.Remove("SetHtSymbol", SymbolChanged);
 			base.OnHandleDestroyed(e);
 		}
