@@ -155,7 +155,7 @@ namespace Prog
         {
             _wlNameTm = watchListName;
             LoadMkt(watchListName);
-            EventManager.Invoke("EVT_SETTITR", WatchName);
+            EventManager.Invoke(Command.WL_ACTIVE, WatchName);
         }
 
 
@@ -166,7 +166,7 @@ namespace Prog
             workSpace = wspace;
             LoadMkt(watchListName);
             WL.TList.BuildViewWatchList(workSpace, _mid, WatchName, _wlType, false, false);
-            EventManager.Invoke("EVT_SETTITR", WatchName);
+            EventManager.Invoke(Command.WL_ACTIVE, WatchName);
         }
 
         public FrmAllMarket(string wSpace, string watchListName)
@@ -313,7 +313,7 @@ namespace Prog
             SetCaption(WatchName);
             typemid = watchListName;
             _oldWlType = _wlType;
-            EventManager.Invoke("EVT_SETTITR", WatchName);
+            EventManager.Invoke(Command.WL_ACTIVE, WatchName);
         }
 
         /// <summary>
@@ -588,12 +588,13 @@ namespace Prog
 
 
         /// <summary>
-        /// Broadcasts the title when the parent form becomes enabled and a closed notice otherwise.
+        /// Tells the ticker the list is active when the parent form becomes enabled and inactive
+        /// otherwise.
         /// </summary>
         protected override void OnParentEnabledChanged(EventArgs e)
         {
             EventManager.Invoke(
-                ParentForm != null && ParentForm.Enabled ? "EVT_SETTITR" : "Evt_WlClosed", WatchName);
+                ParentForm != null && ParentForm.Enabled ? Command.WL_ACTIVE : Command.WL_INACTIVE, WatchName);
             base.OnParentEnabledChanged(e);
         }
 
@@ -922,7 +923,7 @@ namespace Prog
             if (_oldWlType == "RBRC")
                 if (!string.IsNullOrWhiteSpace(_oldWl))
                     StoreWatchList();
-            EventManager.Invoke("Evt_WlClosed", WatchName);
+            EventManager.Invoke(Command.WL_INACTIVE, WatchName);
             WatchName = dlgWlBrowser.SelectedWLName;
             if (string.IsNullOrWhiteSpace(WatchName)) return;
             _mid = dlgWlBrowser.MID;
@@ -967,7 +968,7 @@ namespace Prog
             typemid = dlgWlBrowser.Type + dlgWlBrowser.MID + WatchName;
             _oldWl = oldWlName;
             _oldWlType = _wlType = ind;
-            EventManager.Invoke("EVT_SETTITR", WatchName);
+            EventManager.Invoke(Command.WL_ACTIVE, WatchName);
         }
 
         public void ResetFeedRegisterToken()

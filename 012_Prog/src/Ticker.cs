@@ -422,11 +422,11 @@ namespace Prog
                     var series = Symbols.Symbols.Series(_ncIndex[_i]);
                     _sDesc = series == "IDX" ? Symbols.Symbols.Name(_ncIndex[_i]) : Symbols.Symbols.Ticker(_ncIndex[_i]);
 
-                    _tVolumn = Data.Symbol.Value(_ncIndex[_i], "71");
-                    _tPrice = Data.Symbol.Value(_ncIndex[_i], "29");
+                    _tVolumn = Data.Symbol.Value(_ncIndex[_i], "VOL");
+                    _tPrice = Data.Symbol.Value(_ncIndex[_i], "PRICE");
 
-                    _tick = Data.Symbol.Value(_ncIndex[_i], "178");
-                    _change = Data.Symbol.Value(_ncIndex[_i], "71");
+                    _tick = Data.Symbol.Value(_ncIndex[_i], "NC");
+                    _change = Data.Symbol.Value(_ncIndex[_i], "VOL");
 
                     // The name goes in a 200 px box whose bottom edge is 5 px below the vertical
                     // middle. The height comes from measuring "|X", so it follows the current name
