@@ -2,7 +2,8 @@ namespace Prog
 {
     /// <summary>
     /// Menu keys, field names, event names and captions that the main frame's shell reads as L.X or
-    /// Literals.X. Each holds its own name as its value, so that equal names meet.
+    /// Literals.X. Each holds its own name as its value, so that equal names meet, but the data
+    /// fields and refresh event the index strips read and NoChange, their number text for no change.
     /// </summary>
     public static class Literals
     {
@@ -18,26 +19,26 @@ namespace Prog
         public const string DESC = "DESC";
         public const string EML = "EML";
         public const string FcrKey = "FcrKey";
-        public const string FutChangePC = "FutChangePC";
-        public const string FutPointChange = "FutPointChange";
+        public const string FutChangePC = "PC";
+        public const string FutPointChange = "NC";
         public const string HELP = "HELP";
         public const string ID = "ID";
         public const string IdxListFile = "IdxListFile";
         public const string LTD = "LTD";
-        public const string LTP = "LTP";
-        public const string LTPRaw = "LTPRaw";
+        public const string LTP = "IndexTicks";
+        public const string LTPRaw = "PRICE";
         public const string LogoR = "LogoR";
         public const string ML = "ML";
         public const string MNEWWL = "MNEWWL";
         public const string MYWL = "MYWL";
         public const string NewWL = "NewWL";
-        public const string NoChange = "NoChange";
+        public const string NoChange = "0.00";
         public const string OO = "OO";
         public const string OOKey = "OOKey";
         public const string ORERSUMMARY = "ORERSUMMARY";
         public const string OmsMarketState = "OmsMarketState";
         public const string PROFILE = "PROFILE";
-        public const string PointChange = "PointChange";
+        public const string PointChange = "Change";
         public const string SPLY = "SPLY";
         public const string SS = "SS";
         public const string STK = "STK";
@@ -49,7 +50,7 @@ namespace Prog
         public const string TYPE = "TYPE";
         public const string TradeBookKey = "TradeBookKey";
         public const string USW = "USW";
-        public const string UpdateIndex = "UpdateIndex";
+        public const string UpdateIndex = nameof(Core.UpCalls.MCode.IndicesUpdate);
         public const string UpdateLTD = "UpdateLTD";
         public const string WL = "WL";
         public const string WWKKKK = "WWKKKK";
