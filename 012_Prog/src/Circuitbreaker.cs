@@ -550,7 +550,7 @@ namespace Prog
                 // A token is listed when its percent change reaches the price band in either
                 // direction. Example: band 10 gives upper for a change of 10.0 or more and lower
                 // for -10.0 or less. A failed parse leaves the value at 0, which skips the token.
-                var isper = float.TryParse(Symbol.Value(_ctok[i], "eid_word_changeper"), out var per);
+                var isper = float.TryParse(Symbol.Value(_ctok[i], "PC"), out var per);
                 var isla = float.TryParse(LiveScannerData.GetPriceBand(_ctok[i]), out var la);
                 // A change of exactly -100 percent is treated as no change, so the token is
                 // skipped rather than placed in the lower list.

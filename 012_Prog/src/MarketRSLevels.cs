@@ -268,8 +268,8 @@ namespace Prog {
                 case "ts-5":
                     // Convert.ToSingle on this value throws if it is not numeric, while the time
                     // columns below use TryParse and fall back to 0.
-                    v1 = Convert.ToSingle(Data.Symbol.Value(x, "ts-5"));
-                    v2 = Convert.ToSingle(Data.Symbol.Value(y, "ts-5"));
+                    v1 = Convert.ToSingle(Data.Symbol.Value(x, "PRICE"));
+                    v2 = Convert.ToSingle(Data.Symbol.Value(y, "PRICE"));
                     break;
 
                 case "ts-6":
@@ -361,7 +361,7 @@ namespace Prog {
                     int tok = _tks[k];
                     sb = sb + GetNetCompValue(k, "invrtc") + Msg.mneI1
                         + GetNetCompValue(k, "mrs-GL") + Msg.mneI1
-                        + GetNetCompValue(k, "ts-5") + Msg.mneI1
+                        + GetNetCompValue(k, "PRICE") + Msg.mneI1
                         + GetNetCompValue(k, "ts-6") + Msg.mneI1
                         + GetValue(tok, "mrs-REL2", _selprd) + Msg.mneI1
                         + GetValue(tok, "mrs-REL1", _selprd) + Msg.mneI1
@@ -421,14 +421,14 @@ namespace Prog {
         }
 
 		/// <summary>
-		/// Colours a level cell by where the last price ("ts-5") stands against that level for the
+		/// Colours a level cell by where the last price (PRICE) stands against that level for the
 		/// selected period; a level of 0 means no data and is shown as "N/A".
 		/// </summary>
 		private void tbl_PaintCell(PaintCellArgs e) {
             string colId = e.ID;
             int row = e.Row;
             string sym = GetNetCompValue(row, colId);
-            string price = GetNetCompValue(row, "ts-5");
+            string price = GetNetCompValue(row, "PRICE");
             float prc, lvl;
             switch (colId) {
                 case "mrs-REL2":

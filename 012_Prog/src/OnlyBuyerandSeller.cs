@@ -495,9 +495,9 @@ namespace Prog {
 				// Convert.ToSingle parses the string with the current culture and throws on text
 				// that is not a number; nothing here catches it, so one bad value ends the refresh
 				// pass on the UI thread.
-				bestBuyPrice = Convert.ToSingle(Data.Symbol.Value(ctok[i], "0SriScreenerCol9"));
-				bestSellPrice = Convert.ToSingle(Data.Symbol.Value(ctok[i], "0SriScreenerCol11"));
-				volume = Convert.ToSingle(Data.Symbol.Value(ctok[i], "0SriScreenerCol12"));
+				bestBuyPrice = Convert.ToSingle(Data.Symbol.Value(ctok[i], "BP"));
+				bestSellPrice = Convert.ToSingle(Data.Symbol.Value(ctok[i], "AP"));
+				volume = Convert.ToSingle(Data.Symbol.Value(ctok[i], "VOL"));
 				// A symbol goes to the buyers table only when it has a bid, no ask and some traded
 				// volume; the mirror test below fills the sellers table. A symbol matching neither
 				// appears in no table. Both tests require volume above zero, so untraded symbols
