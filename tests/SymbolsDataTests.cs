@@ -111,7 +111,7 @@ namespace Tests
         }
 
         // Feed integers: 7-bit groups, most significant first, the last group with bit 7 set.
-        private static IEnumerable<byte> Q(int v)
+        internal static IEnumerable<byte> Q(int v)
         {
             var g = new List<byte>();
             do { g.Insert(0, (byte)(v & 0x7F)); v >>= 7; } while (v > 0);
@@ -120,7 +120,7 @@ namespace Tests
         }
 
         // Feed prices: the value without its low byte as an integer, then the low byte.
-        private static IEnumerable<byte> P(int v)
+        internal static IEnumerable<byte> P(int v)
         {
             return Q(v >> 8).Concat(new[] { (byte)(v & 0xFF) });
         }
@@ -135,7 +135,7 @@ namespace Tests
             return s.Select(ch => (byte)ch);
         }
 
-        private static byte[] Msg(params IEnumerable<byte>[] parts)
+        internal static byte[] Msg(params IEnumerable<byte>[] parts)
         {
             return parts.SelectMany(p => p).ToArray();
         }

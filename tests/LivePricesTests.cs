@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Core;
+using Core.Table;
+using WL;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Live prices in the windows that show them: each test puts the feed's values in Data's
+    /// stores, opens the window as the program does and reads what it paints. The scrip master
+    /// is the fixture's (ACME LTD 1001, ACME FUT 1002, market 1); market 1 is active, the user
+    /// may list 50 symbols and sits at the ticker's watch-list level; all of it is put back.
+    /// </summary>
+    public class LivePricesTests : IClassFixture<ScripMasterFixture>, IDisposable
+    {
+        const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+        const BindingFlags Member = BindingFlags.NonPublic | BindingFlags.Instance;
+        const string List = "T.Prices";
+        readonly List<int> _active = UC.ActiveMarket;
+        readonly int _entitlement = LoginManager.Entitlement;
+        readonly object _granted = typeof(FeatureMaster).GetField("_granted", Static).GetValue(null);
+        readonly object _settings = typeof(FeatureMaster).GetField("_settings", Static).GetValue(null);
+
+        public LivePricesTests(ScripMasterFixture fx)
+        {
+            UC.ActiveMarket = new List<int> { 1 };
+            LoginManager.Entitlement = 3;
+            FeatureMaster.Populate("TotalSymbol\t50\nUserDiamond\t50\n");
+            WList.AddWL(List);
+        }
+
+        public void Dispose()
+        {
+            WList.DeleteWL(List);
+            UC.ActiveMarket = _active;
+            LoginManager.Entitlement = _entitlement;
+            typeof(FeatureMaster).GetField("_granted", Static).SetValue(null, _granted);
+            typeof(FeatureMaster).GetField("_settings", Static).SetValue(null, _settings);
+        }
+
+        /// <summary>A cell as the grid's own painter fills it.</summary>
+        static string Cell(Table t, string id, int row)
+        {
+            var paint = (Table.OnPaintCell)typeof(Table).GetField("PaintCell", Member).GetValue(t);
+            var e = new PaintCellArgs(id, row, Color.White, Color.Black);
+            paint(e);
+            return e.CellValue;
+        }
+
+        [Fact]
+        public void WatchListShowsEachSymbolAddedWithItsNameAndLivePrices()
+        {
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            Data.Symbol.SymbolBestTB(1001, 10245, 50, 10255, 60, 0, 0, false);
+            Data.Symbol.PostTrades(1002, 0, 10300, 5, 200);
+            using (var w = new Prog.FrmAllMarket(List))
+            {
+                IntPtr h = w.Handle;
+                // Two symbols added one after the other, as the search panel adds them.
+                WList.AddWLItems(List, new List<int> { 1001 }, 0);
+                WList.AddWLItems(List, new List<int> { 1002 }, 0);
+
+                Assert.Equal(2, w._tbl.RowCount);
+                Assert.Equal(new[] { "ACME LTD", "102.50", "1000", "102.45", "60" },
+                    new[] { "Fld_Name", "Fld_LTP", "Fld_Volume", "Fld_BPrice", "Fld_AVol" }.Select(id => Cell(w._tbl, id, 0)));
+                Assert.Equal(new[] { "ACME FUT", "103.00" }, new[] { "Fld_Name", "Fld_LTP" }.Select(id => Cell(w._tbl, id, 1)));
+            }
+        }
+
+        [Fact]
+        public void DepthWindowShowsTheFiveLevelsOfAMarketTheLoginSubscribes()
+        {
+            string[] exchanges = LoginManager.Exchanges;
+            List<int> broker = UC.BrokerMarket, subscribed = UC.SegmentSubscriptionList;
+            var segments = (List<int>)typeof(UC).GetField("_activesegment", Static).GetValue(null);
+            var status = (Dictionary<int, bool>)typeof(UC).GetField("AllMarketStatus", Static).GetValue(null);
+            var savedSegments = new List<int>(segments);
+            var savedStatus = new Dictionary<int, bool>(status);
+            try
+            {
+                segments.Clear();
+                status.Clear();
+                // The login answer's exchange line: id, name, group, broker flag, cash, F&O, currency.
+                LoginManager.Exchanges = new[] { "1,NSE,1,1,1,1,0" };
+                UC.BrokerMarket = new List<int> { 1 };
+                UC.ActiveMarket = new List<int>();
+                Assert.True(UC.DoMarketCheck());
+                using (var w = new Prog.FrmCTXMBP(1001))
+                {
+                    IntPtr h = w.Handle;
+                    // Token, buy and sell totals, then five levels: flag, bid price, size, orders,
+                    // ask price, size, orders.
+                    var depth = new List<IEnumerable<byte>> { SymbolsDataTests.Q(1001), SymbolsDataTests.Q(900), SymbolsDataTests.Q(800) };
+                    for (int j = 0; j < 5; j++)
+                        depth.AddRange(new[] { new byte[] { 0 }, SymbolsDataTests.P(10245 - 5 * j), SymbolsDataTests.Q(10 + j), SymbolsDataTests.Q(1),
+                            SymbolsDataTests.P(10255 + 5 * j), SymbolsDataTests.Q(20 + j), SymbolsDataTests.Q(2) });
+                    Data.MBP.UpdateMBP(SymbolsDataTests.Msg(depth.ToArray()), 0);
+
+                    var t = (Table)typeof(Prog.FrmCTXMBP).GetField("_tbl", Member).GetValue(w);
+                    Assert.Equal(new[] { "102.45", "10", "102.55", "20" }, new[] { "Bid", "Size", "Ask", "Ask2" }.Select(id => Cell(t, id, 0)));
+                    Assert.Equal(new[] { "102.25", "14", "102.75", "24" }, new[] { "Bid", "Size", "Ask", "Ask2" }.Select(id => Cell(t, id, 4)));
+                }
+            }
+            finally
+            {
+                segments.Clear();
+                segments.AddRange(savedSegments);
+                status.Clear();
+                foreach (var s in savedStatus)
+                    status.Add(s.Key, s.Value);
+                LoginManager.Exchanges = exchanges;
+                UC.BrokerMarket = broker;
+                UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+
+        [Fact]
+        public void TickerShowsVolumePriceAndChangeOfTheListAWatchWindowOpens()
+        {
+            Data.Symbol.SymbolClose(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(10000)), 0, 0);
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            WList.AddWLItems(List, new List<int> { 1001 }, 0);
+            var ticker = new Prog.Ticker { Size = new Size(600, 44) };
+            try
+            {
+                using (var host = new Form())
+                {
+                    host.Controls.Add(ticker);
+                    host.Show();
+                    using (var w = new Prog.FrmAllMarket(List))
+                    {
+                        IntPtr h = w.Handle;
+                        using (var bmp = new Bitmap(600, 44))
+                        using (var g = Graphics.FromImage(bmp))
+                            typeof(Prog.Ticker).GetMethod("OnPaintBackground", Member).Invoke(ticker, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 600, 44)) });
+
+                        Assert.Equal(new[] { "1000", "102.50", "2.50" },
+                            new[] { "_tVolumn", "_tPrice", "_tick" }.Select(f => (string)typeof(Prog.Ticker).GetField(f, Member).GetValue(ticker)));
+                    }
+                }
+            }
+            finally
+            {
+                EventManager.Remove(Command.WL_ACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLActive"));
+                EventManager.Remove(Command.WL_INACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLInActive"));
+            }
+        }
+
+        [Fact]
+        public void IndexStripPaintsAnIndexWithNoPriceYetAsNoChangeAndSetsItsClickArea()
+        {
+            Type shell = typeof(Commands.Commands);
+            var msi = (Array)typeof(Symbols.SIMap).GetField("MsiData", Static).GetValue(null);
+            object savedMsi = msi.GetValue(1);
+            object savedInd = shell.GetField("_ind", Static).GetValue(null), savedRp = shell.GetField("_rp", Static).GetValue(null);
+            try
+            {
+                msi.SetValue(null, 1);
+                Symbols.SIMap.IdxInit(1, "ALL INDICES^TEST STRIP\t26000");
+                shell.GetField("_ind", Static).SetValue(null, new[] { 0 });
+                // A fresh feed: no index has a value yet.
+                Data.Index.Init();
+                using (var strip = new CToolStrip { Size = new Size(400, 40) })
+                using (var bmp = new Bitmap(400, 40))
+                using (var g = Graphics.FromImage(bmp))
+                    shell.GetMethod("tsIndices_Paint", Static).Invoke(null, new object[] { strip, new PaintEventArgs(g, strip.ClientRectangle) });
+
+                var rp = (Rectangle[])shell.GetField("_rp", Static).GetValue(null);
+                Assert.True(rp[0].Width > 0 && rp[0].Height > 0);
+            }
+            finally
+            {
+                msi.SetValue(savedMsi, 1);
+                shell.GetField("_ind", Static).SetValue(null, savedInd);
+                shell.GetField("_rp", Static).SetValue(null, savedRp);
+            }
+        }
+    }
+}
