@@ -50,14 +50,15 @@ namespace Symbols
     {
         /// <summary>
         /// The comparer entries let a dictionary saved with a case-insensitive comparer, as siData
-        /// is, round-trip through this binder.
+        /// is, round-trip through this binder. Mono writes both ordinal comparers under the name
+        /// System.OrdinalComparer, a type it holds apart from the two it hands out.
         /// </summary>
         static readonly Type[] Allowed = new Type[]
         {
             typeof(string), typeof(int),
             typeof(Dictionary<,>), typeof(List<>), typeof(KeyValuePair<,>),
             EqualityComparer<string>.Default.GetType(),
-            StringComparer.Ordinal.GetType(), StringComparer.OrdinalIgnoreCase.GetType(),
+            StringComparer.Ordinal.GetType(), StringComparer.OrdinalIgnoreCase.GetType(), Type.GetType("System.OrdinalComparer"),
             StringComparer.InvariantCulture.GetType(), StringComparer.InvariantCultureIgnoreCase.GetType(),
             StringComparer.CurrentCulture.GetType(), StringComparer.CurrentCultureIgnoreCase.GetType()
         };
