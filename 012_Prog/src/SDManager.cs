@@ -431,6 +431,7 @@ namespace Prog
             if (isBrokerData)
             {
                 WriteBytes(brokerData, "BrokerData");
+                WL.WList.ReadBkrWL(FPath + "BrokerData");
             }
             bool isBrokerMsg;
             string brokerMsg = GetData(Burl + "/getbrokermsg", out isBrokerMsg);

@@ -67,6 +67,7 @@ namespace Stubs.DataServer
 				case "/worldindices": return Text(WorldIndices(DateTime.Now));
 				case "/getfii": return Text(Flows("FII"));
 				case "/getdii": return Text(Flows("DII"));
+				case "/getbrokerdata": return Gzip(BrokerLists());
 			}
 			if (seg.Length == 2 && seg[0] == "getfile")
 				return Text(SymbolFile(seg[1]));
@@ -253,6 +254,16 @@ namespace Stubs.DataServer
 		static string Features()
 		{
 			return string.Join("\n", mk.Rows("features.txt", '\n').Select(f => f[0]));
+		}
+
+		/// <summary>
+		/// The broker's watch lists, packed: one a line, its name, a tab, then the tokens of its
+		/// tickers in that market's cash segment separated by commas.
+		/// </summary>
+		static string BrokerLists()
+		{
+			return string.Concat(mk.Rows("brokerlists.txt", '|').Select(f => f[0] + "\t" + string.Join(",",
+				f[2].Split(',').Select(t => Of(int.Parse(f[1]), "C").First(i => i.Ticker == t).Token)) + "\n"));
 		}
 
 		/// <summary>"name,value,change,percent,time" rows, worked out for the moment asked.</summary>

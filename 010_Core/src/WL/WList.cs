@@ -36,25 +36,32 @@ namespace WL
             {
                 string fname = FilePath;
                 if (!File.Exists(fname)) return;
-                // One list a line: name, a tab, then its tokens separated by commas.
-                foreach (string line in File.ReadAllLines(fname))
-                {
-                    int tab = line.IndexOf('\t');
-                    if (tab <= 0) continue;
-                    string name = line.Substring(0, tab);
-                    List<int> toks = new List<int>();
-                    foreach (string s in line.Substring(tab + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-                    {
-                        int t;
-                        if (int.TryParse(s, out t) && !toks.Contains(t))
-                            toks.Add(t);
-                    }
-                    wlItems[name] = toks;
-                }
+                Read(File.ReadAllLines(fname), wlItems);
             }
             catch (Exception e)
             {
                 AppLogs.Logs.Write(e, "Loading watch lists");
+            }
+        }
+
+        /// <summary>
+        /// One list a line: name, a tab, then its tokens separated by commas.
+        /// </summary>
+        private static void Read(string[] lines, Dictionary<string, List<int>> lists)
+        {
+            foreach (string line in lines)
+            {
+                int tab = line.IndexOf('\t');
+                if (tab <= 0) continue;
+                string name = line.Substring(0, tab);
+                List<int> toks = new List<int>();
+                foreach (string s in line.Substring(tab + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int t;
+                    if (int.TryParse(s, out t) && !toks.Contains(t))
+                        toks.Add(t);
+                }
+                lists[name] = toks;
             }
         }
 
@@ -245,6 +252,27 @@ namespace WL
                 string[] all = new string[BkrItems.Count];
                 BkrItems.Keys.CopyTo(all, 0);
                 return all;
+            }
+        }
+
+        /// <summary>
+        /// Takes the broker's lists from the file the start saves from the broker server: packed
+        /// text, one list a line as in the user's own file. The lists read replace the earlier ones.
+        /// </summary>
+        public static void ReadBkrWL(string fname)
+        {
+            try
+            {
+                string text = X.Pack.Compression.Decompress(File.ReadAllBytes(fname));
+                lock (Sync)
+                {
+                    BkrItems.Clear();
+                    Read(text.Split('\n'), BkrItems);
+                }
+            }
+            catch (Exception e)
+            {
+                AppLogs.Logs.Write(e, "Loading broker watch lists");
             }
         }
 
