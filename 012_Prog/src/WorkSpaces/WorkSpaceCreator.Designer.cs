@@ -55,6 +55,19 @@ namespace Prog.WorkSpaces {
             InitImages();
             InitEvents();
         }
+
+        public WorkSpaceCreator( WorkspacePanel layout ) : this() {
+            // The designer on a saved layout: the loaded panel, with the name and write-back it was
+            // loaded with, takes the place of the empty one.
+            Controls.Remove( workspacePanel );
+            workspacePanel.Dispose();
+            workspacePanel = layout;
+            workspacePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            workspacePanel.EnableRemovePanel = false;
+            workspacePanel.IsDesignMode = true;
+            Controls.Add( workspacePanel );
+            workspacePanel.BringToFront();
+        }
         #endregion
         #region "Private function as UI helper function"
         private void InitControls() {
@@ -299,8 +312,9 @@ namespace Prog.WorkSpaces {
             if ( tsbtn == null || tsbtn.Tag == null ) {
                 return;
             }
-            var img = tsbtn.Image.Resize( new System.Drawing.Size( 32, 32 ) );
-            _cursor = new System.Windows.Forms.Cursor( img.GetHicon() );
+            // Numbered images come from a hidden table; without one the drag keeps the default cursor.
+            _cursor = tsbtn.Image == null ? System.Windows.Forms.Cursors.Default
+                : new System.Windows.Forms.Cursor( tsbtn.Image.Resize( new System.Drawing.Size( 32, 32 ) ).GetHicon() );
             var dataObject = tsbtn.Tag.ToString();
             var retVal = tsbtn.DoDragDrop( dataObject, System.Windows.Forms.DragDropEffects.Move );
         }
@@ -430,7 +444,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnLivescanner.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnLivescanner.Name = "tsbtnLivescanner";
             this.tsbtnLivescanner.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnLivescanner.Tag = "Live_Scanner";
+            this.tsbtnLivescanner.Tag = "LiveScanner";
             this.tsbtnLivescanner.Text = "Live Scanner";
             // 
             // tsbtnMovingAvg
@@ -440,7 +454,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnMovingAvg.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnMovingAvg.Name = "tsbtnMovingAvg";
             this.tsbtnMovingAvg.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnMovingAvg.Tag = "Moving_Average";
+            this.tsbtnMovingAvg.Tag = "MovingAverage";
             this.tsbtnMovingAvg.Text = "Moving Average";
             // 
             // tsbtnOppfinder
@@ -450,7 +464,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnOppfinder.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnOppfinder.Name = "tsbtnOppfinder";
             this.tsbtnOppfinder.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnOppfinder.Tag = "Opportunity_Finder";
+            this.tsbtnOppfinder.Tag = "OppurtunityFinder";
             this.tsbtnOppfinder.Text = "Opportunity Finder";
             // 
             // tsbtnMktdynamics
@@ -460,7 +474,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnMktdynamics.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnMktdynamics.Name = "tsbtnMktdynamics";
             this.tsbtnMktdynamics.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnMktdynamics.Tag = "Market_Dynamics";
+            this.tsbtnMktdynamics.Tag = "MarketDynamics";
             this.tsbtnMktdynamics.Text = "Market Dynamics";
             // 
             // tsbtnHighLow
@@ -470,7 +484,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnHighLow.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnHighLow.Name = "tsbtnHighLow";
             this.tsbtnHighLow.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnHighLow.Tag = "High_Low";
+            this.tsbtnHighLow.Tag = "FrmHighLow";
             this.tsbtnHighLow.Text = "High Low";
             // 
             // tsbtnmktbreadth
@@ -480,7 +494,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnmktbreadth.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnmktbreadth.Name = "tsbtnmktbreadth";
             this.tsbtnmktbreadth.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnmktbreadth.Tag = "Market_Breadth";
+            this.tsbtnmktbreadth.Tag = "FrmMarketBreadth";
             this.tsbtnmktbreadth.Text = "Market Breadth";
             // 
             // tsbtntrendscan
@@ -490,7 +504,7 @@ namespace Prog.WorkSpaces {
             this.tsbtntrendscan.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtntrendscan.Name = "tsbtntrendscan";
             this.tsbtntrendscan.Size = new System.Drawing.Size(23, 22);
-            this.tsbtntrendscan.Tag = "Trend_Scanner";
+            this.tsbtntrendscan.Tag = "FrmTrendScanner";
             this.tsbtntrendscan.Text = "Trend Scanner";
             // 
             // tsWSCreator
@@ -555,7 +569,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnWatchList.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnWatchList.Name = "tsbtnWatchList";
             this.tsbtnWatchList.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnWatchList.Tag = "WatchList";
+            this.tsbtnWatchList.Tag = "FrmAllMarket";
             this.tsbtnWatchList.Text = "Watchlist";
             // 
             // tsbtnIndicesView
@@ -566,7 +580,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnIndicesView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnIndicesView.Name = "tsbtnIndicesView";
             this.tsbtnIndicesView.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnIndicesView.Tag = "WatchList_indices";
+            this.tsbtnIndicesView.Tag = "FrmSectors";
             this.tsbtnIndicesView.Text = "Watchlist";
             this.tsbtnIndicesView.ToolTipText = "Watchlist";
             // 
@@ -578,7 +592,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnAllMarketTSFilter.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnAllMarketTSFilter.Name = "tsbtnAllMarketTSFilter";
             this.tsbtnAllMarketTSFilter.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnAllMarketTSFilter.Tag = "All_Market_Folio";
+            this.tsbtnAllMarketTSFilter.Tag = "FrmAllTSWithFilter";
             this.tsbtnAllMarketTSFilter.Text = "Symbol Status -  All Market";
             this.tsbtnAllMarketTSFilter.ToolTipText = "Symbol Status -  All Market";
             // 
@@ -590,7 +604,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnSymTS.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnSymTS.Name = "tsbtnSymTS";
             this.tsbtnSymTS.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnSymTS.Tag = "Simulated_Folio";
+            this.tsbtnSymTS.Tag = "FrmCTXTimeSales";
             this.tsbtnSymTS.Text = "Symbol Status";
             this.tsbtnSymTS.ToolTipText = "Symbol Status";
             // 
@@ -602,7 +616,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnTSSummary.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnTSSummary.Name = "tsbtnTSSummary";
             this.tsbtnTSSummary.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnTSSummary.Tag = "TS_Summary";
+            this.tsbtnTSSummary.Tag = "TSSummary";
             this.tsbtnTSSummary.Text = "Monitoring Metrics";
             this.tsbtnTSSummary.ToolTipText = "Monitoring Metrics";
             // 
@@ -626,7 +640,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnMBP.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnMBP.Name = "tsbtnMBP";
             this.tsbtnMBP.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnMBP.Tag = "Market_Map";
+            this.tsbtnMBP.Tag = "FrmCTXMBP";
             this.tsbtnMBP.Text = "Market Map";
             this.tsbtnMBP.Visible = false;
             // 
@@ -661,7 +675,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnChart.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnChart.Name = "tsbtnChart";
             this.tsbtnChart.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnChart.Tag = "Symbol_Chart";
+            this.tsbtnChart.Tag = "FrmCTXChart";
             this.tsbtnChart.Text = "Symbol Chart";
             // 
             // tsbtnRSIsymbols
@@ -672,7 +686,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnRSIsymbols.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnRSIsymbols.Name = "tsbtnRSIsymbols";
             this.tsbtnRSIsymbols.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnRSIsymbols.Tag = "Symbol_RRG";
+            this.tsbtnRSIsymbols.Tag = "RSI";
             this.tsbtnRSIsymbols.Text = "Symbol RRG";
             this.tsbtnRSIsymbols.ToolTipText = "Symbol RRG";
             // 
@@ -684,7 +698,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnRSIsectors.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnRSIsectors.Name = "tsbtnRSIsectors";
             this.tsbtnRSIsectors.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnRSIsectors.Tag = "Technical_RS_formation";
+            this.tsbtnRSIsectors.Tag = "SectorRSLevels";
             this.tsbtnRSIsectors.Text = "RRG  - Sector Analysis";
             this.tsbtnRSIsectors.Visible = false;
             // 
@@ -709,7 +723,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnSymMovement.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnSymMovement.Name = "tsbtnSymMovement";
             this.tsbtnSymMovement.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnSymMovement.Tag = "Symbol_Movement";
+            this.tsbtnSymMovement.Tag = "SymMovement";
             this.tsbtnSymMovement.Text = "Symbol Movement";
             // 
             // tsbtnDetailedView
@@ -720,7 +734,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnDetailedView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnDetailedView.Name = "tsbtnDetailedView";
             this.tsbtnDetailedView.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnDetailedView.Tag = "Symbol_Detailed_View";
+            this.tsbtnDetailedView.Tag = "CtxDetailedView";
             this.tsbtnDetailedView.Text = "Symbol Detailed View";
             // 
             // tsbtnUnusualVol
@@ -731,7 +745,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnUnusualVol.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnUnusualVol.Name = "tsbtnUnusualVol";
             this.tsbtnUnusualVol.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnUnusualVol.Tag = "Technical_Anomaly_Market_Moving";
+            this.tsbtnUnusualVol.Tag = "UnusualVol";
             this.tsbtnUnusualVol.Text = "Anomaly - Market Moving";
             // 
             // tsbtnTopStks
@@ -753,7 +767,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnRollover.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnRollover.Name = "tsbtnRollover";
             this.tsbtnRollover.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnRollover.Tag = "Rollover_Strength";
+            this.tsbtnRollover.Tag = "RollOver";
             this.tsbtnRollover.Text = "Rollover Strength";
             // 
             // tsbtnFutSpread
@@ -775,7 +789,7 @@ namespace Prog.WorkSpaces {
             this.tsbtnActContract.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbtnActContract.Name = "tsbtnActContract";
             this.tsbtnActContract.Size = new System.Drawing.Size(23, 22);
-            this.tsbtnActContract.Tag = "Top5_Contracts";
+            this.tsbtnActContract.Tag = "MAContrats";
             this.tsbtnActContract.Text = "Top 5 Contracts";
             // 
             // tsbtnBuisnessNews

@@ -155,7 +155,7 @@ namespace Prog.WorkSpaces
         {
         }
 
-        private static void LoadControl(Control control)
+        internal static void LoadControl(Control control)
         {
             control.Visible = true;
             if (AppFrame.WorkPanel.Controls.Count > 0)
@@ -291,7 +291,9 @@ namespace Prog.WorkSpaces
             item.Name = itemName;
             ToolStripMenuItem ctsmi = item;
             ctsmi.Click += new EventHandler(OnCustomWorkspace);     // What to do at the click event on the menu item
-            int x = _menu.DropDownItems.Add(ctsmi);
+            // The menu is made only when the custom-workspace feature is granted.
+            if (_menu != null)
+                _menu.DropDownItems.Add(ctsmi);
         }
 
         //<summary>To remove menu item from the "Collection Chart Workspaces" list of menu items</summary>
@@ -299,7 +301,8 @@ namespace Prog.WorkSpaces
         private static void RemoveCustomMenuItems(string itemName)
         {
         // Remove the control added in the "Collection Chart Workspaces" dropdown
-            _menu.DropDownItems.RemoveByKey(itemName);
+            if (_menu != null)
+                _menu.DropDownItems.RemoveByKey(itemName);
         }
         //<summary>To handle the mouse click event on Custom Workspace</summary>
         // * Gets the sender i.e. the menu that was clicked;
@@ -381,10 +384,11 @@ namespace Prog.WorkSpaces
             UpdateWorkSpace(ws);
         }
 
-        //<summary>Writes the custom workspace to file when its panel is destroyed</summary>
+        //<summary>Writes the custom workspace to file when its panel is destroyed, unless it was deleted meanwhile</summary>
         private static void UpdateWorkSpace(WorkspacePanel workspacePanel)
         {
-            WriteWorkspaceXml(workspacePanel, workspacePanel.Tag.ToString());
+            if (_customWorkspaces.ContainsKey(workspacePanel.Tag.ToString()))
+                WriteWorkspaceXml(workspacePanel, workspacePanel.Tag.ToString());
         }
 
         //<summary> When user wishes to save workspace, this function is called</summary>
@@ -426,11 +430,11 @@ namespace Prog.WorkSpaces
                     writer.Formatting = Formatting.Indented;
                     writer.Indentation = 2;
                     writer.WriteStartDocument();
-                    writer.WriteStartElement(MenuItemDesignerPartitionSite.QuoteMenuItem(83649));
-
-                    // The panel writes its own child elements. LoadCustomWS expects the root to
-                    // carry the child count it reads back.
-                    workspacePanel.SaveXml(writer);
+                    // The root and its child count are the ones LoadCustomWS reads back into a new
+                    // panel, so the root holds the panel's children.
+                    writer.WriteStartElement(MenuItemDesignerPartitionSite.QuoteMenuItem(79));
+                    writer.WriteAttributeString(MenuItemDesignerPartitionSite.QuoteMenuItem(98), workspacePanel.Controls.Count.ToString());
+                    workspacePanel.SaveChildrenXml(writer);
 
                     writer.WriteEndElement();
                     writer.WriteEndDocument();

@@ -36,9 +36,23 @@ namespace Prog.WorkSpaces {
             }
         }
 
+		private bool _isDesignMode;
+
+		/// <summary>
+		/// In design mode the panel offers its split, remove and clear menu and takes drops, and so
+		/// do the panels inside it, so a saved layout can be set to design mode after it is loaded.
+		/// </summary>
         public bool IsDesignMode {
-			get;
-			set;
+			get { return _isDesignMode; }
+			set {
+				_isDesignMode = value;
+				ContextMenuStrip = value ? ctxWSAddRemove : null;
+				AllowDrop = value;
+				foreach ( Control chld in Controls ) {
+					if ( chld is WorkspacePanel )
+						((WorkspacePanel)chld).IsDesignMode = value;
+				}
+			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {
@@ -64,10 +78,6 @@ namespace Prog.WorkSpaces {
 
 		protected override void OnHandleCreated(EventArgs e) {
 			base.OnHandleCreated(e);
-
-			// The context menu is attached only when IsDesignMode is already true at handle
-			// creation; setting the flag later does not add or remove the menu.
-			ContextMenuStrip = IsDesignMode ? ctxWSAddRemove : null;
 
 			splitHorizandalToolStripMenuItem.Click += splitHorizandalToolStripMenuItem_Click;
 			splitVerticalToolStripMenuItem.Click += splitVerticalToolStripMenuItem_Click;
@@ -241,6 +251,16 @@ namespace Prog.WorkSpaces {
             writer.WriteAttributeString("height", Height.ToString());
             writer.WriteAttributeString("BorderStyle", BorderStyle.ToString());
 
+			SaveChildrenXml(writer);
+
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Writes the children alone, as the root of a workspace file holds them, so a panel read back
+		/// from the file is the panel saved, not one more panel around it.
+		/// </summary>
+		public void SaveChildrenXml(XmlTextWriter writer) {
 			foreach ( Control chld in Controls ) {
 				if ( chld is WorkspacePanel ) {
 					// An error in one nested panel is logged and skipped, so a partial element may
@@ -271,8 +291,6 @@ namespace Prog.WorkSpaces {
 					writer.WriteEndElement();
 				}
 			}
-
-			writer.WriteEndElement();
 		}
 
 		/// <summary>
