@@ -88,6 +88,31 @@ namespace Tests
             return File.ReadAllText(Path.Combine(Folder, "wl.txt"));
         }
 
+        // J49: the broker's lists come in the file the start saves from the broker server,
+        // packed, one list a line; reading it again replaces the earlier lists.
+        [Fact]
+        public void BrokerListsAreReadFromTheSavedBrokerData()
+        {
+            string file = Path.Combine(Folder, "BrokerData");
+            var bkr = (Dictionary<string, List<int>>)typeof(WList).GetField("BkrItems", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var before = new Dictionary<string, List<int>>(bkr);
+            try
+            {
+                File.WriteAllBytes(file, X.Pack.Compression.Compress("Old\t1\n"));
+                WList.ReadBkrWL(file);
+                File.WriteAllBytes(file, X.Pack.Compression.Compress("Picks\t1001,1003,1001\r\nFocus\t500102\r\n"));
+                WList.ReadBkrWL(file);
+                Assert.Equal(new[] { "Picks", "Focus" }, WList.GetBkrWL());
+                Assert.Equal(new[] { 1001, 1003 }, WList.GetBrWLItems("Picks"));
+                Assert.Null(WList.GetBrWLItems("Old"));
+            }
+            finally
+            {
+                bkr.Clear();
+                foreach (var kv in before) bkr.Add(kv.Key, kv.Value);
+            }
+        }
+
         [Fact]
         public void WatchListsAddRemoveAndSave()
         {

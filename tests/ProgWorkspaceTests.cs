@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Prog.WorkSpaces;
@@ -35,7 +37,7 @@ namespace Tests
             var text = new StringWriter();
             using (var writer = new XmlTextWriter(text))
             {
-                // The workspace file wraps the panel in a root element, as WorkSpaceManager writes it.
+                // The panel's own element under a root element.
                 writer.WriteStartDocument();
                 writer.WriteStartElement("layout");
                 panel.SaveXml(writer);
@@ -47,8 +49,7 @@ namespace Tests
 
         private static WorkspacePanel Load(string xml)
         {
-            // As WorkSpaceManager.LoadCustomWS reads it: move to the root, then the new panel reads
-            // the saved panel as one child element.
+            // Move to the root, then the new panel reads the saved panel as one child element.
             var panel = new WorkspacePanel();
             using (var reader = new XmlTextReader(new StringReader(xml)))
             {
@@ -118,6 +119,131 @@ namespace Tests
                 overview.Dispose();
                 Core.Store.Insert("MarketOverview", saved);
             }
+        }
+
+        // Designing a layout as the designer does: the empty panel split in two, a palette
+        // item's drag data (its Tag) dropped on each half, then saved under a name typed into the
+        // save prompt. No custom-workspace menu is made (that feature is not granted).
+        private static void DesignAndSave(string name, string leftItem, string rightItem)
+        {
+            if (Core.LoginManager.Exchanges == null)
+                Core.LoginManager.Exchanges = new[] { "1,NSE" };
+            Assert.NotNull(Core.AppFrame.AppForm);
+            var creator = new WorkSpaceCreator();
+            var design = (WorkspacePanel)Field(creator, "workspacePanel");
+            typeof(WorkspacePanel).GetMethod("splitVerticalToolStripMenuItem_Click", NonPublic).Invoke(design, new object[] { null, EventArgs.Empty });
+            var halves = design.Controls.OfType<WorkspacePanel>().ToList();
+            Drop(halves.Single(h => h.Dock == DockStyle.Left), Palette(creator, leftItem));
+            Drop(halves.Single(h => h.Dock == DockStyle.Fill), Palette(creator, rightItem));
+            // The save prompt is answered from inside its own modal loop.
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is Core.InputBox).ToList())
+                {
+                    answer.Stop();
+                    ((TextBox)Field(f, "txtInput")).Text = name;
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            answer.Start();
+            ((ToolStrip)Field(creator, "tsWSCreator")).Items.Cast<ToolStripItem>().Single(i => i.Name == "tsbtnSave").PerformClick();
+            answer.Dispose();
+        }
+
+        private const BindingFlags NonPublic = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, NonPublic) != null ? o.GetType().GetField(name, NonPublic).GetValue(o) : o.GetType().BaseType.GetField(name, NonPublic).GetValue(o);
+        }
+
+        private static string Palette(WorkSpaceCreator creator, string button)
+        {
+            return ((ToolStrip)Field(creator, "tsWSCreator")).Items.Cast<ToolStripItem>().Single(i => i.Name == button).Tag.ToString();
+        }
+
+        private static void Drop(WorkspacePanel panel, string data)
+        {
+            var e = new DragEventArgs(new DataObject(DataFormats.StringFormat, data), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(WorkspacePanel).GetMethod("OnDragDrop", NonPublic).Invoke(panel, new object[] { e });
+        }
+
+        // The windows in what the work panel shows, left to right.
+        private static string[] Windows(Control c)
+        {
+            if (c is WorkspacePanel || c is WorkSpaceCreator)
+                return c.Controls.Cast<Control>().Reverse().SelectMany(Windows).ToArray();
+            return c is Splitter || c is ToolStrip ? new string[0] : new[] { c.GetType().Name };
+        }
+
+        private static Control Shown { get { return Core.AppFrame.WorkPanel.Controls[0]; } }
+
+        private static void Leave()
+        {
+            // Another workspace takes the work panel, as a switch does.
+            typeof(WorkSpaceManager).GetMethod("LoadControl", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new Panel() });
+        }
+
+        // J44 and J45: the palette's watch list and symbol movement items place their windows,
+        // the save goes through without the custom-workspace menu, and the saved layout opens
+        // again from its file with both windows.
+        [Fact]
+        public void DesignedLayoutIsSavedAndReopensWithItsWindows()
+        {
+            DesignAndSave("Two", "tsbtnWatchList", "tsbtnSymMovement");
+            try
+            {
+                Leave();
+                WorkSpaceManager.LoadCustomWS("Two");
+                Assert.Equal(new[] { "FrmAllMarket", "SymMovement" }, Windows(Shown));
+            }
+            finally
+            {
+                WorkSpaceManager.DeleteCustomWorkSpace("Two");
+                Leave();
+            }
+        }
+
+        // J43: editing opens the designer on the saved layout, in design mode; a window dropped
+        // there is in the layout when it is opened again after the editor is left.
+        [Fact]
+        public void EditorOpensTheSavedLayoutAndWritesTheEditBack()
+        {
+            DesignAndSave("Edited", "tsbtnWatchList", "tsbtnSymMovement");
+            try
+            {
+                WorkSpaceEditor.EditCustomWorkSpace("Edited");
+                var editor = Assert.IsType<WorkSpaceEditor>(Shown);
+                Assert.Equal(new[] { "FrmAllMarket", "SymMovement" }, Windows(editor));
+                var panes = ((WorkspacePanel)Field(editor, "workspacePanel")).Controls.OfType<WorkspacePanel>().ToList();
+                Assert.All(panes, p => Assert.True(p.IsDesignMode && p.AllowDrop));
+                Drop(panes.Single(p => p.Dock == DockStyle.Fill), Palette(editor, "tsbtnDetailedView"));
+                Leave();
+                WorkSpaceManager.LoadCustomWS("Edited");
+                Assert.Equal(new[] { "FrmAllMarket", "CtxDetailedView" }, Windows(Shown));
+            }
+            finally
+            {
+                WorkSpaceManager.DeleteCustomWorkSpace("Edited");
+                Leave();
+            }
+        }
+
+        // J45 delete: a deleted layout leaves the list, and the one on screen is not written
+        // back when it is left.
+        [Fact]
+        public void DeletedLayoutStaysDeleted()
+        {
+            DesignAndSave("Gone", "tsbtnWatchList", "tsbtnSymMovement");
+            string format = (string)typeof(WorkSpaceManager).Assembly.GetType("Prog.MenuItemDesignerPartitionSite")
+                .GetMethod("QuoteMenuItem", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(int) }, null).Invoke(null, new object[] { 83471 });
+            string file = string.Format(format, typeof(WorkSpaceManager).GetField("_workspacePath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), "Gone");
+            Assert.True(File.Exists(file));
+            Assert.True(WorkSpaceManager.DeleteCustomWorkSpace("Gone"));
+            Leave();
+            Assert.DoesNotContain("Gone", WorkSpaceManager.GetCustomWorkSpaceList());
+            Assert.False(File.Exists(file));
         }
     }
 }

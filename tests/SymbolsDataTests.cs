@@ -352,6 +352,40 @@ namespace Tests
             Assert.InRange(iv, vol - 0.001, vol + 0.001);
         }
 
+        // The index lists a start saves (Mono writes the case-blind name map's comparer as
+        // System.OrdinalComparer) load at the next start, where an unchanged association ("X")
+        // leaves the saved names in place.
+        [Fact]
+        public void SavedIndexListsLoadAtTheNextStart()
+        {
+            var msi = typeof(Symbols.SIMap).GetField("MsiData", BindingFlags.NonPublic | BindingFlags.Static);
+            var path = typeof(Symbols.SIMap).GetField("Path", BindingFlags.NonPublic | BindingFlags.Static);
+            var data = (Symbols.SIData[])msi.GetValue(null);
+            Symbols.SIData saved = data[1];
+            string savedPath = (string)path.GetValue(null);
+            string dir = Path.Combine(Path.GetTempPath(), "SIMapTests");
+            Directory.CreateDirectory(dir);
+            path.SetValue(null, Path.Combine(dir, "MsiData"));
+            try
+            {
+                data[1] = null;
+                Symbols.SIMap.IdxInit(1, "FUT_NSE_IND^ACMEIDX\t9");
+                Symbols.SIMap.UpdateAssociation(1, new[] { "ACMEIDX\tACME\tEQ" });
+                Assert.Equal(new List<int> { 1001 }, Symbols.SIMap.MappedTokensList(1, "ACMEIDX"));
+
+                data[1] = null;
+                Symbols.SIMap.IdxInit(1, "NOT_INITIALISED");
+                Symbols.SIMap.UpdateAssociation(1, new[] { "X" });
+                Assert.Equal(new[] { "ACMEEQ" }, data[1].siData.Values.Single());
+            }
+            finally
+            {
+                data[1] = saved;
+                path.SetValue(null, savedPath);
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void GroupFilesFileTokensBySectorAndPeerGroupWithTheirDetails()
         {
