@@ -221,6 +221,44 @@ namespace Tests
         }
 
         /// <summary>
+        /// The menu bar's titles and the items of the submenus that open their windows directly
+        /// (settings, backup, restore, clean-up, indices, sectors, top stocks, advisory, history
+        /// backlog, technical report, offline order) all read a text.
+        /// </summary>
+        [Fact]
+        public void MenuBarTitlesAndDirectSubmenuItemsHaveTexts()
+        {
+            LoginManager.IsOMSValid = true;
+            MethodInfo hidden = typeof(Controls.Indices).Assembly.GetType("Controls.ViewProvider").GetMethod("QuoteMenuItem", Static);
+            // The settings items that the feature answer gates, then the submenus themselves.
+            var granted = new[] { 19800, 19813, 19824, 19847, 19870 }.Select(n => (string)hidden.Invoke(null, new object[] { n }))
+                .Concat(new[] { Prog.Windows.Cfg_Ldo, Prog.Constants.SS, Prog.Constants.WWKKKK, "UTCH", "UCAG", "BKUP", "UTRISK" });
+            FeatureMaster.Populate(string.Join("\n", granted) + "\n");
+            var blank = new List<string>();
+            int submenus = 0;
+
+            Build(() =>
+            {
+                var menuBar = AppFrame.ToolStripPanelDockTop.Controls.OfType<MenuStrip>().Single();
+                foreach (CMenu menu in menuBar.Items.OfType<CMenu>())
+                {
+                    if (menu.Text == "")
+                        blank.Add((string)Get(menu, "id"));
+                    foreach (CMenu sub in menu.DropDownItems.OfType<CMenu>())
+                    {
+                        submenus++;
+                        foreach (ToolStripMenuItem item in sub.DropDownItems.OfType<ToolStripMenuItem>())
+                            if (item.Text == "")
+                                blank.Add(Get(sub, "id") + " item " + item.Tag);
+                    }
+                }
+            });
+
+            Assert.Equal(11, submenus);
+            Assert.Empty(blank);
+        }
+
+        /// <summary>
         /// The saved panel layout is six flags: ticker, status bar, navigation, cash strip,
         /// futures strip, search panel. Fewer than six leave the defaults, nothing saved hides the
         /// futures strip, and an MCX-only subscription hides both strips whatever was saved.
