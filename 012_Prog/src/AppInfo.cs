@@ -2,9 +2,9 @@ namespace AppMain
 {
     /// <summary>
     /// The application's name, title, copyright line and folders, as the start and the splash use
-    /// them.
+    /// them, and the About window shows them.
     /// </summary>
-    internal static class AppInfo
+    public static class AppInfo
     {
         /// <summary>The name shown to the user, e.g. when a second copy is started.</summary>
         public const string AppName = "Aporter";
@@ -13,6 +13,12 @@ namespace AppMain
         public const string Title = "Aporter";
 
         public const string AppCopyright = "Copyright © Example Software, 2014";
+
+        /// <summary>The version of the program's parts.</summary>
+        public static string Version
+        {
+            get { return typeof(AppInfo).Assembly.GetName().Version.ToString(); }
+        }
 
         /// <summary>The user-data folder, under the user's path, that holds init.txt.</summary>
         public const string AporterFolder = "Aporter";
