@@ -107,7 +107,7 @@ namespace Controls
             base.OnLoad(e);
             object msg = Args;
             int pid;
-            bool isid = Int32.TryParse(msg.ToString(), out pid);
+            bool isid = Int32.TryParse(Convert.ToString(msg), out pid);
             AdvisoryCalls ai = new AdvisoryCalls(pid);
             ai.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Text = "Advisory Call Perfromance";
