@@ -2,7 +2,8 @@ namespace Commands
 {
     /// <summary>
     /// Command ids and captions of the menu and toolbar commands. Nothing in the code fixes their
-    /// texts, so each holds its own name: equal names meet.
+    /// texts, so each holds its own name: equal names meet. A window key holds the window's class
+    /// name.
     /// </summary>
     public static class ResourcesTxt
     {
@@ -22,7 +23,7 @@ namespace Commands
         public const string SmartTxt = "SmartTxt";
         public const string StandardLayout = "StandardLayout";
         public const string StandardTxt = "StandardTxt";
-        public const string StrategyScreening = "StrategyScreening";
+        public const string StrategyScreening = "FrmRSLevels";
         public const string ToolFrmDownloadxlTxt = "ToolFrmDownloadxlTxt";
         public const string ToolsAnnouncSearchMsg = "ToolsAnnouncSearchMsg";
         public const string ToolsAnnouncSearchTxt = "ToolsAnnouncSearchTxt";

@@ -30,7 +30,8 @@ namespace Strings {
 		public const string TableHeaderChg = "TableHeaderChg";
 		public const string EventSymbolSelected = "EventSymbolSelected";
 		public const string FeatureQuote = "FeatureQuote";
-		public const string WinDetailQuote = "WinDetailQuote";
+		/// <summary>The detail quote window's class name, which opens it.</summary>
+		public const string WinDetailQuote = "FrmCTXDetailedView";
 		public const string Negative = "-";
 		public const string Zero = "0";
 		public const string Percentage = "%";
