@@ -135,11 +135,11 @@ namespace AppMain
                         // Load WebLike objects
                         WL.TList.BuildListFromWL();
 
+                        // Close Splash as soon as main form displayed, signal it
+                        mainFrm.Shown += delegate { Splash.StopSplash(); };
+
                         // Show Main frame (goes into message loop here).
                         Prog.MainProg.Dproc();
-
-                        // Close Splash as soon as main form displayed, signal it
-                        Splash.StopSplash();
 
                         // Hide this app - if for some reason it gets visible once main form of this app in displayed
                         mainFrm.Hide();

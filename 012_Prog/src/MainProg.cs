@@ -303,7 +303,7 @@ namespace Prog
         /// <summary>
         /// Starts the services in sequence inside one try. If one throws, every later step is
         /// skipped and only logged. Safe mode skips the network-fed processes and the history
-        /// download.
+        /// download. Then runs the main frame's message loop, returning when the frame is closed.
         /// </summary>
         public static void Dproc()
         {
@@ -361,6 +361,8 @@ namespace Prog
             {
                 Logs.Write( e );
             }
+
+            Application.Run( Form );
         }
 
         static void form_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
