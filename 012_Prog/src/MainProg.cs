@@ -373,8 +373,8 @@ namespace Prog
 
             e.Cancel = false;
 
-            // Yes saves tables and the theme, No exits without them, and Cancel keeps the app
-            // open.
+            // Yes saves tables, the theme and the Store, No exits without them, and Cancel keeps
+            // the app open.
             var res = ConfirmBox.Show(Strings.Strings.Get(Req.ExitApp), ConfirmBox.Buttons.YesNoCancel, ConfirmBox.Icons.Question);
 
             if (res == DialogResult.Cancel)
@@ -400,6 +400,7 @@ namespace Prog
             {
                 TableManagers.Save();
                 LoginManager.ThemeId = Core.Table.Themes.CurrentThemeId();
+                Store.Save();
             }
             string result = WebProcess.Logout();
             DoFinalProcess();
