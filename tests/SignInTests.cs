@@ -42,6 +42,7 @@ namespace Tests
             string wrong = WebProcess.Login("demo", "not-the-password");
             Assert.StartsWith("01", wrong);
             Assert.False(LoginNewsUi.Run(() => Login.UsersControl.GetAuthentication(wrong, new Login.Login()), shown));
+            Assert.Contains(shown, s => s.Contains("Password is incorrect."));
 
             shown.Clear();
             string right = WebProcess.Login("demo", "demo123");

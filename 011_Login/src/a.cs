@@ -45,7 +45,9 @@ namespace Login
                     switch (temp)
                     {
                         case "01":
-                            if (string.IsNullOrEmpty(val))
+                            // A status of 000-008 is an error code: its text is shown and the
+                            // login refused.
+                            if (string.IsNullOrEmpty(val) || val.StartsWith("00"))
                             {
                                 ShowErrorInfo(val);
                                 return false;
