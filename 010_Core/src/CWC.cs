@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Core
 {
@@ -63,6 +64,22 @@ namespace Core
         {
             if (IsBusy && RequestTimeout > 0 && (DateTime.Now - _lastProgress).TotalMilliseconds >= RequestTimeout)
                 CancelAsync();
+        }
+
+        /// <summary>
+        /// A request text with no address (the login's version check and password renewal) goes
+        /// to the server its "ip" field names; any other address is fetched as given.
+        /// </summary>
+        public new string DownloadString(string address)
+        {
+            Uri uri;
+            if (string.IsNullOrEmpty(BaseAddress) && !Uri.TryCreate(address, UriKind.Absolute, out uri))
+            {
+                Match ip = Regex.Match(Uri.UnescapeDataString(address), "\\bip\"?[=:]\"?([^\"&,]+)");
+                if (ip.Success)
+                    address = "http://" + ip.Groups[1].Value + "/" + address;
+            }
+            return base.DownloadString(address);
         }
 
         public string DownString(string url)

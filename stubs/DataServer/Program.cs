@@ -58,6 +58,8 @@ namespace Stubs.DataServer
 				return Encoding.Default.GetBytes(SegFile(int.Parse(seg[0].Substring(0, seg[0].Length - 7))));
 			if (path == "/" && req.QueryString["marketid"] != null)
 				return Text(Announcements(int.Parse(req.QueryString["marketid"]), req.QueryString["seqno"]));
+			if (Uri.UnescapeDataString(path).StartsWith("/\"op\":\"vu\""))
+				return Text(ClientVersion(Uri.UnescapeDataString(path)));
 			if (path.Equals("/News/News.aspx", StringComparison.OrdinalIgnoreCase))
 				return Encoding.Unicode.GetBytes(News(req.QueryString["id"], req.QueryString["Count"], req.QueryString["RowNumber"]));
 			switch (path)
@@ -119,6 +121,17 @@ namespace Stubs.DataServer
 				sb.Append("LTDate\t").Append(mk.LastTradingDay(m.Key, DateTime.Today).ToString("yyyyMMdd")).Append('\n');
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// The login's version check, "op":"vu" with the client's version in "pref": a marker
+		/// character, then the current version. This stand-in has no newer build than the
+		/// client's own, so it answers that one and no update is offered.
+		/// </summary>
+		static string ClientVersion(string request)
+		{
+			string pref = request.Substring(request.IndexOf("\"pref\":") + 7);
+			return "V" + int.Parse(new string(pref.TakeWhile(char.IsDigit).ToArray()));
 		}
 
 		static IEnumerable<Instrument> Of(int mid, string segments)

@@ -1,7 +1,8 @@
 // Stand-in for the sign-in server. It is not the real service: it answers GET /Authentication.aspx
 // for the accounts in its own users.txt, in the line format UsersControl.GetAuthentication reads,
 // and reports every account as NOT paid for this product, so the client's payment check refuses
-// the login. It listens on 127.0.0.1 only.
+// the login. It also answers the login dialog's forgotten-password renewal (?op=udrenew) with a
+// text from users.txt, changing nothing. It listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +42,8 @@ namespace Stubs.SignIn
 				{
 					if (ctx.Request.Url.AbsolutePath.Equals("/Authentication.aspx", StringComparison.OrdinalIgnoreCase))
 						body = Answer(Decode(ctx.Request.QueryString["a"] ?? ""));
+					else if (ctx.Request.QueryString["op"] == "udrenew")
+						body = Renew(ctx.Request.QueryString["uname"] ?? "");
 					else
 						ctx.Response.StatusCode = 404;
 				}
@@ -94,6 +97,15 @@ namespace Stubs.SignIn
 				default:
 					throw new ArgumentException("unknown request type " + type);
 			}
+		}
+
+		// The renewal's reply text, which the client shows as it is; nothing is changed or sent.
+		static string Renew(string name)
+		{
+			string[] user = FindUser(name);
+			if (user == null) return "User " + name + " does not exist.";
+			if (user[2] == "inactive") return "The account " + name + " is inactive; its password cannot be renewed.";
+			return "A new password for " + name + " goes to the contact registered for the account.";
 		}
 
 		static string Granted(string[] user)
