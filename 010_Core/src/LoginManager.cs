@@ -1203,6 +1203,7 @@ namespace Core
             if (_proxy == null)
             {
                 IsProxyUsed = false;
+                File.Delete(Path.Combine(_allUserPath, "DDAT2"));
                 return;
             }
 
