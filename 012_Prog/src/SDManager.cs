@@ -51,18 +51,8 @@ namespace Prog
         {
             if (LrawData == null) return;
             #region --Common--
-            LrawData["Scrip_Nse"] = 0;
-            LrawData["Scrip_Bse"] = 0;
-            LrawData["Nse"] = 0;
-            LrawData["Bse"] = 0;
-            LrawData["NseRelated"] = 0;
-            LrawData["BseRelated"] = 0;
-            LrawData["NseScrip"] = 0;
-            LrawData["BseScrip"] = 0;
-            LrawData["NseIdx"] = 0;
-            LrawData["BseIdx"] = 0;
-            LrawData["NseIdxAssocia"] = 0;
-            LrawData["BseIdxAssocia"] = 0;
+            bool isReset;
+            ResetLocalMasterVer(out isReset);
             SaveVersion();
             #endregion
         }
