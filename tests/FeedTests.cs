@@ -91,7 +91,7 @@ namespace Tests
     /// </summary>
     public class FeedTests : IClassFixture<FeedServerFixture>, IDisposable
     {
-        private const int Alpha = 1001;      // a cash instrument of market 1 in the stand-in's data
+        private const int Alpha = 1000001;   // a cash instrument of market 1 in the stand-in's data
         private readonly FeedServerFixture _fx;
         private readonly string _user = LoginManager.UserName;
         private readonly string[] _cfs = LoginManager.CFSIPs;

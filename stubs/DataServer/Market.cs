@@ -40,7 +40,7 @@ namespace Stubs.DataServer
 				{
 					Mid = int.Parse(f[0]), Token = int.Parse(f[1]), Underlying = int.Parse(f[2]), Ticker = f[3], Name = f[4],
 					Segment = f[5], Series = f[6], Strike = decimal.Parse(f[7]), Lot = int.Parse(f[8]), OptionType = f[9],
-					Expiry = f[10] == "next" ? NextExpiry(DateTime.Today) : int.Parse(f[10]),
+					Expiry = f[10].StartsWith("next") ? NextExpiry(DateTime.Today, f[10] == "next" ? 1 : int.Parse(f[10].Substring(4))) : int.Parse(f[10]),
 					BasePrice = decimal.Parse(f[11]), Sector = f[12], Industry = f[13]
 				});
 			foreach (string[] f in Rows("indices.txt", '|'))
@@ -64,15 +64,18 @@ namespace Stubs.DataServer
 			return (int)(File.GetLastWriteTimeUtc(Path.Combine(Dir, file)) - new DateTime(2020, 1, 1)).TotalMinutes;
 		}
 
-		/// <summary>The last Thursday of the month, or of the next month once it has passed.</summary>
-		public static int NextExpiry(DateTime d)
+		/// <summary>
+		/// The n-th coming expiry: the last Thursday of the month, or of the next month once it has
+		/// passed, for n = 1; the month after that for n = 2, and so on.
+		/// </summary>
+		public static int NextExpiry(DateTime d, int n)
 		{
 			for (int m = 0; ; m++)
 			{
 				DateTime first = new DateTime(d.Year, d.Month, 1).AddMonths(m);
 				DateTime last = first.AddMonths(1).AddDays(-1);
 				while (last.DayOfWeek != DayOfWeek.Thursday) last = last.AddDays(-1);
-				if (last >= d.Date) return int.Parse(last.ToString("yyyyMMdd"));
+				if (last >= d.Date && --n == 0) return int.Parse(last.ToString("yyyyMMdd"));
 			}
 		}
 

@@ -139,26 +139,59 @@ namespace Stubs.DataServer
 			return mk.Instruments.Where(i => i.Mid == mid && segments.Contains(i.Segment));
 		}
 
-		/// <summary>The 21 "|" fields of a scrip master line.</summary>
+		/// <summary>
+		/// A market's markets.txt row: id, name, the code its derivatives carry in the exchange-code
+		/// field, its cash segment and its F&amp;O segment.
+		/// </summary>
+		static string[] MarketRow(int mid)
+		{
+			return mk.Rows("markets.txt", '\t').First(f => f[0] == mid.ToString());
+		}
+
+		/// <summary>
+		/// The 21 "|" fields of a scrip master line, as Symbols.drow reads them: [0] market name,
+		/// [1] token, [2] underlying token, [3] ticker, [4] name, [5] exchange code (the market's
+		/// name on cash and index lines, on derivatives the code whose list FODerivative(mid)
+		/// returns: FUTIDX market 1, FUTSTK market 2), [6] segment code (CM cash, &lt;market&gt;FO
+		/// derivatives, IDX indices), [7] series (XX on derivatives), [8] strike, [9] lot, [10] option
+		/// type (CE/PE, XX for futures), [11] expiry yyyyMMdd (99991231 for none), [12] T2T,
+		/// [13] instrument (EQ, FUTSTK, FUTIDX, OPTSTK, OPTIDX, IDX; CashInFO takes the underlyings
+		/// of FUTIDX lines), [14] price segment (Helper.Segment: 1 NSE cash, 2 NSE F&amp;O, 4 BSE cash),
+		/// [15] original token, [16] asset class (IN on an index or its derivatives, else EQ),
+		/// [17] instrument number (Symbols.Instrument: 1 equity, 2 FUTSTK, 3 OPTSTK, 4 FUTIDX,
+		/// 5 OPTIDX), [18] contract month (1 near, 2 next, 3 far), [19] tick size, [20] multiplier.
+		/// </summary>
 		static string MasterLine(Instrument i)
 		{
-			string market = mk.Markets[i.Mid];
-			int instrType = "CFOI".IndexOf(i.Segment);
+			string[] m = MarketRow(i.Mid);
+			bool cash = i.Segment == "C";
+			string instrument = cash ? "EQ" : i.Series;
 			// Cash lines carry the far date the master uses for "no expiry".
 			int expiry = i.Expiry == 0 ? 99991231 : i.Expiry;
 			// The contract month the client reads: 1 near, 2 next, 3 far among the underlying's expiries.
 			int month = i.Expiry == 0 ? 0 : mk.Instruments.Where(x => x.Mid == i.Mid && x.Underlying == i.Underlying
 				&& x.Segment == i.Segment && x.Expiry != 0 && x.Expiry <= i.Expiry).Select(x => x.Expiry).Distinct().Count();
 			return string.Join("|", new string[] {
-				market, i.Token.ToString(), i.Underlying.ToString(), i.Ticker, i.Name, market.Substring(0, 1), i.Segment,
-				i.Series, i.Strike.ToString("0.00"), i.Lot.ToString(), i.OptionType, expiry.ToString(), "N",
-				i.Segment == "C" ? "E" : "D", "1", i.Token.ToString(), i.Segment == "C" ? "EQ" : "DR",
-				instrType.ToString(), month.ToString(), "0.05", "1" });
+				m[1], i.Token.ToString(), i.Underlying.ToString(), i.Ticker, i.Name, cash ? m[1] : m[2], cash ? "CM" : m[1] + "FO",
+				cash ? i.Series : "XX", i.Strike.ToString("0.00"), i.Lot.ToString(), cash ? "" : i.OptionType == "" ? "XX" : i.OptionType,
+				expiry.ToString(), "N", instrument, cash ? m[3] : m[4], i.Token.ToString(),
+				mk.Indices.Any(x => x.Token == i.Underlying) ? "IN" : "EQ",
+				(Array.IndexOf(new[] { "EQ", "FUTSTK", "OPTSTK", "FUTIDX", "OPTIDX" }, instrument) + 1).ToString(),
+				month.ToString(), "0.05", "1" });
+		}
+
+		/// <summary>An index's scrip master line: segment, series and instrument IDX, no underlying.</summary>
+		static string IndexLine(IndexDef x)
+		{
+			string[] m = MarketRow(x.Mid);
+			return string.Join("|", new string[] {
+				m[1], x.Token.ToString(), "0", x.Name.Replace(" ", ""), x.Name, m[1], "IDX", "IDX", "0.00", "1", "", "99991231", "N",
+				"IDX", m[3], x.Token.ToString(), "IN", "0", "0", "0.05", "1" });
 		}
 
 		static string SegFile(int mid)
 		{
-			return string.Join("\r\n", Of(mid, "CFO").Select(MasterLine)) + "\r\n";
+			return string.Join("\r\n", Of(mid, "CFO").Select(MasterLine).Concat(mk.Indices.Where(x => x.Mid == mid).Select(IndexLine))) + "\r\n";
 		}
 
 		/// <summary>
@@ -176,9 +209,9 @@ namespace Stubs.DataServer
 				return "ERROR!";
 			switch (kind)
 			{
-				case "scrip": return string.Join("#", Of(mid, "C").Select(MasterLine));
+				case "scrip": return string.Join("#", Of(mid, "CF").Select(MasterLine));
 				case "option": return string.Join("#", Of(mid, "O").Select(MasterLine));
-				case "index": return string.Join("#", Of(mid, "I").Select(MasterLine));
+				case "index": return string.Join("#", mk.Indices.Where(x => x.Mid == mid).Select(IndexLine));
 				// No token has changed and none is disabled in this data.
 				case "future":
 				case "scripdel": return "ERROR!";

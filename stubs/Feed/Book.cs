@@ -51,7 +51,10 @@ namespace Stubs.Feed
 			foreach (Instrument i in mk.Instruments.Where(x => "CFO".Contains(x.Segment)))
 			{
 				DateTime tradeDay = mk.LastTradingDay(i.Mid, Day);
-				int prev = Paise(Market.DayClose(i.BasePrice, i.Token, mk.LastTradingDay(i.Mid, tradeDay.AddDays(-1))));
+				// A derivative moves with its underlying: a stock's walks with the stock (the walk
+				// its token seeds), an index's stays at its base from day to day, as the index does.
+				int prev = mk.Indices.Any(x => x.Token == i.Underlying) ? Paise(i.BasePrice)
+					: Paise(Market.DayClose(i.BasePrice, i.Underlying, mk.LastTradingDay(i.Mid, tradeDay.AddDays(-1))));
 				var q = new Quote { I = i, Prev = prev };
 				// The day opens a little away from the previous close.
 				q.Open = q.High = q.Low = q.Last = Round(prev * (1 + (rnd.NextDouble() - 0.5) * 0.01));
