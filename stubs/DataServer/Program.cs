@@ -219,29 +219,41 @@ namespace Stubs.DataServer
 			return null;
 		}
 
-		/// <summary>"~" groups: the group name, then "^name\ttoken" for each index.</summary>
-		static string IndexList(int mid)
+		// The groups the market's sectors are listed under: the circuit breaker's sector lists, the
+		// market galaxy's lists after its default indices and the volume window's second part.
+		static readonly string[] SectorGroups = { "sector", "USERINDEX", "idxms" };
+
+		// The market's sector names, upper-case as the client keys the names of its lists.
+		static IEnumerable<string> Sectors(int mid)
 		{
-			return string.Join("~", mk.Indices.Where(x => x.Mid == mid).GroupBy(x => x.Group)
-				.Select(g => g.Key + "^" + string.Join("^", g.Select(x => x.Name + "\t" + x.Token))));
+			return Of(mid, "C").Select(i => i.Sector.ToUpper()).Distinct();
 		}
 
 		/// <summary>
-		/// Association n (1 futures, 2 options, 3 and 4 indices): "~" entries of name, token and
-		/// prefix; X when the group has nothing.
+		/// "~" groups: the group name, then "^name\ttoken" for each index in it (the groups each
+		/// index names in indices.txt, e.g. ALL INDICES, DEFAULT, cash), and "^name" for each
+		/// sector in the sector groups.
+		/// </summary>
+		static string IndexList(int mid)
+		{
+			var entries = mk.Indices.Where(x => x.Mid == mid).SelectMany(x => x.Group.Split(',').Select(g => new { g, e = x.Name + "\t" + x.Token }))
+				.Concat(SectorGroups.SelectMany(g => Sectors(mid).Select(s => new { g, e = s })));
+			return string.Join("~", entries.GroupBy(a => a.g, a => a.e).Select(g => g.Key + "^" + string.Join("^", g)));
+		}
+
+		/// <summary>
+		/// Association n: the client keys names to symbols from association 4 (the one of the ALL
+		/// INDICES group): "~" entries of list name, ticker and series, a member each, for every
+		/// index, every sector and CASH (the market's cash symbols). The others answer X, nothing.
 		/// </summary>
 		static string Association(int mid, int n)
 		{
-			var idx = mk.Indices.Where(x => x.Mid == mid).ToList();
-			if (idx.Count == 0) return "X";
-			if (n == 1 || n == 2)
-			{
-				string seg = n == 1 ? "F" : "O";
-				var list = idx.SelectMany(x => mk.Instruments.Where(i => i.Mid == mid && i.Segment == seg && x.Constituents.Contains(i.Ticker))
-					.Select(i => x.Name + "\t" + i.Token + "\t" + i.Ticker)).Distinct().ToList();
-				return list.Count == 0 ? "X" : string.Join("~", list);
-			}
-			return string.Join("~", idx.Select(x => x.Name + "\t" + x.Token + "\tIDX_"));
+			var cash = Of(mid, "C").ToList();
+			if (n != 4 || cash.Count == 0) return "X";
+			var lists = mk.Indices.Where(x => x.Mid == mid).Select(x => new { n = x.Name, m = cash.Where(i => x.Constituents.Contains(i.Ticker)) })
+				.Concat(Sectors(mid).Select(s => new { n = s, m = cash.Where(i => i.Sector.ToUpper() == s) }))
+				.Concat(new[] { new { n = "CASH", m = (IEnumerable<Instrument>)cash } });
+			return string.Join("~", lists.SelectMany(l => l.m.Select(i => l.n + "\t" + i.Ticker + "\t" + i.Series)));
 		}
 
 		/// <summary>
