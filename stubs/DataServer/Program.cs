@@ -357,10 +357,12 @@ namespace Stubs.DataServer
 		/// <summary>
 		/// Announcements after the client's sequence number: "^" records of 11 tab fields (market,
 		/// language, sequence, number, ticker, date, time, headline, rss flag, link, category), or
-		/// EROR when there is none.
+		/// EROR when there is none. Without a sequence number: the market's last one.
 		/// </summary>
 		static string Announcements(int mid, string seqno)
 		{
+			if (seqno == null)
+				return mk.Rows("announcements.txt", '|').Where(f => f[0] == mid.ToString()).Select(f => f[1]).LastOrDefault() ?? "EROR";
 			int after;
 			int.TryParse(seqno, out after);
 			DateTime day = mk.LastTradingDay(mid, DateTime.Today);
