@@ -32,7 +32,7 @@ namespace Prog
 		private void Displayxllist()
 		{
 			const string n = "versionno.xml";
-			var ne = "" + n;
+			var ne = "/" + n;
 			try
 			{
 				string result = (fwc.DownloadString(durl + ne));

@@ -60,6 +60,12 @@ namespace Stubs.DataServer
 				return Text(Announcements(int.Parse(req.QueryString["marketid"]), req.QueryString["seqno"]));
 			if (Uri.UnescapeDataString(path).StartsWith("/\"op\":\"vu\""))
 				return Text(ClientVersion(Uri.UnescapeDataString(path)));
+			if (path == "/PSCNA.dll" && req.Url.Query.Contains("BoardMeetingsAresult"))
+				return Encoding.UTF8.GetBytes(BoardMeetings(int.Parse(req.QueryString["market"].Split(',')[0]), req.Url.GetLeftPart(UriPartial.Path)));
+			if (seg.Length == 2 && seg[0] == "update")
+				return Text(ExcelSheet(seg[1]));
+			if (path == "/ClientSaveFile")
+				return Backup(req);
 			if (path.Equals("/News/News.aspx", StringComparison.OrdinalIgnoreCase))
 				return Encoding.Unicode.GetBytes(News(req.QueryString["id"], req.QueryString["Count"], req.QueryString["RowNumber"]));
 			switch (path)
@@ -70,6 +76,7 @@ namespace Stubs.DataServer
 				case "/getfii": return Text(Flows("FII"));
 				case "/getdii": return Text(Flows("DII"));
 				case "/getbrokerdata": return Gzip(BrokerLists());
+				case "/versionno.xml": return Text(ExcelFiles());
 			}
 			if (seg.Length == 2 && seg[0] == "getfile")
 				return Text(SymbolFile(seg[1]));
@@ -390,6 +397,56 @@ namespace Stubs.DataServer
 			var lines = items.Where(f => int.Parse(f[0]) > after).Select(f => string.Join("\t", f[0], day.ToString("yyyyMMdd"),
 				new TimeSpan(10, int.Parse(f[0]) * 5, 0).ToString(@"hh\:mm"), f[1], f[3], f[4], f[2], RowKey(day, f[0]))).ToList();
 			return lines.Count == 0 ? "No-News" : string.Join("\n", lines);
+		}
+
+		/// <summary>
+		/// Board meetings of a market from today on, one line of "\u00d2"-separated records of five
+		/// "~" fields: number, ticker, purpose, link (this market's meetings page), date yyyyMMdd.
+		/// </summary>
+		static string BoardMeetings(int mid, string page)
+		{
+			int n = 0;
+			return string.Join("\u00d2", mk.Rows("board_meetings.txt", '|').Select(f => new { f, n = ++n }).Where(r => r.f[0] == mid.ToString())
+				.Select(r => string.Join("~", r.n.ToString(), r.f[1], r.f[2], page + "?BoardMeetingsAresult&market=" + mid,
+					DateTime.Today.AddDays(int.Parse(r.f[3])).ToString("yyyyMMdd"))));
+		}
+
+		/// <summary>versionno.xml: the Excel add-in's file names, a line each.</summary>
+		static string ExcelFiles()
+		{
+			return string.Join("\r\n", mk.Rows("excel.txt", '|').Select(f => f[0])) + "\r\n";
+		}
+
+		/// <summary>
+		/// update/&lt;file&gt;: the add-in sheet, a tab line of ticker, name and last close for each
+		/// cash symbol of its market; null for a file not listed.
+		/// </summary>
+		static string ExcelSheet(string file)
+		{
+			string[] x = mk.Rows("excel.txt", '|').FirstOrDefault(f => f[0] == file);
+			if (x == null) return null;
+			int mid = int.Parse(x[1]);
+			DateTime day = mk.LastTradingDay(mid, DateTime.Today.AddDays(-1));
+			return "Ticker\tName\tClose\r\n" + string.Concat(Of(mid, "C").Select(i => i.Ticker + "\t" + i.Name + "\t"
+				+ Market.DayClose(i.BasePrice, i.Token, day).ToString("0.00") + "\r\n"));
+		}
+
+		/// <summary>
+		/// /ClientSaveFile?&lt;folder&gt;=&lt;name&gt;&amp;Save_Get=1: a POST keeps the body (the client's
+		/// packed user files) under the name, a GET returns what was kept (empty when nothing).
+		/// </summary>
+		static byte[] Backup(HttpListenerRequest req)
+		{
+			var q = req.QueryString;
+			string name = Enumerable.Range(0, q.Count).Where(k => q.GetKey(k) != "Save_Get").Select(k => q.Get(k)).FirstOrDefault();
+			if (string.IsNullOrEmpty(name) || name != Path.GetFileName(name)) return null;
+			string dir = Path.Combine(mk.Dir, "backup"), file = Path.Combine(dir, name);
+			if (req.HttpMethod != "POST")
+				return File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+			Directory.CreateDirectory(dir);
+			using (var f = File.Create(file))
+				req.InputStream.CopyTo(f);
+			return new byte[0];
 		}
 
 		// The client asks for details with the key's first 8 characters as the news number.
