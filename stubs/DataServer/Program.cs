@@ -77,6 +77,7 @@ namespace Stubs.DataServer
 				case "/getdii": return Text(Flows("DII"));
 				case "/getbrokerdata": return Gzip(BrokerLists());
 				case "/versionno.xml": return Text(ExcelFiles());
+				case "/AdminMsgUrl": return Text(AdminMessage(req.QueryString["id"]));
 			}
 			if (seg.Length == 2 && seg[0] == "getfile")
 				return Text(SymbolFile(seg[1]));
@@ -377,6 +378,18 @@ namespace Stubs.DataServer
 				.Select(f => string.Join("\t", f[0], "E", f[1], f[2], f[3], day.ToString("yyyyMMdd"),
 					new TimeSpan(9, 30 + int.Parse(f[1]), 0).ToString(@"hh\:mm\:ss"), f[4], "0", "", f[5])).ToList();
 			return recs.Count == 0 ? "EROR" : string.Join("^", recs);
+		}
+
+		/// <summary>
+		/// The admin poll: the first message of admin_messages.txt after the id the client last
+		/// showed, as "id~text"; empty when there is none.
+		/// </summary>
+		static string AdminMessage(string id)
+		{
+			int after;
+			int.TryParse(id, out after);
+			var next = mk.Rows("admin_messages.txt", '|').FirstOrDefault(f => int.Parse(f[0]) > after);
+			return next == null ? "" : next[0] + "~" + next[1];
 		}
 
 		/// <summary>

@@ -44,6 +44,8 @@ namespace Stubs.SignIn
 						body = Answer(Decode(ctx.Request.QueryString["a"] ?? ""));
 					else if (ctx.Request.QueryString["op"] == "udrenew")
 						body = Renew(ctx.Request.QueryString["uname"] ?? "");
+					else if (ctx.Request.Url.AbsolutePath.Equals("/MsgUrl", StringComparison.OrdinalIgnoreCase))
+						body = Message(ctx.Request.QueryString["id"]);
 					else
 						ctx.Response.StatusCode = 404;
 				}
@@ -91,6 +93,7 @@ namespace Stubs.SignIn
 					// The new password comes in the password field; only known users may change it.
 					return user == null ? "01002" : "01OK";
 				case 'H':
+					return Heartbeat(user, passwordOk);
 				case 'X':
 					// Nothing to report: the client ignores an empty answer.
 					return "";
@@ -127,6 +130,33 @@ namespace Stubs.SignIn
 			sb.Append("10").Append(feedServer).Append(',').Append(feedServer).Append('\n');
 			sb.Append("11").Append(string.Join(",", ids)).Append('\n');
 			return sb.ToString();
+		}
+
+		// The session stops being valid once the account no longer passes the sign-in check; the
+		// newest message of messages.txt is announced by its id. Nothing to report: empty.
+		static string Heartbeat(string[] user, bool passwordOk)
+		{
+			var sb = new StringBuilder();
+			if (!passwordOk || user[2] != "active")
+				sb.Append("STInvalid\n");
+			string last = null;
+			foreach (string m in Lines("messages.txt"))
+				last = m.Split('\t')[0];
+			if (last != null)
+				sb.Append("MS").Append(last).Append('\n');
+			return sb.ToString();
+		}
+
+		// GET /MsgUrl?id=N: the text of message N of messages.txt, empty when there is none.
+		static string Message(string id)
+		{
+			foreach (string m in Lines("messages.txt"))
+			{
+				string[] p = m.Split(new[] { '\t' }, 2);
+				if (p[0] == id && p.Length == 2)
+					return p[1];
+			}
+			return "";
 		}
 
 		static string[] FindUser(string name)
