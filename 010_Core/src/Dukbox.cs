@@ -50,8 +50,8 @@ namespace Core
 		}
 		public static bool isnewday(ref int t2,bool iscompel)
 		{
-			string strXMLPathp = LoginManager._userPathOnly + "lickey.dat";
-			string strXMLPathfordate = LoginManager.AllUsersPath + "wdlickey.dat";
+			string strXMLPathp = LoginManager._userPathOnly + "\\lickey.dat";
+			string strXMLPathfordate = LoginManager.AllUsersPath + "\\wdlickey.dat";
 
 			if (!System.IO.File.Exists(strXMLPathfordate))
 			{
@@ -105,7 +105,7 @@ namespace Core
 			
 			Diduknow=new Dictionary<int, string>();
 			seqlist=new List<int>();
-			string strXMLoption = LoginManager.AllUsersPath + "wdlickey.dat";
+			string strXMLoption = LoginManager.AllUsersPath + "\\wdlickey.dat";
 			if (!System.IO.File.Exists(strXMLoption))
 			{
 				return;
@@ -202,7 +202,7 @@ namespace Core
 		}
 		private static void Populatetext(int p,bool isavai)
 		{
-			string strXMLPathp = LoginManager._userPathOnly + "lickey.dat";
+			string strXMLPathp = LoginManager._userPathOnly + "\\lickey.dat";
 			
 			var sbtt=new System.Text.StringBuilder ();
 			sbtt.Append(LoginManager.GetLTDateFromServer(1).ToString("yyyyMMdd")).Append("|").Append(p).Append("|").Append(isavai);
