@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Core;
 using Xunit;
 
@@ -30,6 +32,46 @@ namespace Tests
 
                 Assert.Contains(4711, Prog.FavouriteList.GetFavTokList());
                 Assert.True(dlg.IsDisposed || !dlg.Visible);
+            }
+        }
+
+        // From a symbol menu the pick dialog can open before any favourites pane was built: it
+        // still stores the token and closes, and the pane built afterwards lists it.
+        [Fact]
+        public void SymbolAddedBeforeAnyPaneIsBuiltIsListedByThePaneBuiltAfter()
+        {
+            FieldInfo table = typeof(Prog.FavScrips).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = table.GetValue(null);
+            table.SetValue(null, null);
+            List<int> stored;
+            WL.WList.wlItems.TryGetValue("Favourite1", out stored);
+            WL.WList.wlItems.Remove("Favourite1");
+            try
+            {
+                var failures = new List<Exception>();
+                System.Threading.ThreadExceptionEventHandler failed = (s, e) => failures.Add(e.Exception);
+                System.Windows.Forms.Application.ThreadException += failed;
+                using (var dlg = new Prog.SelectFavScrips { Args = "4712" })
+                {
+                    try { dlg.Show(); }
+                    finally { System.Windows.Forms.Application.ThreadException -= failed; }
+
+                    // Closed by its own OK step once the token is stored.
+                    Assert.Empty(failures);
+                    Assert.True(dlg.IsDisposed);
+                }
+                using (new Prog.FavScrips())
+                {
+                    var listed = (List<int>)typeof(Prog.FavScrips).GetField("_scripList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    Assert.Contains(4712, listed);
+                }
+            }
+            finally
+            {
+                table.SetValue(null, before);
+                WL.WList.wlItems.Remove("Favourite1");
+                if (stored != null)
+                    WL.WList.wlItems.Add("Favourite1", stored);
             }
         }
 

@@ -107,6 +107,10 @@ namespace Prog
                 // rows, and 12 give 12. Rows past the list are painted blank.
                 num = (_scripList.Count < 9) ? 8 : _scripList.Count;
             }
+            // No favourites pane has been built yet (the pick dialog opened from a symbol menu):
+            // the list is stored and the pane reads it when it is built.
+            if (_tbl == null)
+                return;
             _tbl.RowCount = num;
             _tbl.InvalidateTable();
         }
