@@ -49,8 +49,8 @@ namespace Prog
                 for (int j = 0; j < symbols.Length; j++)
                 {
                     // For sector tables the item is keyed by the loop position j through
-                    // Data.Index.Name, not by the symbol id. The built item is not used further in
-                    // this method.
+                    // Data.Index.Name, not by the symbol id. The row is offered under this item by
+                    // the DDE server.
                     string item = isSector ? string.Format("{0}|{1}", channelName, Data.Index.Name(j) ?? "") : string.Format("{0}|{1}", channelName, symbols[j].ToString());
                     string scripname = "";
                     // For symbols of ExType "ME" the lookup name is built from the ticker, and for
@@ -66,6 +66,7 @@ namespace Prog
                     // The end-of-day record is fetched once per symbol and read by the LowRange
                     // and HighRange cells.
                     var data = ExData.EODDatas.Get(Symbols.Symbols.MarketID(symbols[j]), scripname);
+                    int rowStart = rows.Length;
                     foreach (int col in columns)
                     {
                         string id = tbl.ColumnsList[col].ID;
@@ -134,6 +135,7 @@ namespace Prog
                             }
                         }
                     }
+                    DDEServer.DDE.Set(channelName, item, rows.ToString(rowStart, rows.Length - rowStart));
                     // Each symbol ends its row with CRLF, including the last one.
                     rows.Append("\r\n");
                 }
