@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using Anns;
@@ -17,10 +18,17 @@ namespace Tests
     /// fetch), addresses on this machine. Same values as the scrip master fixture, since both
     /// set the same statics.
     /// </summary>
-    public class AnnsFixture
+    public class AnnsFixture : IDisposable
     {
+        // The status bar's announcement link, which new announcements reach; there is no frame
+        // window here, so it is taken out while these tests run.
+        static readonly EventManager.CommandEventHandler StatusLink = (EventManager.CommandEventHandler)Delegate.CreateDelegate(
+            typeof(EventManager.CommandEventHandler), typeof(AppFrame).GetMethod("ShowAnnocunement", BindingFlags.NonPublic | BindingFlags.Static));
+
         public AnnsFixture()
         {
+            RuntimeHelpers.RunClassConstructor(typeof(AppFrame).TypeHandle);
+            EventManager.Remove(Constants.ALL.TOOLBAR_SHOW_ANN, StatusLink);
             LoginManager.AllUsersPath = Path.Combine(Path.GetTempPath(), "SymbolsDataTests");
             LoginManager.IsSafeMode = true;
             LoginManager.Exchanges = new[] { "1,NSE" };
@@ -33,6 +41,11 @@ namespace Tests
             FieldInfo tickers = typeof(Symbols.Symbols).GetField("tickerToken", BindingFlags.NonPublic | BindingFlags.Static);
             if (tickers.GetValue(null) == null)
                 Symbols.Symbols.DoInit(new string[0], 0);
+        }
+
+        public void Dispose()
+        {
+            EventManager.Add(Constants.ALL.TOOLBAR_SHOW_ANN, StatusLink);
         }
     }
 
@@ -144,6 +157,26 @@ namespace Tests
 
             Call("ProcessAnnData", (object)new[] { "EROR" });
             Assert.Equal(108, (int)Call("GetAnnouncementSeqNo", 1));
+        }
+
+        [Fact]
+        public void NewAnnouncementsPutTheirNewestHeadlineOnTheStatusBarLink()
+        {
+            // The status bar's announcement link shows what comes on the event it listens on; the
+            // test listens in its place (see the fixture).
+            var shown = new List<object>();
+            EventManager.CommandEventHandler link = o => shown.Add(o);
+            EventManager.Add(Constants.ALL.TOOLBAR_SHOW_ANN, link);
+            try
+            {
+                Call("ProcessAnnData", (object)new[] { Rec(701, "ACME", "Results declared") + "^" + Rec(702, "ZETA", "[Dividend] of 12") });
+            }
+            finally
+            {
+                EventManager.Remove(Constants.ALL.TOOLBAR_SHOW_ANN, link);
+            }
+
+            Assert.Equal(new object[] { "Dividend of 12" }, shown);
         }
 
         [Fact]

@@ -261,6 +261,7 @@ namespace Anns
                     // Records are separated by "^" and fields by tab; a record needs at least 11
                     // fields or it is ignored.
                     string[] splitd = data.Split(splitop, StringSplitOptions.RemoveEmptyEntries );
+                    string lastHeadLine = "";
 
                     for (int i = 0; i < splitd.Length; i++)
                     {
@@ -276,6 +277,7 @@ namespace Anns
                             annData.Add(new ann(smid, ss[1], ss[2], ss[3], ss[4], ss[5], ss[6], ss[7], ss[8], ss[9], ss[10]));
 
                             string headLine = UCString.EraseBrackets(ss[7].GetString());
+                            lastHeadLine = headLine;
 
                             // Once any headline matches, later headlines are not checked; one
                             // match is enough to start monitoring.
@@ -317,6 +319,9 @@ namespace Anns
                     // record had enough fields.
                     annsvalue = true;
 
+                    // The status bar's announcement link shows the market's newest headline.
+                    EventManager.Invoke(Core.Constants.ALL.TOOLBAR_SHOW_ANN, lastHeadLine);
+
                     bool ret = Sound.Play("e:\\NoticeBranch.wav");
 
                     if (FeatureMaster.AcceptedSilent("공지표시"))
@@ -327,8 +332,6 @@ namespace Anns
                     {
                         UIThreadSync.Invoke("공지표시", "회면갱신");
                     }
-
-                    EventManager.Invoke("공지표시등록", null);
 
                 } //end of 각각 마켓의 데이터.. data[j]
 
