@@ -74,6 +74,15 @@ namespace Prog
         /// </summary>
         public static Assembly FindForm(string path)
         {
+            return Part(path) ?? Assembly.LoadFrom(path);
+        }
+
+        /// <summary>
+        /// The part already loaded that the library at the path names, by its name or the add-on
+        /// name it goes under; null when it names none, so only a file there can hold it.
+        /// </summary>
+        public static Assembly Part(string path)
+        {
             string name = path.Substring(path.LastIndexOfAny(new[] { '\\', '/' }) + 1);
             name = name.Substring(0, name.Length - ".dll".Length);
             string part;
@@ -88,7 +97,7 @@ namespace Prog
                     return asm;
                 }
             }
-            return Assembly.LoadFrom(path);
+            return null;
         }
 
         /// <summary>

@@ -153,8 +153,9 @@ namespace Prog
 			try
 			{
 				string apath = Application.StartupPath + Message.Five + assemblyName + ".dll";
-				// A missing add-on library returns quietly, with nothing logged.
-				if(!File.Exists(apath))
+				// A missing add-on library returns quietly, with nothing logged; a library that is
+				// one of this program's own parts is never a file of its own.
+				if(!File.Exists(apath) && Loader.Part(apath) == null)
 				{
 					return;
 				}
@@ -186,7 +187,7 @@ namespace Prog
 			try
 			{
 				string apath = Application.StartupPath + Message.Five + assemblyName + ".dll";
-				if(!File.Exists(apath))
+				if(!File.Exists(apath) && Loader.Part(apath) == null)
 				{
 					return;
 				}
