@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
 using Core;
@@ -49,6 +50,41 @@ namespace Tests
 
             Assert.Equal(fires, alert.CheckOccurance());
             Assert.Equal(fires ? DateTime.Today : DateTime.MinValue, alert.LastTriggeredDate.Date);
+        }
+
+        // The 5 s checker raises a crossed alert on the event MainProg's popup handler listens on,
+        // and the window that handler asks for (Req.Alert in the Alerts library) shows that alert.
+        [Fact]
+        public void CrossedAlertIsRaisedToThePopupWhichShowsIt()
+        {
+            var alert = new Alert(Tok, AlertType.TargetPrice, AlertCriteria.GreaterThan, 100, AlertExpiry.Never, "crossed 100");
+            Type manager = typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager");
+            var alerts = (List<Alert>)manager.GetProperty("Alerts").GetValue(null);
+            var raised = new List<object>();
+            EventManager.CommandEventHandler popup = o => raised.Add(o);
+            EventManager.Add(Prog.Sys.ShowAlert, popup);
+            alerts.Add(alert);
+            try
+            {
+                manager.GetMethod("alertTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null });
+            }
+            finally
+            {
+                alerts.Remove(alert);
+                EventManager.Remove(Prog.Sys.ShowAlert, popup);
+            }
+            Assert.Equal(new object[] { alert }, raised);
+
+            new Prog.MDIWorkSpace().Create(Core.Pref.Alerts.Instance.Id, Prog.Req.Alert, raised[0], new System.Drawing.Rectangle(0, 0, 400, 200));
+            var shown = System.Windows.Forms.Application.OpenForms.OfType<FrmDisplayAlert>().Single();
+            try
+            {
+                Assert.Contains(shown.Controls.Find("txtboxMsg", true), c => c.Text == "crossed 100");
+            }
+            finally
+            {
+                shown.Close();
+            }
         }
 
         [Fact]

@@ -51,6 +51,8 @@ namespace Prog
             { "MoneyMomentum", typeof(Controls.FrmMoneyMomentum) },
             { "FNOAOpeninterest", typeof(FrmOpeninterest) },
             { "TPF_NEWS", typeof(Controls.FrmTPFnews) },
+            { "Alert", typeof(Alertmanager.FrmDisplayAlert) },
+            { "Symalert", typeof(Alertmanager.FrmAlert) },
         };
 
         /// <summary>
@@ -61,6 +63,7 @@ namespace Prog
             { "WIN", "Controls" },
             { "Standard", "Controls" },
             { "Quote", "Prog" },
+            { "Alerts", "Prog" },
         };
 
         public static Assembly FindForm()

@@ -79,7 +79,7 @@ namespace Prog.Alertmanager
                         alert.HasDisplayed = true;
                         alert.HasDisplayedToday = true;
 
-                        Core.EventManager.Invoke("RaiseAlert", alert);
+                        Core.EventManager.Invoke(Sys.ShowAlert, alert);
                         
                         bool a = Core.Sound.Play("Alerts");
                     }
