@@ -391,7 +391,7 @@ namespace Prog
 
         private static double GetTotalTradeOi(IEnumerable<int> t)
         {
-            return t.Sum(tk => Data.Symbol.Value(tk, "SPEC_OPENINT_TODAY").To_Float());
+            return t.Sum(tk => Data.Symbol.Value(tk, ExData.FO.Open_Int).To_Float());
         }
 
 
@@ -408,13 +408,13 @@ namespace Prog
 
         private static string GetCompany(int tok)
         {
-            return Data.Symbol.Value(tok, "SPEC_COMPANY");
+            return Data.Symbol.Value(tok, "ScripName");
         }
 
         static double GetFuturePrice(int tok)
         {
             double open;
-            Data.Symbol.Value(tok, "SPEC_LTP").To_Float(out open);
+            Data.Symbol.Value(tok, ExData.FO.LTP).To_Float(out open);
 
             return open;
         }
@@ -427,7 +427,7 @@ namespace Prog
             int.TryParse(Symbols.Symbols.UnderLyingToken(tok), out stok);
 
             double open;
-            Data.Symbol.Value(stok, "SPEC_LTP").To_Float(out open);
+            Data.Symbol.Value(stok, ExData.FO.LTP).To_Float(out open);
 
             return open;
         }
