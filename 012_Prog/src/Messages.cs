@@ -3,7 +3,7 @@ namespace Prog
     /// <summary>
     /// Offset-named hidden texts. Each holds a placeholder made of the class and its name, never
     /// the text, so that equal names meet and different ones stay apart. Option's plain names hold
-    /// their own names.
+    /// their own names, but those it compares with contract and combo texts hold those texts.
     /// </summary>
     internal static class Messages
     {
@@ -67,6 +67,6 @@ namespace Prog
         internal const string MsgChartWhite = "MsgChartWhite";
         internal const string MsgEQ = "MsgEQ";
         internal const string Spc = "Spc";
-        internal const string StrAll = "StrAll";
+        internal const string StrAll = "ALL";
     }
 }

@@ -1432,8 +1432,8 @@ namespace Prog
                     // positive, so inactive strikes get no row.
                     if (rboActive.Checked)
                     {
-                        int cPrc;
-                        var cistatus = int.TryParse(Data.Symbol.Value(token, ExData.FO.Close_Price), out cPrc);
+                        double cPrc;
+                        var cistatus = double.TryParse(Data.Symbol.Value(token, ExData.FO.Close_Price), out cPrc);
                         if (cPrc <= 0)
                         {
                             continue;
@@ -1598,14 +1598,14 @@ namespace Prog
                     }
                     break;
                 case "Bid":
-                    var bidStatus = double.TryParse(Data.Symbol.Value(od.Ctok, e.ID), out cast);
+                    var bidStatus = double.TryParse(Data.Symbol.Value(od.Ctok, ExData.FO.Open_Int), out cast);
                     val = cast.ToString(@"N0");
                     break;
                 case "BidQty":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.LTP);
                     break;
                 case "AskQty":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.OPEN_INT_CHAng);
                     if (val == "")
                     {
                         e.TextColor = TableDefaults.ChangeDownColor;
@@ -1618,22 +1618,22 @@ namespace Prog
                     e.TextColor = TableDefaults.ChangeUpColor;
                     break;
                 case "Ask":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.Close_Price);
                     break;
                 case "Open":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.Bst_Buy_Qty);
                     SetTickColor(e, Data.Symbol.Value(od.Ctok, ExData.FO.Buy_Qty_Tick));
                     break;
                 case "High":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.High_Price);
                     SetTickColor(e, Data.Symbol.Value(od.Ctok, ExData.FO.High_Tick));
                     break;
                 case "Close":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.Bst_Sel_Prc);
                     SetTickColor(e, Data.Symbol.Value(od.Ctok, ExData.FO.Sel_Prc_Tick));
                     break;
                 case "Low":
-                    val = Data.Symbol.Value(od.Ctok, e.ID);
+                    val = Data.Symbol.Value(od.Ctok, ExData.FO.Low_Price);
                     SetTickColor(e, Data.Symbol.Value(od.Ctok, ExData.FO.Low_Tick));
                     break;
                 case "StrikePrice":
