@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Core.Table;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The scrip master in the data-server stand-in's form, built after ProgFoFixture's, so that the
+    /// group files (read once, on the windows' first use) are that master's, as later classes
+    /// expect; ServerAnswersFixture puts its master back afterwards.
+    /// </summary>
+    public class FnoWindowsFixture : IDisposable
+    {
+        private readonly ServerAnswersFixture _master;
+
+        public FnoWindowsFixture()
+        {
+            new ProgFoFixture();
+            _master = new ServerAnswersFixture();
+        }
+
+        public void Dispose()
+        {
+            _master.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The F&amp;O windows on the scrip master in the data-server stand-in's form (ALPHA 1000001, its
+    /// near future 2000001, its 500 call 2000101 and put 2000102): each test puts the feed's
+    /// values in Data's stores, opens the window as the program does and reads what it paints.
+    /// </summary>
+    public class FnoWindowsTests : IClassFixture<FnoWindowsFixture>
+    {
+        const BindingFlags Member = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public FnoWindowsTests(FnoWindowsFixture fx)
+        {
+        }
+
+        /// <summary>A cell as the grid's own painter fills it.</summary>
+        static string Cell(Table t, string id, int row)
+        {
+            var paint = (Table.OnPaintCell)typeof(Table).GetField("PaintCell", Member).GetValue(t);
+            var e = new PaintCellArgs(id, row, Color.White, Color.Black);
+            paint(e);
+            return e.CellValue;
+        }
+
+        static void Close(int token, int price)
+        {
+            Data.Symbol.SymbolClose(SymbolsDataTests.Msg(SymbolsDataTests.Q(token), SymbolsDataTests.P(price)), 0, 0);
+        }
+
+        // A near future above its underlying ranks as bullish, with its underlying's name and
+        // both last prices.
+        [Fact]
+        public void MostBullishListsANearFutureAboveItsUnderlyingWithBothPrices()
+        {
+            Data.Symbol.PostTrades(1000001, 0, 50000, 1, 10);
+            Data.Symbol.PostTrades(2000001, 0, 51000, 1, 10);
+            using (var w = new Prog.MostBullBear(true, false))
+            {
+                // The market's near futures (Symbols.FOMonth reads no month from a master this
+                // small), ranked as a refresh pass ranks them.
+                ((List<int>)typeof(Prog.MostBullBear).GetField("token", Member).GetValue(w)).Add(2000001);
+                typeof(Prog.MostBullBear).GetMethod("Process", Member).Invoke(w, null);
+
+                var t = (Table)typeof(Prog.MostBullBear).GetField("tbl1", Member).GetValue(w);
+                Assert.Equal(new[] { "ALPHA INDUSTRIES LTD", "510.0", "500.0", "2.0%" },
+                    new[] { "Name", "LTP", "UnderlyingLTP", "Premium %" }.Select(id => Cell(t, id, 0)));
+            }
+        }
+
+        // The default "Active" chain lists a strike whose contracts have a close, and the call
+        // side shows the call's figures as the put side shows the put's.
+        [Fact]
+        public void OptionChainListsActiveStrikesWithCallAndPutFigures()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
+            Data.Symbol.SymbolBestTB(2000101, 1245, 50, 1255, 60, 0, 0, false);
+            Data.Symbol.SymbolBestTB(2000102, 1495, 70, 1505, 80, 0, 0, false);
+            using (var form = new Form())
+            {
+                var chain = new Prog.Option(1000001, 1, "ALPHA") { Dock = DockStyle.Fill };
+                form.Controls.Add(chain);
+                form.Show();
+                Application.DoEvents();
+                // All strikes: the stand-in's master has one strike for this expiry.
+                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+
+                var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
+                Assert.Equal(1, t.RowCount);
+                Assert.Equal(new[] { "12.50", "12.10", "50", "12.55", "500" },
+                    new[] { "BidQty", "Ask", "Open", "Close", "StrikePrice" }.Select(id => Cell(t, id, 0)));
+                Assert.Equal(new[] { "15.00", "15.40", "70", "15.05" },
+                    new[] { "OIChange", "Time", "PutOpen", "Volume" }.Select(id => Cell(t, id, 0)));
+            }
+        }
+
+        // The futures window lists the underlying and its futures with their last prices.
+        [Fact]
+        public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()
+        {
+            List<int> subscribed = Core.UC.SegmentSubscriptionList;
+            Core.UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+            Data.Symbol.PostTrades(1000001, 0, 50000, 1, 10);
+            Data.Symbol.PostTrades(2000001, 0, 51000, 1, 10);
+            Data.Symbol.PostTrades(2000002, 0, 51500, 1, 10);
+            try
+            {
+                using (var form = new Form())
+                {
+                    var futures = new Prog.Future(1000001, 0, "ALPHA") { Dock = DockStyle.Fill };
+                    form.Controls.Add(futures);
+                    form.Show();
+                    Application.DoEvents();
+
+                    var t = ((Prog.FrmAllMarket)typeof(Prog.Future).GetField("obj", Member).GetValue(futures))._tbl;
+                    Assert.Equal(3, t.RowCount);
+                    Assert.Equal(new[] { "500.00", "510.00", "515.00" }, Enumerable.Range(0, 3).Select(r => Cell(t, "Fld_LTP", r)));
+                }
+            }
+            finally
+            {
+                Core.UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+    }
+}
