@@ -196,7 +196,7 @@ namespace Tests
 
                 Assert.True(Until(() => Num(Data.Symbol.Value(Alpha, "PRICE")) > 0
                     && Num(Data.MBP.Value(Alpha, 0, "BID_PRICE")) > 0
-                    && Data.Index.IndexName(0) == "MADEUP 50", 20),
+                    && Data.Index.IndexName(0) == "NIFTY 50", 20),
                     "price " + Data.Symbol.Value(Alpha, "PRICE") + ", depth " + Data.MBP.Value(Alpha, 0, "BID_PRICE") + ", index " + Data.Index.IndexName(0));
 
                 // Read between answers, so that all values come from the same one.
