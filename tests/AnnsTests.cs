@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Text;
-using System.Threading;
 using Anns;
 using Core;
 using Xunit;
@@ -110,46 +106,22 @@ namespace Tests
         {
             // The start-up number is the server's latest less 15; each batch then moves it to the
             // sequence number of its last record, which the next poll sends as seqno.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            string asked = null;
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    HttpListenerContext ctx = http.GetContext();
-                    asked = ctx.Request.Url.Query;
-                    byte[] b = Encoding.UTF8.GetBytes("120");
-                    ctx.Response.OutputStream.Write(b, 0, b.Length);
-                    ctx.Response.Close();
-                }
-                catch (Exception)
-                {
-                    // listener closed before a request came; the asserts below report it
-                }
-            });
-            server.IsBackground = true;
-            server.Start();
+            var server = new AnswerServer(asked => "120");
 
             FieldInfo aurl = typeof(Announcements).GetField("aurl", BindingFlags.NonPublic | BindingFlags.Static);
             object oldUrl = aurl.GetValue(null);
             try
             {
-                aurl.SetValue(null, "http://127.0.0.1:" + port + "/");
+                aurl.SetValue(null, "http://" + server.Address + "/");
                 Call("ReadSequenceNo");
             }
             finally
             {
                 aurl.SetValue(null, oldUrl);
-                http.Close();
+                server.Dispose();
             }
 
-            Assert.Equal("?marketid=1", asked);
+            Assert.Equal(new[] { "/?marketid=1" }, server.Asked);
             Assert.Equal(105, (int)Call("GetAnnouncementSeqNo", 1));
 
             Call("ProcessAnnData", (object)new[] { Rec(106, "ACME", "One") + "^" + Rec(108, "ACME", "Two") });

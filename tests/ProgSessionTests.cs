@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using Core;
 using Xunit;
 
@@ -21,38 +18,10 @@ namespace Tests
         [Fact]
         public void HeartbeatMessageAndAdminMessageAreFetchedAndShown()
         {
-            int port = FeedServerFixture.FreePort();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            var asked = new List<string>();
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx = http.GetContext();
-                        string path = ctx.Request.Url.PathAndQuery;
-                        lock (asked)
-                            asked.Add(path);
-                        // The heartbeat names message 7; the admin poll has message 3 after none.
-                        string answer = path.StartsWith("/Authentication.aspx") ? "MS7\n"
-                            : path == Prog.Ws.MsgUrl + "7" ? "Feed restarts at 18:00"
-                            : path == Prog.Ws.AdminMsgUrl + "0" ? "3~Maintenance on Saturday" : "";
-                        byte[] b = Encoding.ASCII.GetBytes(answer);
-                        ctx.Response.OutputStream.Write(b, 0, b.Length);
-                        ctx.Response.Close();
-                    }
-                }
-                catch (Exception)
-                {
-                    // the listener is closed at the end of the test
-                }
-            });
-            server.IsBackground = true;
-            server.Start();
-
+            // The heartbeat names message 7; the admin poll has message 3 after none.
+            var server = new AnswerServer(path => path.StartsWith("/Authentication.aspx") ? "MS7\n"
+                : path == Prog.Ws.MsgUrl + "7" ? "Feed restarts at 18:00"
+                : path == Prog.Ws.AdminMsgUrl + "0" ? "3~Maintenance on Saturday" : "");
             string authIp = LoginManager.AuthenticationIP, dataIp = LoginManager.DataServerIP;
             int messageId = LoginManager.MessageId;
             bool safe = LoginManager.IsSafeMode;
@@ -60,7 +29,7 @@ namespace Tests
             var shown = new List<string>();
             try
             {
-                LoginManager.AuthenticationIP = LoginManager.DataServerIP = "127.0.0.1:" + port;
+                LoginManager.AuthenticationIP = LoginManager.DataServerIP = server.Address;
                 LoginManager.MessageId = 0;
                 LoginManager.IsSafeMode = false;
                 object before = adminId.GetValue(null);
@@ -83,11 +52,11 @@ namespace Tests
                 LoginManager.DataServerIP = dataIp;
                 LoginManager.MessageId = messageId;
                 LoginManager.IsSafeMode = safe;
-                http.Close();
+                server.Dispose();
             }
 
-            Assert.Contains(Prog.Ws.MsgUrl + "7", asked);
-            Assert.Contains(Prog.Ws.AdminMsgUrl + "0", asked);
+            Assert.Contains(Prog.Ws.MsgUrl + "7", server.Asked);
+            Assert.Contains(Prog.Ws.AdminMsgUrl + "0", server.Asked);
             Assert.Contains(shown, s => s.Contains("Feed restarts at 18:00"));
             Assert.Contains(shown, s => s.Contains("Maintenance on Saturday"));
         }

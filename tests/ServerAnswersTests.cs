@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using Core;
 using Xunit;
 
@@ -213,29 +210,9 @@ namespace Tests
         [Fact]
         public void ExcelAddInListsTheFilesOfVersionNo()
         {
-            int port = FeedServerFixture.FreePort();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            string asked = null;
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    HttpListenerContext ctx = http.GetContext();
-                    asked = ctx.Request.Url.AbsolutePath;
-                    byte[] b = Encoding.UTF8.GetBytes("LiveQuotes.vsdxl\r\nBSEQuotes.vsdxl\r\n");
-                    ctx.Response.OutputStream.Write(b, 0, b.Length);
-                    ctx.Response.Close();
-                }
-                catch (Exception)
-                {
-                    // closed before a request came; the asserts below report it
-                }
-            }) { IsBackground = true };
-            server.Start();
+            var server = new AnswerServer(asked => "LiveQuotes.vsdxl\r\nBSEQuotes.vsdxl\r\n");
             string[] dad = LoginManager.DADIPs;
-            LoginManager.DADIPs = new[] { "127.0.0.1:" + port, "127.0.0.1:" + port };
+            LoginManager.DADIPs = new[] { server.Address, server.Address };
             var shown = new List<string>();
             try
             {
@@ -246,14 +223,14 @@ namespace Tests
                             .Items.Cast<string>().ToArray();
                 }, shown);
 
-                Assert.Equal("/versionno.xml", asked);
+                Assert.Equal(new[] { "/versionno.xml" }, server.Asked);
                 Assert.Equal(new[] { "LiveQuotes.vsdxl", "BSEQuotes.vsdxl" }, items);
                 Assert.Empty(shown);
             }
             finally
             {
                 LoginManager.DADIPs = dad;
-                http.Close();
+                server.Dispose();
             }
         }
     }
