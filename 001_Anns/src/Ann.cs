@@ -333,7 +333,7 @@ namespace Anns
             {
                 _ftoken = new List<int>();
                 _mid = 0;
-                _ftoken = WL.WList.GetWLItems(_selidxname);
+                _ftoken = WL.WList.GetWLItems(_selidxname) ?? _ftoken;
             }
             _tickerList = new List<string>();
             // Tickers are collected without duplicates, and tokens whose ticker is empty are
@@ -1111,6 +1111,7 @@ namespace Anns
 
         private void cboindices_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cboindices.SelectedIndex < 0) return;
             _selidxname = cboindices.SelectedItem.ToString();
             _selidx = cboindices.SelectedIndex;
             // Selecting an item that contains the separator text moves the selection one item up.
@@ -1151,7 +1152,8 @@ namespace Anns
             _mid = 0;
             cboindices.Items.Clear();
             cboindices.Items.AddRange(WL.WList.GetWL());
-            cboindices.SelectedIndex = 0;
+            if (cboindices.Items.Count > 0)
+                cboindices.SelectedIndex = 0;
         }
 
         private void chkfilter_CheckedChanged(object sender, EventArgs e)

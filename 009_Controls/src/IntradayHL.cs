@@ -241,7 +241,8 @@ namespace Controls
                 mid = 0;
                 cboindices.Items.Clear();
                 cboindices.Items.AddRange(WList.GetWL());
-                cboindices.SelectedIndex = 0;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0;
             }
         }
 

@@ -458,7 +458,8 @@ namespace Controls
             _mid = 0;
             cboindices.Items.Clear();
             cboindices.Items.AddRange(WList.GetWL());
-            cboindices.SelectedIndex = 0;
+            if (cboindices.Items.Count > 0)
+                cboindices.SelectedIndex = 0;
             tsbtnpopout.Image = Images.Images.Get(Resources.tsbtnpopout_Click_popout1);
             tsbtnpopout.ToolTipText = tsbtnpopout.Text = Strings.Strings.Get(Resources.tsbtnpopout_Click_popout1);
         }
@@ -600,7 +601,7 @@ namespace Controls
             {
                 _ftoken = new List<int>();
                 _mid = 0;
-                _ftoken = WList.GetWLItems(_selidxname);
+                _ftoken = WList.GetWLItems(_selidxname) ?? _ftoken;
             }
             // The ticker names are built without duplicates or empty names. UpdateTPFNews matches
             // news against these names, not against the tokens.
@@ -1107,7 +1108,8 @@ namespace Controls
             _mid = 0;
             cboindices.Items.Clear();
             cboindices.Items.AddRange(WList.GetWL());
-            cboindices.SelectedIndex = 0;
+            if (cboindices.Items.Count > 0)
+                cboindices.SelectedIndex = 0;
         }
 
         private void cboindices_SelectedIndexChanged(object sender, EventArgs e)

@@ -86,10 +86,11 @@ namespace Prog
 
             AddDerivatives();
 
-            // selectedindex must parse as an integer. The resulting tab index assumes the tabs
-            // that AddDerivatives kept.
+            // selectedindex must parse as an integer. A tab that AddDerivatives removed leaves
+            // the scanner on its first tab.
             int tabIndex = Convert.ToInt32(selectedindex);
-            tbcEquity.SelectedIndex = tabIndex;
+            if (tabIndex < tbcEquity.TabCount)
+                tbcEquity.SelectedIndex = tabIndex;
         }
 
         public LiveScanner()
@@ -1067,7 +1068,8 @@ namespace Prog
             if (LoginManager.Entitlement <= FeatureMaster.UserDiamond)
             {
                 cbWL.Items.AddRange(WL.WList.GetWL());
-                cbWL.SelectedIndex = 0;
+                if (cbWL.Items.Count > 0)
+                    cbWL.SelectedIndex = 0;
                 return;
             }
             cbWL.Items.Clear();

@@ -77,16 +77,16 @@ namespace Prog
                     this.cboSectors.Items.Clear();
                     this.cboSectors.Enabled = true;
                     this.cboSectors.Items.AddRange(WL.WList.GetWL());
-                    // SelectedIndex 0 assumes GetWL returns at least one entry; an empty list
-                    // would throw here.
-                    this.cboSectors.SelectedIndex = 0;
+                    if (this.cboSectors.Items.Count > 0)
+                        this.cboSectors.SelectedIndex = 0;
                 }
             }
             else {
                 this.cboSectors.Items.Clear();
                 this.cboSectors.Enabled = true;
                 this.cboSectors.Items.AddRange(WL.WList.GetWL());
-                this.cboSectors.SelectedIndex = 0;
+                if (this.cboSectors.Items.Count > 0)
+                    this.cboSectors.SelectedIndex = 0;
             }
             this.btnScan.Enabled = true;
         }

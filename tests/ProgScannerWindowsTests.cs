@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The scanner, F&amp;O and tool windows opened the way a user behind the login opens them:
+    /// a user below the top entitlement (who scans watch lists), first with no watch list, then
+    /// with a two-symbol one. Each test sets that state and puts back what it changed; errors the
+    /// windows raise while loading are caught as the program's message loop catches them.
+    /// </summary>
+    public class ProgScannerWindowsTests : IClassFixture<ProgFoFixture>, IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static readonly FieldInfo Granted = typeof(FeatureMaster).GetField("_granted", Any);
+        static readonly FieldInfo Settings = typeof(FeatureMaster).GetField("_settings", Any);
+
+        readonly object _granted = Granted.GetValue(null), _settings = Settings.GetValue(null);
+        readonly int _entitlement = LoginManager.Entitlement;
+        readonly string[] _exchanges = LoginManager.Exchanges, _dads = LoginManager.DADIPs;
+        readonly string _dataIp = LoginManager.DataServerIP;
+        readonly bool _safe = LoginManager.IsSafeMode;
+        readonly List<int> _active, _broker;
+        readonly Dictionary<string, List<int>> _lists = new Dictionary<string, List<int>>(WL.WList.wlItems);
+        readonly List<Exception> _errors = new List<Exception>();
+        readonly List<Form> _forms = new List<Form>();
+
+        public ProgScannerWindowsTests()
+        {
+            if (LoginManager.Exchanges == null)
+                LoginManager.Exchanges = new[] { "1,NSE" };
+            // The announcement store starts from these (as the announcement tests set them), in
+            // safe mode, so nothing is fetched.
+            LoginManager.DataServerIP = LoginManager.DataServerIP ?? "127.0.0.1";
+            LoginManager.DADIPs = LoginManager.DADIPs ?? new[] { "127.0.0.1" };
+            LoginManager.IsSafeMode = true;
+            _active = UC.ActiveMarket;
+            _broker = UC.BrokerMarket;
+            UC.ActiveMarket = new List<int> { 1 };
+            UC.BrokerMarket = new List<int> { 1 };
+            LoginManager.Entitlement = 3;
+            FeatureMaster.Populate("UserGold\t3\nUserDiamond\t7\nPEFO\tR\nTotalSymbol\t200\n");
+            WL.WList.wlItems.Clear();
+            Application.ThreadException += OnError;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in _forms)
+                f.Dispose();
+            Application.ThreadException -= OnError;
+            WL.WList.wlItems.Clear();
+            foreach (var kv in _lists)
+                WL.WList.wlItems.Add(kv.Key, kv.Value);
+            Granted.SetValue(null, _granted);
+            Settings.SetValue(null, _settings);
+            LoginManager.Entitlement = _entitlement;
+            LoginManager.Exchanges = _exchanges;
+            LoginManager.DADIPs = _dads;
+            LoginManager.DataServerIP = _dataIp;
+            LoginManager.IsSafeMode = _safe;
+            UC.ActiveMarket = _active;
+            UC.BrokerMarket = _broker;
+        }
+
+        void OnError(object sender, ThreadExceptionEventArgs e)
+        {
+            _errors.Add(e.Exception);
+        }
+
+        /// <summary>Shows the view in a window of its own and lets it load.</summary>
+        T Show<T>(T view) where T : Control
+        {
+            var form = new Form { Width = 800, Height = 500 };
+            _forms.Add(form);
+            view.Dock = DockStyle.Fill;
+            form.Controls.Add(view);
+            form.Show();
+            Application.DoEvents();
+            return view;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static Control Window(string kind)
+        {
+            switch (kind)
+            {
+                case "LiveScanner": return new Prog.LiveScanner(true);
+                case "IntradayHL": return new Controls.IntradayHL();
+                case "OppurtunityFinder": return new Prog.OppurtunityFinder();
+                // The news and announcement panes of the standard-and-news workspace, as it
+                // builds them.
+                case "TPFnews": return new Controls.TPFnews(true, Prog.Constants.FILE_SENSEX, "StandardAndNewsTPF");
+                default: return new Anns.Ann(true, Prog.Constants.FILE_SENSEX, "StandardAndNewsAnn");
+            }
+        }
+
+        // A new user's list combo stays empty and the window loads; once a list exists the window
+        // offers it.
+        [Theory]
+        [InlineData("LiveScanner", "cbWL")]
+        [InlineData("IntradayHL", "cboindices")]
+        [InlineData("TPFnews", "cboindices")]
+        [InlineData("OppurtunityFinder", "cboSectors")]
+        [InlineData("Ann", "cboindices")]
+        public void A_window_of_watch_lists_opens_for_a_new_user_and_then_offers_the_list(string kind, string combo)
+        {
+            Control empty = Show(Window(kind));
+            Assert.Empty(_errors);
+            Assert.Equal(0, Field<ComboBox>(empty, combo).Items.Count);
+
+            WL.WList.wlItems.Add("Two", new List<int> { 1001, 1002 });
+            Control listed = Show(Window(kind));
+            Assert.Empty(_errors);
+            Assert.Contains("Two", Field<ComboBox>(listed, combo).Items.Cast<object>());
+        }
+
+        // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
+        // out: it opens on the equity tab.
+        [Fact]
+        public void The_FO_live_scanner_opens_on_the_equity_tab_when_the_FO_tabs_are_left_out()
+        {
+            var scanner = new Prog.LiveScanner("1");
+            TabControl tabs = Field<TabControl>(scanner, "tbcEquity");
+            Assert.Equal(1, tabs.TabCount);
+            Assert.Equal(0, tabs.SelectedIndex);
+        }
+    }
+}
