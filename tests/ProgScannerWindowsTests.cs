@@ -126,6 +126,30 @@ namespace Tests
             Assert.Contains("Two", Field<ComboBox>(listed, combo).Items.Cast<object>());
         }
 
+        // J57: the trend scanner loads with its saved rules (the resistance level kept as saved)
+        // and applies the bullish ones to the user's watch list.
+        [Fact]
+        public void The_trend_scanner_applies_its_rules_to_the_watch_list()
+        {
+            Type trend = typeof(Prog.FrmTrendScanner).Assembly.GetType("Prog.TrendProcess");
+            var saved = trend.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsInitOnly && !f.IsLiteral)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            WL.WList.wlItems.Add("Two", new List<int> { 1001, 1002 });
+            try
+            {
+                var scanner = Show(new Prog.FrmTrendScanner(true));
+                Assert.Empty(_errors);
+                Assert.Equal("Two", Field<ComboBox>(scanner, "cboIndices").SelectedItem);
+                Assert.Equal(new[] { 1001, 1002 }, Field<List<int>>(scanner, "_wlBullToks"));
+                Assert.Equal("SR1", trend.GetField("BURESLevel").GetValue(null));
+            }
+            finally
+            {
+                foreach (var kv in saved)
+                    kv.Key.SetValue(null, kv.Value);
+            }
+        }
+
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
         // out: it opens on the equity tab.
         [Fact]

@@ -16,9 +16,9 @@ namespace Prog
             _selXch = cboXch.SelectedIndex;
             _selXchName = cboXch.SelectedItem.ToString();
             cboIndices.Items.Clear();
-            // For this entitlement the exchange combo is hidden and the second combo lists
+            // Up to this entitlement the exchange combo is hidden and the second combo lists
             // watchlists instead of indices.
-            if (LoginManager.Entitlement == FeatureMaster.UserDiamond)
+            if (LoginManager.Entitlement <= FeatureMaster.UserDiamond)
             {
                 cboXch.Visible = false;
                 cboIndices.Visible = true;

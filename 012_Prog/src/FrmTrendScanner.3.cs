@@ -425,7 +425,7 @@ namespace Prog
             }
             if (this.chkResLevel.Checked)
             {
-                TrendProcess.BURESLevel = this.cboResLevel.SelectedItem.ToString();
+                TrendProcess.BURESLevel = this.cboResLevel.Text;
                 TrendProcess.BURESPeriod = this._selResprd;
                 // Only the chosen period's code is set. The other two keep their earlier value, so
                 // switching from D to W can leave the daily resistance code enabled.

@@ -314,7 +314,7 @@ using System;
      } else { _maBear = -1; }
 
      if (chkSupLevel.Checked) {
-         TrendProcess.BESUPLevel = cboSuplevel.SelectedItem.ToString();
+         TrendProcess.BESUPLevel = cboSuplevel.Text;
          TrendProcess.BESUPPeriod = _selSupPrd;
          // Only _supBearD gets a code; the period picks 10, 16 or 18, and _supBearW and _supBearM
          // keep whatever they held before.
