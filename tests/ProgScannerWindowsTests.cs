@@ -150,6 +150,16 @@ namespace Tests
             }
         }
 
+        // J76: the open-interest window opens on the default market.
+        [Fact]
+        public void Open_interest_opens_on_the_default_market()
+        {
+            var oi = Show(new Prog.Openinterest(true, false));
+            Assert.Empty(_errors);
+            Assert.Equal(LoginManager.SetDefaultExchangeID, Field<ComboBox>(oi, "cbmarket").SelectedIndex);
+            Assert.Equal(UC.GetBrokerMktID(LoginManager.SetDefaultExchangeID), Field<int>(oi, "mid"));
+        }
+
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
         // out: it opens on the equity tab.
         [Fact]

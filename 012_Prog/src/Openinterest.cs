@@ -160,9 +160,8 @@ namespace Prog
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            // Caps the market index at the default exchange ID. A SelectedIndex of -1 is left
-            // unchanged, so no market is loaded until the user picks one.
-            if (cbmarket.SelectedIndex > LoginManager.SetDefaultExchangeID)
+            // Opens on the default exchange when the combo lists it.
+            if (cbmarket.Items.Count > LoginManager.SetDefaultExchangeID)
                 cbmarket.SelectedIndex = LoginManager.SetDefaultExchangeID;
             threadoi.Start();
             Logs.WriteFeatureCount(9015);
