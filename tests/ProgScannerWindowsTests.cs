@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -158,6 +159,39 @@ namespace Tests
             Assert.Empty(_errors);
             Assert.Equal(LoginManager.SetDefaultExchangeID, Field<ComboBox>(oi, "cbmarket").SelectedIndex);
             Assert.Equal(UC.GetBrokerMktID(LoginManager.SetDefaultExchangeID), Field<int>(oi, "mid"));
+        }
+
+        // J80: What's New hands the browser its page address whole, apostrophe and all.
+        [Fact]
+        public void Whats_new_opens_its_page_address()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "WhatsNewTest");
+            Directory.CreateDirectory(dir);
+            string seen = Path.Combine(dir, "seen.txt"), browser = Path.Combine(dir, "iexplore.exe");
+            File.Delete(seen);
+            // A browser that writes down the arguments it was given.
+            File.WriteAllText(browser, "#!/bin/sh\nprintf '%s\\n' \"$@\" > \"" + seen + "\"\n");
+            Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH"), allUsers = LoginManager.AllUsersPath;
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            LoginManager.AllUsersPath = dir;
+            LoginManager.DADIPs = new[] { "127.0.0.1:8082" };
+            try
+            {
+                var command = (Command)Activator.CreateInstance(typeof(Commands.Commands).Assembly.GetType("Commands.Menus.HelpWhatisNew"));
+                command.Action(null);
+                for (int i = 0; i < 100 && !File.Exists(seen); i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(200);
+                Assert.Equal(new[] { "http://127.0.0.1:8082/WebUl_Plus_Help/What'sNew/Whats_New_with_version.htm?ProdNo=GCS&Ver=DOT" },
+                    File.ReadAllLines(seen));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                LoginManager.AllUsersPath = allUsers;
+                Directory.Delete(dir, true);
+            }
         }
 
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave

@@ -51,7 +51,7 @@ namespace Commands.Menus
                 }
 
 
-                Process.Start("iexplore.exe", server);
+                Process.Start("iexplore.exe", "\"" + server + "\"");
             }
             catch (Exception ex) { Logs.Write(ex, "WHATIS_NEW"); }
         }
