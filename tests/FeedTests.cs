@@ -30,14 +30,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// Starts a stand-in of bin/ under mono on the port, and answers once it takes connections.
+        /// Starts a stand-in of bin/ under mono on the port (given with its port option), and
+        /// answers once it takes connections.
         /// </summary>
-        public static Process StartStandIn(string exeName, int port)
+        public static Process StartStandIn(string exeName, int port, string portOption = "--port")
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
             string exe = Path.Combine(root, "bin", exeName);
             Assert.True(File.Exists(exe), exe + " is not built");
-            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + port)
+            Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + portOption + " " + port)
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,

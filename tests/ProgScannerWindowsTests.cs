@@ -194,6 +194,40 @@ namespace Tests
             }
         }
 
+        // J54, J56, J62: the start fetches each market's live-scanner figures from the data
+        // server, and the windows read price bands and moving averages from them.
+        [Fact]
+        public void The_start_fetches_the_live_scanner_figures_the_windows_read()
+        {
+            int port = FeedServerFixture.FreePort();
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            // The store reads the folder it was first given; the start writes under the
+            // user-wide folder.
+            string folder = (string)typeof(ExData.LiveScannerData).GetField("path", Any).GetValue(null), allUsers = LoginManager.AllUsersPath;
+            Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\LSData\".Length);
+                typeof(Prog.SDManager).GetMethod("DownloadLsData", Any).Invoke(null, new object[] { 1 });
+                ExData.LiveScannerData.LoadData();
+
+                int token = int.Parse(File.ReadLines(folder + "1.txt").First().Split('|')[1]);
+                Assert.True(ExData.LiveScannerData.GetMovingAvg(token, 14) > 0);
+                Assert.True(int.Parse(ExData.LiveScannerData.GetPriceBand(token)) > 0);
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                LoginManager.AllUsersPath = allUsers;
+                File.Delete(folder + "1.txt");
+                ExData.LiveScannerData.LoadData();
+            }
+        }
+
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
         // out: it opens on the equity tab.
         [Fact]

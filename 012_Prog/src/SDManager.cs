@@ -617,6 +617,7 @@ namespace Prog
                 DownloadMarketFile(mktStr + "Pledge", mid, "pledge.gz", mid + "_pledge.dat");
 
                 DownloadIpOperf(mid);
+                DownloadLsData(mid);
             }
             DownloadFii();
             DownloadEodVal();
@@ -640,6 +641,26 @@ namespace Prog
             {
                 WriteBytes(data, localName);
                 LrawData[key] = DrawData[key];
+            }
+        }
+
+        // The market's live-scanner figures (price bands, period highs and lows, moving averages),
+        // fetched each start into the file ExData.LiveScannerData reads.
+        private static void DownloadLsData(int mid)
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + mid + "/" + mid + "lsdata.txt", out isDownload);
+            if (!isDownload) return;
+            string dir = Core.LoginManager.AllUsersPath + "\\" + "LSData" + "\\";
+            try
+            {
+                if (!Directory.Exists(dir))
+                    Directory.CreateDirectory(dir);
+                File.WriteAllText(dir + mid + ".txt", data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
             }
         }
 

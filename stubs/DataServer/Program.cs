@@ -92,6 +92,7 @@ namespace Stubs.DataServer
 				if (name == mid + "_idx.txt") return Text(IndexList(mid));
 				if (name.StartsWith(mid + "_assoc")) return Text(Association(mid, int.Parse(name.Substring((mid + "_assoc").Length, 1))));
 				if (name == mid + "holiday.txt") return Text(Holidays(mid));
+				if (name == mid + "lsdata.txt") return Text(ScannerFigures(mid));
 				if (seg.Length == 3 && seg[1] == "sector")
 					return Gzip(Classification(mid, name == mid + "sector.gz"));
 			}
@@ -302,6 +303,53 @@ namespace Stubs.DataServer
 				long vol = 10000 + (inst.Token * 7919L + d.DayOfYear * 104729L) % 90000;
 				sb.Append(d.ToString("yyyyMMdd")).Append(',').Append(open.ToString("0.00")).Append(',').Append(hi.ToString("0.00"))
 					.Append(',').Append(lo.ToString("0.00")).Append(',').Append(close.ToString("0.00")).Append(',').Append(vol).Append('\n');
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// The live-scanner figures of each cash instrument, worked out from its daily history
+		/// (History): "T|token|" then the highs and lows of 5 days, 2 weeks, a month, 3 months and
+		/// 52 weeks, the dates of the 52-week high and low, the 1-year and year-to-date returns, the
+		/// price band (the smallest of 2, 5, 10, 20 % above every daily move of the year), the week's
+		/// change, the annualised volatility, the P/E ("-": no earnings here), the all-time high, low
+		/// and their dates (the history's year), the 14, 50, 100 and 200-day averages, the 5 and
+		/// 30-day average volumes, the 5-day and 1-month returns.
+		/// </summary>
+		static string ScannerFigures(int mid)
+		{
+			var sb = new StringBuilder();
+			foreach (Instrument i in Of(mid, "C"))
+			{
+				List<string[]> bars = History(mid, i.Token + ".txt").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+					.Select(l => l.Split(',')).ToList();
+				if (bars.Count < 2) continue;
+				Func<string[], decimal> hi = b => decimal.Parse(b[2]), lo = b => decimal.Parse(b[3]), cl = b => decimal.Parse(b[4]);
+				Func<int, List<string[]>> last = n => bars.Skip(Math.Max(0, bars.Count - n)).ToList();
+				decimal close = cl(bars[bars.Count - 1]);
+				Func<decimal, string> ret = from => ((close / from - 1) * 100).ToString("0.00");
+				Func<int, string> back = n => ret(cl(bars[Math.Max(0, bars.Count - 1 - n)]));
+				var f = new List<string> { "T", i.Token.ToString() };
+				foreach (int n in new[] { 5, 10, 21, 63, bars.Count })
+				{
+					f.Add(last(n).Max(hi).ToString("0.00"));
+					f.Add(last(n).Min(lo).ToString("0.00"));
+				}
+				string[] top = bars.First(b => hi(b) == bars.Max(hi)), bottom = bars.First(b => lo(b) == bars.Min(lo));
+				string[] lastYear = bars.LastOrDefault(b => b[0].Substring(0, 4) != bars[bars.Count - 1][0].Substring(0, 4));
+				List<double> moves = bars.Skip(1).Select((b, k) => (double)(cl(b) / cl(bars[k]) - 1)).ToList();
+				double mean = moves.Average();
+				f.AddRange(new[] { top[0], bottom[0], back(bars.Count - 1), ret(lastYear != null ? cl(lastYear) : decimal.Parse(bars[0][1])),
+					new[] { 2, 5, 10, 20 }.Where(band => band > moves.Max(m => Math.Abs(m)) * 100).DefaultIfEmpty(20).First().ToString(),
+					back(5), (Math.Sqrt(moves.Sum(m => (m - mean) * (m - mean)) / moves.Count * 252) * 100).ToString("0.00"), "-",
+					f[10], f[11], top[0], bottom[0] });
+				foreach (int n in new[] { 14, 50, 100, 200 })
+					f.Add(last(n).Average(cl).ToString("0.00"));
+				f.Add(((long)last(5).Average(b => long.Parse(b[5]))).ToString());
+				f.Add(((long)last(30).Average(b => long.Parse(b[5]))).ToString());
+				f.Add(back(5));
+				f.Add(back(21));
+				sb.Append(string.Join("|", f)).Append('\n');
 			}
 			return sb.ToString();
 		}
