@@ -228,6 +228,68 @@ namespace Tests
             }
         }
 
+        // J40, J91: the main chart opened on a symbol shows the day's bars from the symbol's tick
+        // cache; an indicator in a panel of its own (RSI, where the feature grants it) joins them,
+        // and the day chart shows the history bars the history download keeps.
+        [Fact]
+        public void The_main_chart_shows_bars_an_indicator_and_the_history()
+        {
+            const int token = 1001;
+            string allUsers = LoginManager.AllUsersPath, dir = Path.Combine(Path.GetTempPath(), "MainChartTest");
+            LoginManager.AllUsersPath = dir;
+            Type trades = typeof(DradeVel.Trades);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(trades.TypeHandle);
+            string cache = (string)trades.GetField("Path", Any).GetValue(null) + token + ".txt";
+            string history = Charting.ChartData.Eod.HistoryFile(1, token);
+            Directory.CreateDirectory(Path.GetDirectoryName(cache));
+            Directory.CreateDirectory(Path.GetDirectoryName(history));
+            // Ticks (seconds from 06:00, price in paise, quantity, open interest) of 09:20 to 09:22,
+            // and 30 days of history.
+            File.WriteAllLines(cache, new[] { "12000*10000*5*0", "12030*10100*3*0", "12070*9950*2*0", "12130*10050*4*0" });
+            File.WriteAllLines(history, Enumerable.Range(0, 30).Select(d => new DateTime(2024, 1, 1).AddDays(d).ToString("yyyyMMdd") + ",100,102,99," + (100 + d % 5) + ",1000"));
+            FeatureMaster.Populate("UserGold\t3\nUserDiamond\t7\nTotalSymbol\t200\nTotalChart\t8\nALRCV1\n");
+            try
+            {
+                var form = new Prog.FrmMainChart { Args = new Controls.ChartSelection(token) };
+                _forms.Add(form);
+                form.Show();
+                var ax = Find<AxSTOCKCHARTXLib.AxStockChartX>(form);
+                Func<int, bool> records = n =>
+                {
+                    for (int i = 0; i < 100 && ax.RecordCount != n; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    return ax.RecordCount == n;
+                };
+                Assert.True(records(3), "intraday bars: " + ax.RecordCount);
+
+                var chart = Field<Charting.Graph.Chart>(form, "_chart");
+                var list = (List<Charting.Graph.IndItem>)chart.GetType().GetMethod("IndicatorList", Any).Invoke(chart, null);
+                chart.GetType().GetMethod("AddIndicator", Any, null, new[] { typeof(Charting.Graph.IndItem) }, null)
+                    .Invoke(chart, new object[] { list.Single(i => i.IndName == "siRSI") });
+                Assert.Equal(1, ax.IndicatorPanelCount(STOCKCHARTXLib.Indicator.siRSI));
+
+                Field<ToolStripButton>(chart, "tsbtnDayChart").PerformClick();
+                Assert.True(records(30), "history bars: " + ax.RecordCount);
+                Assert.Empty(_errors);
+            }
+            finally
+            {
+                LoginManager.AllUsersPath = allUsers;
+                File.Delete(cache);
+                Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(history)), true);
+            }
+        }
+
+        static T Find<T>(Control c) where T : Control
+        {
+            if (c is T)
+                return (T)c;
+            return c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(f => f != null);
+        }
+
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
         // out: it opens on the equity tab.
         [Fact]
