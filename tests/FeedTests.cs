@@ -101,6 +101,11 @@ namespace Tests
         private readonly List<int> _subscribed;
         private readonly bool _viewList = TList.isviewlist;
         private readonly List<string> _dates = LoginManager.TradingDates;
+        private static readonly System.Collections.Hashtable Events = (System.Collections.Hashtable)typeof(EventManager)
+            .GetField("ht", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        // These tests make the feed fail; the frame's status bar, when an earlier test built the
+        // frame, answers that with a modal box nobody closes, which stalls the later window tests.
+        private readonly object _netStatus = Events[Constants.ALL.NET_MESSAGE_INVOKE];
 
         public FeedTests(FeedServerFixture fx)
         {
@@ -132,6 +137,7 @@ namespace Tests
             // A fresh client: no sequences, nothing stored.
             Data.DataReq.InitSeq();
             Net.NetStatus.Init();
+            Events[Constants.ALL.NET_MESSAGE_INVOKE] = null;
         }
 
         public void Dispose()
@@ -146,6 +152,7 @@ namespace Tests
             TList.isviewlist = _viewList;
             Data.DataReq.InitSeq();
             LoginManager.TradingDates = _dates;
+            Events[Constants.ALL.NET_MESSAGE_INVOKE] = _netStatus;
         }
 
         private string Here

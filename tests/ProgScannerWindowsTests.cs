@@ -121,7 +121,8 @@ namespace Tests
             Assert.Empty(_errors);
             Assert.Equal(0, Field<ComboBox>(empty, combo).Items.Count);
 
-            WL.WList.wlItems.Add("Two", new List<int> { 1001, 1002 });
+            // Tokens outside the scrip master, so no announcement another test stored is theirs.
+            WL.WList.wlItems.Add("Two", new List<int> { 7301, 7302 });
             Control listed = Show(Window(kind));
             Assert.Empty(_errors);
             Assert.Contains("Two", Field<ComboBox>(listed, combo).Items.Cast<object>());
