@@ -24,7 +24,7 @@ namespace Prog
             { "CIRCUIT_BREAKER", typeof(FrmCircuitbreaker) },
             { "LIVE_SCANNER", typeof(FrmLiveScanner) },
             { "TREND_SCANNER", typeof(FrmTrendScan) },
-            { "MOVING_AVERAGE", typeof(FrmMAContrats) },
+            { "MOVING_AVERAGE", typeof(FrmMovingAverage) },
             { "SINGLE_SIDE", typeof(FrmOnlyBuyerandSeller) },
             { "BOARD_MEETING", typeof(FrmBoardMeetings) },
             { "About", typeof(FrmAbout) },
