@@ -181,5 +181,20 @@ namespace Tests
                 shell.GetField("_rp", Static).SetValue(null, savedRp);
             }
         }
+
+        [Fact]
+        public void MarketDynamicsCountsTheMarketsSymbolsByTheirChangeFromTheClose()
+        {
+            // ACME LTD, a cash symbol of market 1, is up 2.5% on its close.
+            Data.Symbol.SymbolClose(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(10000)), 0, 0);
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            using (var view = new Prog.MarketDynamics())
+            {
+                typeof(Prog.MarketDynamics).GetField("_mid", Member).SetValue(view, 1);
+                typeof(Prog.MarketDynamics).GetMethod("Process", Member).Invoke(view, null);
+
+                Assert.Equal(new[] { 0, 1, 0, 0, 0, 0, 0 }, (int[])typeof(Prog.MarketDynamics).GetField("_counts", Member).GetValue(view));
+            }
+        }
     }
 }

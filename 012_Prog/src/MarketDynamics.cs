@@ -96,8 +96,15 @@ namespace Prog
                 List<int> toks = _mid == 0 ? null : Symbols.Symbols.CashTokens(_mid);
                 if (toks != null)
                 {
+                    // The change percent from the last price and the close, as the data layer's
+                    // own PC field works it out before it formats it with a hidden format.
                     foreach (int tok in toks)
-                        changes.Add(Data.Symbol.Value(tok, "PC"));
+                    {
+                        double price, close;
+                        if (double.TryParse(Data.Symbol.Value(tok, "PRICE"), out price) && price != 0
+                            && double.TryParse(Data.Symbol.Value(tok, "CLOSE"), out close) && close != 0)
+                            changes.Add(((price - close) / close * 100).ToString());
+                    }
                 }
                 _total = Count(changes, _counts);
                 _tbl.InvalidateTable();
