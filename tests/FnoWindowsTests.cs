@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -132,6 +133,45 @@ namespace Tests
             finally
             {
                 Core.UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+
+        // The volume window's combined open interest of an underlying is the feed's open
+        // interest of its futures added up.
+        [Fact]
+        public void VolumeWindowAddsUpTheFeedsOpenInterestOfAnUnderlyingsFutures()
+        {
+            Data.Symbol.SymbolOI(SymbolsDataTests.Msg(SymbolsDataTests.Q(2000001), SymbolsDataTests.P(150000)), 0, 0);
+            Data.Symbol.SymbolOI(SymbolsDataTests.Msg(SymbolsDataTests.Q(2000002), SymbolsDataTests.P(25000)), 0, 0);
+
+            Assert.Equal(175000, new Prog.CalOpenInterest().GetCurCombinedFutOI(1000001));
+        }
+
+        // The volume window rates a symbol's last price against the previous day's support and
+        // resistance levels: at 485 it is under both supports (490, 500), level 2.
+        [Fact]
+        public void VolumeWindowRatesTheLastPriceAgainstThePreviousDaysLevels()
+        {
+            string file = (string)typeof(ExData.EODDatas).GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) + "1.txt";
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            // key (ticker and series)|sl2|sl1|pp|rl1|rl2
+            File.WriteAllText(file, "M|ALPHAEQ|490|500|515|530|540\n");
+            ExData.EODDatas.LoadData();
+            Data.Symbol.PostTrades(1000001, 0, 48500, 1, 10);
+            try
+            {
+                using (var w = new Prog.Volume())
+                {
+                    typeof(Prog.Volume).GetMethod("GetpivotVal", Member).Invoke(w, new object[] { 1000001 });
+
+                    Assert.Equal(2, typeof(Prog.Volume).GetField("rslevel", Member).GetValue(w));
+                    Assert.Equal(515d, typeof(Prog.Volume).GetField("pp", Member).GetValue(w));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                ExData.EODDatas.LoadData();
             }
         }
     }

@@ -41,7 +41,7 @@ namespace Prog
             float value;
             // If the value does not parse, the out value is 0, so an unparsable field counts as no
             // open interest.
-            bool answer = float.TryParse(Data.Symbol.Value(tok, "9018"), out value);
+            bool answer = float.TryParse(Data.Symbol.Value(tok, "OI"), out value);
             return value;
         }
 

@@ -584,9 +584,9 @@ namespace Prog
                     // For market id 3 the volume is read from the near-month future, otherwise
                     // from the token itself.
                     if (mid == 3)
-                        double.TryParse(Data.Symbol.Value(fut, "volume"), out v);
+                        double.TryParse(Data.Symbol.Value(fut, "VOL"), out v);
                     else
-                        double.TryParse(Data.Symbol.Value(t, "volume"), out v);
+                        double.TryParse(Data.Symbol.Value(t, "VOL"), out v);
 
                     // Index tokens are kept with zero volume figures rather than skipped, so the
                     // zero-volume filter applies only to other tokens.
@@ -619,9 +619,9 @@ namespace Prog
                     // iCombineP 20.
                     iCombineP = (oiChg / i) * 100;
 
-                    oiG = Convert.ToDouble(Data.Symbol.Value(fut, "nrpre"));
-                    oiS = Convert.ToDouble(Data.Symbol.Value(fut, "nrpsl"));
-                    oiO = Convert.ToDouble(Data.Symbol.Value(fut, "ico"));
+                    oiG = Convert.ToDouble(Data.Symbol.Value(fut, "PRICE"));
+                    oiS = Convert.ToDouble(Data.Symbol.Value(fut, "NC"));
+                    oiO = Convert.ToDouble(Data.Symbol.Value(fut, "PC"));
 
                     var oiChgCombinedPercentage = oi.Grossdata(t);
 
@@ -667,7 +667,7 @@ namespace Prog
             else
                 pp = 0;
                        
-            float lp = Convert.ToSingle(Data.Symbol.Value(tok, "nrpre"));
+            float lp = Convert.ToSingle(Data.Symbol.Value(tok, "PRICE"));
             float sl1 = Convert.ToSingle(mrsData.sl1);
             float sl2 = Convert.ToSingle(mrsData.sl2);
             float rl1 = Convert.ToSingle(mrsData.rl1);
