@@ -229,6 +229,41 @@ namespace Tests
             }
         }
 
+        // The start fetches each market's previous-day figures from the data server into the file
+        // the windows' store reads: a stock's previous day, its levels and the flash text.
+        [Fact]
+        public void The_start_fetches_the_previous_day_figures_the_windows_read()
+        {
+            int port = FeedServerFixture.FreePort();
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            string folder = (string)typeof(ExData.EODDatas).GetField("path", Any).GetValue(null), allUsers = LoginManager.AllUsersPath;
+            Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\EODData\".Length);
+                typeof(Prog.SDManager).GetMethod("DownloadEodVal", Any).Invoke(null, null);
+
+                int token = ExData.EODDatas.GetEODMktData(1)[0];
+                Assert.True(ExData.EODDatas.GetPDayClose(token) > 0);
+                Assert.NotNull(ExData.EODDatas.GetWkMnRslData(token));
+                string[] levels = File.ReadLines(folder + "1.txt").First(l => l.StartsWith("M|")).Split('|');
+                Assert.Equal(levels[4], ExData.EODDatas.GetMRSdata(1, levels[1]).pp);
+                Assert.NotEqual("", ExData.EODDatas.newflash);
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                LoginManager.AllUsersPath = allUsers;
+                for (int i = 0; i < UC.GetActiveMktCount(); i++)
+                    File.Delete(folder + UC.GetAciveMktID(i) + ".txt");
+                ExData.EODDatas.LoadData();
+            }
+        }
+
         // J40, J91: the main chart opened on a symbol shows the day's bars from the symbol's tick
         // cache; an indicator in a panel of its own (RSI, where the feature grants it) joins them,
         // and the day chart shows the history bars the history download keeps.

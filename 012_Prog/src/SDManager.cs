@@ -872,8 +872,30 @@ namespace Prog
 
         private static void DownloadEodVal()
         {
+            for (int i = 0; i < Core.UC.GetActiveMktCount(); i++)
+                DownloadEodData(Core.UC.GetAciveMktID(i));
             ExData.EODDatas.LoadData();
             _flashEod = ExData.EODDatas.newflash;
+        }
+
+        // The market's previous-day figures, fetched each start into the file ExData.EODDatas
+        // reads.
+        private static void DownloadEodData(int mid)
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + mid + "/" + mid + "eoddata.txt", out isDownload);
+            if (!isDownload) return;
+            string dir = Core.LoginManager.AllUsersPath + "\\" + "EODData" + "\\";
+            try
+            {
+                if (!Directory.Exists(dir))
+                    Directory.CreateDirectory(dir);
+                File.WriteAllText(dir + mid + ".txt", data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
+            }
         }
 
         private static void NewFlash(byte[] data)

@@ -3,6 +3,7 @@
 // answer from the made-up data in data/ and the request's parameters.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -93,6 +94,7 @@ namespace Stubs.DataServer
 				if (name.StartsWith(mid + "_assoc")) return Text(Association(mid, int.Parse(name.Substring((mid + "_assoc").Length, 1))));
 				if (name == mid + "holiday.txt") return Text(Holidays(mid));
 				if (name == mid + "lsdata.txt") return Text(ScannerFigures(mid));
+				if (name == mid + "eoddata.txt") return Text(PreviousDay(mid));
 				if (seg.Length == 3 && seg[1] == "sector")
 					return Gzip(Classification(mid, name == mid + "sector.gz"));
 			}
@@ -291,14 +293,22 @@ namespace Stubs.DataServer
 		static string History(int mid, string file)
 		{
 			var inst = Of(mid, "C").FirstOrDefault(i => i.Token + ".txt" == file);
-			if (inst == null) return null;
+			return inst == null ? null : History(inst);
+		}
+
+		/// <summary>
+		/// The daily bars of a stock or a stock future, in the history files' form: a future walks
+		/// with its stock (the walk the underlying's token seeds), as the feed moves it.
+		/// </summary>
+		static string History(Instrument inst)
+		{
 			var sb = new StringBuilder();
-			DateTime last = mk.LastTradingDay(mid, DateTime.Today.AddDays(-1));
+			DateTime last = mk.LastTradingDay(inst.Mid, DateTime.Today.AddDays(-1));
 			for (DateTime d = last.AddYears(-1); d <= last; d = d.AddDays(1))
 			{
-				if (mk.LastTradingDay(mid, d) != d) continue;
-				decimal open = Market.DayClose(inst.BasePrice, inst.Token, d.AddDays(-1));
-				decimal close = Market.DayClose(inst.BasePrice, inst.Token, d);
+				if (mk.LastTradingDay(inst.Mid, d) != d) continue;
+				decimal open = Market.DayClose(inst.BasePrice, inst.Underlying, d.AddDays(-1));
+				decimal close = Market.DayClose(inst.BasePrice, inst.Underlying, d);
 				decimal hi = Math.Max(open, close) * 1.01m, lo = Math.Min(open, close) * 0.99m;
 				long vol = 10000 + (inst.Token * 7919L + d.DayOfYear * 104729L) % 90000;
 				sb.Append(d.ToString("yyyyMMdd")).Append(',').Append(open.ToString("0.00")).Append(',').Append(hi.ToString("0.00"))
@@ -321,8 +331,7 @@ namespace Stubs.DataServer
 			var sb = new StringBuilder();
 			foreach (Instrument i in Of(mid, "C"))
 			{
-				List<string[]> bars = History(mid, i.Token + ".txt").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
-					.Select(l => l.Split(',')).ToList();
+				List<string[]> bars = Bars(History(i));
 				if (bars.Count < 2) continue;
 				Func<string[], decimal> hi = b => decimal.Parse(b[2]), lo = b => decimal.Parse(b[3]), cl = b => decimal.Parse(b[4]);
 				Func<int, List<string[]>> last = n => bars.Skip(Math.Max(0, bars.Count - n)).ToList();
@@ -350,6 +359,166 @@ namespace Stubs.DataServer
 				f.Add(back(5));
 				f.Add(back(21));
 				sb.Append(string.Join("|", f)).Append('\n');
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>A history text's bars, split into their fields (date, open, high, low, close, volume).</summary>
+		static List<string[]> Bars(string history)
+		{
+			return history.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split(',')).ToList();
+		}
+
+		/// <summary>
+		/// An index's daily bars: its members' open, high, low and close, each against the member's
+		/// last close, averaged and put on the index's base value (the previous close the feed opens
+		/// the index from); the volume is the members' sum.
+		/// </summary>
+		static List<string[]> IndexBars(IndexDef x)
+		{
+			var members = Of(x.Mid, "C").Where(i => x.Constituents.Contains(i.Ticker)).Select(i => Bars(History(i))).ToList();
+			return members.Count == 0 ? new List<string[]>() : members[0].Select((b, k) => new[] { b[0] }
+				.Concat(Enumerable.Range(1, 4).Select(f => (x.BaseValue * members.Average(m => Num(m[k][f]) / Num(m[m.Count - 1][4]))).ToString("0.00")))
+				.Concat(new[] { members.Sum(m => long.Parse(m[k][5])).ToString() }).ToArray()).ToList();
+		}
+
+		static decimal Num(string s) { return decimal.Parse(s, CultureInfo.InvariantCulture); }
+
+		static DateTime Day(string s) { return DateTime.ParseExact(s, "yyyyMMdd", CultureInfo.InvariantCulture); }
+
+		/// <summary>
+		/// A future's open interest at the close of bar k: its lot times 200 to 999 by the day's
+		/// volume, the range the feed opens it in.
+		/// </summary>
+		static long OpenInterest(Instrument f, List<string[]> bars, int k)
+		{
+			return f.Lot * (200 + long.Parse(bars[k][5]) % 800);
+		}
+
+		/// <summary>
+		/// The last bar's figures in the T and N lines' order: open, high, low, close, volume,
+		/// delivery (none in this data: 0), change and change % against the bar before, open
+		/// interest and its change, delivery average (0).
+		/// </summary>
+		static IEnumerable<object> DayFigures(List<string[]> b, long oi, long oiChange)
+		{
+			string[] d = b[b.Count - 1];
+			decimal prev = Num(b[b.Count - 2][4]), chg = Num(d[4]) - prev;
+			return new object[] { d[1], d[2], d[3], d[4], d[5], 0, chg.ToString("0.00"), (chg * 100 / prev).ToString("0.00"), oi, oiChange, 0 };
+		}
+
+		/// <summary>
+		/// Floor pivots of bars by the chart's formula (ChartCtrl.DrawRSI) from their high, low and
+		/// last close: pp = (h + l + c) / 3, r1 = 2pp - l, s1 = 2pp - h, r2 = pp + (h - l),
+		/// s2 = pp - (h - l); in the M line's order sl2, sl1, pp, rl1, rl2.
+		/// </summary>
+		static string[] Pivots(List<string[]> bars)
+		{
+			decimal h = bars.Max(b => Num(b[2])), l = bars.Min(b => Num(b[3])), pp = (h + l + Num(bars[bars.Count - 1][4])) / 3;
+			return new[] { pp - (h - l), 2 * pp - h, pp, 2 * pp - l, pp + (h - l) }.Select(v => v.ToString("0.00")).ToArray();
+		}
+
+		static DateTime WeekOf(DateTime d) { return d.AddDays(-(((int)d.DayOfWeek + 6) % 7)); }
+
+		static DateTime MonthOf(DateTime d) { return new DateTime(d.Year, d.Month, 1); }
+
+		/// <summary>The bars of the last full week or month before the one of the next weekday.</summary>
+		static List<string[]> LastPeriod(List<string[]> bars, Func<DateTime, DateTime> period)
+		{
+			DateTime next = Day(bars[bars.Count - 1][0]).AddDays(1);
+			while (next.DayOfWeek == DayOfWeek.Saturday || next.DayOfWeek == DayOfWeek.Sunday) next = next.AddDays(1);
+			var before = bars.Where(b => period(Day(b[0])) < period(next)).ToList();
+			return before.Where(b => period(Day(b[0])) == period(Day(before[before.Count - 1][0]))).ToList();
+		}
+
+		/// <summary>The 34-period exponential average (smoothing 2/35) of each period's last close.</summary>
+		static string Ema34(List<string[]> bars, Func<DateTime, DateTime> period)
+		{
+			decimal? e = null;
+			foreach (decimal c in bars.GroupBy(b => period(Day(b[0]))).Select(g => Num(g.Last()[4])))
+				e = e == null ? c : e + (c - e) * 2 / 35;
+			return e.Value.ToString("0.00");
+		}
+
+		/// <summary>
+		/// The last trading day's figures of a market in the line layout ExData.EODDatas reads,
+		/// worked out from the daily histories (History; IndexBars for indices): D the day; T each
+		/// stock's DayFigures, its open interest its futures' sum; N each index's by name; R high,
+		/// low, close and volume under each key its readers build, by ticker and by name: the 52
+		/// weeks' high and low under "&lt;name&gt;SERIETYPE&lt;series&gt;" and "&lt;name&gt;,&lt;series&gt;",
+		/// the day's under "&lt;name&gt;.Rs&lt;series&gt;" and an index's name, the day's with the open
+		/// interest as volume under "&lt;name&gt;,8903,&lt;series&gt;" (a stock, each future: the near one
+		/// comes first); M the day's Pivots by ticker and series (a stock, each future, an index) and
+		/// an index's name;
+		/// W a stock's weekly then monthly Pivots of the last full week and month; V a stock's day
+		/// change, change % and volume (ofdifference, ofpercentchange, ofvolume), its daily second
+		/// levels (RL2, SL2) and the 34EMA of daily, weekly and monthly closes; F the flash text:
+		/// the day's advances and declines, each index's close and change.
+		/// </summary>
+		static string PreviousDay(int mid)
+		{
+			var sb = new StringBuilder();
+			Action<string, IEnumerable<object>> line = (tag, f) => sb.Append(tag).Append('|').Append(string.Join("|", f)).Append('\n');
+			var stocks = Of(mid, "C").ToDictionary(i => i, i => Bars(History(i)));
+			var futures = Of(mid, "F").Where(f => stocks.Keys.Any(s => s.Token == f.Underlying)).ToDictionary(f => f, f => Bars(History(f)));
+			var indices = mk.Indices.Where(x => x.Mid == mid).ToDictionary(x => x, IndexBars);
+			if (stocks.Count == 0) return "";
+			int n = stocks.Values.First().Count - 1;
+			line("D", new[] { stocks.Values.First()[n][0] });
+			foreach (var s in stocks)
+			{
+				Func<int, long> oi = k => futures.Where(f => f.Key.Underlying == s.Key.Token).Sum(f => OpenInterest(f.Key, f.Value, k));
+				line("T", new object[] { s.Key.Token }.Concat(DayFigures(s.Value, oi(n), oi(n) - oi(n - 1))));
+			}
+			foreach (var x in indices)
+				line("N", new object[] { x.Key.Name }.Concat(DayFigures(x.Value, 0, 0)));
+			foreach (var s in stocks)
+			{
+				string[] d = s.Value[n];
+				object[] year = { s.Value.Max(b => Num(b[2])).ToString("0.00"), s.Value.Min(b => Num(b[3])).ToString("0.00"), d[4], d[5] };
+				foreach (string name in new[] { s.Key.Ticker, s.Key.Name }.Distinct())
+				{
+					line("R", new object[] { name + "SERIETYPE" + s.Key.Series }.Concat(year));
+					line("R", new object[] { name + "," + s.Key.Series }.Concat(year));
+					line("R", new object[] { name + ".Rs" + s.Key.Series, d[2], d[3], d[4], d[5] });
+				}
+				line("R", new object[] { s.Key.Name + ",8903," + s.Key.Series, d[2], d[3], d[4],
+					futures.Where(f => f.Key.Underlying == s.Key.Token).Sum(f => OpenInterest(f.Key, f.Value, n)) });
+			}
+			foreach (var f in futures)
+				line("R", new object[] { f.Key.Name + ",8903,XX", f.Value[n][2], f.Value[n][3], f.Value[n][4], OpenInterest(f.Key, f.Value, n) });
+			foreach (var x in indices)
+				line("R", new object[] { x.Key.Name }.Concat(x.Value[n].Skip(2)));
+			foreach (var s in stocks)
+				line("M", new object[] { s.Key.Ticker + s.Key.Series }.Concat(Pivots(s.Value.Skip(n).ToList())));
+			foreach (var f in futures)
+				line("M", new object[] { f.Key.Ticker + "XX" }.Concat(Pivots(f.Value.Skip(n).ToList())));
+			foreach (var x in indices)
+				foreach (string key in new[] { x.Key.Name, x.Key.Name.Replace(" ", "") + "IDX" })
+					line("M", new object[] { key }.Concat(Pivots(x.Value.Skip(n).ToList())));
+			foreach (var s in stocks)
+				line("W", new object[] { s.Key.Token }.Concat(Pivots(LastPeriod(s.Value, WeekOf))).Concat(Pivots(LastPeriod(s.Value, MonthOf))));
+			foreach (var s in stocks)
+			{
+				string series = s.Key.Ticker + s.Key.Series;
+				object[] day = DayFigures(s.Value, 0, 0).ToArray();
+				string[] levels = Pivots(s.Value.Skip(n).ToList());
+				line("V", new object[] { series, "ofdifference", "D", day[6] });
+				line("V", new object[] { series, "ofpercentchange", "D", day[7] });
+				line("V", new object[] { series, "ofvolume", "D", day[4] });
+				line("V", new object[] { series, "RL2", "D", levels[4] });
+				line("V", new object[] { series, "SL2", "D", levels[0] });
+				line("V", new object[] { series, "34EMA||", "D", Ema34(s.Value, d => d) });
+				line("V", new object[] { series, "34EMA||", "W", Ema34(s.Value, WeekOf) });
+				line("V", new object[] { series, "34EMA||", "M", Ema34(s.Value, MonthOf) });
+			}
+			var moves = stocks.Values.Select(b => Num(b[n][4]).CompareTo(Num(b[n - 1][4]))).ToList();
+			line("F", new[] { mk.Markets[mid] + " " + Day(stocks.Values.First()[n][0]).ToString("dd-MM-yyyy") + ": advances " + moves.Count(m => m > 0)
+				+ " declines " + moves.Count(m => m < 0) + " unchanged " + moves.Count(m => m == 0) });
+			foreach (var x in indices)
+			{
+				object[] day = DayFigures(x.Value, 0, 0).ToArray();
+				line("F", new[] { x.Key.Name + " closed at " + day[3] + " (" + day[6] + " / " + day[7] + "%)" });
 			}
 			return sb.ToString();
 		}
