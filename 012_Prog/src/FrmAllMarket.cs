@@ -1587,10 +1587,10 @@ namespace Prog
                         colName = tr.ToString("NUMERIC") + "TRIMSTRING";
                         break;
                     case "Fld_YearHigh":
-                        colName = rsdata.low.ToString (Symbols.Symbols.PriceFormatString ( t ));
+                        colName = rsdata.high.ToString (Symbols.Symbols.PriceFormatString ( t ));
                         break;
                     case "Fld_YearLow":
-                        colName = rsdata.high.ToString (Symbols.Symbols.PriceFormatString ( t ));
+                        colName = rsdata.low.ToString (Symbols.Symbols.PriceFormatString ( t ));
                         break;
                     case "Fld_High":
                         bool btl = float.TryParse(Value(t, "Fld_High"), out cp);
