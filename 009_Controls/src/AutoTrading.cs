@@ -316,7 +316,7 @@ namespace Controls
 
             if (!token[tok].cond4 && a4)
             {
-                double plow = EODDatas.GetPDayHigh(tok);
+                double plow = EODDatas.GetPDayLow(tok);
                 var ltq_s = Symbol.Value(tok, FieldConstants.l_ltq_s);
                 double ltq;
                 Boolean result1 = Double.TryParse(ltq_s, out ltq);
