@@ -621,7 +621,7 @@ namespace Prog
 
                     oiG = Convert.ToDouble(Data.Symbol.Value(fut, "PRICE"));
                     oiS = Convert.ToDouble(Data.Symbol.Value(fut, "NC"));
-                    oiO = Convert.ToDouble(Data.Symbol.Value(fut, "PC"));
+                    oiO = oiS / Convert.ToDouble(Data.Symbol.Value(fut, "CLOSE")) * 100;
 
                     var oiChgCombinedPercentage = oi.Grossdata(t);
 
