@@ -100,6 +100,27 @@ namespace Tests
             return seen.ToArray();
         }
 
+        /// <summary>
+        /// Shows the splash as the start does, raises a download step as the start's downloads
+        /// do, and tells what the splash's message line shows.
+        /// </summary>
+        public string SplashAfter(string step)
+        {
+            FieldInfo splash = typeof(AppMain.Splash).GetField("obj", Static);
+            AppMain.Splash.StartSplash();
+            Form form = null;
+            for (int i = 0; i < 200 && (form == null || !form.IsHandleCreated); i++)
+            {
+                Thread.Sleep(50);
+                form = (Form)splash.GetValue(null);
+            }
+            EventManager.Invoke("kDnld", step);
+            var msg = (Label)typeof(AppMain.Splash).GetField("lblMsg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string shown = (string)form.Invoke(new Func<string>(() => msg.Text));
+            AppMain.Splash.StopSplash();
+            return shown;
+        }
+
         public string StoreValue(string key)
         {
             return Store.Get(key);
@@ -164,6 +185,12 @@ namespace Tests
 
             // Version 0 makes the next start build the master from a full download.
             Assert.Equal(0, Start.New(_dir).ScripVersion());
+        }
+
+        [Fact]
+        public void SplashShowsTheStepTheDownloadsRaise()
+        {
+            Assert.Equal("GetVerInfo", Start.New(_dir).SplashAfter("GetVerInfo"));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace Core
         /// <summary>
         /// Raised with the text the start-up splash shows.
         /// </summary>
-        public const string UpdateSplashMsg = "UpdateSplashMsg";
+        public const string UpdateSplashMsg = "kDnld";
         public const string CM_TABLE_THEME_CHANGEDCOMMAND = Table.Themes.ThemeChanged;
         public const string CM_OPTION_UPDATETREEOI = "CM_OPTION_UPDATETREEOI";
         public const string CM_TOOLTIP_NAMEVALUE = "#SERIESNAME\nStrike: #VALX\nValue: #VALY";
