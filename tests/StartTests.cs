@@ -121,6 +121,37 @@ namespace Tests
             return shown;
         }
 
+        /// <summary>
+        /// Runs the main frame; once it is shown, a worker thread raises the status as the history
+        /// download does, then the frame is closed. Tells whether the progress label shows and what.
+        /// </summary>
+        public string StatusBarAfter(string status)
+        {
+            string seen = null;
+            Ui(() =>
+            {
+                Form frame = Prog.MainProg.MainFrame;
+                frame.Shown += (s, e) =>
+                {
+                    var worker = new Thread(() => EventManager.Invoke("STATUS_UPDATE", status));
+                    worker.Start();
+                    var done = new System.Windows.Forms.Timer { Interval = 50 };
+                    done.Tick += (s2, e2) =>
+                    {
+                        if (worker.IsAlive)
+                            return;
+                        done.Stop();
+                        ToolStripItem progress = AppFrame.StatusBar.Items[0];
+                        seen = progress.Visible + " " + progress.Text;
+                        frame.Close();
+                    };
+                    done.Start();
+                };
+                Prog.MainProg.Dproc();
+            });
+            return seen;
+        }
+
         public string StoreValue(string key)
         {
             return Store.Get(key);
@@ -191,6 +222,12 @@ namespace Tests
         public void SplashShowsTheStepTheDownloadsRaise()
         {
             Assert.Equal("GetVerInfo", Start.New(_dir).SplashAfter("GetVerInfo"));
+        }
+
+        [Fact]
+        public void HistoryDownloadStatusShowsOnTheStatusBar()
+        {
+            Assert.Equal("True Downloading NSE History Backlog", Start.New(_dir).StatusBarAfter("Downloading NSE History Backlog"));
         }
 
         [Fact]

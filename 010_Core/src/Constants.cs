@@ -36,7 +36,7 @@ namespace Core
         {
             public const string TOOLBAR_SHOW_ANN = "TOOLBAR_SHOW_ANN";
             public const string TOOLBAR_HIDE_ANN = "TOOLBAR_HIDE_ANN";
-            public const string TOOLBAR_SHOW_STATUS = "TOOLBAR_SHOW_STATUS";
+            public const string TOOLBAR_SHOW_STATUS = "STATUS_UPDATE";
             public const string TOOLBAR_HIDE_STATUS = "TOOLBAR_HIDE_STATUS";
             public const string NET_MESSAGE_INVOKE = "NET_MESSAGE_INVOKE";
             public const string MENU_ANN_INVOKE = "MENU_ANN_INVOKE";
