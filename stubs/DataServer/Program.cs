@@ -53,7 +53,7 @@ namespace Stubs.DataServer
 		static byte[] Answer(HttpListenerRequest req)
 		{
 			string path = req.Url.AbsolutePath;
-			string[] seg = path.Trim('/').Split('/');
+			string[] seg = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			if (req.Url.Port == 12001 && seg.Length == 1 && seg[0].EndsWith("seg.dat"))
 				return Encoding.Default.GetBytes(SegFile(int.Parse(seg[0].Substring(0, seg[0].Length - 7))));
 			if (path == "/" && req.QueryString["marketid"] != null)
