@@ -80,5 +80,27 @@ namespace Tests
             Assert.NotNull(quote);
             Assert.Equal(1001, quote.Args);
         }
+
+        // The symbol menu's Dow Jones item opens the news window for its symbol and raises the
+        // news event with it, so a news window already open turns to the symbol asked for last.
+        [Fact]
+        public void DowJonesItemTurnsTheOpenNewsToTheSymbolAskedFor()
+        {
+            Granted.SetValue(null, new System.Collections.Generic.HashSet<string> { "Symbol_FetchDowJonesNews" });
+            bool safe = LoginManager.IsSafeMode;
+            LoginManager.IsSafeMode = false;
+            var menu = new Controls.SymCMenu();
+            ToolStripItem item = menu.MkMenu().Items["MWCM_NewsDowJones"];
+            LoginManager.IsSafeMode = safe;
+
+            menu.selectedToken = 1001;
+            item.PerformClick();
+            WelroZo.FrmSymNews first = Opened<WelroZo.FrmSymNews>();
+            menu.selectedToken = 1002;
+            item.PerformClick();
+
+            object news = typeof(WelroZo.FrmSymNews).GetField("sn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first);
+            Assert.Equal(1002, typeof(WelroZo.SymNews).GetField("token", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(news));
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace Controls
 
         #region Windows and their arguments
         internal const string FRM_COMPANYINFO = "FRM_COMPANYINFO";
-        internal const string FRM_DWJNEWS = "FRM_DWJNEWS";
+        internal const string FRM_DWJNEWS = "FrmSymNews";
         internal const string FRM_YAHOOSERVICE = "FRM_YAHOOSERVICE";
         internal const string PARAM_FUT = "PARAM_FUT";
         internal const string PARAM_OPT = "PARAM_OPT";

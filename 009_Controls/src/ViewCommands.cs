@@ -10,9 +10,9 @@ namespace Controls
         internal const string AddToFavourites = "SelectFavScrips";
         internal const string Announcement = "FrmAnnouncements";
         internal const string DetailQuote = "FrmCTXDetailedView";
-        internal const string FetchDowJonesNews = "FetchDowJonesNews";
+        internal const string FetchDowJonesNews = "WelroZo";
         internal const string IndexQuote = "IndexQuote";
-        internal const string NewsFromDowJones = "NewsFromDowJones";
+        internal const string NewsFromDowJones = "UpdateDJSymNews";
         internal const string OptionCalculator = "FrmOptionsCalculator";
         internal const string Peerview = "Frmpeervw";
         internal const string Sview = "Frmsymview";
