@@ -167,5 +167,21 @@ namespace Tests
             // The last record was too short, so the research number is not moved.
             Assert.Equal(0, (int)Call("GetResearchSeqNo", 1));
         }
+
+        [Fact]
+        public void ResearchCallsWindowListsTheCallsAsTheyArrive()
+        {
+            var calls = new RSCall();
+            calls.CreateControl();
+            var tbl = (Core.Table.Table)typeof(RSCall).GetField("tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(calls);
+            int before = tbl.RowCount;
+
+            // A short last record, so the research number stays where the other test reads it.
+            Call("ResearchCallProcess", "E\t81\t20261213\t09:30\tCall ZETA\t0\t1" + "^" + "E\t82\ttoo few");
+            int after = tbl.RowCount;
+            calls.Dispose();
+
+            Assert.Equal(before + 1, after);
+        }
     }
 }

@@ -394,7 +394,7 @@ namespace Anns
 
                         } //end of 리서치데이터 읽어오기
 
-                        EventManager.Invoke("리서치표시", "");
+                        EventManager.Invoke("Event_ResDB", "");
                     }
                 }
 
