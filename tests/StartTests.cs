@@ -152,6 +152,19 @@ namespace Tests
             return seen;
         }
 
+        /// <summary>
+        /// Picks a theme from the theme menu with a group box and a market meter made, and tells
+        /// the theme's colour, the box's and that of the meter's host.
+        /// </summary>
+        public System.Drawing.Color[] ThemeColours(int theme)
+        {
+            var box = new CGroupBox();
+            var host = new Panel();
+            host.Controls.Add(new Prog.MarketMeterCtrl());
+            Core.Table.Themes.MakeMenu("Themes").DropDownItems[theme].PerformClick();
+            return new[] { Core.Table.Themes.Color1, box.BackColor, host.BackColor };
+        }
+
         public string StoreValue(string key)
         {
             return Store.Get(key);
@@ -228,6 +241,14 @@ namespace Tests
         public void HistoryDownloadStatusShowsOnTheStatusBar()
         {
             Assert.Equal("True Downloading NSE History Backlog", Start.New(_dir).StatusBarAfter("Downloading NSE History Backlog"));
+        }
+
+        [Fact]
+        public void ThemeChangeRepaintsTheControlsThatListen()
+        {
+            System.Drawing.Color[] colours = Start.New(_dir).ThemeColours(2);
+
+            Assert.Equal(new[] { colours[0], colours[0] }, new[] { colours[1], colours[2] });
         }
 
         [Fact]

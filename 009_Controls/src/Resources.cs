@@ -24,7 +24,7 @@ namespace Controls
         internal const string InitializecomponentCount = "InitializecomponentCount";
         internal const string MsgMD1Way = "MsgMD1Way";
         internal const string OnLoad_News = "OnLoad_News";
-        internal const string OnLoad_Themes = "OnLoad_Themes";
+        internal const string OnLoad_Themes = Core.Table.Themes.ThemeChanged;
         internal const string PopulateIndexSectors_Get_GSectors = "PopulateIndexSectors_Get_GSectors";
         internal const string PopulateIndexSectors_Get_indices = "PopulateIndexSectors_Get_indices";
         internal const string ProfilePopupmenu_News = "ProfilePopupmenu_News";

@@ -41,7 +41,7 @@ namespace Core
             public const string NET_MESSAGE_INVOKE = "NET_MESSAGE_INVOKE";
             public const string MENU_ANN_INVOKE = "MENU_ANN_INVOKE";
             public const string MENU_TPFNEWS_INVOKE = "MENU_TPFNEWS_INVOKE";
-            public const string THEME_STATUSLBL_INVOKED = "THEME_STATUSLBL_INVOKED";
+            public const string THEME_STATUSLBL_INVOKED = Table.Themes.ThemeChanged;
             /// <summary>
             /// Argument of NET_MESSAGE_INVOKE when the feed is connected.
             /// </summary>

@@ -8,6 +8,6 @@ namespace Core
         /// <summary>
         /// Asks every themed control to repaint with the current colours.
         /// </summary>
-        public const string DoInvalidateAll = "DoInvalidateAll";
+        public const string DoInvalidateAll = Table.Themes.ThemeChanged;
     }
 }

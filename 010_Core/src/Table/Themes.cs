@@ -76,6 +76,9 @@ namespace Core.Table
             TableDefaults.HeaderForeColor = HeaderForeColors[themeId];
             TableDefaults.ItemsColor = Colors7[themeId];
             EventManager.Invoke(ThemeChanged, themeId);
+            // The market meter and the tick-colour dialog wait under names of their own.
+            EventManager.Invoke("Theme_Changed", themeId);
+            EventManager.Invoke("161200049", themeId);
         }
 
         /// <summary>
