@@ -100,6 +100,71 @@ namespace Tests
             return seen.ToArray();
         }
 
+        /// <summary>
+        /// Shows the splash as the start does, raises a download step as the start's downloads
+        /// do, and tells what the splash's message line shows.
+        /// </summary>
+        public string SplashAfter(string step)
+        {
+            FieldInfo splash = typeof(AppMain.Splash).GetField("obj", Static);
+            AppMain.Splash.StartSplash();
+            Form form = null;
+            for (int i = 0; i < 200 && (form == null || !form.IsHandleCreated); i++)
+            {
+                Thread.Sleep(50);
+                form = (Form)splash.GetValue(null);
+            }
+            EventManager.Invoke("kDnld", step);
+            var msg = (Label)typeof(AppMain.Splash).GetField("lblMsg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string shown = (string)form.Invoke(new Func<string>(() => msg.Text));
+            AppMain.Splash.StopSplash();
+            return shown;
+        }
+
+        /// <summary>
+        /// Runs the main frame; once it is shown, a worker thread raises the status as the history
+        /// download does, then the frame is closed. Tells whether the progress label shows and what.
+        /// </summary>
+        public string StatusBarAfter(string status)
+        {
+            string seen = null;
+            Ui(() =>
+            {
+                Form frame = Prog.MainProg.MainFrame;
+                frame.Shown += (s, e) =>
+                {
+                    var worker = new Thread(() => EventManager.Invoke("STATUS_UPDATE", status));
+                    worker.Start();
+                    var done = new System.Windows.Forms.Timer { Interval = 50 };
+                    done.Tick += (s2, e2) =>
+                    {
+                        if (worker.IsAlive)
+                            return;
+                        done.Stop();
+                        ToolStripItem progress = AppFrame.StatusBar.Items[0];
+                        seen = progress.Visible + " " + progress.Text;
+                        frame.Close();
+                    };
+                    done.Start();
+                };
+                Prog.MainProg.Dproc();
+            });
+            return seen;
+        }
+
+        /// <summary>
+        /// Picks a theme from the theme menu with a group box and a market meter made, and tells
+        /// the theme's colour, the box's and that of the meter's host.
+        /// </summary>
+        public System.Drawing.Color[] ThemeColours(int theme)
+        {
+            var box = new CGroupBox();
+            var host = new Panel();
+            host.Controls.Add(new Prog.MarketMeterCtrl());
+            Core.Table.Themes.MakeMenu("Themes").DropDownItems[theme].PerformClick();
+            return new[] { Core.Table.Themes.Color1, box.BackColor, host.BackColor };
+        }
+
         public string StoreValue(string key)
         {
             return Store.Get(key);
@@ -164,6 +229,26 @@ namespace Tests
 
             // Version 0 makes the next start build the master from a full download.
             Assert.Equal(0, Start.New(_dir).ScripVersion());
+        }
+
+        [Fact]
+        public void SplashShowsTheStepTheDownloadsRaise()
+        {
+            Assert.Equal("GetVerInfo", Start.New(_dir).SplashAfter("GetVerInfo"));
+        }
+
+        [Fact]
+        public void HistoryDownloadStatusShowsOnTheStatusBar()
+        {
+            Assert.Equal("True Downloading NSE History Backlog", Start.New(_dir).StatusBarAfter("Downloading NSE History Backlog"));
+        }
+
+        [Fact]
+        public void ThemeChangeRepaintsTheControlsThatListen()
+        {
+            System.Drawing.Color[] colours = Start.New(_dir).ThemeColours(2);
+
+            Assert.Equal(new[] { colours[0], colours[0] }, new[] { colours[1], colours[2] });
         }
 
         [Fact]
