@@ -107,6 +107,42 @@ namespace Tests
             }
         }
 
+        // The start fetches each market's index tokens with the masters, so the option chain of
+        // an index (NIFTY 50, the data-server stand-in's 26000 of market 1) reads the index's
+        // value from the feed's index table to pick its strikes around.
+        [Fact]
+        public void OptionChainOfAnIndexReadsTheIndexValueThroughTheIndexTokensTheStartFetches()
+        {
+            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            // The start's addresses, which SDManager reads first (a class run on its own has none).
+            if (Core.LoginManager.DADIPs == null) Core.LoginManager.DADIPs = new[] { "127.0.0.1" };
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            string folder = (string)typeof(ExData.IndexTokenList).GetField("path", Any).GetValue(null), allUsers = Core.LoginManager.AllUsersPath;
+            int port = FeedServerFixture.FreePort();
+            System.Diagnostics.Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                Core.LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\IndexTokens\".Length);
+                typeof(Prog.SDManager).GetMethod("DownloadIndexTokens", Any).Invoke(null, new object[] { 1 });
+                ExData.IndexTokenList.Init();
+                Data.Index.IndexName(7, "NIFTY 50");
+                Data.Index.IndexVal(SymbolsDataTests.Msg(SymbolsDataTests.Q(7), SymbolsDataTests.P(1825050)), 0, 0);
+
+                using (var chain = new Prog.Option(1026000, 1, "NIFTY"))
+                    Assert.Equal(18250.5, (double)typeof(Prog.Option).GetMethod("Gettokprice", Member).Invoke(chain, new object[] { 1026000 }), 2);
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                Core.LoginManager.AllUsersPath = allUsers;
+                File.Delete(folder + "1.dat");
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()

@@ -62,6 +62,8 @@ public class Index
 	{
 		ht.Add("Indexname", new AText(name));
 		ht.Add("IndexTicks", new APrice(index));
+		// The option chain reads an index underlying's value under the symbols' last-price id.
+		ht.Add("PRICE", new APrice(index));
 		ht.Add("Open", new APrice(open));
 		ht.Add("High", new APrice(high));
 		ht.Add("Low", new APrice(low));

@@ -488,6 +488,7 @@ namespace Prog
                     }
                 }
                 Core.EventManager.Invoke("kDnld", "RelatedDownloaded");
+                DownloadIndexTokens(mid);
 
                 if (LrawData.ContainsKey(mktStr + "Scrip"))
                     scripVersion = LrawData[mktStr + "Scrip"];
@@ -1077,6 +1078,26 @@ namespace Prog
             if (isDownload && data != null && data.Length > 0)
             {
                 WriteBytes(data, "TPF.dat");
+            }
+        }
+
+        // The market's index tokens (Base64 of "number<TAB>name" entries), fetched with the masters
+        // into the file ExData.IndexTokenList reads.
+        private static void DownloadIndexTokens(int mid)
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + mid + "/" + mid + "indextokens.dat", out isDownload);
+            if (!isDownload) return;
+            string dir = Core.LoginManager.AllUsersPath + "\\" + "IndexTokens" + "\\";
+            try
+            {
+                if (!Directory.Exists(dir))
+                    Directory.CreateDirectory(dir);
+                File.WriteAllText(dir + mid + ".dat", data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
             }
         }
 

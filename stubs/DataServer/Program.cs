@@ -90,6 +90,7 @@ namespace Stubs.DataServer
 			{
 				string name = seg[seg.Length - 1];
 				if (name == mid + "_idx.txt") return Text(IndexList(mid));
+				if (name == mid + "indextokens.dat") return Text(IndexTokens(mid));
 				if (name.StartsWith(mid + "_assoc")) return Text(Association(mid, int.Parse(name.Substring((mid + "_assoc").Length, 1))));
 				if (name == mid + "holiday.txt") return Text(Holidays(mid));
 				if (name == mid + "lsdata.txt") return Text(ScannerFigures(mid));
@@ -263,6 +264,17 @@ namespace Stubs.DataServer
 				.Concat(Sectors(mid).Select(s => new { n = s, m = cash.Where(i => i.Sector.ToUpper() == s) }))
 				.Concat(new[] { new { n = "CASH", m = (IEnumerable<Instrument>)cash } });
 			return string.Join("~", lists.SelectMany(l => l.m.Select(i => l.n + "\t" + i.Ticker + "\t" + i.Series)));
+		}
+
+		/// <summary>
+		/// The market's indices as the client's index-token list reads them: Base64 of "|"-joined
+		/// "number&lt;TAB&gt;name" entries, the number being the token less the market's offset.
+		/// </summary>
+		static string IndexTokens(int mid)
+		{
+			int offset = int.Parse(MarketRow(mid)[5]);
+			return Convert.ToBase64String(Encoding.ASCII.GetBytes(string.Join("|",
+				mk.Indices.Where(x => x.Mid == mid).Select(x => (x.Token - offset) + "\t" + x.Name))));
 		}
 
 		/// <summary>
