@@ -175,6 +175,45 @@ namespace Tests
             }
         }
 
+        // The start fetches a market's group records and the names they number: a market-2
+        // symbol, whose series is its group ("A"), gets the scrip code, ISIN and Reuters code the
+        // symbol menu's addresses take, and its sector lists it.
+        [Fact]
+        public void GroupRecordsTheStartFetchesGiveASymbolItsCodesAndSector()
+        {
+            const BindingFlags Statics = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            // The start's addresses, which SDManager reads first (a class run on its own has none).
+            if (LoginManager.DADIPs == null) LoginManager.DADIPs = new[] { "127.0.0.1" };
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            var groups = typeof(Symbols.Groups).GetFields(Statics).ToDictionary(f => f, f => f.GetValue(null));
+            int port = FeedServerFixture.FreePort();
+            System.Diagnostics.Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                typeof(Prog.SDManager).GetMethod("DownloadGroups", Any).Invoke(null, new object[] { 2 });
+                typeof(Prog.SDManager).GetMethod("DownloadGroupMap", Any).Invoke(null, null);
+                // Groups reads its files once, on first use.
+                typeof(Symbols.Groups).TypeInitializer.Invoke(null, null);
+
+                Assert.Equal("500101", Symbols.Symbols.BSEScripCode(2, "ALPHA"));
+                Assert.Equal("ALPH.BO", Symbols.Symbols.ReusterCode(2, "ALPHA"));
+                Assert.Equal("INE0AL01011", Symbols.Groups.GetIsinNumber(2, "ALPHA"));
+                Assert.Equal(new[] { 4500101 }, Symbols.Groups.SectorialList(2, "INDUSTRIALS"));
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                foreach (var f in groups)
+                    f.Key.SetValue(null, f.Value);
+                File.Delete(Path.Combine(LoginManager.AllUsersPath, Symbols.SymDm.GROUPSPATH) + "2" + Symbols.SymDm.GROUP_FILE);
+                File.Delete(Path.Combine(LoginManager.AllUsersPath, Symbols.UMap.GROUPMAP_FILE));
+            }
+        }
+
         // A meeting dated the session's day lists as today's, the next day's as tomorrow's, a
         // later one as forthcoming, each with its ticker, purpose, link and date.
         [Fact]

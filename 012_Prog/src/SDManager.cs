@@ -489,6 +489,7 @@ namespace Prog
                 }
                 Core.EventManager.Invoke("kDnld", "RelatedDownloaded");
                 DownloadIndexTokens(mid);
+                DownloadGroups(mid);
 
                 if (LrawData.ContainsKey(mktStr + "Scrip"))
                     scripVersion = LrawData[mktStr + "Scrip"];
@@ -498,6 +499,7 @@ namespace Prog
                 scripData[3] = scripData[3] + CheckSymbolInfo(mktStr + "Scrip", "scripdel" + mid + "_", true) + "\n";
                 scripData[1] = scripData[1] + CheckSymbolInfo(mktStr + "Option", "option" + mid + "_", true) + "\n";
             }
+            DownloadGroupMap();
             Core.LoginManager.LTDateFromServer = LtDateFromServer;
             Core.LoginManager.GetLTDateFromFM(Core.UC.GetAciveMktID(0));
             Symbols.Symbols.DoInit(scripData, scripVersion);
@@ -1099,6 +1101,34 @@ namespace Prog
             {
                 AppLogs.Logs.Write(ex);
             }
+        }
+
+        // The market's group records (scrip codes, peer groups, sectors, ISINs, Reuters codes), as
+        // the server encrypts them, into the file Symbols.Groups reads.
+        private static void DownloadGroups(int mid)
+        {
+            bool isDownload;
+            byte[] data = GetCompressData(Curl + "/" + mid + "/" + mid + "groups.grp", out isDownload);
+            if (!isDownload || data == null || data.Length == 0) return;
+            string file = Path.Combine(Core.LoginManager.AllUsersPath, SymDm.GROUPSPATH) + mid + SymDm.GROUP_FILE;
+            try
+            {
+                Directory.CreateDirectory(file.Substring(0, file.LastIndexOf('\\')));
+                File.WriteAllBytes(file, data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
+            }
+        }
+
+        // The names of the peer groups, sectors and exchange groups the group records number.
+        private static void DownloadGroupMap()
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + UMap.GROUPMAP_FILE, out isDownload);
+            if (isDownload)
+                WriteData(data, Path.Combine(ProfileManager.HomeDir, UMap.GROUPMAP_FILE));
         }
 
         private static string CheckIndices(string key, int mid, string fname)

@@ -21,11 +21,14 @@ namespace Symbols
 
         /// <summary>
         /// The ticker's token in the market, trying series "EQ" and then "XX" (see Token(mid,
-        /// ticker, series)); 0 when unknown.
+        /// ticker, series)), else the first series the master lists for the ticker there (e.g. a
+        /// market-2 group such as "A"); 0 when unknown.
         /// </summary>
         public static int Token(int mid, string ticker)
         {
-            return Token(mid, ticker, "EQ");
+            int token = Token(mid, ticker, "EQ");
+            string[] series = token == 0 ? GetSeriesTicker(ticker + Core.UC.GetMarketName(mid)) : null;
+            return series == null ? token : Token(mid, ticker, series[0]);
         }
 
         /// <summary>

@@ -78,6 +78,7 @@ namespace Stubs.DataServer
 				case "/getbrokerdata": return Gzip(BrokerLists());
 				case "/versionno.xml": return Text(ExcelFiles());
 				case "/AdminMsgUrl": return Text(AdminMessage(req.QueryString["id"]));
+				case "/GroupMap.dat": return Text(GroupMap());
 			}
 			if (seg.Length == 2 && seg[0] == "getfile")
 				return Text(SymbolFile(seg[1]));
@@ -91,6 +92,7 @@ namespace Stubs.DataServer
 				string name = seg[seg.Length - 1];
 				if (name == mid + "_idx.txt") return Text(IndexList(mid));
 				if (name == mid + "indextokens.dat") return Text(IndexTokens(mid));
+				if (name == mid + "groups.grp") return GroupFile(mid);
 				if (name.StartsWith(mid + "_assoc")) return Text(Association(mid, int.Parse(name.Substring((mid + "_assoc").Length, 1))));
 				if (name == mid + "holiday.txt") return Text(Holidays(mid));
 				if (name == mid + "lsdata.txt") return Text(ScannerFigures(mid));
@@ -275,6 +277,48 @@ namespace Stubs.DataServer
 			int offset = int.Parse(MarketRow(mid)[5]);
 			return Convert.ToBase64String(Encoding.ASCII.GetBytes(string.Join("|",
 				mk.Indices.Where(x => x.Mid == mid).Select(x => (x.Token - offset) + "\t" + x.Name))));
+		}
+
+		// Peer groups are the instruments' industries and sectors their sectors (upper-case, as the
+		// index lists name them), numbered from 1 across the markets in file order.
+		static List<string> Industries() { return mk.Instruments.Where(i => i.Segment == "C").Select(i => i.Industry).Distinct().ToList(); }
+		static List<string> AllSectors() { return mk.Instruments.Where(i => i.Segment == "C").Select(i => i.Sector.ToUpper()).Distinct().ToList(); }
+
+		/// <summary>
+		/// GroupMap.dat: "~" sections of peer groups and sectors ("name&lt;TAB&gt;number" entries,
+		/// "|"-joined), then the exchange groups of groups.txt after a heading entry.
+		/// </summary>
+		static string GroupMap()
+		{
+			Func<List<string>, string> numbered = l => string.Join("|", l.Select((n, k) => n + "\t" + (k + 1)));
+			return numbered(Industries()) + "~" + numbered(AllSectors()) + "~GROUP|"
+				+ string.Join("|", mk.Rows("groups.txt", '|').Select(f => f[3]).Where(g => g != "").Distinct());
+		}
+
+		/// <summary>
+		/// The market's group file: "|"-joined records of ten tab fields (ticker, scrip code,
+		/// alternate ticker, peer group, sector, exchange group, shares, ISIN, Reuters code, face
+		/// value) for its cash instruments in groups.txt, encrypted as the client's Symbols.Encrypt
+		/// reads them (Triple DES, ECB, PKCS7, key the MD5 of "Symbols.Groups").
+		/// </summary>
+		static byte[] GroupFile(int mid)
+		{
+			var recs = mk.Rows("groups.txt", '|').Where(f => f[0] == mid.ToString()).Select(f =>
+			{
+				Instrument i = Of(mid, "C").First(x => x.Ticker == f[1]);
+				return string.Join("\t", f[1], f[2], f[1], Industries().IndexOf(i.Industry) + 1, AllSectors().IndexOf(i.Sector.ToUpper()) + 1,
+					f[3], f[6], f[4], f[5], f[7]);
+			});
+			byte[] text = Encoding.UTF8.GetBytes(string.Join("|", recs));
+			using (var des = new System.Security.Cryptography.TripleDESCryptoServiceProvider())
+			{
+				using (var md5 = System.Security.Cryptography.MD5.Create())
+					des.Key = md5.ComputeHash(Encoding.UTF8.GetBytes("Symbols.Groups"));
+				des.Mode = System.Security.Cryptography.CipherMode.ECB;
+				des.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+				using (var t = des.CreateEncryptor())
+					return t.TransformFinalBlock(text, 0, text.Length);
+			}
 		}
 
 		/// <summary>
