@@ -183,22 +183,23 @@ namespace Tests
             Assert.Equal(175000, new Prog.CalOpenInterest().GetCurCombinedFutOI(1000001));
         }
 
-        // The volume window rates a symbol's last price against the previous day's support and
-        // resistance levels: at 485 it is under both supports (490, 500), level 2.
+        // The volume window rates an underlying's near future, a derivative of its market, against
+        // the future's previous-day support and resistance levels: at 485 it is under both
+        // supports (490, 500), level 2.
         [Fact]
-        public void VolumeWindowRatesTheLastPriceAgainstThePreviousDaysLevels()
+        public void VolumeWindowRatesTheNearFuturesLastPriceAgainstThePreviousDaysLevels()
         {
             string file = (string)typeof(ExData.EODDatas).GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) + "1.txt";
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             // key (ticker and series)|sl2|sl1|pp|rl1|rl2
-            File.WriteAllText(file, "M|ALPHAEQ|490|500|515|530|540\n");
+            File.WriteAllText(file, "M|ALPHAXX|490|500|515|530|540\n");
             ExData.EODDatas.LoadData();
-            Data.Symbol.PostTrades(1000001, 0, 48500, 1, 10);
+            Data.Symbol.PostTrades(2000001, 0, 48500, 1, 10);
             try
             {
                 using (var w = new Prog.Volume())
                 {
-                    typeof(Prog.Volume).GetMethod("GetpivotVal", Member).Invoke(w, new object[] { 1000001 });
+                    typeof(Prog.Volume).GetMethod("GetpivotVal", Member).Invoke(w, new object[] { 2000001 });
 
                     Assert.Equal(2, typeof(Prog.Volume).GetField("rslevel", Member).GetValue(w));
                     Assert.Equal(515d, typeof(Prog.Volume).GetField("pp", Member).GetValue(w));

@@ -128,6 +128,7 @@ namespace Tests
             Assert.DoesNotContain(1000001, Symbols.Symbols.CashInFO(1));
             Assert.Equal(1, Symbols.Symbols.MarketID(1000001));
             Assert.Equal(2, Symbols.Symbols.MarketID(4500101));
+            Assert.Equal(1, Symbols.Symbols.MarketID(2000001));
             Assert.Equal(1000001, Symbols.Symbols.Token(1, "ALPHA", "EQ"));
             Assert.Equal(4500101, Symbols.Symbols.Token(2, "ALPHA", "A"));
             Assert.Equal("FUTIDX", Symbols.Symbols.GetInstrumentName(2000011));

@@ -1400,7 +1400,7 @@ namespace Symbols
 
             if (sm.ContainsKey(token))
             {
-                string exType = Convert.ToString(sm[token]["ExchangeCode"]);
+                string exType = Convert.ToString(sm[token]["Exchange"]);
                 return Core.UC.GetMarketID(exType);
             }
 

@@ -161,7 +161,8 @@ namespace Stubs.DataServer
 		}
 
 		/// <summary>
-		/// The 21 "|" fields of a scrip master line, as Symbols.drow reads them: [0] market name,
+		/// The 21 "|" fields of a scrip master line, as Symbols.drow reads them: [0] market name
+		/// (the token's market, as Symbols.MarketID reads it),
 		/// [1] token, [2] underlying token, [3] ticker, [4] name, [5] exchange code (the market's
 		/// name on cash and index lines, on derivatives the code whose list FODerivative(mid)
 		/// returns: FUTIDX market 1, FUTSTK market 2), [6] segment code (CM cash, &lt;market&gt;FO
