@@ -107,6 +107,42 @@ namespace Tests
             }
         }
 
+        // The start fetches each market's index tokens with the masters, so the option chain of
+        // an index (NIFTY 50, the data-server stand-in's 26000 of market 1) reads the index's
+        // value from the feed's index table to pick its strikes around.
+        [Fact]
+        public void OptionChainOfAnIndexReadsTheIndexValueThroughTheIndexTokensTheStartFetches()
+        {
+            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            // The start's addresses, which SDManager reads first (a class run on its own has none).
+            if (Core.LoginManager.DADIPs == null) Core.LoginManager.DADIPs = new[] { "127.0.0.1" };
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            string folder = (string)typeof(ExData.IndexTokenList).GetField("path", Any).GetValue(null), allUsers = Core.LoginManager.AllUsersPath;
+            int port = FeedServerFixture.FreePort();
+            System.Diagnostics.Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                Core.LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\IndexTokens\".Length);
+                typeof(Prog.SDManager).GetMethod("DownloadIndexTokens", Any).Invoke(null, new object[] { 1 });
+                ExData.IndexTokenList.Init();
+                Data.Index.IndexName(7, "NIFTY 50");
+                Data.Index.IndexVal(SymbolsDataTests.Msg(SymbolsDataTests.Q(7), SymbolsDataTests.P(1825050)), 0, 0);
+
+                using (var chain = new Prog.Option(1026000, 1, "NIFTY"))
+                    Assert.Equal(18250.5, (double)typeof(Prog.Option).GetMethod("Gettokprice", Member).Invoke(chain, new object[] { 1026000 }), 2);
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                Core.LoginManager.AllUsersPath = allUsers;
+                File.Delete(folder + "1.dat");
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()
@@ -147,22 +183,23 @@ namespace Tests
             Assert.Equal(175000, new Prog.CalOpenInterest().GetCurCombinedFutOI(1000001));
         }
 
-        // The volume window rates a symbol's last price against the previous day's support and
-        // resistance levels: at 485 it is under both supports (490, 500), level 2.
+        // The volume window rates an underlying's near future, a derivative of its market, against
+        // the future's previous-day support and resistance levels: at 485 it is under both
+        // supports (490, 500), level 2.
         [Fact]
-        public void VolumeWindowRatesTheLastPriceAgainstThePreviousDaysLevels()
+        public void VolumeWindowRatesTheNearFuturesLastPriceAgainstThePreviousDaysLevels()
         {
             string file = (string)typeof(ExData.EODDatas).GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) + "1.txt";
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             // key (ticker and series)|sl2|sl1|pp|rl1|rl2
-            File.WriteAllText(file, "M|ALPHAEQ|490|500|515|530|540\n");
+            File.WriteAllText(file, "M|ALPHAXX|490|500|515|530|540\n");
             ExData.EODDatas.LoadData();
-            Data.Symbol.PostTrades(1000001, 0, 48500, 1, 10);
+            Data.Symbol.PostTrades(2000001, 0, 48500, 1, 10);
             try
             {
                 using (var w = new Prog.Volume())
                 {
-                    typeof(Prog.Volume).GetMethod("GetpivotVal", Member).Invoke(w, new object[] { 1000001 });
+                    typeof(Prog.Volume).GetMethod("GetpivotVal", Member).Invoke(w, new object[] { 2000001 });
 
                     Assert.Equal(2, typeof(Prog.Volume).GetField("rslevel", Member).GetValue(w));
                     Assert.Equal(515d, typeof(Prog.Volume).GetField("pp", Member).GetValue(w));

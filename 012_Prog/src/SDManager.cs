@@ -488,6 +488,8 @@ namespace Prog
                     }
                 }
                 Core.EventManager.Invoke("kDnld", "RelatedDownloaded");
+                DownloadIndexTokens(mid);
+                DownloadGroups(mid);
 
                 if (LrawData.ContainsKey(mktStr + "Scrip"))
                     scripVersion = LrawData[mktStr + "Scrip"];
@@ -497,6 +499,7 @@ namespace Prog
                 scripData[3] = scripData[3] + CheckSymbolInfo(mktStr + "Scrip", "scripdel" + mid + "_", true) + "\n";
                 scripData[1] = scripData[1] + CheckSymbolInfo(mktStr + "Option", "option" + mid + "_", true) + "\n";
             }
+            DownloadGroupMap();
             Core.LoginManager.LTDateFromServer = LtDateFromServer;
             Core.LoginManager.GetLTDateFromFM(Core.UC.GetAciveMktID(0));
             Symbols.Symbols.DoInit(scripData, scripVersion);
@@ -1100,6 +1103,54 @@ namespace Prog
             {
                 WriteBytes(data, "TPF.dat");
             }
+        }
+
+        // The market's index tokens (Base64 of "number<TAB>name" entries), fetched with the masters
+        // into the file ExData.IndexTokenList reads.
+        private static void DownloadIndexTokens(int mid)
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + mid + "/" + mid + "indextokens.dat", out isDownload);
+            if (!isDownload) return;
+            string dir = Core.LoginManager.AllUsersPath + "\\" + "IndexTokens" + "\\";
+            try
+            {
+                if (!Directory.Exists(dir))
+                    Directory.CreateDirectory(dir);
+                File.WriteAllText(dir + mid + ".dat", data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
+            }
+        }
+
+        // The market's group records (scrip codes, peer groups, sectors, ISINs, Reuters codes), as
+        // the server encrypts them, into the file Symbols.Groups reads.
+        private static void DownloadGroups(int mid)
+        {
+            bool isDownload;
+            byte[] data = GetCompressData(Curl + "/" + mid + "/" + mid + "groups.grp", out isDownload);
+            if (!isDownload || data == null || data.Length == 0) return;
+            string file = Path.Combine(Core.LoginManager.AllUsersPath, SymDm.GROUPSPATH) + mid + SymDm.GROUP_FILE;
+            try
+            {
+                Directory.CreateDirectory(file.Substring(0, file.LastIndexOf('\\')));
+                File.WriteAllBytes(file, data);
+            }
+            catch (Exception ex)
+            {
+                AppLogs.Logs.Write(ex);
+            }
+        }
+
+        // The names of the peer groups, sectors and exchange groups the group records number.
+        private static void DownloadGroupMap()
+        {
+            bool isDownload;
+            string data = GetData(Curl + "/" + UMap.GROUPMAP_FILE, out isDownload);
+            if (isDownload)
+                WriteData(data, Path.Combine(ProfileManager.HomeDir, UMap.GROUPMAP_FILE));
         }
 
         private static string CheckIndices(string key, int mid, string fname)
