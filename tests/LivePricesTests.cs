@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -149,6 +150,45 @@ namespace Tests
             {
                 EventManager.Remove(Command.WL_ACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLActive"));
                 EventManager.Remove(Command.WL_INACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLInActive"));
+            }
+        }
+
+        [Fact]
+        public void AutoTradingRuleWritesItsOrderAtTheLivePriceOfAWatchedSymbol()
+        {
+            string allUsers = LoginManager.AllUsersPath, dir = Path.Combine(Path.GetTempPath(), "AutoTradingTests");
+            Directory.CreateDirectory(dir);
+            File.Delete(Path.Combine(dir, "AutoTradeOrders.txt"));
+            LoginManager.AllUsersPath = dir;
+            WList.AddWLItems(List, new List<int> { 1001 }, 0);
+            // The last session's rule 2: buy for 1 lakh above the previous day's high and 50% of
+            // the average; the window restores it on load.
+            Controls.AutoTrade.wlName = List;
+            Controls.AutoTrade.c21 = 1;
+            Controls.AutoTrade.c22 = 50;
+            Controls.AutoTrade.s2 = 'A';
+            var at = new Controls.AutoTrading();
+            try
+            {
+                using (var host = new Form())
+                {
+                    host.Controls.Add(at);
+                    host.Show();
+                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
+                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
+                    EventManager.Invoke(update, 1001);
+
+                    Assert.EndsWith(",cond1,980,ACME @ Price 102.50 for condition 2", File.ReadAllLines(Path.Combine(dir, "AutoTradeOrders.txt")).Last());
+                }
+            }
+            finally
+            {
+                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
+                Controls.AutoTrade.wlName = "";
+                Controls.AutoTrade.c21 = Controls.AutoTrade.c22 = 0;
+                Controls.AutoTrade.s2 = '\0';
+                LoginManager.AllUsersPath = allUsers;
             }
         }
 
