@@ -193,6 +193,24 @@ namespace Tests
         }
 
         [Fact]
+        public void GalaxyListsAFallingStockAmongTheLosersAndByItsVolumeAndTurnover()
+        {
+            // ACME LTD trades 2% under its close of 100.00, at an average of 98.00.
+            Data.Symbol.SymbolClose(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(10000)), 0, 0);
+            Data.Symbol.SymbolAvg(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(9800)), 0, 0);
+            Data.Symbol.PostTrades(1001, 0, 9800, 75, 1000);
+            using (var g = new Controls.MktGalaxy())
+            {
+                // The market's cash symbols, as choosing the market hands them over; a loser is
+                // painted red.
+                Type t = typeof(Controls.MktGalaxy);
+                t.GetMethod("CashProcess", Member).Invoke(g, new object[] { new List<int> { 1001 } });
+
+                Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { "TG", "TL", "TVol", "TO" }.Select(f => ((List<int>)t.GetField(f, Member).GetValue(g)).Count(k => k == 1001)));
+            }
+        }
+
+        [Fact]
         public void IndexStripPaintsAnIndexWithNoPriceYetAsNoChangeAndSetsItsClickArea()
         {
             Type shell = typeof(Commands.Commands);

@@ -825,11 +825,10 @@ namespace Controls
             {
                 return;
             }
-            _cmp.FieldId = "% CHNG";
-            cmptok.Sort(_cmp);
+            cmptok.Sort((x, y) => GetChangePC(y).CompareTo(GetChangePC(x)));
             TG.Clear();
             TL.Clear();
-            // After sorting by % CHNG, the first `limit` tokens are gainer candidates and the last
+            // After sorting by % change, the first `limit` tokens are gainer candidates and the last
             // `limit` are loser candidates. A sign check keeps falling stocks out of TG and rising
             // stocks out of TL. With fewer than 20 tokens, both windows cover the same tokens.
             int limit = cmptok.Count <= MAXITEM ? cmptok.Count : MAXITEM;
@@ -837,7 +836,7 @@ namespace Controls
             {
                 if (i < cmptok.Count)
                 {
-                    if (!Data.Symbol.Value(cmptok[i], "% CHNG").StartsWith("-"))
+                    if (GetChangePC(cmptok[i]) >= 0)
                     {
                         TG.Add(cmptok[i]);
                     }
@@ -848,7 +847,7 @@ namespace Controls
             {
                 if (i < cmptok.Count)
                 {
-                    if (Data.Symbol.Value(cmptok[i], "% CHNG").StartsWith("-"))
+                    if (GetChangePC(cmptok[i]) < 0)
                     {
                         TL.Add(cmptok[i]);
                     }
@@ -904,11 +903,27 @@ namespace Controls
             return ret;
         }
 
+        /// <summary>
+        /// The change percent from the last price and the close, as the data layer's PC works it
+        /// out before it formats it with a hidden format, whose text does not parse (and loses the
+        /// "-" of a fall under half a percent). No price or close gives 0.
+        /// </summary>
+        private static double GetChangePC(int tok)
+        {
+            double price, close;
+            if (!Double.TryParse(Data.Symbol.Value(tok, "PRICE"), out price) || price == 0
+                || !Double.TryParse(Data.Symbol.Value(tok, "CLOSE"), out close) || close == 0)
+            {
+                return 0;
+            }
+            return (price - close) / close * 100;
+        }
+
         private static int GetVol(int tok)
         {
             int vol;
             // A failed parse leaves vol at 0, so the token is treated as having no volume.
-            bool ret = Int32.TryParse(Data.Symbol.Value(tok, "VOLUME"), out vol);
+            bool ret = Int32.TryParse(Data.Symbol.Value(tok, "VOL"), out vol);
             return vol;
         }
 
@@ -938,7 +953,7 @@ namespace Controls
         private static double GetTVal(int tok)
         {
             double tval;
-            bool ret = Double.TryParse(Data.Symbol.Value(tok, "TURNOVER"), out tval);
+            bool ret = Double.TryParse(Data.Symbol.Value(tok, "TVAL"), out tval);
             return tval;
         }
 
