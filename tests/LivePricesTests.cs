@@ -211,6 +211,21 @@ namespace Tests
         }
 
         [Fact]
+        public void SupportResistanceWindowShowsEachSymbolsNameExchangeAndPrice()
+        {
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var view = new Prog.MarketRSLevels(new List<int> { 1001 }, List);
+            using (var host = new Form())
+            {
+                host.Controls.Add(view);
+                host.Show();
+                var t = (Table)typeof(Prog.MarketRSLevels).GetField("_tbl2", Member).GetValue(view);
+                Assert.Equal(new[] { "ACME", "102.50", UC.GetMarketName(1) },
+                    new[] { Strings.Msg.ttsDescLbl, Strings.Msg.ttsCLPrc, Strings.Msg.ttsEName }.Select(id => Cell(t, id, 0)));
+            }
+        }
+
+        [Fact]
         public void IndexStripPaintsAnIndexWithNoPriceYetAsNoChangeAndSetsItsClickArea()
         {
             Type shell = typeof(Commands.Commands);

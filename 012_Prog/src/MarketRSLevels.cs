@@ -265,7 +265,7 @@ namespace Prog {
                     if (_so >= 0) return string.Compare(s2, s1, StringComparison.Ordinal);
                     return string.Compare(s1, s2, StringComparison.Ordinal);
 
-                case "ts-5":
+                case "PRICE":
                     // Convert.ToSingle on this value throws if it is not numeric, while the time
                     // columns below use TryParse and fall back to 0.
                     v1 = Convert.ToSingle(Data.Symbol.Value(x, "PRICE"));

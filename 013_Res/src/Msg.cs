@@ -1,7 +1,8 @@
 namespace Strings {
 	/// <summary>
-	/// String keys of messages and tool tips. Each key is its own name, but for the level columns,
-	/// which hold the column ids the RS-levels windows switch on.
+	/// String keys of messages and tool tips. Each key is its own name, but for the RS-levels
+	/// window's columns that a field feeds, which hold the column ids the window paints and sorts
+	/// by: the levels, the name (mrs-FN), the exchange (invrtc) and the data layer's PRICE and TIME.
 	/// </summary>
 	public static class Msg {
 		public const string invmne = "invmne";
@@ -19,16 +20,16 @@ namespace Strings {
 		public const string ttld089 = "ttld089";
 		public const string ttloysday = "ttloysday";
 		public const string ttsCCy = "ttsCCy";
-		public const string ttsCLPrc = "ttsCLPrc";
+		public const string ttsCLPrc = "PRICE";
 		public const string ttsCmREL1 = "mrs-REL1";
 		public const string ttsCmREL2 = "mrs-REL2";
 		public const string ttsCmRELPP = "mrs-RELPP";
 		public const string ttsCmRSL1 = "mrs-RSL1";
 		public const string ttsCmRSL2 = "mrs-RSL2";
 		public const string ttsCmRSLPP = "ttsCmRSLPP";
-		public const string ttsDescLbl = "ttsDescLbl";
-		public const string ttsEName = "ttsEName";
+		public const string ttsDescLbl = "mrs-FN";
+		public const string ttsEName = "invrtc";
 		public const string ttsIdLbl = "ttsIdLbl";
-		public const string ttsLastTm = "mrs-LastTm";
+		public const string ttsLastTm = "TIME";
 	}
 }
