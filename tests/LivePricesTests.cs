@@ -226,6 +226,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SymbolMenuOffersTheOptionCalculatorForADerivativeOnly()
+        {
+            FeatureMaster.Populate("OPTION_CALCULATOR\n");
+            var menu = new Controls.SymCMenu();
+            var strip = menu.MkMenu();
+            MethodInfo opening = typeof(Controls.SymCMenu).GetMethod("menu_Opening", Member);
+            // ACME FUT (series XX), then the cash symbol ACME LTD.
+            foreach (var c in new[] { new { tok = 1002, deriv = true }, new { tok = 1001, deriv = false } })
+            {
+                menu.selectedToken = c.tok;
+                opening.Invoke(menu, new object[] { strip, new System.ComponentModel.CancelEventArgs() });
+                Assert.Equal(c.deriv, strip.Items["OPTION_CALCULATOR"].Enabled);
+                Assert.Equal(!c.deriv, strip.Items["AddDerivaties"].Enabled);
+            }
+        }
+
+        [Fact]
         public void IndexStripPaintsAnIndexWithNoPriceYetAsNoChangeAndSetsItsClickArea()
         {
             Type shell = typeof(Commands.Commands);

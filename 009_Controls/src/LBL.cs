@@ -1,11 +1,12 @@
 namespace Controls
 {
     /// <summary>
-    /// Keys of the menu captions in the string table.
+    /// Keys of the menu captions in the string table; MWCM_AddDerivaties is the name of the
+    /// add-derivatives menu item, and PROD_DERIVATIVE the series of a derivative.
     /// </summary>
     internal static class LBL
     {
-        internal const string MWCM_AddDerivaties = "MWCM_AddDerivaties";
+        internal const string MWCM_AddDerivaties = ViewCommands.AddDerivaties;
         internal const string MWCM_Announcement = "MWCM_Announcement";
         internal const string MWCM_AnnouncementArchive = "MWCM_AnnouncementArchive";
         internal const string MWCM_CA_History = "MWCM_CA_History";
@@ -19,7 +20,7 @@ namespace Controls
         internal const string MW_Underlying_Fut = "MW_Underlying_Fut";
         internal const string MW_Underlying_Opt = "MW_Underlying_Opt";
         internal const string NewsFromGoogleFeed = "NewsFromGoogleFeed";
-        internal const string PROD_DERIVATIVE = "PROD_DERIVATIVE";
+        internal const string PROD_DERIVATIVE = "XX";
         internal const string ProductAlert = "ProductAlert";
         internal const string YMSG_LBL = "YMSG_LBL";
     }
