@@ -156,10 +156,8 @@ namespace Tests
         [Fact]
         public void AutoTradingRuleWritesItsOrderAtTheLivePriceOfAWatchedSymbol()
         {
-            string allUsers = LoginManager.AllUsersPath, dir = Path.Combine(Path.GetTempPath(), "AutoTradingTests");
-            Directory.CreateDirectory(dir);
-            File.Delete(Path.Combine(dir, "AutoTradeOrders.txt"));
-            LoginManager.AllUsersPath = dir;
+            string orders = Path.Combine(Path.GetTempPath(), "LivePricesTests-AutoTradeOrders.txt");
+            File.Delete(orders);
             WList.AddWLItems(List, new List<int> { 1001 }, 0);
             // The last session's rule 2: buy for 1 lakh above the previous day's high and 50% of
             // the average; the window restores it on load.
@@ -168,6 +166,8 @@ namespace Tests
             Controls.AutoTrade.c22 = 50;
             Controls.AutoTrade.s2 = 'A';
             var at = new Controls.AutoTrading();
+            // The order book the window writes, here a file of the test's own.
+            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
             try
             {
                 using (var host = new Form())
@@ -179,7 +179,7 @@ namespace Tests
                     string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
                     EventManager.Invoke(update, 1001);
 
-                    Assert.EndsWith(",cond1,980,ACME @ Price 102.50 for condition 2", File.ReadAllLines(Path.Combine(dir, "AutoTradeOrders.txt")).Last());
+                    Assert.EndsWith(",cond1,980,ACME @ Price 102.50 for condition 2", File.ReadAllLines(orders).Last());
                 }
             }
             finally
@@ -188,7 +188,6 @@ namespace Tests
                 Controls.AutoTrade.wlName = "";
                 Controls.AutoTrade.c21 = Controls.AutoTrade.c22 = 0;
                 Controls.AutoTrade.s2 = '\0';
-                LoginManager.AllUsersPath = allUsers;
             }
         }
 
