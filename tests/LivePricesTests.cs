@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -149,6 +150,94 @@ namespace Tests
             {
                 EventManager.Remove(Command.WL_ACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLActive"));
                 EventManager.Remove(Command.WL_INACTIVE, (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler), ticker, "WLInActive"));
+            }
+        }
+
+        [Fact]
+        public void AutoTradingRuleWritesItsOrderAtTheLivePriceOfAWatchedSymbol()
+        {
+            string orders = Path.Combine(Path.GetTempPath(), "LivePricesTests-AutoTradeOrders.txt");
+            File.Delete(orders);
+            WList.AddWLItems(List, new List<int> { 1001 }, 0);
+            // The last session's rule 2: buy for 1 lakh above the previous day's high and 50% of
+            // the average; the window restores it on load.
+            Controls.AutoTrade.wlName = List;
+            Controls.AutoTrade.c21 = 1;
+            Controls.AutoTrade.c22 = 50;
+            Controls.AutoTrade.s2 = 'A';
+            var at = new Controls.AutoTrading();
+            // The order book the window writes, here a file of the test's own.
+            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
+            try
+            {
+                using (var host = new Form())
+                {
+                    host.Controls.Add(at);
+                    host.Show();
+                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
+                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
+                    EventManager.Invoke(update, 1001);
+
+                    Assert.EndsWith(",cond1,980,ACME @ Price 102.50 for condition 2", File.ReadAllLines(orders).Last());
+                }
+            }
+            finally
+            {
+                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
+                Controls.AutoTrade.wlName = "";
+                Controls.AutoTrade.c21 = Controls.AutoTrade.c22 = 0;
+                Controls.AutoTrade.s2 = '\0';
+            }
+        }
+
+        [Fact]
+        public void GalaxyListsAFallingStockAmongTheLosersAndByItsVolumeAndTurnover()
+        {
+            // ACME LTD trades 2% under its close of 100.00, at an average of 98.00.
+            Data.Symbol.SymbolClose(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(10000)), 0, 0);
+            Data.Symbol.SymbolAvg(SymbolsDataTests.Msg(SymbolsDataTests.Q(1001), SymbolsDataTests.P(9800)), 0, 0);
+            Data.Symbol.PostTrades(1001, 0, 9800, 75, 1000);
+            using (var g = new Controls.MktGalaxy())
+            {
+                // The market's cash symbols, as choosing the market hands them over; a loser is
+                // painted red.
+                Type t = typeof(Controls.MktGalaxy);
+                t.GetMethod("CashProcess", Member).Invoke(g, new object[] { new List<int> { 1001 } });
+
+                Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { "TG", "TL", "TVol", "TO" }.Select(f => ((List<int>)t.GetField(f, Member).GetValue(g)).Count(k => k == 1001)));
+            }
+        }
+
+        [Fact]
+        public void SupportResistanceWindowShowsEachSymbolsNameExchangeAndPrice()
+        {
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var view = new Prog.MarketRSLevels(new List<int> { 1001 }, List);
+            using (var host = new Form())
+            {
+                host.Controls.Add(view);
+                host.Show();
+                var t = (Table)typeof(Prog.MarketRSLevels).GetField("_tbl2", Member).GetValue(view);
+                Assert.Equal(new[] { "ACME", "102.50", UC.GetMarketName(1) },
+                    new[] { Strings.Msg.ttsDescLbl, Strings.Msg.ttsCLPrc, Strings.Msg.ttsEName }.Select(id => Cell(t, id, 0)));
+            }
+        }
+
+        [Fact]
+        public void SymbolMenuOffersTheOptionCalculatorForADerivativeOnly()
+        {
+            FeatureMaster.Populate("OPTION_CALCULATOR\n");
+            var menu = new Controls.SymCMenu();
+            var strip = menu.MkMenu();
+            MethodInfo opening = typeof(Controls.SymCMenu).GetMethod("menu_Opening", Member);
+            // ACME FUT (series XX), then the cash symbol ACME LTD.
+            foreach (var c in new[] { new { tok = 1002, deriv = true }, new { tok = 1001, deriv = false } })
+            {
+                menu.selectedToken = c.tok;
+                opening.Invoke(menu, new object[] { strip, new System.ComponentModel.CancelEventArgs() });
+                Assert.Equal(c.deriv, strip.Items["OPTION_CALCULATOR"].Enabled);
+                Assert.Equal(!c.deriv, strip.Items["AddDerivaties"].Enabled);
             }
         }
 
