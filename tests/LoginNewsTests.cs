@@ -11,11 +11,11 @@ namespace Tests
 {
     /// <summary>
     /// Runs code on an STA thread and closes every dialog it shows (ConfirmBox, MessageBox),
-    /// keeping the texts each one showed.
+    /// keeping the texts each one showed; a form the answer takes is left to it.
     /// </summary>
     static class LoginNewsUi
     {
-        public static T Run<T>(Func<T> action, List<string> shown)
+        public static T Run<T>(Func<T> action, List<string> shown, Func<Form, bool> answer = null)
         {
             T result = default(T);
             Exception error = null;
@@ -30,7 +30,8 @@ namespace Tests
                             continue;
                         lock (shown)
                             shown.Add(string.Join(" ", Texts(f)));
-                        f.Close();
+                        if (answer == null || !answer(f))
+                            f.Close();
                     }
                 };
                 timer.Start();

@@ -211,7 +211,7 @@ namespace Login
                 case "006":
                     DialogResult d6 = ConfirmBox.Show("Password is expired. Please change your password.");
                      if (ConfirmBox.Show("Do you want to change your password ?",
-                         ConfirmBox.Buttons.YesNo) == DialogResult.OK)
+                         ConfirmBox.Buttons.YesNo) == DialogResult.Yes)
                      {
                          fcp = new Frmchangepassword(lg);
                          DialogResult dres = fcp.ShowDialog();
@@ -222,7 +222,7 @@ namespace Login
                     DialogResult d7 = ConfirmBox.Show("You will be forced to change your password on the next login.",
                          ConfirmBox.Buttons.OK);
                     if (ConfirmBox.Show("Do you want to change your password ?",
-                        ConfirmBox.Buttons.YesNo) == DialogResult.OK)
+                        ConfirmBox.Buttons.YesNo) == DialogResult.Yes)
                     {
                         fcp = new Frmchangepassword(lg);
                         DialogResult dres = fcp.ShowDialog();

@@ -1,8 +1,9 @@
 // Stand-in for the sign-in server. It is not the real service: it answers GET /Authentication.aspx
 // for the accounts in its own users.txt, in the line format UsersControl.GetAuthentication reads,
 // and reports every account as NOT paid for this product, so the client's payment check refuses
-// the login. It also answers the login dialog's forgotten-password renewal (?op=udrenew) with a
-// text from users.txt, changing nothing. It listens on 127.0.0.1 only.
+// the login. A password change holds while it runs (users.txt is not written). It also answers the
+// login dialog's forgotten-password renewal (?op=udrenew) with a text from users.txt, changing
+// nothing. It listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,8 @@ namespace Stubs.SignIn
 		static string dir;
 		static string dataServer = "127.0.0.1:8082";
 		static string feedServer = "127.0.0.1:8083";
+		// New passwords by user, from the change requests since the start.
+		static readonly Dictionary<string, string> changed = new Dictionary<string, string>();
 
 		static void Main(string[] args)
 		{
@@ -91,7 +94,9 @@ namespace Stubs.SignIn
 					return Granted(user);
 				case 'C':
 					// The new password comes in the password field; only known users may change it.
-					return user == null ? "01002" : "01OK";
+					if (user == null) return "01002";
+					changed[user[0]] = f[1];
+					return "01OK";
 				case 'H':
 					return Heartbeat(user, passwordOk);
 				case 'X':
@@ -165,7 +170,11 @@ namespace Stubs.SignIn
 			{
 				string[] p = l.Split('\t');
 				if (p.Length >= 5 && p[0] == name)
+				{
+					// A changed password replaces the file's, and an expired account is active again.
+					if (changed.ContainsKey(name)) { p[1] = changed[name]; if (p[2] == "expired") p[2] = "active"; }
 					return p;
+				}
 			}
 			return null;
 		}
