@@ -106,22 +106,23 @@ namespace Tests
         }
 
         /// <summary>
-        /// Keeps version 7 of the market's scrip master, as a start that downloaded it does,
+        /// Keeps version 7 of the market's scrip and futures masters, as a start that downloaded them does,
         /// then runs the File command that downloads the masters again, answering Yes.
         /// </summary>
         public void DownloadMastersAgain()
         {
             Directory.CreateDirectory(Path.Combine(LoginManager.AllUsersPath, "mciservicefiles"));
             Prog.SDManager.LrawData[UC.GetMarketName(1) + "Scrip"] = 7;
+            Prog.SDManager.LrawData[UC.GetMarketName(1) + "Future"] = 7;
             Prog.SDManager.SaveVersion();
             Ui(() => new Commands.Menus.FileDownloadMaster().Action(null));
         }
 
-        /// <summary>The market's scrip master version as the start reads it from its version file.</summary>
-        public int ScripVersion()
+        /// <summary>The market's scrip and futures master versions as the start reads them from its version file.</summary>
+        public string MasterVersions()
         {
             typeof(Prog.SDManager).GetMethod("Start", Static).Invoke(null, null);
-            return Prog.SDManager.LrawData[UC.GetMarketName(1) + "Scrip"];
+            return Prog.SDManager.LrawData[UC.GetMarketName(1) + "Scrip"] + "," + Prog.SDManager.LrawData[UC.GetMarketName(1) + "Future"];
         }
     }
 
@@ -163,7 +164,7 @@ namespace Tests
             Start.New(_dir).DownloadMastersAgain();
 
             // Version 0 makes the next start build the master from a full download.
-            Assert.Equal(0, Start.New(_dir).ScripVersion());
+            Assert.Equal("0,0", Start.New(_dir).MasterVersions());
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace Prog
             if (LrawData == null) return;
             try
             {
-                string[] keys = { "Scrip", "Index", "Option", "Related" };
+                string[] keys = { "Scrip", "Index", "Future", "Option", "Related" };
                 for (int i = 0; i < Core.UC.GetActiveMktCount(); ++i)
                 {
                     int mid = Core.UC.GetAciveMktID(i);
