@@ -146,6 +146,43 @@ namespace Tests
             Assert.DoesNotContain("T.List", SavedLists());
         }
 
+        // Under Mono a dialog disables the open forms and its close enables them again.
+        [Fact]
+        public void NamingANewWatchListLeavesTheFrameEnabled()
+        {
+            FeatureMaster.Populate("TotalWatchList\t10\n");
+            bool enabled = false;
+            var thread = new Thread(() =>
+            {
+                var frame = new Form();
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != frame && f.Visible).ToList())
+                    {
+                        foreach (TextBox t in f.Controls.OfType<TextBox>())
+                            t.Text = "T.Named";
+                        f.DialogResult = f is InputBox ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                frame.Shown += (s, e) =>
+                {
+                    answer.Start();
+                    new Commands.Menus.WatchListNew().Action(null);
+                    enabled = frame.Enabled;
+                    frame.Close();
+                };
+                Application.Run(frame);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000));
+
+            Assert.Contains("T.Named", WList.GetWL());
+            Assert.True(enabled);
+            WList.DeleteWL("T.Named");
+        }
+
         [Fact]
         public void TokenListHoldsTokensWhileAnyHolderOrViewNeedsThem()
         {

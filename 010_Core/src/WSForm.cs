@@ -130,6 +130,7 @@ namespace Core
 		/// </summary>
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
+			base.OnFormClosed(e);
 			CloseReason reason = e.CloseReason;
 			if (reason != CloseReason.UserClosing)
 				return;
