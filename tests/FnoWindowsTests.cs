@@ -107,6 +107,40 @@ namespace Tests
             }
         }
 
+        // A chain switched from ALPHA to the index takes the index's strikes: the nearest above
+        // its price (none known here), one of the index's six for the default "10", listed as
+        // active once its contracts have a close.
+        [Fact]
+        public void OptionChainSwitchedToAnotherUnderlyingShowsItsStrikes()
+        {
+            string[] indexOptions = Enumerable.Range(0, 12).Select(i => "NSE|" + (2000301 + i) + "|1026000|MADEUP50|MADEUP 50|FUTIDX|NSEFO|XX|"
+                + (30000 + i / 2 * 100) + ".00|50|" + (i % 2 == 0 ? "CE" : "PE") + "|20991231|N|OPTIDX|2|" + (2000301 + i) + "|IN|5|1|0.05|1").ToArray();
+            List<int> subscribed = Core.UC.SegmentSubscriptionList;
+            Core.UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+            Close(2000301, 42000);
+            Close(2000302, 1500);
+            try
+            {
+                using (new ServerAnswersFixture(indexOptions))
+                using (var form = new Form())
+                {
+                    var chain = new Prog.Option(1000001, 1, "ALPHA") { Dock = DockStyle.Fill };
+                    form.Controls.Add(chain);
+                    form.Show();
+                    Application.DoEvents();
+                    ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "MADEUP 50|IDX|NSE";
+                    ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+
+                    var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
+                    Assert.Equal(new[] { "30000" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, "StrikePrice", r)));
+                }
+            }
+            finally
+            {
+                Core.UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()

@@ -28,7 +28,12 @@ namespace Tests
             get { return (IDictionary)typeof(UC).GetField("AllMarketInfo", Statics).GetValue(null); }
         }
 
-        public ServerAnswersFixture()
+        public ServerAnswersFixture() : this(new string[0])
+        {
+        }
+
+        /// <summary>The same master with more lines of market 1.</summary>
+        internal ServerAnswersFixture(string[] moreLines)
         {
             if (LoginManager.Exchanges == null)
                 LoginManager.Exchanges = new[] { "1,NSE" };
@@ -69,7 +74,7 @@ namespace Tests
                 "NSE|2000101|1000001|ALPHA|ALPHA INDUSTRIES LTD|FUTIDX|NSEFO|XX|500.00|500|CE|20991231|N|OPTSTK|2|2000101|EQ|3|1|0.05|1",
                 "NSE|2000102|1000001|ALPHA|ALPHA INDUSTRIES LTD|FUTIDX|NSEFO|XX|500.00|500|PE|20991231|N|OPTSTK|2|2000102|EQ|3|1|0.05|1",
                 "NSE|1026000|0|MADEUP50|MADEUP 50|NSE|IDX|IDX|0.00|1||99991231|N|IDX|1|1026000|IN|0|0|0.05|1",
-            });
+            }.Concat(moreLines));
             File.WriteAllLines(Path.Combine(sPath, "2seg.dat"), new[]
             {
                 "BSE|4500101|4500101|ALPHA|ALPHA INDUSTRIES LTD|BSE|CM|A|0.00|1||99991231|N|EQ|4|4500101|EQ|1|0|0.05|1",

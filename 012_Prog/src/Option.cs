@@ -956,6 +956,7 @@ namespace Prog
                     {
                         return a.spr.stripri;
                     });
+                    spri.Clear();
                     foreach (string i in strikes)
                     {
                         float j;
