@@ -198,6 +198,27 @@ namespace Tests
             }, File.ReadAllLines(file));
             Assert.False(HistDataDownload.ApplyAction(1, "4711,not a date,2"));
         }
+
+        /// <summary>
+        /// The chart's files go in the Charting folder of the user folder, where its file dialogs
+        /// open: File > Set as default template writes the default template there.
+        /// </summary>
+        [Fact]
+        public void Chart_files_go_in_the_user_folders_Charting_folder()
+        {
+            string allUsers = LoginManager.AllUsersPath, dir = Path.Combine(Path.GetTempPath(), "ChartFilesTests");
+            LoginManager.AllUsersPath = dir;
+            try
+            {
+                using (var chart = new Chart())
+                    chart.SetDefaultTemplate();
+                Assert.True(File.Exists(Path.Combine(dir, "Charting", "Default.sct")));
+            }
+            finally
+            {
+                LoginManager.AllUsersPath = allUsers;
+            }
+        }
     }
 
     /// <summary>

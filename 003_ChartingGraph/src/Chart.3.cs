@@ -22,7 +22,7 @@ namespace Charting.Graph
         public Chart()
         {
             InitializeComponent();
-            _path = LoginManager.AllUsersPath + "Charting\\";
+            _path = LoginManager.AllUsersPath + "\\Charting\\";
             if (!Directory.Exists(_path))
                 Directory.CreateDirectory(_path);
             _fibonaccilines = new List<FibonacciRetacementData>();

@@ -29,7 +29,7 @@ namespace Charting.Graph
         private object[] _args;
         private ChartCtrl _chart;
 
-        private readonly string _path = LoginManager.AllUsersPath + "DAT\\SignalParams.txt";
+        private readonly string _path = LoginManager.AllUsersPath + "\\DAT\\SignalParams.txt";
 
         public FrmConfigureRSI()
         {
