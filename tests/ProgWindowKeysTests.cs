@@ -80,5 +80,27 @@ namespace Tests
             Assert.NotNull(quote);
             Assert.Equal(1001, quote.Args);
         }
+
+        // View > Main chart hands the workspace no selection: the chart of the last selected
+        // symbol opens, as the chart shortcut opens it.
+        [Fact]
+        public void MainChartCommandOpensTheLastSelectedSymbolsChart()
+        {
+            Granted.SetValue(null, new System.Collections.Generic.HashSet<string> { "VIEW_MAIN_CHART" });
+            int last = LoginManager.LastTokenSelected;
+            LoginManager.LastTokenSelected = 1001;
+            try
+            {
+                new Commands.Menus.MainChart().Action(null);
+
+                Prog.FrmMainChart chart = Opened<Prog.FrmMainChart>();
+                Assert.NotNull(chart);
+                Assert.Equal(1001, ((Controls.ChartSelection)chart.Args).Token);
+            }
+            finally
+            {
+                LoginManager.LastTokenSelected = last;
+            }
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace Commands.Menus
         public override void Action(object obj)
         {
             if (FeatureMaster.Accepted("VIEW_MAIN_CHART"))
-                WorkSpace.Manager.Create("MAIN_CHART", obj, WindowsBound.Get("MAIN_CHART"));
+                WorkSpace.Manager.Create("MAIN_CHART", obj ?? new Controls.ChartSelection(LoginManager.LastTokenSelected), WindowsBound.Get("MAIN_CHART"));
         }
     }
 }
