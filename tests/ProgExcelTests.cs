@@ -31,7 +31,8 @@ namespace Tests
             int row = Data.Symbol.SymbolNo(Tok);
             Set("price", row, 10250);
             Set("vol", row, 5000);
-            var table = new Table(new TableManager("X.Link"), new[] { new TableColumn("PRICE", 60, 0, true, true), new TableColumn("VOL", 60, 1, true, true) });
+            // The market watch's last price and volume columns.
+            var table = new Table(new TableManager("X.Link"), new[] { new TableColumn("Fld_LTP", 60, 0, true, true), new TableColumn("Fld_Volume", 60, 1, true, true) });
             var rows = new Prog.RowVector();
             rows.Tokens.Add(Tok);
             // The sheet file goes to a user folder of the test's own.

@@ -128,7 +128,7 @@ namespace Prog
                                         // enabled.
                                         if (isSector) { if (id == "LTP") continue; }
                                         if (!FeatureMaster.AcceptedSilent("IVol")) { if (id == "IVol") continue; }
-                                        value = isSector ? Data.Index.Value(symbols[j], id) : Data.Symbol.Value(symbols[j], id);
+                                        value = isSector ? Data.Index.Value(symbols[j], id) : Data.Symbol.Value(symbols[j], FrmAllMarket.Field(id));
                                         rows.Append(value); rows.Append('\t');
                                     }
                                 }
@@ -209,7 +209,7 @@ namespace Prog
                                 {
                                     // Any column not in the special list reads its value by symbol
                                     // id, from the index or symbol source depending on isSector.
-                                    cellValue = isSector ? Data.Index.Value(symbols[i], id) : Data.Symbol.Value(symbols[i], id);
+                                    cellValue = isSector ? Data.Index.Value(symbols[i], id) : Data.Symbol.Value(symbols[i], FrmAllMarket.Field(id));
                                     rows.Append(cellValue); rows.Append('\t');
                                 }
                                 else

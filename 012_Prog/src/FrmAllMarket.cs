@@ -132,7 +132,7 @@ namespace Prog
                 { "Fld_LTT", "TIME" }, { "Fld_StPrice", "StrikePrice" }, { "Fld_CallPut", "OptionType" }
             };
 
-        private static string Field(string id)
+        internal static string Field(string id)
         {
             string field;
             return Fields.TryGetValue(id, out field) ? field : id;
