@@ -66,6 +66,18 @@ namespace Tests
             Assert.NotNull(Opened<Controls.FrmDeleteWatchList>());
         }
 
+        // View > Active contracts hands the workspace "AcitiveContract": the most active
+        // contracts window opens.
+        [Fact]
+        public void ActiveContractsCommandOpensTheMostActiveContractsWindow()
+        {
+            Granted.SetValue(null, new System.Collections.Generic.HashSet<string> { "VIEW_ACTIVE_CONTRACTS" });
+
+            ((Command)Activator.CreateInstance(typeof(Commands.Commands).Assembly.GetType("Commands.Menus.ViewActiveContracts"))).Action(null);
+
+            Assert.Equal(Strings.Strings.Get("FEID_MAC_MENU"), Opened<Prog.FrmMAContrats>().Text);
+        }
+
         // A double-click on a symbol opens its detail quote under the symbol menu's constant,
         // which names the detail quote window; the window gets the symbol's token.
         [Fact]

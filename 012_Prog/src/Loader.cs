@@ -44,6 +44,7 @@ namespace Prog
             { "BTN_ONLYBUYSELLG", typeof(FrmOnlyBuyerandSeller) },
             { "BTN_UNUSUAL_VOLUME", typeof(FrmUnusualVol) },
             { "BTN_HIS_RET", typeof(FrmHistoryRtn) },
+            { "AcitiveContract", typeof(FrmMAContrats) },
             { "DeleteWatchList", typeof(Controls.FrmDeleteWatchList) },
             { "WINHeatMap", typeof(Controls.FrmHeatMap) },
             { "AutoTrading", typeof(Controls.FrmAutoTrading) },
