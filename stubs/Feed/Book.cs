@@ -42,12 +42,15 @@ namespace Stubs.Feed
 		public readonly List<IndexQuote> Indices = new List<IndexQuote>();
 		public int Seq;
 		readonly Random rnd;
+		readonly Dictionary<string, string> sides = new Dictionary<string, string>();
 
 		public Book(Market mk, DateTime day, int seed)
 		{
 			Mk = mk;
 			Day = day.Date;
 			rnd = new Random(seed);
+			foreach (string[] f in mk.Rows("single_side.txt", '|'))
+				sides[f[0] + "|" + f[1]] = f[2];
 			foreach (Instrument i in mk.Instruments.Where(x => "CFO".Contains(x.Segment)))
 			{
 				DateTime tradeDay = mk.LastTradingDay(i.Mid, Day);
@@ -138,6 +141,11 @@ namespace Stubs.Feed
 				q.Bo[j] = rnd.Next(1, 30);
 				q.Ao[j] = rnd.Next(1, 30);
 			}
+			// A stock quoted on one side only keeps no offers (only buyers) or no bids (only sellers).
+			string side;
+			if (q.I.Segment == "C" && sides.TryGetValue(q.I.Mid + "|" + q.I.Ticker, out side))
+				for (int j = 0; j < 5; j++)
+					if (side == "B") q.Ap[j] = q.Aq[j] = q.Ao[j] = 0; else q.Bp[j] = q.Bq[j] = q.Bo[j] = 0;
 			q.Bid = q.Bp[0]; q.BidQty = q.Bq[0];
 			q.Ask = q.Ap[0]; q.AskQty = q.Aq[0];
 		}
