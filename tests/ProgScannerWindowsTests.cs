@@ -162,6 +162,33 @@ namespace Tests
             Assert.Equal(UC.GetBrokerMktID(LoginManager.SetDefaultExchangeID), Field<int>(oi, "mid"));
         }
 
+        // Only buyers/sellers from its Tools command (no watch list) offers the broker's markets
+        // and the market's indices; the index chosen lists its stock bid for and offered by none.
+        [Fact]
+        public void Only_buyers_and_sellers_lists_the_chosen_indexs_one_sided_stocks()
+        {
+            var msi = (Array)typeof(Symbols.SIMap).GetField("MsiData", Any).GetValue(null);
+            object old = msi.GetValue(1);
+            try
+            {
+                msi.SetValue(null, 1);
+                Symbols.SIMap.IdxInit(1, "ALL INDICES^ACME 1\t1026000~cash^ACME 1\t1026000");
+                Symbols.SIMap.UpdateAssociation(1, new[] { "X", "X", "X", "ACME 1\tACME\tEQ" });
+                Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                Data.Symbol.SymbolBestTB(1001, 10245, 50, 0, 0, 0, 0, false);
+
+                var view = Show(new Prog.OnlyBuyerandSeller());
+                Assert.Equal(new object[] { UC.GetMarketName(1) }, Field<ComboBox>(view, "cbmarket").Items.Cast<object>());
+                Field<ComboBox>(view, "cboindices").SelectedItem = "ACME 1";
+                Assert.Empty(_errors);
+                Assert.Equal(new[] { 1001 }, Field<Prog.RowVector>(view, "Onlybuyers").Tokens);
+            }
+            finally
+            {
+                msi.SetValue(old, 1);
+            }
+        }
+
         // J80: What's New hands the browser its page address whole, apostrophe and all.
         [Fact]
         public void Whats_new_opens_its_page_address()

@@ -63,14 +63,22 @@ namespace Prog
         {
             _uppercktbreak = new RowVector();
             _lowercktbreak = new RowVector();
+            LoadMarkets(cbmarket);
+            cbmarket.Items.Add(Strings.Strings.Get("colon_wl"));
+        }
+
+        /// <summary>
+        /// The broker's markets; the circuit breaker adds the watch lists after them. The only
+        /// buyers/sellers view offers the same markets in its own box.
+        /// </summary>
+        internal static void LoadMarkets(ComboBox cbmarket)
+        {
             
                 cbmarket.Items.Clear();
                 for (var j = 0; j < UC.GetBrokerMktCount(); ++j)
                 {
                     cbmarket.Items.Add(UC.GetMarketName(UC.GetBrokerMktID(j)));
                 }
-
-                cbmarket.Items.Add(Strings.Strings.Get("colon_wl"));
             
         }
 
@@ -340,7 +348,7 @@ namespace Prog
                     RefreshTable();
                     return;
                 }
-                PopulateSectors();
+                PopulateSectors(cboindices, _mid);
             }
 
             // Entries past the broker markets stand for the watchlist entry appended in
@@ -355,16 +363,19 @@ namespace Prog
             }
         }
 
-        private void PopulateSectors()
+        /// <summary>
+        /// The market's index box, as the circuit breaker and the only buyers/sellers view offer it.
+        /// </summary>
+        internal static void PopulateSectors(ComboBox cboindices, int mid)
         {
             cboindices.Items.Clear();
-            var indices = SIMap.Indices(_mid, "cash");
-            var sectors = SIMap.Indices(_mid, "sector");
+            var indices = SIMap.Indices(mid, "cash");
+            var sectors = SIMap.Indices(mid, "sector");
             if (indices != null)
             {
                 if (indices.Length > 0)
                 {
-                    var tokens = Symbols.Symbols.CashTokens(_mid);
+                    var tokens = Symbols.Symbols.CashTokens(mid);
                     if (tokens != null)
                     {
                         // Every entry is offered only if its token count is within
@@ -378,7 +389,7 @@ namespace Prog
 
                     foreach (var index in indices)
                     {
-                        tokens = SIMap.MappedTokensList(_mid, index);
+                        tokens = SIMap.MappedTokensList(mid, index);
                         if (tokens != null)
                         {
                             if (tokens.Count <= FeatureMaster.TotalSymbol)
@@ -387,7 +398,7 @@ namespace Prog
                             }
                         }
                     }
-                    tokens = Symbols.Symbols.CashInFO(_mid);
+                    tokens = Symbols.Symbols.CashInFO(mid);
                     if (tokens != null)
                     {
                         if (tokens.Count <= FeatureMaster.TotalSymbol)
@@ -398,9 +409,9 @@ namespace Prog
                 }
             }
 
-            if (_mid == 3)
+            if (mid == 3)
             {
-                var tokenfo = Symbols.Symbols.FODerivative(_mid);
+                var tokenfo = Symbols.Symbols.FODerivative(mid);
                 if (tokenfo != null)
                 {
                     if (tokenfo.Count <= FeatureMaster.TotalSymbol)
@@ -422,7 +433,7 @@ namespace Prog
                     }
                     foreach (var sector in sectors)
                     {
-                        var tokens = SIMap.MappedTokensList(_mid, sector);
+                        var tokens = SIMap.MappedTokensList(mid, sector);
                         if (tokens != null)
                         {
                             if (tokens.Count <= FeatureMaster.TotalSymbol)
@@ -437,7 +448,7 @@ namespace Prog
             {
                 // Sets the default choice per market id. If the named item was not added, IndexOf
                 // returns -1 and the combo is left with no selection.
-                switch (_mid)
+                switch (mid)
                 {
                     case 1:
                         cboindices.SelectedIndex = cboindices.Items.IndexOf("eid_indallsecurities");
@@ -464,29 +475,7 @@ namespace Prog
             {
                 if (_selXch < UC.GetBrokerMktCount())
                 {
-                    // The all-securities entry is expected at index 0. Other names fall through to
-                    // the futures check or to a sector/index lookup by name.
-                    if (_selInd == 0)
-                    {
-                        List<int> t;
-                        if (_selIndName == "eid_indallsecurities")
-                        {
-                            t = _mid == 3 ? Symbols.Symbols.FODerivative(_mid) : Symbols.Symbols.CashTokens(_mid);
-
-                            return LoadTokenList(t);
-                        }
-                    }
-                    if (_selIndName == "eid_trading_Futures")
-                    {
-                        var t = Symbols.Symbols.CashInFO(_mid);
-
-                        return LoadTokenList(t);
-                    }
-                    {
-                        var t = SIMap.MappedTokensList(_mid, _selIndName);
-
-                        return LoadTokenList(t);
-                    }
+                    return LoadTokenList(Tokens(_mid, _selInd, _selIndName));
                 }
                 if(_selXch >= UC.GetBrokerMktCount())
                 {
@@ -501,6 +490,27 @@ namespace Prog
                 Logs.Write(e, "Circuitbreaker::InitTable");
             }
             return false;
+        }
+
+        /// <summary>
+        /// The tokens of the market's index box entry at the index and name given.
+        /// </summary>
+        internal static List<int> Tokens(int mid, int selInd, string selIndName)
+        {
+            // The all-securities entry is expected at index 0. Other names fall through to
+            // the futures check or to a sector/index lookup by name.
+            if (selInd == 0)
+            {
+                if (selIndName == "eid_indallsecurities")
+                {
+                    return mid == 3 ? Symbols.Symbols.FODerivative(mid) : Symbols.Symbols.CashTokens(mid);
+                }
+            }
+            if (selIndName == "eid_trading_Futures")
+            {
+                return Symbols.Symbols.CashInFO(mid);
+            }
+            return SIMap.MappedTokensList(mid, selIndName);
         }
 
         private bool LoadTokenList(List<int> t)

@@ -66,12 +66,14 @@ namespace Prog {
 		readonly bool fillcol = true;
 		public int token;
 		string wlname;
+		int mid;
 	    Core.CPanel sellerpanel;
         System.Windows.Forms.ComboBox cboindices;
 		
 		public OnlyBuyerandSeller () {
 			InitializeComponent();
 			LoadCombo();
+			Circuitbreaker.LoadMarkets(cbmarket);
 			TableCreation();
 			CaptionText = Strings.Strings.Get("0BOne");
 		}
@@ -202,6 +204,7 @@ namespace Prog {
             this.cboindices.Name = "cboindices";
             this.cboindices.Size = new System.Drawing.Size(180, 22);
             this.cboindices.TabIndex = 4;
+            this.cboindices.SelectedIndexChanged += new System.EventHandler(this.cboindices_SelectedIndexChanged);
             // 
             // cbmarket
             // 
@@ -217,6 +220,7 @@ namespace Prog {
             this.cbmarket.Name = "cbmarket";
             this.cbmarket.Size = new System.Drawing.Size(70, 22);
             this.cbmarket.TabIndex = 3;
+            this.cbmarket.SelectedIndexChanged += new System.EventHandler(this.cbmarket_SelectedIndexChanged);
             // 
             // lblbuy
             // 
@@ -403,9 +407,32 @@ namespace Prog {
 		/// </summary>
 		protected override void OnLoad(EventArgs e) {
 			base.OnLoad(e);
+			if(cbmarket.Items.Count > Core.LoginManager.SetDefaultExchangeID)
+				cbmarket.SelectedIndex = Core.LoginManager.SetDefaultExchangeID;
 			t.Start();
 			TopLevelControl.Text = Strings.Strings.Get("0BOne") + " (" + wlname + ")";
 			AppLogs.Logs.WriteFeatureCount("0BOne");
+		}
+		/// <summary>
+		/// Without a watch list the market box offers the broker's markets and the index box the
+		/// chosen market's indices and sectors, as the circuit breaker's do.
+		/// </summary>
+		void cbmarket_SelectedIndexChanged(object sender, EventArgs e) {
+			mid = Core.UC.GetBrokerMktID(cbmarket.SelectedIndex);
+			Circuitbreaker.PopulateSectors(cboindices, mid);
+		}
+		/// <summary>
+		/// The chosen entry's tokens replace the list; the sectors' heading steps back to the entry
+		/// above it.
+		/// </summary>
+		void cboindices_SelectedIndexChanged(object sender, EventArgs e) {
+			List<int> tokens = Circuitbreaker.Tokens(mid, cboindices.SelectedIndex, cboindices.SelectedItem.ToString());
+			ctok.Clear();
+			if(tokens != null)
+				ctok.AddRange(tokens);
+			Process();
+			if(cboindices.SelectedItem.ToString() == "eid_indsectors")
+				cboindices.SelectedIndex--;
 		}
 		/// <summary>
 		/// Clearing proceed stops the loop after its current sleep; Abort ends the thread at once
@@ -481,8 +508,7 @@ namespace Prog {
             tblsell.InvalidateTable();
 		}
 		void ProcessData() {
-			// Only the default constructor leaves ctok as the empty field list, which yields two
-			// empty tables, not a null skip.
+			// ctok holds the watch list's tokens, or, without one, the chosen index's tokens.
 			if(ctok == null) return;
 			// Both lists are emptied and rebuilt from ctok on every pass, so a symbol leaves a
 			// table as soon as it stops matching.
