@@ -57,7 +57,8 @@ namespace Tests
 
         // The spreads window opened on a watch list's items shows their spreads under the list's
         // name; it, the options history and the market dynamics windows host their views filling
-        // the window.
+        // the window, and the market dynamics window, which leaves its height to its view, shows
+        // all seven band rows.
         [Fact]
         public void SpreadsOptionsHistoryAndMarketDynamicsWindowsHostTheirViews()
         {
@@ -76,7 +77,9 @@ namespace Tests
             }
             using (var form = new FrmMarketDynamics())
             {
-                Assert.NotNull(Hosted<MarketDynamics>(form));
+                MarketDynamics md = Hosted<MarketDynamics>(form);
+                var grid = ((Core.Table.Table)typeof(MarketDynamics).GetField("_tbl", Any).GetValue(md)).Grid;
+                Assert.Equal(7, grid.DisplayedRowCount(false));
             }
         }
 

@@ -68,6 +68,10 @@ namespace Prog
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Its window leaves the height to the view, as CtxDetailedView sizes its own: the
+            // combo's row, the grid header and the band rows; a workspace pane lays itself out.
+            if (!(Parent is WorkSpaces.WorkspacePanel))
+                Parent.ClientSize = new System.Drawing.Size(Parent.ClientSize.Width, _cbMarket.Parent.Height + tableContainer.Padding.Vertical + _tbl.HeaderHeight + _counts.Length * _tbl.RowHeight);
             // The default exchange is a combo index, applied when that many markets are listed.
             if (_cbMarket.Items.Count > LoginManager.SetDefaultExchangeID)
                 _cbMarket.SelectedIndex = LoginManager.SetDefaultExchangeID;
