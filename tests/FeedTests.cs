@@ -204,14 +204,14 @@ namespace Tests
 
                 Assert.True(Until(() => Num(Data.Symbol.Value(Alpha, "PRICE")) > 0
                     && Num(Data.MBP.Value(Alpha, 0, "BID_PRICE")) > 0
-                    && Data.Index.IndexName(0) == "NIFTY 50", 20),
-                    "price " + Data.Symbol.Value(Alpha, "PRICE") + ", depth " + Data.MBP.Value(Alpha, 0, "BID_PRICE") + ", index " + Data.Index.IndexName(0));
+                    && Data.Index.IndexName(1) == "NIFTY 50", 20),
+                    "price " + Data.Symbol.Value(Alpha, "PRICE") + ", depth " + Data.MBP.Value(Alpha, 0, "BID_PRICE") + ", index " + Data.Index.IndexName(1));
 
                 // Read between answers, so that all values come from the same one.
                 Net.NetHandlerFactory.GetHTTPHandler().Stop();
                 double bid = Num(Data.Symbol.Value(Alpha, "BP")), ask = Num(Data.Symbol.Value(Alpha, "AP"));
                 Assert.True(bid > 0 && bid < ask, "bid " + bid + " ask " + ask);
-                Assert.InRange(Num(Data.Index.Value(0, "IndexTicks")), 15000, 21000);   // base 18250.50
+                Assert.InRange(Num(Data.Index.Value(1, "IndexTicks")), 15000, 21000);   // base 18250.50
                 Assert.True(Num(Data.MBP.Value(Alpha, 0, "OFR_PRICE")) > Num(Data.MBP.Value(Alpha, 0, "BID_PRICE")));
 
                 // Later answers move the market: the best quote changes and the windows hear of it.

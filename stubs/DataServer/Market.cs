@@ -11,7 +11,7 @@ namespace Stubs.DataServer
 	{
 		public int Mid, Token, Underlying;
 		public string Ticker, Name, Segment, Series, OptionType, Sector, Industry;
-		public decimal Strike, BasePrice;
+		public decimal Strike, BasePrice, Step;
 		public int Lot, Expiry;
 	}
 
@@ -41,7 +41,8 @@ namespace Stubs.DataServer
 					Mid = int.Parse(f[0]), Token = int.Parse(f[1]), Underlying = int.Parse(f[2]), Ticker = f[3], Name = f[4],
 					Segment = f[5], Series = f[6], Strike = decimal.Parse(f[7]), Lot = int.Parse(f[8]), OptionType = f[9],
 					Expiry = f[10].StartsWith("next") ? NextExpiry(DateTime.Today, f[10] == "next" ? 1 : int.Parse(f[10].Substring(4))) : int.Parse(f[10]),
-					BasePrice = decimal.Parse(f[11]), Sector = f[12], Industry = f[13]
+					BasePrice = decimal.Parse(f[11]), Sector = f[12], Industry = f[13],
+					Step = f.Length > 14 ? decimal.Parse(f[14]) : 0.2m
 				});
 			foreach (string[] f in Rows("indices.txt", '|'))
 				Indices.Add(new IndexDef

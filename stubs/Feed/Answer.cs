@@ -191,11 +191,9 @@ namespace Stubs.Feed
 			int t = q.I.Token;
 			foreach (Tick k in q.Ticks.Skip(Math.Max(0, q.Ticks.Count - 200)).Where(k => k.Seq > after))
 				Trade(q, k.Time, k.Price, k.Qty, k.Vol);
-			if (q.HighLowChanged > after)
-			{
-				Fig('H', t, q.High);
-				Fig('L', t, q.Low);
-			}
+			// Only the side that moved: the client takes each high or low it gets as a new one.
+			if (q.HighChanged > after) Fig('H', t, q.High);
+			if (q.LowChanged > after) Fig('L', t, q.Low);
 			if (q.Vol > 0) Fig('W', t, q.Avg);
 			if (q.I.Segment != "C") Fig('N', t, q.OI);
 			Best(q);

@@ -22,7 +22,7 @@ namespace Stubs.Feed
 		public long Turnover;
 		public int Bid, BidQty, Ask, AskQty;
 		public readonly int[] Bp = new int[5], Bq = new int[5], Bo = new int[5], Ap = new int[5], Aq = new int[5], Ao = new int[5];
-		public int Changed, HighLowChanged;
+		public int Changed, HighChanged, LowChanged;
 		public readonly List<Tick> Ticks = new List<Tick>();
 	}
 
@@ -73,9 +73,11 @@ namespace Stubs.Feed
 				int n = 0;
 				foreach (IndexDef d in g)
 				{
-					// The feed numbers a market's indices from (market - 1) * 100, so the second
-					// market's first index takes position 100 (the client keeps 110 positions).
-					int pos = (d.Mid - 1) * 100 + n++;
+					// The feed numbers a market's indices from (market - 1) * 100 + 1, so the second
+					// market's first index takes position 101 (the client keeps 110 positions, and
+					// reads position 0 as no index and an index number as one past its place in
+					// its name list).
+					int pos = (d.Mid - 1) * 100 + ++n;
 					if (pos >= 110) continue;
 					var x = new IndexQuote { D = d, Pos = pos };
 					x.Members = Quotes.Values.Where(q => q.I.Mid == d.Mid && q.I.Segment == "C" && d.Constituents.Contains(q.I.Ticker)).ToList();
@@ -143,8 +145,8 @@ namespace Stubs.Feed
 		}
 
 		/// <summary>
-		/// One step of the market: about half its instruments trade, every instrument's depth
-		/// changes, and its indices follow.
+		/// One step of the market: about half its instruments trade (each by up to its step), every
+		/// instrument's depth changes, and its indices follow.
 		/// </summary>
 		public void Move(int mid, DateTime now)
 		{
@@ -153,7 +155,7 @@ namespace Stubs.Feed
 			{
 				if (rnd.NextDouble() < 0.5)
 				{
-					int step = (int)Math.Round(q.Last * (rnd.NextDouble() - 0.5) * 0.004 / TickSize) * TickSize;
+					int step = (int)Math.Round(q.Last * (rnd.NextDouble() - 0.5) * (double)q.I.Step / 50 / TickSize) * TickSize;
 					if (step == 0) step = rnd.Next(2) == 0 ? -TickSize : TickSize;
 					int price = Math.Max(TickSize, q.Last + step);
 					int qty = (q.I.Segment == "C" ? 1 : Math.Max(1, q.I.Lot)) * rnd.Next(1, 50);
@@ -166,11 +168,15 @@ namespace Stubs.Feed
 					if (q.I.Segment != "C")
 						q.OI = Math.Max(0, q.OI + q.I.Lot * rnd.Next(-3, 4));
 					Seq++;
-					if (price > q.High || price < q.Low)
+					if (price > q.High)
 					{
-						q.High = Math.Max(q.High, price);
-						q.Low = Math.Min(q.Low, price);
-						q.HighLowChanged = Seq;
+						q.High = price;
+						q.HighChanged = Seq;
+					}
+					if (price < q.Low)
+					{
+						q.Low = price;
+						q.LowChanged = Seq;
 					}
 					q.Ticks.Add(new Tick { Seq = Seq, Time = time, Price = price, Qty = qty, Vol = q.Vol });
 				}
