@@ -53,6 +53,23 @@ namespace Tests
             return e.CellValue;
         }
 
+        // A trade the feed sends reaches the symbol's time-and-sales window, which adds its row.
+        [Fact]
+        public void TimeAndSalesAddsTheTradeTheFeedSends()
+        {
+            using (var form = new Form())
+            {
+                var ts = new Prog.FrmCTXTimeSales(1001) { Dock = DockStyle.Fill };
+                form.Controls.Add(ts);
+                form.Show();
+                var tbl = (Table)typeof(Prog.FrmCTXTimeSales).GetField("tbl", Member).GetValue(ts);
+                int before = tbl.RowCount;
+                Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(1001), new byte[] { 0x7E, 0x90 },
+                    SymbolsDataTests.P(10300), SymbolsDataTests.Q(5), SymbolsDataTests.Q(2000)));
+                Assert.Equal(before + 1, tbl.RowCount);
+            }
+        }
+
         [Fact]
         public void WatchListShowsEachSymbolAddedWithItsNameAndLivePrices()
         {

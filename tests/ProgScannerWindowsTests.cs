@@ -229,6 +229,50 @@ namespace Tests
             }
         }
 
+        // J54: a new day high the feed sends past the symbol's 52-week high reaches the live
+        // scanner, which lists the symbol as a 52-week high once the feed's trades refresh it.
+        [Fact]
+        public void The_live_scanner_lists_a_symbol_the_feed_takes_past_its_52_week_high()
+        {
+            const int token = 1001;
+            string folder = (string)typeof(ExData.LiveScannerData).GetField("path", Any).GetValue(null), ltd = LoginManager.LastTradeDate;
+            Directory.CreateDirectory(folder);
+            // Its figures: 5 days, 2 weeks, a month and 3 months below 121, 52 weeks 150.00 high.
+            File.WriteAllLines(folder + "1.txt", new[] { "T|" + token + "|101|99|105|97|110|90|120|80|150.00|70.00|20260105|20250310|"
+                + "12.5|4.2|20|1.1|31.5|18.2|200.00|10.00|20240101|20010101|100.5|95.5|90.5|85.5|12000|15000|2.1|3.4" });
+            ExData.LiveScannerData.LoadData();
+            LoginManager.LastTradeDate = "20261214 10:15:00";
+            WL.WList.wlItems.Add("Two", new List<int> { token, 7301 });
+            Prog.ScanItem.StartProcess();
+            try
+            {
+                var scanner = Show(new Prog.LiveScanner(true));
+                Field<Button>(scanner, "btnApply").PerformClick();
+                Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'H' }, SymbolsDataTests.Q(token), SymbolsDataTests.P(14000)));
+                Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'H' }, SymbolsDataTests.Q(token), SymbolsDataTests.P(15500)));
+                // The window reloads on every fourth end of a batch of trades.
+                for (int i = 0; i < 4; i++)
+                    Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(token), new byte[] { 0x7E, 0x90 },
+                        SymbolsDataTests.P(15000), SymbolsDataTests.Q(5), SymbolsDataTests.Q(100 + i)));
+
+                var rows = Field<List<Prog.ScannedItems>>(scanner, "_dData");
+                Assert.Equal(rows.Count, Field<Core.Table.Table>(scanner, "_tbl").RowCount);
+                Prog.ScannedItems row = rows.Last();
+                Assert.Equal(new object[] { token, 12, "155.00" }, new object[] { row.Token, row.Scancod, row.Price });
+                Assert.Empty(_errors);
+            }
+            finally
+            {
+                foreach (var e in new[] { new[] { Prog.LSMessages.OnLSHigh, "UpdateHigh" }, new[] { Prog.LSMessages.OnLSLow, "UpdateLow" },
+                    new[] { Prog.LSMessages.OnLSIndexHigh, "UpdateIdxHigh" }, new[] { Prog.LSMessages.OnLSIndexLow, "UpdateIdxLow" } })
+                    EventManager.Remove(e[0], (EventManager.CommandEventHandler)Delegate.CreateDelegate(typeof(EventManager.CommandEventHandler),
+                        typeof(Prog.ScanItem).GetMethod(e[1], Any)));
+                LoginManager.LastTradeDate = ltd;
+                File.Delete(folder + "1.txt");
+                ExData.LiveScannerData.LoadData();
+            }
+        }
+
         // J40, J91: the main chart opened on a symbol shows the day's bars from the symbol's tick
         // cache; an indicator in a panel of its own (RSI, where the feature grants it) joins them,
         // and the day chart shows the history bars the history download keeps.

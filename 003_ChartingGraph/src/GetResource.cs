@@ -8,8 +8,8 @@ namespace Charting.Graph
     {
         internal static class EventL
         {
-            internal const string CMD_UPDATE_INDEX = "CMD_UPDATE_INDEX";
-            internal const string CMD_UPDATE_STS = "CMD_UPDATE_STS";
+            internal const string CMD_UPDATE_INDEX = nameof(Core.UpCalls.MCode.IndicesUpdate);
+            internal const string CMD_UPDATE_STS = nameof(Core.UpCalls.MCode.SymbolTradeUpdate);
             internal const string CMD_UPDATE_INTRA = "CMD_UPDATE_INTRA";
             internal const string CMD_DUPLICATE_CHART = "CMD_DUPLICATE_CHART";
             internal const string CMD_THEME_CHANGED = "ThemeChanged";

@@ -34,7 +34,7 @@ namespace WelroZo
             try
             {
                 // On market open, the cached articles from earlier sessions are deleted.
-                Core.EventManager.Add("Marketopen", new Core.EventManager.CommandEventHandler(MarketOpen));
+                Core.EventManager.Add("MARKET_OPEN_EVENT", new Core.EventManager.CommandEventHandler(MarketOpen));
                 // The thread can be started only once. A second call throws, and the exception is
                 // logged.
                 newsthread.Start();

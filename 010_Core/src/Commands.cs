@@ -11,7 +11,7 @@ namespace Core
         /// </summary>
         public const string UpdateSplashMsg = "UpdateSplashMsg";
         public const string CM_TABLE_THEME_CHANGEDCOMMAND = Table.Themes.ThemeChanged;
-        public const string CM_OPTION_UPDATETREEOI = "CM_OPTION_UPDATETREEOI";
+        public const string CM_OPTION_UPDATETREEOI = nameof(UpCalls.Tuple.Sy_OI);
         public const string CM_TOOLTIP_NAMEVALUE = "#SERIESNAME\nStrike: #VALX\nValue: #VALY";
         public const string CM_TOOLTIP_NAMECHGPC = "#SERIESNAME\nStrike: #VALX\nChange: #VALY{N2}%";
         public const string CM_TOOLTIP_NAMENOCHG = "#SERIESNAME\nStrike: #VALX\nOI: #VALY{N0}";

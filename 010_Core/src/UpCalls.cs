@@ -5,11 +5,12 @@ namespace Core
 {
     /// <summary>
     /// Hands updates from the feed (parsed on its own thread in Data) to the UI thread, where each
-    /// becomes an EventManager event: symbol changes (Tuple codes) raise Command.UPDATE_SYMBOL with
-    /// the token, the last-trade date (LTDateUpdate) raises EventManager.TIME_UPDATE_COMMAND with
-    /// the date, and every other code raises the event named after its MCode. Post does not wait:
-    /// an update already waiting with the same code and argument is not queued twice, so a burst
-    /// of ticks on one symbol reaches the windows once.
+    /// becomes EventManager events: symbol changes (Tuple codes) raise Command.UPDATE_SYMBOL and
+    /// their Tuple name with the token, the last-trade date (LTDateUpdate) raises
+    /// EventManager.TIME_UPDATE_COMMAND with the date, every other code raises the event named
+    /// after its MCode, and each also raises the names in Also that windows wait under. Post does
+    /// not wait: an update already waiting with the same code and argument is not queued twice, so
+    /// a burst of ticks on one symbol reaches the windows once.
     /// </summary>
     public static class UpCalls
     {
@@ -48,6 +49,26 @@ namespace Core
         private static readonly HashSet<long> Waiting = new HashSet<long>();
         private static bool _drainQueued;
 
+        /// <summary>
+        /// The other names a code is raised under, with the same argument, for the windows that
+        /// wait under them.
+        /// </summary>
+        private static readonly Dictionary<int, string[]> Also = new Dictionary<int, string[]>
+        {
+            { (int)MCode.TradesUpdate, new[] { "MARKETOPENEX", "On_TS", "UPDATETIMEDSALES", "On_Update_Show", "SetLiveScanner", "search_response", "Event_tickint" } },
+            { (int)MCode.TradeUpdate, new[] { "UPDATESCANNERDATA", "CAT_DATA_UPDATE" } },
+            { (int)MCode.SymbolTradeUpdate, new[] { "UpdateTsSummaryData" } },
+            { (int)MCode.LTDateUpdate, new[] { "TICK_SECOND" } },
+            { (int)MCode.TopStocksUpdate, new[] { "TopStocks" } },
+            { (short)Tuple.Sy_Open, new[] { "MARKETOPEN" } },
+            { (short)Tuple.Sy_OI, new[] { "UPDATEFUTFUND" } },
+        };
+
+        /// <summary>
+        /// The names every symbol change is raised under after its own.
+        /// </summary>
+        private static readonly string[] SymbolAlso = { "Update-Quote-Data", "PRICEMASK", "Update" };
+
         public static void Post(int code, int arg)
         {
             long key = ((long)code << 32) | (uint)arg;
@@ -85,26 +106,39 @@ namespace Core
                     item = Pending.Dequeue();
                     Waiting.Remove(((long)item.Key << 32) | (uint)item.Value);
                 }
-                try
+                foreach (string id in EventIds(item.Key))
                 {
-                    EventManager.Invoke(EventId(item.Key), item.Value);
-                }
-                catch (Exception ex)
-                {
-                    AppLogs.Logs.Write(ex, "UpCalls " + item.Key);
+                    try
+                    {
+                        EventManager.Invoke(id, item.Value);
+                    }
+                    catch (Exception ex)
+                    {
+                        AppLogs.Logs.Write(ex, "UpCalls " + id);
+                    }
                 }
             }
         }
 
-        private static string EventId(int code)
+        private static IEnumerable<string> EventIds(int code)
         {
+            string[] also;
             if (code >= short.MinValue && code <= short.MaxValue && Enum.IsDefined(typeof(Tuple), (short)code))
-                return Command.UPDATE_SYMBOL;
-            if (code == (int)MCode.LTDateUpdate)
-                return EventManager.TIME_UPDATE_COMMAND;
-            if (Enum.IsDefined(typeof(MCode), code))
-                return ((MCode)code).ToString();
-            return code.ToString();
+            {
+                yield return Command.UPDATE_SYMBOL;
+                yield return ((Tuple)code).ToString();
+                foreach (string id in SymbolAlso)
+                    yield return id;
+            }
+            else if (code == (int)MCode.LTDateUpdate)
+                yield return EventManager.TIME_UPDATE_COMMAND;
+            else if (Enum.IsDefined(typeof(MCode), code))
+                yield return ((MCode)code).ToString();
+            else
+                yield return code.ToString();
+            if (Also.TryGetValue(code, out also))
+                foreach (string id in also)
+                    yield return id;
         }
     }
 }

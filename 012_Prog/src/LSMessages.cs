@@ -1,14 +1,14 @@
 namespace Prog
 {
     /// <summary>
-    /// Events of the live scanner's new highs and lows. Each holds its own name as its value, so
-    /// that equal names meet.
+    /// Events of the live scanner's new highs and lows: the feed's new day high or low of a symbol
+    /// (with its token) and of an index (with its position), as Core.UpCalls raises them.
     /// </summary>
     public static class LSMessages
     {
-        public const string OnLSHigh = "OnLSHigh";
-        public const string OnLSLow = "OnLSLow";
-        public const string OnLSIndexHigh = "OnLSIndexHigh";
-        public const string OnLSIndexLow = "OnLSIndexLow";
+        public const string OnLSHigh = nameof(Core.UpCalls.Tuple.Sy_High);
+        public const string OnLSLow = nameof(Core.UpCalls.Tuple.Sy_Low);
+        public const string OnLSIndexHigh = nameof(Core.UpCalls.MCode.HighLowUpdate);
+        public const string OnLSIndexLow = nameof(Core.UpCalls.MCode.LowUpdate);
     }
 }

@@ -3,7 +3,8 @@ namespace Prog
     /// <summary>
     /// Menu keys, field names, event names and captions that the main frame's shell reads as L.X or
     /// Literals.X. Each holds its own name as its value, so that equal names meet, but the data
-    /// fields and refresh event the index strips read and NoChange, their number text for no change.
+    /// fields and refresh event the index strips read, NoChange, their number text for no change,
+    /// and UpdateLTD, the feed's last-trade date the menu bar's clock shows.
     /// </summary>
     public static class Literals
     {
@@ -51,7 +52,7 @@ namespace Prog
         public const string TradeBookKey = "TradeBookKey";
         public const string USW = "USW";
         public const string UpdateIndex = nameof(Core.UpCalls.MCode.IndicesUpdate);
-        public const string UpdateLTD = "UpdateLTD";
+        public const string UpdateLTD = Core.EventManager.TIME_UPDATE_COMMAND;
         public const string WL = "WL";
         public const string WWKKKK = "WWKKKK";
         public const string _FNO = "_FNO";

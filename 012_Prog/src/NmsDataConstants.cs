@@ -1,11 +1,11 @@
 namespace Prog
 {
     /// <summary>
-    /// Event names of the contract information view. Each holds its own name as its value, so
-    /// that the view's Add and Remove meet.
+    /// Event names of the contract information view: toggle is the feed's symbol change (with its
+    /// token).
     /// </summary>
     public static class NmsDataConstants
     {
-        public const string toggle = "toggle";
+        public const string toggle = Core.Command.UPDATE_SYMBOL;
     }
 }

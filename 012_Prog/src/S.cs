@@ -2,7 +2,8 @@ namespace Prog
 {
     /// <summary>
     /// Event names, window names, table layout keys and message keys of the gross delivery and
-    /// market turnover windows. Each holds its own name as its value, so that equal names meet.
+    /// market turnover windows. SymbolLive is the feed's symbol change; the others hold their own
+    /// name as their value, so that equal names meet.
     /// </summary>
     public static class S
     {
@@ -12,7 +13,7 @@ namespace Prog
         public const string PLEASE_TRY_LATER = "PLEASE_TRY_LATER";
         public const string SvcSymbolChart3 = "SvcSymbolChart3";
         public const string SvcSymbolChart4 = "SvcSymbolChart4";
-        public const string SymbolLive = "SymbolLive";
+        public const string SymbolLive = Core.Command.UPDATE_SYMBOL;
         public const string SymbolSelected = "SymbolSelected";
         public const string TblGddDailyData = "TblGddDailyData";
         public const string TblGddDailyData2 = "TblGddDailyData2";

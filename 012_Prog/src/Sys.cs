@@ -1,13 +1,15 @@
 namespace Prog
 {
     /// <summary>
-    /// Event names the main frame's shell listens on and raises, and the stars window key. Each
-    /// holds its own name as its value, so that equal names meet.
+    /// Event names the main frame's shell listens on and raises, and the stars window key. EData
+    /// is the feed's last-trade date (Core.EventManager.TIME_UPDATE_COMMAND), DateFormatChange the
+    /// new trade date the tick store and the news cache wait for; the others hold their own name
+    /// as their value, so that equal names meet.
     /// </summary>
     public static class Sys
     {
-        public const string DateFormatChange = "DateFormatChange";
-        public const string EData = "EData";
+        public const string DateFormatChange = "MARKET_OPEN_EVENT";
+        public const string EData = Core.EventManager.TIME_UPDATE_COMMAND;
         public const string ExecShortcut = "ExecShortcut";
         public const string HDData = "HDData";
         public const string MyPortfolioMsg1 = "MyPortfolioMsg1";

@@ -13,7 +13,8 @@ namespace Strings {
 		public const string optTag4 = "optTag4";
 		public const string tkOverView = "tkOverView";
 		public const string tskSelectSymbol = "tskSelectSymbol";
-		public const string tskUpdateSymbol = "tskUpdateSymbol";
+		/// <summary>The feed's symbol change the market RS-levels window refreshes on (Core's Command.UPDATE_SYMBOL).</summary>
+		public const string tskUpdateSymbol = "UpdateSym";
 		public const string tskwk = "tskwk";
 		public const string ttId075 = "ttId075";
 		public const string ttld089 = "ttld089";

@@ -39,7 +39,8 @@ namespace Strings {
 		public const string IndexEvent = "IndexEvent";
 		public const string Exchange = "Exchange";
 		public const string ScannersKey = "ScannersKey";
-		public const string ScannerEvent = "ScannerEvent";
+		/// <summary>The feed's end of a batch of trades the scanners refresh on (Core's UpCalls.MCode.TradesUpdate).</summary>
+		public const string ScannerEvent = "TradesUpdate";
 		public const string mktWatch = "mktWatch";
 		public const string AllMarket = "AllMarket";
 		public const string Market = "Market";
