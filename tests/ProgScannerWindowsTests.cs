@@ -273,6 +273,30 @@ namespace Tests
             }
         }
 
+        // The most-active-contracts window adds a contract of the market once it trades, and
+        // shows it on the sixth tick of the feed's clock.
+        [Fact]
+        public void Most_active_contracts_adds_a_contract_as_its_trades_arrive()
+        {
+            var active = Show(new Prog.MAContrats(true));
+            Field<ComboBox>(active, "cboType").SelectedIndex = 7;   // All Contract
+            Field<Button>(active, "btnGo").PerformClick();
+            for (int i = 0; i < 100 && !Field<bool>(active, "_isData"); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Equal(0, Field<Core.Table.Table>(active, "_tbl").RowCount);
+
+            Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(1002), new byte[] { 0x7E, 0x90 },
+                SymbolsDataTests.P(10400), SymbolsDataTests.Q(100), SymbolsDataTests.Q(300)));
+            for (int i = 0; i < 6; i++)
+                UpCalls.Post(10, 1500000000 + i);
+            Assert.Equal(new List<int> { 1002 }, Field<List<int>>(active, "_final"));
+            Assert.Equal(1, Field<Core.Table.Table>(active, "_tbl").RowCount);
+            Assert.Empty(_errors);
+        }
+
         // J40, J91: the main chart opened on a symbol shows the day's bars from the symbol's tick
         // cache; an indicator in a panel of its own (RSI, where the feature grants it) joins them,
         // and the day chart shows the history bars the history download keeps.
