@@ -651,15 +651,22 @@ namespace Prog
         // fetched each start into the file ExData.LiveScannerData reads.
         private static void DownloadLsData(int mid)
         {
+            DownloadMarketFile(mid, "lsdata.txt", "LSData", ".txt");
+        }
+
+        // A market's file from the data server ("/<mid>/<mid><name>"), written where its reader
+        // looks: AllUsersPath\<folder>\<mid><ext>.
+        private static void DownloadMarketFile(int mid, string name, string folder, string ext)
+        {
             bool isDownload;
-            string data = GetData(Curl + "/" + mid + "/" + mid + "lsdata.txt", out isDownload);
+            string data = GetData(Curl + "/" + mid + "/" + mid + name, out isDownload);
             if (!isDownload) return;
-            string dir = Core.LoginManager.AllUsersPath + "\\" + "LSData" + "\\";
+            string dir = Core.LoginManager.AllUsersPath + "\\" + folder + "\\";
             try
             {
                 if (!Directory.Exists(dir))
                     Directory.CreateDirectory(dir);
-                File.WriteAllText(dir + mid + ".txt", data);
+                File.WriteAllText(dir + mid + ext, data);
             }
             catch (Exception ex)
             {
@@ -885,20 +892,7 @@ namespace Prog
         // reads.
         private static void DownloadEodData(int mid)
         {
-            bool isDownload;
-            string data = GetData(Curl + "/" + mid + "/" + mid + "eoddata.txt", out isDownload);
-            if (!isDownload) return;
-            string dir = Core.LoginManager.AllUsersPath + "\\" + "EODData" + "\\";
-            try
-            {
-                if (!Directory.Exists(dir))
-                    Directory.CreateDirectory(dir);
-                File.WriteAllText(dir + mid + ".txt", data);
-            }
-            catch (Exception ex)
-            {
-                AppLogs.Logs.Write(ex);
-            }
+            DownloadMarketFile(mid, "eoddata.txt", "EODData", ".txt");
         }
 
         private static void NewFlash(byte[] data)
@@ -1109,20 +1103,7 @@ namespace Prog
         // into the file ExData.IndexTokenList reads.
         private static void DownloadIndexTokens(int mid)
         {
-            bool isDownload;
-            string data = GetData(Curl + "/" + mid + "/" + mid + "indextokens.dat", out isDownload);
-            if (!isDownload) return;
-            string dir = Core.LoginManager.AllUsersPath + "\\" + "IndexTokens" + "\\";
-            try
-            {
-                if (!Directory.Exists(dir))
-                    Directory.CreateDirectory(dir);
-                File.WriteAllText(dir + mid + ".dat", data);
-            }
-            catch (Exception ex)
-            {
-                AppLogs.Logs.Write(ex);
-            }
+            DownloadMarketFile(mid, "indextokens.dat", "IndexTokens", ".dat");
         }
 
         // The market's group records (scrip codes, peer groups, sectors, ISINs, Reuters codes), as
