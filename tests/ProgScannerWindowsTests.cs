@@ -336,10 +336,12 @@ namespace Tests
         }
 
         // The most-active-contracts window adds a contract of the market once it trades, and
-        // shows it on the sixth tick of the feed's clock.
+        // shows it on the sixth tick of the feed's clock: an option of the stand-in's master,
+        // whose exchange-code field holds its market's F&O list code (FUTIDX), not the market.
         [Fact]
         public void Most_active_contracts_adds_a_contract_as_its_trades_arrive()
         {
+            using var master = new ServerAnswersFixture();
             var active = Show(new Prog.MAContrats(true));
             Field<ComboBox>(active, "cboType").SelectedIndex = 7;   // All Contract
             Field<Button>(active, "btnGo").PerformClick();
@@ -350,11 +352,11 @@ namespace Tests
             }
             Assert.Equal(0, Field<Core.Table.Table>(active, "_tbl").RowCount);
 
-            Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(1002), new byte[] { 0x7E, 0x90 },
+            Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(2000101), new byte[] { 0x7E, 0x90 },
                 SymbolsDataTests.P(10400), SymbolsDataTests.Q(100), SymbolsDataTests.Q(300)));
             for (int i = 0; i < 6; i++)
                 UpCalls.Post(10, 1500000000 + i);
-            Assert.Equal(new List<int> { 1002 }, Field<List<int>>(active, "_final"));
+            Assert.Equal(new List<int> { 2000101 }, Field<List<int>>(active, "_final"));
             Assert.Equal(1, Field<Core.Table.Table>(active, "_tbl").RowCount);
             Assert.Empty(_errors);
         }

@@ -1387,7 +1387,7 @@ namespace Symbols
 
             if (sm.ContainsKey(token))
             {
-                return Convert.ToString(sm[token]["ExchangeCode"]);
+                return Convert.ToString(sm[token]["Exchange"]);
             }
 
             return "";
