@@ -61,6 +61,36 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Runs one of the start's downloads (SDManager's static method of that name) against a
+        /// data-server stand-in of its own, with the user-wide folder pointed at the one above the
+        /// store's folder, so the file lands where the store reads it; both are put back after.
+        /// </summary>
+        public static void DownloadFromDataServer(string method, object[] args, string storeFolder)
+        {
+            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+            // The start's addresses, which SDManager reads first (a class run on its own has none).
+            if (LoginManager.DADIPs == null) LoginManager.DADIPs = new[] { "127.0.0.1" };
+            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
+            object dataServer = curl.GetValue(null);
+            string allUsers = LoginManager.AllUsersPath;
+            int port = FreePort();
+            Process server = StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                curl.SetValue(null, "http://127.0.0.1:" + port);
+                LoginManager.AllUsersPath = storeFolder.Substring(0, storeFolder.TrimEnd('\\').LastIndexOf('\\'));
+                typeof(Prog.SDManager).GetMethod(method, Any).Invoke(null, args);
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                curl.SetValue(null, dataServer);
+                LoginManager.AllUsersPath = allUsers;
+            }
+        }
+
         public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);

@@ -113,19 +113,10 @@ namespace Tests
         [Fact]
         public void OptionChainOfAnIndexReadsTheIndexValueThroughTheIndexTokensTheStartFetches()
         {
-            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-            // The start's addresses, which SDManager reads first (a class run on its own has none).
-            if (Core.LoginManager.DADIPs == null) Core.LoginManager.DADIPs = new[] { "127.0.0.1" };
-            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
-            object dataServer = curl.GetValue(null);
-            string folder = (string)typeof(ExData.IndexTokenList).GetField("path", Any).GetValue(null), allUsers = Core.LoginManager.AllUsersPath;
-            int port = FeedServerFixture.FreePort();
-            System.Diagnostics.Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            string folder = (string)typeof(ExData.IndexTokenList).GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             try
             {
-                curl.SetValue(null, "http://127.0.0.1:" + port);
-                Core.LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\IndexTokens\".Length);
-                typeof(Prog.SDManager).GetMethod("DownloadIndexTokens", Any).Invoke(null, new object[] { 1 });
+                FeedServerFixture.DownloadFromDataServer("DownloadIndexTokens", new object[] { 1 }, folder);
                 ExData.IndexTokenList.Init();
                 Data.Index.IndexName(7, "NIFTY 50");
                 Data.Index.IndexVal(SymbolsDataTests.Msg(SymbolsDataTests.Q(7), SymbolsDataTests.P(1825050)), 0, 0);
@@ -135,10 +126,6 @@ namespace Tests
             }
             finally
             {
-                server.Kill();
-                server.Dispose();
-                curl.SetValue(null, dataServer);
-                Core.LoginManager.AllUsersPath = allUsers;
                 File.Delete(folder + "1.dat");
             }
         }

@@ -227,18 +227,12 @@ namespace Tests
         [Fact]
         public void The_start_fetches_the_live_scanner_figures_the_windows_read()
         {
-            int port = FeedServerFixture.FreePort();
-            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
-            object dataServer = curl.GetValue(null);
             // The store reads the folder it was first given; the start writes under the
             // user-wide folder.
-            string folder = (string)typeof(ExData.LiveScannerData).GetField("path", Any).GetValue(null), allUsers = LoginManager.AllUsersPath;
-            Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            string folder = (string)typeof(ExData.LiveScannerData).GetField("path", Any).GetValue(null);
             try
             {
-                curl.SetValue(null, "http://127.0.0.1:" + port);
-                LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\LSData\".Length);
-                typeof(Prog.SDManager).GetMethod("DownloadLsData", Any).Invoke(null, new object[] { 1 });
+                FeedServerFixture.DownloadFromDataServer("DownloadLsData", new object[] { 1 }, folder);
                 ExData.LiveScannerData.LoadData();
 
                 int token = int.Parse(File.ReadLines(folder + "1.txt").First().Split('|')[1]);
@@ -247,10 +241,6 @@ namespace Tests
             }
             finally
             {
-                server.Kill();
-                server.Dispose();
-                curl.SetValue(null, dataServer);
-                LoginManager.AllUsersPath = allUsers;
                 File.Delete(folder + "1.txt");
                 ExData.LiveScannerData.LoadData();
             }
@@ -261,16 +251,10 @@ namespace Tests
         [Fact]
         public void The_start_fetches_the_previous_day_figures_the_windows_read()
         {
-            int port = FeedServerFixture.FreePort();
-            FieldInfo curl = typeof(Prog.SDManager).GetField("Curl", Any);
-            object dataServer = curl.GetValue(null);
-            string folder = (string)typeof(ExData.EODDatas).GetField("path", Any).GetValue(null), allUsers = LoginManager.AllUsersPath;
-            Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            string folder = (string)typeof(ExData.EODDatas).GetField("path", Any).GetValue(null);
             try
             {
-                curl.SetValue(null, "http://127.0.0.1:" + port);
-                LoginManager.AllUsersPath = folder.Substring(0, folder.Length - @"\EODData\".Length);
-                typeof(Prog.SDManager).GetMethod("DownloadEodVal", Any).Invoke(null, null);
+                FeedServerFixture.DownloadFromDataServer("DownloadEodVal", null, folder);
 
                 int token = ExData.EODDatas.GetEODMktData(1)[0];
                 Assert.True(ExData.EODDatas.GetPDayClose(token) > 0);
@@ -281,10 +265,6 @@ namespace Tests
             }
             finally
             {
-                server.Kill();
-                server.Dispose();
-                curl.SetValue(null, dataServer);
-                LoginManager.AllUsersPath = allUsers;
                 for (int i = 0; i < UC.GetActiveMktCount(); i++)
                     File.Delete(folder + UC.GetAciveMktID(i) + ".txt");
                 ExData.EODDatas.LoadData();
