@@ -41,7 +41,6 @@ namespace Controls
         private List<string> M1L;
         private List<string> Y1G;
         private List<string> Y1L;
-        private CompareTopStocks _cmp;
         private Sorter _st;
         private Thread _t;
         private int _xi;
@@ -192,7 +191,6 @@ namespace Controls
             WL = new List<string>();
             M1L = new List<string>();
             Y1L = new List<string>();
-            _cmp = new CompareTopStocks();
             _st = new Sorter();
             _t = new Thread(Run)
             {
