@@ -106,6 +106,31 @@ namespace Tests
         /// </summary>
         public string SplashAfter(string step)
         {
+            Form form = ShowSplash();
+            EventManager.Invoke("kDnld", step);
+            var msg = (Label)typeof(AppMain.Splash).GetField("lblMsg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string shown = (string)form.Invoke(new Func<string>(() => msg.Text));
+            AppMain.Splash.StopSplash();
+            return shown;
+        }
+
+        /// <summary>
+        /// Shows the splash as the start does, stops it as the start does before building the
+        /// main frame, then again. Tells after each stop whether its thread runs and it shows.
+        /// </summary>
+        public string SplashStoppedTwice()
+        {
+            Form form = ShowSplash();
+            var thread = (Thread)typeof(AppMain.Splash).GetField("spThread", Static).GetValue(null);
+            AppMain.Splash.StopSplash();
+            string seen = thread.IsAlive + " " + form.Visible;
+            AppMain.Splash.StopSplash();
+            return seen + ", " + thread.IsAlive + " " + form.Visible;
+        }
+
+        /// <summary>Starts the splash and waits until its window is made.</summary>
+        static Form ShowSplash()
+        {
             FieldInfo splash = typeof(AppMain.Splash).GetField("obj", Static);
             AppMain.Splash.StartSplash();
             Form form = null;
@@ -114,11 +139,7 @@ namespace Tests
                 Thread.Sleep(50);
                 form = (Form)splash.GetValue(null);
             }
-            EventManager.Invoke("kDnld", step);
-            var msg = (Label)typeof(AppMain.Splash).GetField("lblMsg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            string shown = (string)form.Invoke(new Func<string>(() => msg.Text));
-            AppMain.Splash.StopSplash();
-            return shown;
+            return form;
         }
 
         /// <summary>
@@ -236,6 +257,12 @@ namespace Tests
         public void SplashShowsTheStepTheDownloadsRaise()
         {
             Assert.Equal("GetVerInfo", Start.New(_dir).SplashAfter("GetVerInfo"));
+        }
+
+        [Fact]
+        public void SplashStoppedBeforeTheFrameHasClosedAndItsThreadEnded()
+        {
+            Assert.Equal("False False, False False", Start.New(_dir).SplashStoppedTwice());
         }
 
         [Fact]

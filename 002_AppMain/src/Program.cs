@@ -106,6 +106,10 @@ namespace AppMain
                     // Delay for Splash
                     System.Threading.Thread.Sleep(2000);
 
+                    // Close Splash, its thread ended, before the main frame is built: under Mono a
+                    // splash loop still running takes the X events the frame waits for when first shown.
+                    Splash.StopSplash();
+
                     // Init Some helper classes
                     Core.UIThreadSync.Init();
 
@@ -134,9 +138,6 @@ namespace AppMain
 
                         // Load WebLike objects
                         WL.TList.BuildListFromWL();
-
-                        // Close Splash as soon as main form displayed, signal it
-                        mainFrm.Shown += delegate { Splash.StopSplash(); };
 
                         // Show Main frame (goes into message loop here).
                         Prog.MainProg.Dproc();

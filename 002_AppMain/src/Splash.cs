@@ -82,8 +82,13 @@ namespace AppMain
         public static void StopSplash()
         {
             Core.EventManager.Remove(Core.Commands.UpdateSplashMsg, new Core.EventManager.CommandEventHandler(SplashMsg));
-            // Setting DialogResult ends the ShowDialog loop and closes the splash.
-            obj.DialogResult = DialogResult.OK;
+            // Setting DialogResult on the splash thread ends its ShowDialog loop and closes the
+            // splash; the caller waits for that thread to end. A later call finds it ended.
+            if (spThread.IsAlive)
+            {
+                obj.Invoke(new MethodInvoker(delegate() { obj.DialogResult = DialogResult.OK; }));
+                spThread.Join();
+            }
         }
 
         /// Clean up any resources being used.
