@@ -69,6 +69,16 @@ namespace Prog {
 		int mid;
 	    Core.CPanel sellerpanel;
         System.Windows.Forms.ComboBox cboindices;
+		// The data id each explained column shows (the name, price, change, bid and ask in the
+		// depth window's order, volume); the other columns are read under their own ids.
+		static readonly Dictionary<string, string> fields = new Dictionary<string, string> {
+			{ "0SriSymbolName", "ScripName" }, { "0SriScreenerCol4", "PRICE" }, { "0SriScreenerCol6", "NC" },
+			{ "0SriScreenerCol8", "BQ" }, { "0SriScreenerCol9", "BP" }, { "0SriScreenerCol10", "AP" },
+			{ "0SriScreenerCol11", "AQ" }, { "0SriScreenerCol12", "VOL" } };
+		static string Field(string id) {
+			string field;
+			return fields.TryGetValue(id, out field) ? field : id;
+		}
 		
 		public OnlyBuyerandSeller () {
 			InitializeComponent();
@@ -369,9 +379,9 @@ namespace Prog {
 			int sortOrder = tblbuy.SortOrderColumn;
 			// Name and market columns sort as text, every other column numerically.
 			if(sort == "0SriSymbolName" || sort == "0SriScreenerCol1" || sort == "0SriScreenerCol2")
-				Onlybuyers.ASort(sort, sortOrder);
+				Onlybuyers.ASort(Field(sort), sortOrder);
 			else
-				Onlybuyers.NSort(sort, sortOrder);
+				Onlybuyers.NSort(Field(sort), sortOrder);
 		}
         void tblsell_SortColumn() {
             string sort = tblsell.SortColumnId;
@@ -379,9 +389,9 @@ namespace Prog {
                 return;
             int sortOrder = tblsell.SortOrderColumn;
             if(sort == "0SriSymbolName" || sort == "0SriScreenerCol1" || sort == "0SriScreenerCol2")
-                Onlysellers.ASort(sort, sortOrder);
+                Onlysellers.ASort(Field(sort), sortOrder);
             else
-                Onlysellers.NSort(sort, sortOrder);
+                Onlysellers.NSort(Field(sort), sortOrder);
         }
 		/// <summary>
 		/// Guards against clicks on header or empty rows, which give a negative or out-of-range
@@ -468,7 +478,7 @@ namespace Prog {
 		/// down-colored on a leading minus and up-colored unless they read as zero percent.
 		/// </summary>
 		static void PaintValue(Core.Table.PaintCellArgs e, int t) {
-			string largevalue = e.ID == "0SriScreenerCol1" ? Symbols.Symbols.MarketName(t) : Data.Symbol.Value(t, e.ID);
+			string largevalue = e.ID == "0SriScreenerCol1" ? Symbols.Symbols.MarketName(t) : Data.Symbol.Value(t, Field(e.ID));
 			if(e.ID.StartsWith("0SriScreenerCol6")) {
 				if(largevalue.StartsWith("-"))
 					e.TextColor = Core.Table.TableDefaults.ChangeDownColor;
