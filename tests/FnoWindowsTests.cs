@@ -193,6 +193,43 @@ namespace Tests
             }
         }
 
+        // Most active contracts, All Contract and Go, lists a contract that has traded today with
+        // its last price, volume, change and open interest as the feed left them.
+        [Fact]
+        public void MostActiveContractsListsATradedContractWithItsFeedFigures()
+        {
+            Close(2000011, 12500);
+            Data.Symbol.PostTrades(2000011, 36000, 13000, 5, 2500);
+            Data.Symbol.SymbolOI(SymbolsDataTests.Msg(SymbolsDataTests.Q(2000011), SymbolsDataTests.P(150000)), 0, 0);
+            try
+            {
+                using (var form = new Form())
+                {
+                    var active = new Prog.MAContrats(true) { Dock = DockStyle.Fill };
+                    form.Controls.Add(active);
+                    form.Show();
+                    Application.DoEvents();
+                    ((ComboBox)typeof(Prog.MAContrats).GetField("cboType", Member).GetValue(active)).SelectedIndex = 7;   // All Contract
+                    ((Button)typeof(Prog.MAContrats).GetField("btnGo", Member).GetValue(active)).PerformClick();
+                    for (int i = 0; i < 100 && !(bool)typeof(Prog.MAContrats).GetField("_isData", Member).GetValue(active); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+
+                    int row = ((List<int>)typeof(Prog.MAContrats).GetField("_final", Member).GetValue(active)).IndexOf(2000011);
+                    var t = (Table)typeof(Prog.MAContrats).GetField("_tbl", Member).GetValue(active);
+                    Assert.Equal(new[] { "130.00", "2500", "4.00%", "150000.00" },
+                        new[] { "LTP", "Volume", "Change(%)", "Open Int" }.Select(id => Cell(t, id, row)));
+                }
+            }
+            finally
+            {
+                // A trade time left set would list the future on every later Go.
+                Data.Symbol.PostTrades(2000011, 0, 0, 0, 0);
+            }
+        }
+
         // The volume window's combined open interest of an underlying is the feed's open
         // interest of its futures added up.
         [Fact]

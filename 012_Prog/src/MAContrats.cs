@@ -45,7 +45,7 @@ namespace Prog
         /// </summary>
         int MAX_ITEM = 20;
         /// <summary>
-        /// Scratch list of tokens that have traded, meaning LastTradeTime &gt; 0. ValidateCondition
+        /// Scratch list of tokens that have traded, meaning their TIME is set. ValidateCondition
         /// rebuilds it each time.
         /// </summary>
         List<int> _dTok;
@@ -474,10 +474,9 @@ namespace Prog
                     return;
                     foreach (int i in this._ft)
                     {
-                           // Only contracts that have traded today (LastTradeTime > 0) are
-                           // eligible. A non-numeric value throws, and the catch below logs it,
-                           // leaving _final partly built and unsorted.
-                           if (Convert.ToInt32(Data.Symbol.Value(i, "LastTradeTime")) > 0)
+                           // Only contracts that have traded today are eligible: the data layer's
+                           // trade time (TIME) stays empty until the contract trades.
+                           if (Data.Symbol.Value(i, "TIME") != "")
                                _dTok.Add(i);
                         
                     }
@@ -757,7 +756,7 @@ namespace Prog
                             }
                             break;
                         case "LTP":
-                            data = Data.Symbol.Value(i, e.ID);
+                            data = Data.Symbol.Value(i, "PRICE");
                             float ltp;
                             var xxx = float.TryParse(data, out ltp);
 
@@ -789,10 +788,10 @@ namespace Prog
                             }
                             break;
                         case "Volume":
-                            data = Data.Symbol.Value(i, e.ID);
+                            data = Data.Symbol.Value(i, "VOL");
                             break;
                         case "Open Int":
-                            data = Data.Symbol.Value(i, e.ID);
+                            data = Data.Symbol.Value(i, "OI");
                             double openint;
                             // An unparsable open interest is shown as "0.00".
                             var xxxx = double.TryParse(data, out openint);
@@ -806,16 +805,16 @@ namespace Prog
                             if (ExData.IndexTokenList.IsIndexAvailable(token))
                             {
                                 var pos = IndexTokenList.GetIndexPosition(token);
-                                data = Data.Index.Value(pos, "LastTradedPrice");
+                                data = Data.Index.Value(pos, "PRICE");
 
                             }
                             else if (Symbols.Symbols.AssetClass(token) == "STO")
                             {
-                                data = global::Controls.RBIRate.CurSpotPrice.ContainsKey(token) ? global::Controls.RBIRate.CurSpotPrice[token] : Data.Symbol.Value(token, "Close");
+                                data = global::Controls.RBIRate.CurSpotPrice.ContainsKey(token) ? global::Controls.RBIRate.CurSpotPrice[token] : Data.Symbol.Value(token, "CLOSE");
                             }
                             else
                             {
-                                data = Data.Symbol.Value(token, "LastTradedPrice");
+                                data = Data.Symbol.Value(token, "PRICE");
                             }
 
                             float bltp;
@@ -846,9 +845,12 @@ namespace Prog
                             }
                             break;
                         case "Change(%)":
-                            data = Data.Symbol.Value(i, e.ID);
+                            // The data layer's change percent (PC) comes out of a hidden format and
+                            // does not parse, so it is worked out of the change (NC) and the close
+                            // as PC does; NC parses only once both price and close are set.
                             double chg;
-                            var xww = double.TryParse(data, out chg);
+                            var xww = double.TryParse(Data.Symbol.Value(i, "NC"), out chg);
+                            if (xww) chg = chg / double.Parse(Data.Symbol.Value(i, "CLOSE")) * 100;
                             // An unparsable change shows as "0.00%".
                             data = chg.ToString("F") + "%";
                             break;
