@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -276,6 +277,34 @@ namespace Tests
         [Fact]
         public void The_live_scanner_lists_a_symbol_the_feed_takes_past_its_52_week_high()
         {
+            LiveScannerAfterHighs(new[] { 14000, 15500 }, scanner =>
+            {
+                var rows = Field<List<Prog.ScannedItems>>(scanner, "_dData");
+                Assert.Equal(rows.Count, Field<Core.Table.Table>(scanner, "_tbl").RowCount);
+                Prog.ScannedItems row = rows.Last();
+                Assert.Equal(new object[] { 1001, 12, "155.00" }, new object[] { row.Token, row.Scancod, row.Price });
+            });
+        }
+
+        // The live scanner remarks a plain day high (below the 5-day high) as its day check box
+        // reads, and one within 5% of the 52-week high by the percent still to climb.
+        [Fact]
+        public void The_live_scanner_remarks_a_day_high_and_how_near_the_52_week_high_is()
+        {
+            LiveScannerAfterHighs(new[] { 10000, 14500 }, scanner =>
+            {
+                var tbl = Field<Core.Table.Table>(scanner, "_tbl");
+                var paint = (Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl);
+                var remarks = new[] { 0, 1 }.Select(r => new Core.Table.PaintCellArgs("Remarks", r, Color.White, Color.Black)).ToList();
+                remarks.ForEach(e => paint(e));
+                Assert.Equal(new[] { "3.33 % 52 Weeks Near High", "High" }, remarks.Select(e => e.CellValue));
+            });
+        }
+
+        // The live scanner on a watch list of a symbol after the feed sends it these day highs
+        // (in paise) and the trades that refresh the window.
+        void LiveScannerAfterHighs(int[] highs, Action<Prog.LiveScanner> check)
+        {
             const int token = 1001;
             string folder = (string)typeof(ExData.LiveScannerData).GetField("path", Any).GetValue(null), ltd = LoginManager.LastTradeDate;
             Directory.CreateDirectory(folder);
@@ -290,17 +319,14 @@ namespace Tests
             {
                 var scanner = Show(new Prog.LiveScanner(true));
                 Field<Button>(scanner, "btnApply").PerformClick();
-                Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'H' }, SymbolsDataTests.Q(token), SymbolsDataTests.P(14000)));
-                Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'H' }, SymbolsDataTests.Q(token), SymbolsDataTests.P(15500)));
+                foreach (int high in highs)
+                    Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'H' }, SymbolsDataTests.Q(token), SymbolsDataTests.P(high)));
                 // The window reloads on every fourth end of a batch of trades.
                 for (int i = 0; i < 4; i++)
                     Data.DataReq.ProcessData(SymbolsDataTests.Msg(new[] { (byte)'T' }, SymbolsDataTests.Q(token), new byte[] { 0x7E, 0x90 },
                         SymbolsDataTests.P(15000), SymbolsDataTests.Q(5), SymbolsDataTests.Q(100 + i)));
 
-                var rows = Field<List<Prog.ScannedItems>>(scanner, "_dData");
-                Assert.Equal(rows.Count, Field<Core.Table.Table>(scanner, "_tbl").RowCount);
-                Prog.ScannedItems row = rows.Last();
-                Assert.Equal(new object[] { token, 12, "155.00" }, new object[] { row.Token, row.Scancod, row.Price });
+                check(scanner);
                 Assert.Empty(_errors);
             }
             finally

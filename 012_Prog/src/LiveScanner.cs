@@ -26,7 +26,7 @@ namespace Prog
         private readonly Dictionary<int, ScannerEvent> _scanData = new Dictionary<int, ScannerEvent>();
         private readonly Dictionary<string, ScannerEvent> _scanDataIdx = new Dictionary<string, ScannerEvent>();
         private readonly object _obj = new object();
-        private readonly string[] _type = {"52 Weeks High", "52 Weeks Low", "1 Week High", "1 Week Low", "2 Weeks High", "2 Weeks Low",
+        private readonly string[] _type = {"High", "Low", "1 Week High", "1 Week Low", "2 Weeks High", "2 Weeks Low",
             "1 Month High", "1 Month Low", "3 Month High", "3 Month Low", "52 Weeks Near High", "52 Weeks Near Low", "52 Weeks High", "52 Weeks Low", "All Time High", "All Time Low"};
         private readonly List<int> _wlTokens = new List<int>();
         private int _count;
@@ -956,7 +956,7 @@ namespace Prog
                     {
                         case 10:
                         case 11:
-                            value = _scid.Nearvalper.ToString("P") + " " + _type[_scid.Scancod];
+                            value = (_scid.Nearvalper / 100).ToString("P") + " " + _type[_scid.Scancod];
                             break;
                     }
                     break;
