@@ -152,7 +152,7 @@ namespace Prog
                     }
                     else
                     {
-                        int j = ic.chkSymbols.Items.Add(Data.Symbol.Value(token, "sheetname"), true);
+                        int j = ic.chkSymbols.Items.Add(Symbols.Symbols.Name(token), true);
                     }
                     symIndex[i] = token;
                 }
