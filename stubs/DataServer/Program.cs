@@ -667,8 +667,9 @@ namespace Stubs.DataServer
 		}
 
 		/// <summary>
-		/// GETNEWS: items after Count, a line each of 8 tab fields (id, date, time, ticker, source,
-		/// headline, scrip code, row key); GETDETAILEDNEWS: the story of one row.
+		/// GETNEWS: items after Count, a line each of 8 tab fields in the client's order (id, row
+		/// key, headline, ticker, date, time, scrip code, category codes); GETDETAILEDNEWS: the
+		/// story of one row.
 		/// </summary>
 		static string News(string id, string count, string row)
 		{
@@ -681,8 +682,8 @@ namespace Stubs.DataServer
 			}
 			int after;
 			int.TryParse(count, out after);
-			var lines = items.Where(f => int.Parse(f[0]) > after).Select(f => string.Join("\t", f[0], day.ToString("yyyyMMdd"),
-				new TimeSpan(10, int.Parse(f[0]) * 5, 0).ToString(@"hh\:mm"), f[1], f[3], f[4], f[2], RowKey(day, f[0]))).ToList();
+			var lines = items.Where(f => int.Parse(f[0]) > after).Select(f => string.Join("\t", f[0], RowKey(day, f[0]), f[4], f[1],
+				day.ToString("yyyyMMdd"), new TimeSpan(10, int.Parse(f[0]) * 5, 0).ToString(@"hh\:mm"), f[2], f[6])).ToList();
 			return lines.Count == 0 ? "No-News" : string.Join("\n", lines);
 		}
 
