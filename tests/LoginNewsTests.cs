@@ -235,5 +235,51 @@ namespace Tests
             Assert.Equal(new[] { rb }, rows[3]);
             Assert.Empty(rows[4]);
         }
+
+        // The lines the request class fetches from the data-server stand-in fill the news
+        // window: date and time, story key and headline each in its own cell, the category tab
+        // as coded; the key then fetches the story.
+        [Fact]
+        public void StandInNewsFillTheWindowsColumnsAndTheKeyFetchesTheStory()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Static;
+            FieldInfo murl = typeof(WelroZo.DowJonesNewsReq).GetField("murl", Any);
+            object dataServer = murl.GetValue(null);
+            var earlier = WelroZo.DowJonesNewsReq.AllNews.ToList();
+            int port = FeedServerFixture.FreePort();
+            System.Diagnostics.Process server = FeedServerFixture.StartStandIn("DataServer.exe", port, "--ports");
+            try
+            {
+                murl.SetValue(null, "http://127.0.0.1:" + port);
+                string reply = (string)typeof(WelroZo.DowJonesNewsReq).GetMethod("NewsCheck", Any).Invoke(null, new object[] { "0" });
+                WelroZo.DowJonesNewsReq.AllNews.Clear();
+                WelroZo.DowJonesNewsReq.AllNews.AddRange(reply.Split('\n'));
+
+                var rows = LoginNewsUi.Run(() =>
+                {
+                    var news = new WelroZo.DowJonesNews();
+                    typeof(WelroZo.DowJonesNews).GetMethod("UpdateNews", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(news, null);
+                    return new[] { "dgvNews", "dgvBSEpress" }.Select(n => ((DataGridView)news.Controls.Find(n, true)[0]).Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray()).ToArray();
+                }, new List<string>());
+
+                // The newest line is on top; ALPHA's is the first of the data.
+                string[] alpha = rows[0].Last();
+                Assert.Equal("Alpha Industries wins export order", alpha[2]);
+                Assert.Matches(@"^\d\d-\w+-\d{4}\n10:05$", alpha[0]);
+                Assert.Equal(new[] { alpha[2] }, rows[1].Select(r => r[2]));
+                Assert.Contains("export order for engineering goods", WelroZo.DowJonesNewsReq.DetailedNews(alpha[1]));
+            }
+            finally
+            {
+                server.Kill();
+                server.Dispose();
+                murl.SetValue(null, dataServer);
+                WelroZo.DowJonesNewsReq.AllNews.Clear();
+                WelroZo.DowJonesNewsReq.AllNews.AddRange(earlier);
+                // The stories kept on disk go, as at market open.
+                typeof(WelroZo.DowJonesNewsReq).GetMethod("MarketOpen", Any).Invoke(null, new object[] { null });
+            }
+        }
     }
 }
