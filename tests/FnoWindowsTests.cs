@@ -45,7 +45,7 @@ namespace Tests
         }
 
         /// <summary>A cell as the grid's own painter fills it.</summary>
-        static string Cell(Table t, string id, int row)
+        internal static string Cell(Table t, string id, int row)
         {
             var paint = (Table.OnPaintCell)typeof(Table).GetField("PaintCell", Member).GetValue(t);
             var e = new PaintCellArgs(id, row, Color.White, Color.Black);

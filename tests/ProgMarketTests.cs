@@ -1,17 +1,12 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Core;
 using Xunit;
 
 namespace Tests
 {
-    public class ProgMarketTests : IClassFixture<ProgFoFixture>
+    public class ProgMarketTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         private static List<string> LabelTexts(Control root)
         {
             var texts = new List<string>();
@@ -53,50 +48,6 @@ namespace Tests
             m.SetValue(4, 0, 2);
 
             Assert.Equal(System.Drawing.SystemColors.ControlLight, bar.BackColor);
-        }
-
-        // Only buyers/sellers lists the chosen index's stock bid for and offered by none with its
-        // name, price and bid, and no ask (set up as the scanner windows' test of its rows).
-        [Fact]
-        public void OnlyBuyersShowsTheOneSidedStocksNamePriceAndBid()
-        {
-            var msi = (Array)typeof(Symbols.SIMap).GetField("MsiData", Any).GetValue(null);
-            object old = msi.GetValue(1), granted = typeof(FeatureMaster).GetField("_granted", Any).GetValue(null),
-                settings = typeof(FeatureMaster).GetField("_settings", Any).GetValue(null);
-            List<int> broker = UC.BrokerMarket;
-            string[] exchanges = LoginManager.Exchanges;
-            try
-            {
-                LoginManager.Exchanges = exchanges ?? new[] { "1,NSE" };
-                UC.BrokerMarket = new List<int> { 1 };
-                FeatureMaster.Populate("TotalSymbol\t200\n");
-                msi.SetValue(null, 1);
-                Symbols.SIMap.IdxInit(1, "ALL INDICES^ACME 1\t1026000~cash^ACME 1\t1026000");
-                Symbols.SIMap.UpdateAssociation(1, new[] { "X", "X", "X", "ACME 1\tACME\tEQ" });
-                Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
-                Data.Symbol.SymbolBestTB(1001, 10245, 50, 0, 0, 0, 0, false);
-                using (var form = new Form())
-                {
-                    var view = new Prog.OnlyBuyerandSeller { Dock = DockStyle.Fill };
-                    form.Controls.Add(view);
-                    form.Show();
-                    Application.DoEvents();
-                    ((ComboBox)typeof(Prog.OnlyBuyerandSeller).GetField("cboindices", Any).GetValue(view)).SelectedItem = "ACME 1";
-                    var tbl = (Core.Table.Table)typeof(Prog.OnlyBuyerandSeller).GetField("tblbuy", Any).GetValue(view);
-                    var paint = (Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl);
-                    Assert.Equal(new[] { "ACME LTD", "102.50", "50", "102.45", "0.00", "1,000" },
-                        new[] { "0SriSymbolName", "0SriScreenerCol4", "0SriScreenerCol8", "0SriScreenerCol9", "0SriScreenerCol10", "0SriScreenerCol12" }
-                        .Select(id => { var e = new Core.Table.PaintCellArgs(id, 0, System.Drawing.Color.White, System.Drawing.Color.Black); paint(e); return e.CellValue; }));
-                }
-            }
-            finally
-            {
-                msi.SetValue(old, 1);
-                typeof(FeatureMaster).GetField("_granted", Any).SetValue(null, granted);
-                typeof(FeatureMaster).GetField("_settings", Any).SetValue(null, settings);
-                UC.BrokerMarket = broker;
-                LoginManager.Exchanges = exchanges;
-            }
         }
     }
 }

@@ -164,7 +164,8 @@ namespace Tests
         }
 
         // Only buyers/sellers from its Tools command (no watch list) offers the broker's markets
-        // and the market's indices; the index chosen lists its stock bid for and offered by none.
+        // and the market's indices; the index chosen lists its stock bid for and offered by none,
+        // with its name, price and bid.
         [Fact]
         public void Only_buyers_and_sellers_lists_the_chosen_indexs_one_sided_stocks()
         {
@@ -183,6 +184,10 @@ namespace Tests
                 Field<ComboBox>(view, "cboindices").SelectedItem = "ACME 1";
                 Assert.Empty(_errors);
                 Assert.Equal(new[] { 1001 }, Field<Prog.RowVector>(view, "Onlybuyers").Tokens);
+                // Its row shows the stock's name, price and bid, and no ask.
+                Assert.Equal(new[] { "ACME LTD", "102.50", "50", "102.45", "0.00", "1,000" },
+                    new[] { "0SriSymbolName", "0SriScreenerCol4", "0SriScreenerCol8", "0SriScreenerCol9", "0SriScreenerCol10", "0SriScreenerCol12" }
+                    .Select(id => FnoWindowsTests.Cell(Field<Core.Table.Table>(view, "tblbuy"), id, 0)));
             }
             finally
             {
@@ -294,10 +299,7 @@ namespace Tests
             LiveScannerAfterHighs(new[] { 10000, 14500 }, scanner =>
             {
                 var tbl = Field<Core.Table.Table>(scanner, "_tbl");
-                var paint = (Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl);
-                var remarks = new[] { 0, 1 }.Select(r => new Core.Table.PaintCellArgs("Remarks", r, Color.White, Color.Black)).ToList();
-                remarks.ForEach(e => paint(e));
-                Assert.Equal(new[] { "3.33 % 52 Weeks Near High", "High" }, remarks.Select(e => e.CellValue));
+                Assert.Equal(new[] { "3.33 % 52 Weeks Near High", "High" }, new[] { 0, 1 }.Select(r => FnoWindowsTests.Cell(tbl, "Remarks", r)));
             });
         }
 
