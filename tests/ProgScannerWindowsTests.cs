@@ -292,11 +292,12 @@ namespace Tests
         }
 
         // The live scanner remarks a plain day high (below the 5-day high) as its day check box
-        // reads, and one within 5% of the 52-week high by the percent still to climb.
+        // reads, and one within 5% of the 52-week high by the percent still to climb (after a
+        // first high, which the data layer stores without posting when the symbol has none yet).
         [Fact]
         public void The_live_scanner_remarks_a_day_high_and_how_near_the_52_week_high_is()
         {
-            LiveScannerAfterHighs(new[] { 10000, 14500 }, scanner =>
+            LiveScannerAfterHighs(new[] { 9000, 10000, 14500 }, scanner =>
             {
                 var tbl = Field<Core.Table.Table>(scanner, "_tbl");
                 Assert.Equal(new[] { "3.33 % 52 Weeks Near High", "High" }, new[] { 0, 1 }.Select(r => FnoWindowsTests.Cell(tbl, "Remarks", r)));
