@@ -80,7 +80,7 @@ namespace Charting.Graph
             // Nothing is written unless the feature check accepts this button's key.
             if (!FeatureMaster.Accepted(ServerLoader.QuoteMenuItem(26263))) return;
 
-            var file = new SaveFileDialog() { CheckFileExists = true, Filter = ServerLoader.QuoteMenuItem(26286) };
+            var file = new SaveFileDialog() { CheckFileExists = false, Filter = ServerLoader.QuoteMenuItem(26286) };
 
             if (file.ShowDialog() != DialogResult.OK) return;
 
@@ -112,8 +112,9 @@ namespace Charting.Graph
                 using (var sw = new System.IO.StreamWriter(fs, System.Text.Encoding.Unicode))
                     sw.Write(sv);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
