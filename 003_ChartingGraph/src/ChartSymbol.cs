@@ -36,6 +36,7 @@ namespace Charting.Graph
         public int Token;
 
         private ChartDataBase _chartData;
+        private readonly List<SymbolData> _pendingData = new List<SymbolData>();
         private double _compareFactor;
         private bool _isCompareFirstPoint = true;
         private bool _isHistory;
@@ -335,6 +336,7 @@ namespace Charting.Graph
             {
                 Dispose();
             }
+            lock (_pendingData) _pendingData.Clear();
 
             if (_isHistory)
             {
@@ -360,6 +362,7 @@ namespace Charting.Graph
             // Redraws are skipped while a dialog, a user drawing or indicator selection is active
             // on the chart. Update errors are swallowed.
             if (chartX.IsDisposed || baseCtrl.IsDialogShown || baseCtrl.IsUserDrawing || baseCtrl.IsSelIndicator) return;
+            if (!chartX.InvokeRequired) FlushPendingData();
 
             try
             {
@@ -422,7 +425,7 @@ namespace Charting.Graph
 
         private void UpdateDataList(IEnumerable<SymbolData> datas)
         {
-            if (chartX.IsDisposed || baseCtrl.IsDialogShown || baseCtrl.IsUserDrawing || baseCtrl.IsSelIndicator) return;
+            if (chartX.IsDisposed) return;
 
             foreach (var data in datas)
                 AppendData(data);
@@ -431,10 +434,31 @@ namespace Charting.Graph
 
         private void AppendData(SymbolData data)
         {
-            if (chartX.IsDisposed || baseCtrl.IsDialogShown || baseCtrl.IsUserDrawing || baseCtrl.IsSelIndicator) return;
+            if (chartX.IsDisposed) return;
+            if (baseCtrl.IsDialogShown || baseCtrl.IsUserDrawing || baseCtrl.IsSelIndicator)
+            {
+                lock (_pendingData) _pendingData.Add(data);
+                return;
+            }
+            FlushPendingData();
 
             if (IsBase) BaseSymbolDataUpdate(data);
             else ComparedSymbolDataUpdate(data);
+        }
+
+        private void FlushPendingData()
+        {
+            SymbolData[] pending;
+            lock (_pendingData)
+            {
+                pending = _pendingData.ToArray();
+                _pendingData.Clear();
+            }
+            foreach (var item in pending)
+            {
+                if (IsBase) BaseSymbolDataUpdate(item);
+                else ComparedSymbolDataUpdate(item);
+            }
         }
 
         /// <summary>
