@@ -260,9 +260,14 @@ namespace Charting.Graph
             EventManager.Remove(GetResource.EventL.TICK_QUERY, new EventManager.CommandEventHandler(OnTickQuery));
             EventManager.Remove(GetResource.EventL.CMD_UPDATE_INTRA,
                 new EventManager.CommandEventHandler(OnIntraHistoryUpdate));
-            // The STS and index handlers are removed only at these entitlement levels, matching
-            // where they are expected to be registered.
+            // The STS and index handlers are removed at every entitlement level, since
+            // SetMarketSymbol registers them for any user.
             if (LoginManager.Entitlement <= FeatureMaster.UserGold)
+            {
+                EventManager.Remove(GetResource.EventL.CMD_UPDATE_STS, new EventManager.CommandEventHandler(OnUpdateSTS));
+                EventManager.Remove(GetResource.EventL.CMD_UPDATE_INDEX, new EventManager.CommandEventHandler(OnUpdateIndex));
+            }
+            else
             {
                 EventManager.Remove(GetResource.EventL.CMD_UPDATE_STS, new EventManager.CommandEventHandler(OnUpdateSTS));
                 EventManager.Remove(GetResource.EventL.CMD_UPDATE_INDEX, new EventManager.CommandEventHandler(OnUpdateIndex));
