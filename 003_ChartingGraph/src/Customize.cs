@@ -767,8 +767,8 @@ namespace Charting.Graph
             StockChartHelper.SetPanelSeparatorColor(chart, cust.lblColorPanelSeparator.BackColor = Color.Black);
             StockChartHelper.SetGridColor(chart, cust.lblColorGrid.BackColor = Color.FromArgb(225, 225, 225));
             StockChartHelper.SetToolTipColor(chart, cust.lblColorTooltip.BackColor = Color.FromArgb(250, 245, 215));
-            chart.set_SeriesColor(chart.Symbol + ".volume", (uint)ColorTranslator.ToOle(pc.VolumeColor));
-            chart.set_SeriesColor(chart.Symbol + ".close", (uint)ColorTranslator.ToOle(pc.PriceColor));
+            chart.set_SeriesColor(chart.Symbol + ".volume", (uint)ColorTranslator.ToOle(CustomizeInfoInstance.VolumeColor));
+            chart.set_SeriesColor(chart.Symbol + ".close", (uint)ColorTranslator.ToOle(CustomizeInfoInstance.PriceColor));
             // These are read back from the chart so the swatches show the value the chart actually
             // stored, after the OLE round trip.
             cust.lblColorVolume.BackColor = ColorTranslator.FromOle((int)chart.get_SeriesColor(chart.Symbol + ".volume"));
