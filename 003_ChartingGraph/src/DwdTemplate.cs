@@ -144,7 +144,8 @@ namespace Charting.Graph
                 catch (System.Net.WebException ex)
                 {
                     Logs.Write(ex);
-
+                    ConfirmBox.Show("Request failure or Server returns unknown error.");
+                    return;
                 }
 
                 DialogResult dr = ConfirmBox.Show(name + ".Templates Download Success!");
