@@ -136,12 +136,12 @@ namespace Charting.Graph
                             iflog = true;
                         else
                         {
-                            // 出短均慢 買進
+                            // 出短均慢 賣出
                             if (iflog && g1 < g2)
                             {
                                 var s =
-                                 new SignalResult(i, TargetSignal.Buy,
-                                                  "均線（SMA）買進訊號：" + _args[0] + "日穿越"
+                                 new SignalResult(i, TargetSignal.Sell,
+                                                  "均線（SMA）賣出訊號：" + _args[0] + "日穿越"
                                                   + _args[1] + "日均線");
                                 _result.Add(s);
                                 iflog = false;
@@ -151,11 +151,11 @@ namespace Charting.Graph
                             // 短均慢
                             if (g1 < g2)
                                 fblog = true;
-                            else if (fblog && g1 > g2)              //出短均快 賣出
+                            else if (fblog && g1 > g2)              //出短均快 買進
                             {
                                 var s =
-                                    new SignalResult(i, TargetSignal.Sell,
-                                                     "均線（SMA）賣出訊號：" + _args[0] + "日穿越"
+                                    new SignalResult(i, TargetSignal.Buy,
+                                                     "均線（SMA）買進訊號：" + _args[0] + "日穿越"
                                                      + _args[1] + "日均線");
                                 _result.Add(s);
                                 fblog = false;
