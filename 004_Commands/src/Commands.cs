@@ -142,8 +142,9 @@ namespace Commands
 
             // Keep the server time ticking between updates from the server
             _serverTimeUpdater = new System.Timers.Timer();
-            // System.Timers.Timer raises Elapsed on a thread-pool thread, not the UI thread. So
-            // this handler runs off the UI thread.
+            // System.Timers.Timer raises Elapsed on a thread-pool thread unless a synchronizing
+            // object is set, so the menu bar marshals this handler onto the UI thread.
+            _serverTimeUpdater.SynchronizingObject = _ms;
             _serverTimeUpdater.Elapsed += serverTimeUpdater_Elapsed;
             // The interval is 1000 ms, matching the one-second step the handler adds on each tick.
             _serverTimeUpdater.Interval = 1000;
