@@ -64,10 +64,10 @@ namespace WelroZo
                                 bool rday = Int32.TryParse(ndata[4].Substring(0, 4), out day);
                                 bool rmonth = Int32.TryParse(ndata[4].Substring(4, 2), out month);
                                 bool ryear = Int32.TryParse(ndata[4].Substring(6, 2), out year);
-                                // The parse results are not checked. Non-digit text gives zeros,
-                                // the constructor throws, and the outer catch aborts the whole
-                                // tick.
-                                dt = new DateTime(day, month, year);
+                                // Non-digit text falls back to today, like an empty or
+                                // wrong-length field.
+                                if (rday && rmonth && ryear) dt = new DateTime(day, month, year);
+                                else dt = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
                             }
                             else dt = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day);
                         }
@@ -271,6 +271,10 @@ namespace WelroZo
             catch (Exception Exedit)
             {
                 AppLogs.Logs.Write(Exedit, "DowJonesNews:Function:FormCellContentClick");
+                LoadImg(false);
+                this.Cursor = Cursors.Default;
+                dg.Enabled = true;
+                txt.Visible = true;
             }
         }
     }
