@@ -68,6 +68,9 @@ namespace WelroZo
                     if (!NewsInfo.Trim().Equals("You are not a Member of BSE") && !NewsInfo.Trim().Equals("You are not a Member of Dow Jones News") && !NewsInfo.Trim().Equals("No-News") && !NewsInfo.Trim().Equals(""))
                     {
                         string[] newslist = NewsInfo.Trim().Split(new string[] { "\n" }, StringSplitOptions.None);
+                        // The next request's Count is taken from the last line before any item is
+                        // stored, so a bad last line adds nothing.
+                        NewsCount = Convert.ToInt32(newslist[newslist.Length - 1].Split('\t')[0].Trim());
                         for (int eventcount = 0; eventcount < newslist.Length; eventcount++)
                         {
                             BSECodeNEWS(newslist[eventcount]);
@@ -82,14 +85,15 @@ namespace WelroZo
                             }
                         }
                     }
-                    // An exception skips this sleep, so after a failure the loop polls again at
-                    // once.
+                    // An exception skips this sleep, and the catch below waits the same interval
+                    // instead.
                     Thread.Sleep(60000);
                 }
                 catch (Exception Ex)
                 {
                     // Logging here keeps the polling loop alive after a bad reply.
                     AppLogs.Logs.Write(Ex, "News:Function:CheckNews");
+                    Thread.Sleep(60000);
                 }
             }
         }
