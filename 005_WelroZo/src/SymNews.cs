@@ -22,6 +22,7 @@ namespace WelroZo
 
         private List<NewsInfo> NewsData;
         private List<string> News;
+        private List<string> NewsRecords;
 
         private System.Windows.Forms.TextBox txtDetailedNews;
         private System.Windows.Forms.PictureBox imgLoading;
@@ -209,10 +210,8 @@ namespace WelroZo
         {
             try
             {
-                // Indexes the raw News entries and not the parsed NewsData rows. When one entry
-                // splits into several lines, or is skipped, the grid row and this index can point
-                // at different items.
-                string info = News[row];
+                // Indexes the parsed records, which line up one to one with the NewsData rows.
+                string info = NewsRecords[row];
                 string[] info_division = info.Split(new string[] { "\t" }, StringSplitOptions.None);
                 // An entry needs at least eight tab-separated (as DowJonesNewsReq stores them) fields. Shorter ones leave both the
                 // text and the loading state unchanged.
@@ -234,7 +233,7 @@ namespace WelroZo
                     // Request will not return if we ask only for ID, 'BG','06JA003' 'SJ3G'
                     // Hence for those cases skip the impression.
 
-                    if ((!newsInfo.Contains("BG") && !newsInfo.Contains(""))
+                    if ((!newsInfo.Contains("BG"))
                         || string.Equals(newsInfo.Trim(), "N\\A"))
                     {
                         txtDetailedNews.Text = newsInfo;
@@ -342,6 +341,7 @@ namespace WelroZo
                 Int32.TryParse(scripCode, out nseSymToken);
                 News = DowJonesNewsReq.DowJonesScripCode(nseSymToken);
                 NewsData = new List<NewsInfo>();
+                NewsRecords = new List<string>();
 
                 for (int i = 0; i < News.Count; i++)
                 {
@@ -382,6 +382,7 @@ namespace WelroZo
                             // Field 5 is appended after the formatted date, field 2 becomes the
                             // headline, and the source is always "DJ".
                             NewsData.Add(new NewsInfo(da.ToString("dd-MMM-yyyy") + " " + divisions[5], ticker, "DJ", divisions[2].Trim()));
+                            NewsRecords.Add(newsDetails);
                         }
                     }
                 }
