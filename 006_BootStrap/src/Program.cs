@@ -59,7 +59,7 @@ namespace BootStrap
 			finally
 			{
 				// After copying all the files delete the folder 
-				if (Directory.Exists(SrcDir))
+				if (ok && Directory.Exists(SrcDir))
 				{
 					Directory.Delete(SrcDir, true);
 				}
