@@ -105,7 +105,7 @@ namespace Data {
   /// </summary>
   private static double GetPremium(int option, double xprice, double sprice, double exdays, double guess, double irate, double div) {
    double b = irate - div;
-   double cc = Math.Log(xprice * Math.Exp(-div * exdays) / sprice) + (b + 0.5 * Math.Pow(guess, 2)) * exdays;
+   double cc = Math.Log(xprice / sprice) + (b + 0.5 * Math.Pow(guess, 2)) * exdays;
    double d1 = cc / (guess * Math.Sqrt(exdays));
    double d2 = d1 - (guess * Math.Sqrt(exdays));
    double nd1 = Myerf(d1);
