@@ -33,7 +33,7 @@ namespace Data
 			int point = 0;
 
 			int ap = Utils.DecQty(d, p, ref point); //S Cash
-			p += 2;
+			p = ap + 2;
 
 			char c;
 			string outStack = "";
