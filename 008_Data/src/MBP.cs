@@ -163,7 +163,7 @@ public class MBP
 		Symbol.SymbolBATotal(_t, tb, ta);
 		int i = Find(_t);
 		if (i < 0)
-			return p;
+			return SkipLevels(d, p);
 		lock (Locker)
 		{
 			if (Tk[i] == _t && Used[i] != (int)0)
@@ -202,7 +202,7 @@ public class MBP
 		Symbol.SymbolBATotal(_t, tb, ta);
 		int i = Find(_t);
 		if (i < 0)
-			return p;
+			return SkipLevels(d, p);
 		Uptime[i] = t;
 
 		lock (Locker)
@@ -227,6 +227,21 @@ public class MBP
 			}
 		}
 		_doUpdate = true;
+		return p;
+	}
+	private static int SkipLevels(byte[] d, int p)
+	{
+		int[] s = new int[1];
+		for (int j = 0; j < 5; j++)
+		{
+			p++;
+			p = Utils.DecPrice(d, p, s, 0);
+			p = Utils.DecQty(d, p, s, 0);
+			p = Utils.DecQty(d, p, s, 0);
+			p = Utils.DecPrice(d, p, s, 0);
+			p = Utils.DecQty(d, p, s, 0);
+			p = Utils.DecQty(d, p, s, 0);
+		}
 		return p;
 	}
 	public static void BeginUpdate()
