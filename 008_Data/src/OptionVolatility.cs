@@ -17,8 +17,8 @@ namespace Data
               double spot;
               bool isValid = double.TryParse(spotprice, out spot);
 
-              // A spot price that fails to parse counts as zero and returns the last stored iv
-              // unchanged.
+              // A spot price that fails to parse counts as zero and returns zero.
+              iv = 0;
               if(spot != 0.0)
               {
                   string price = Symbol.Value(i, "PRICE");
