@@ -163,13 +163,13 @@ namespace Data {
 
 		public static int Dec8(byte[] d, int p, ref long f ) {
 			long a = 0;
-			// The first byte is shifted by 22, not 24, and the two 4-byte halves are added
-			// together rather than combined as high and low words.
-			a += (d[p++]<<22);
-			a += (d[p++]<<16);
-			a += (d[p++]<< 8);
-			a += (int)( d[p++]);
-			a += (d[p++]<<24);
+			// Reads eight bytes with the most significant byte first, combining them
+			// into one 64-bit value.
+			a += ((long)d[p++]<<56);
+			a += ((long)d[p++]<<48);
+			a += ((long)d[p++]<<40);
+			a += ((long)d[p++]<<32);
+			a += ((long)d[p++]<<24);
 			a += (d[p++]<<16);
 			a += (d[p++]<< 8);
 			a += (int)( d[p++]);
@@ -179,11 +179,11 @@ namespace Data {
 
 		public static int Dec8(byte[] d, int p, long[] a, int inx ) {
 			long v = 0;
-			v += (d[p++]<<22);
-			v += (d[p++]<<16);
-			v += (d[p++]<< 8);
-			v += (int)( d[p++]);
-			v += (d[p++]<<24);
+			v += ((long)d[p++]<<56);
+			v += ((long)d[p++]<<48);
+			v += ((long)d[p++]<<40);
+			v += ((long)d[p++]<<32);
+			v += ((long)d[p++]<<24);
 			v += (d[p++]<<16);
 			v += (d[p++]<< 8);
 			v += (int)( d[p++]);
