@@ -244,17 +244,17 @@ namespace Controls
                 // This is the percentage move against the previous day's close. For example, a
                 // close of 200 and a price of 210 gives (10 / 200) * 100 = 5.
                 double percDif = ((ltp - closep) / closep) * 100;
-                if (percDif > cval12 && per_chg > cval13)
+                var ltq_s = Symbol.Value(tok, "VOL");
+                double ltq;
+                Boolean result3 = Double.TryParse(ltq_s, out ltq);
+                if (percDif > cval12 && ltq > cval13)
                 {
-                    var ltq_s = Symbol.Value(tok, FieldConstants.l_ltq_s);
-                    double ltq;
-                    Boolean result3 = Double.TryParse(ltq_s, out ltq);
 
                     // The amount entered in lakhs was multiplied by 100000 on activation, so the
-                    // quantity is that money divided by the whole-number part of the parsed field.
+                    // quantity is that money divided by the last traded price.
                     // For example, 2 lakhs becomes 200000, and 200000 / 500 gives 400. A result
                     // below one share writes no order and leaves the rule armed for the next tick.
-                    double qty = (cval11 / (int)ltq);
+                    double qty = (cval11 / ltp);
                     // This return ends the tick for this token, so rules 2 to 4 are skipped until
                     // the next update.
                     if (qty < 1) return;
@@ -277,9 +277,11 @@ namespace Controls
                 // an average of 40000 with 150 entered gives a threshold of 60000.
                 mavg = mavg * cval22 / 100;
 
-                if (ltq > phigh && ltq > mavg)
+                double ltp;
+                Boolean result2 = Double.TryParse(Symbol.Value(tok, FieldConstants.l_ltp), out ltp);
+                if (ltp > phigh && ltq > mavg)
                 {
-                    double qty = (cval21 / (int)ltq);
+                    double qty = (cval21 / ltp);
                     // Returning here also skips rules 3 and 4 for this tick.
                     if (qty < 1) return;
 
@@ -300,9 +302,11 @@ namespace Controls
                 // skipped for this tick.
                 if (ltp == 0 || closep == 0) return;
                 double percDif = ((ltp - closep) / closep) * 100;
-                // The sell thresholds are entered as positive numbers and negated here. For
+                // The percent threshold is entered as a positive number and negated here. For
                 // example, entering 3 fires when the move is below -3 %.
-                if (percDif < -cval32 && per_chg < -cval33)
+                double ltq;
+                Boolean result3 = Double.TryParse(Symbol.Value(tok, "VOL"), out ltq);
+                if (percDif < -cval32 && ltq > cval33)
                 {
                     // The sell quantity is the share count as entered, not scaled to lakhs like
                     // the buy rules.
@@ -323,7 +327,9 @@ namespace Controls
                 var mavg = LiveScannerData.GetMovingAvg(tok, 14);
                 mavg = mavg * cval42 / 100;
 
-                if (ltq < plow && ltq < mavg)
+                double ltp;
+                Boolean result2 = Double.TryParse(Symbol.Value(tok, FieldConstants.l_ltp), out ltp);
+                if (ltp < plow && ltq < mavg)
                 {
                     double qty = cval41;
                     if (qty < 1) return;
@@ -337,7 +343,7 @@ namespace Controls
         private void WriteFile(int tok, String type, double qty, int cond)
         {
             var ticker = Symbols.Symbols.Ticker(tok);
-            var ltp = Symbol.Value(tok, FieldConstants.l_ltq_s);
+            var ltp = Symbol.Value(tok, FieldConstants.l_ltp);
             // The "#" format drops the fraction and rounds the quantity.
             String data = type + "," + qty.ToString("#") + "," + ticker + " @ Price " + ltp + " for condition " + cond;
             WriteData(data);
