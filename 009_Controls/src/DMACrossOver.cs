@@ -39,9 +39,9 @@ namespace Controls
         private Core.CLabel LblDate;
         private Dictionary<Int32, DMACross> _dmaCrossVal = new Dictionary<Int32, DMACross>();
         /// <summary>
-        /// This field is static, so every open instance of this panel shares the same result list.
+        /// Each open instance of this panel holds its own result list.
         /// </summary>
-        private static List<Int32> _crossTok = new List<Int32>();
+        private List<Int32> _crossTok = new List<Int32>();
 
         private StatusStrip img;
         private ToolStripStatusLabel toolStripStatusLabel2;
@@ -736,6 +736,12 @@ namespace Controls
             {
                 var a = Invoke(new MethodInvoker(() =>
                   {
+                      if (t.IsFaulted)
+                      {
+                          var ex = t.Exception;
+                          img.Visible = false;
+                          return;
+                      }
                       GetFilterData();
                       _ldate = DMAReq.getdate;
                       _pdate = DMAReq.getpdate;
