@@ -39,6 +39,7 @@ namespace Controls
         /// </summary>
         static public void ProcessSymbol(int m, int tok)
         {     
+            if (isdownloading) return;
             mid = m;
             token = tok;
             IndName = "";
@@ -52,6 +53,7 @@ namespace Controls
         /// </summary>
         static public void ProcessSymbol(int m, string ind)
         {
+            if (isdownloading) return;
             mid = m;
             IndName = ind;
             token = 0;
@@ -164,6 +166,10 @@ namespace Controls
                 Core.EventManager.Invoke(senv, data);
 
                 DownloadHistoryBySym();
+            }
+            catch (Exception e)
+            {
+                AppLogs.Logs.Write(e);
             }
             finally
             {
