@@ -634,7 +634,8 @@ namespace Controls
             img.Visible = false;
             lbllatest.Text = "";
             // After a download the table is reloaded and shown without the user pressing go.
-            Loaddata(_mid);
+            if (File.Exists(_path + _mid + ViewProvider.QuoteMenuItem(26220)))
+                Loaddata(_mid);
             btngo_Click(null, null);
         }
 
@@ -1053,10 +1054,10 @@ namespace Controls
                     return _so >= 0 ? String.CompareOrdinal(str6, str5) : String.CompareOrdinal(str5, str6);
 
                 case 1:
-                    // Live quote values use Double.Parse, so a blank or non-numeric quote throws
-                    // during the sort, unlike the file fields below, which fall back to 0.
-                    cval1 = Double.Parse(Symbol.Value(t1, _sc));
-                    cval2 = Double.Parse(Symbol.Value(t2, _sc));
+                    // Live quote values, like the file fields below, fall back to 0 when blank or
+                    // non-numeric.
+                    Double.TryParse(Symbol.Value(t1, _sc), out cval1);
+                    Double.TryParse(Symbol.Value(t2, _sc), out cval2);
                     break;
 
                 case 2:
@@ -1457,13 +1458,14 @@ namespace Controls
         }
         private void Latestdownload()
         {
-            String path = _downpath + ViewProvider.QuoteMenuItem(28105) + _mid + ViewProvider.QuoteMenuItem(28108) + _mid + ViewProvider.QuoteMenuItem(28133);
+            int mid = _mid;
+            String path = _downpath + ViewProvider.QuoteMenuItem(28105) + mid + ViewProvider.QuoteMenuItem(28108) + mid + ViewProvider.QuoteMenuItem(28133);
             byte[] data = Downloaddata(path);
             if (data == null)
             {
                 return;
             }
-            WriteBytes(data, _mid + ViewProvider.QuoteMenuItem(26220));
+            WriteBytes(data, mid + ViewProvider.QuoteMenuItem(26220));
             // The decompressed content is not read back here; bw_RunWorkerCompleted reloads from
             // the file just written.
             _content = Compression.Decompress(data);
@@ -1477,7 +1479,7 @@ namespace Controls
             if (data != null)
             {
                 WriteBytes(data, _mid + ViewProvider.QuoteMenuItem(28189));
-                ReadWklyRptData();
+                Invoke((MethodInvoker)ReadWklyRptData);
             }
 
             if (File.Exists(_rptDatepath))
@@ -1780,7 +1782,7 @@ namespace Controls
                 {
                     if ((_crict == ViewProvider.QuoteMenuItem(27890)) || _mid == 3)
                     {
-                        var ft = Symbols.Symbols.UnderlyingFutures(t1);
+                        var ft = Symbols.Symbols.UnderlyingFutures(Gettoken(vals[0]));
                         // In futures mode, a symbol with no futures ends the export without
                         // writing.
                         if (ft == null || ft.Count == 0) return;
@@ -1995,7 +1997,7 @@ namespace Controls
             _mid = UC.GetBrokerMktID(_slexg);
             string fileName = "";
 
-            if (cbocategory.SelectedItem.ToString() == ViewProvider.QuoteMenuItem(26251))
+            if (cbocategory.SelectedItem != null && cbocategory.SelectedItem.ToString() == ViewProvider.QuoteMenuItem(26251))
             {
                 fileName = _path + _mid + ViewProvider.QuoteMenuItem(28189);
                 if (!File.Exists(fileName))
@@ -2130,8 +2132,8 @@ namespace Controls
             else
                 return;
 
-            // A missing report name or table stops here with the old rows still shown.
-            if (_eoddatadic == null || !_eodref.ContainsKey(_cbocategname) || _eod == null) return;
+            // A missing report name, report data or table stops here with the old rows still shown.
+            if (_eoddatadic == null || !_eodref.ContainsKey(_cbocategname) || !_eoddatadic.ContainsKey(_eodref[_cbocategname]) || _eod == null) return;
             {
                 String datavalue = _eoddatadic[_eodref[_cbocategname]];
                 _selcboval = datavalue.Split(new[] { ViewProvider.QuoteMenuItem(1740) }, StringSplitOptions.RemoveEmptyEntries);
@@ -2289,6 +2291,7 @@ namespace Controls
                             foreach (int token1 in _tradeTokens)
                             {
                                 List<int> ft = Symbols.Symbols.UnderlyingFutures(token1);
+                                if (ft == null) continue;
 
                                 // For each listed symbol, only its near-month futures are
                                 // subscribed. The tokens are removed again on any selection change
