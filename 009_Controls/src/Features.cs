@@ -358,10 +358,9 @@ namespace Controls
 
            
             // Reached only when all 24 boxes passed. The shared table is cleared and then replaced
-            // by this control's own dictionary instance, so both names refer to the same object
-            // from here on.
+            // by a copy of this control's dictionary, so later submits here do not alter it.
             ShortCutKeys.ShortcutkeyDict.Clear();
-            ShortCutKeys.ShortcutkeyDict = _keylistdict;
+            ShortCutKeys.ShortcutkeyDict = new Dictionary<int, string>(_keylistdict);
             // Saved after the shared table is replaced, so the stored text and the applied keys
             // come from the same selections.
             SaveItems();
