@@ -26,6 +26,7 @@ namespace Controls
         private Core.CLabel label1;
         private Core.CCheckBox chkBusStd;
         private string _file;
+        private bool _accepted;
         private readonly Dictionary<string, string> _newskeys = new Dictionary<string, string>();
 
         readonly string _keywordpath = Core.LoginManager.UserPath + @"\num.ini";
@@ -272,10 +273,13 @@ namespace Controls
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            // This runs however the dialog closes, including Cancel and Escape, so the current
-            // ticks are always written to the user file. Only OK (btnsave_Click) changes the
+            // This runs however the dialog closes, including Cancel and Escape, but the current
+            // ticks are written to the user file only after OK. Only OK (btnsave_Click) changes the
             // active news filter.
-            SaveControls();
+            if (_accepted)
+            {
+                SaveControls();
+            }
             base.OnHandleDestroyed(e);
         }
 
@@ -358,6 +362,7 @@ namespace Controls
         {
             SetSourceControls();
             SaveControls();
+            _accepted = true;
             Close();
         }
 
