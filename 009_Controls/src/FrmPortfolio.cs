@@ -108,7 +108,7 @@ namespace Controls
                 ShowMessage(QuoteMenu.PortfolioNotEmptyError);
                 return;
             }
-            else if (opb <= 0)
+            else if (!IsEdit && opb <= 0)
             {
                 ShowMessage(QuoteMenu.OpeningBalanceNotEmptyError);
                 return;
