@@ -171,8 +171,19 @@ namespace Controls
             if (rowIndex < 0 || tTH == null) return;
             if (tTH.Count <= 0) return;
             if (rowIndex >= tTH.Count) return;
+            if (rowIndex >= tblTransHoldings.RowCount - 2) return;
 
-            int t = tTH[rTH.Index(rowIndex)].Token;
+            int index = -1;
+            for (int i = 0; i <= rowIndex; i++)
+            {
+                index++;
+                while (tTH[rTH.Index(index)].HoldingQty < 1 & index < tTH.Count - 1)
+                {
+                    index++;
+                }
+            }
+
+            int t = tTH[rTH.Index(index)].Token;
             ShowDetailQuote(t);
         }
 
@@ -422,10 +433,12 @@ namespace Controls
 
                 if (itemch.Portfolio.Name == pname)
                 {
-                    // double.Parse throws if the price text is not numeric, such as when no price
-                    // is available. Holdings with the same name as another portfolio would also be
-                    // merged here.
-                    totval += double.Parse(Data.Symbol.Value(itemch.Token,strings[4])) * itemch.Qty;
+                    // Holdings whose price text is not numeric, such as when no price is
+                    // available, are left out. Holdings with the same name as another portfolio
+                    // would also be merged here.
+                    double price;
+                    if (double.TryParse(Data.Symbol.Value(itemch.Token,strings[4]), out price))
+                        totval += price * itemch.Qty;
                 }
             }
 
@@ -671,8 +684,7 @@ namespace Controls
         private string Getttotarr()
         {
             // Unlike the CAGR column, this sum uses span.Days without the +1 and has no 90-day
-            // cutoff. Any holding with no price, a non-numeric percentage or zero days resets the
-            // running total to 0 rather than being skipped.
+            // cutoff. Any holding with no price, a non-numeric percentage or zero days is skipped.
             totarr = 0;
 
             for (int i = 0; i < tTH.Count; i++)
@@ -681,14 +693,14 @@ namespace Controls
                 double pc = 0;
                 if (ltp == Core.Constants.DashDash)
                 {
-                    totarr = 0;
+                    continue;
                 }
                 else
                 {
                     pc = tTH[i].GainLossPC;
                     if (pc.ToString() == strings[929])
                     {
-                        totarr = 0;
+                        continue;
                     }
                     else
                     {
@@ -698,7 +710,7 @@ namespace Controls
                         bool success3 = double.TryParse(span1.Days.ToString(), out Idays);
                         if (Idays <= 0)
                         {
-                            totarr = 0;
+                            continue;
                         }
                         else
                         {
