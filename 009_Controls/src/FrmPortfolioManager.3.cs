@@ -637,9 +637,25 @@ namespace Controls
     /// <param name="e">Event args.</param>
     private void deleteTransToolStripButton_Click(object sender, EventArgs e)
     {
-      // The selected row index is used as a list index, which only points to the right transaction
-      // when the table shows every transaction in list order.
-      PortfolioManagement.Transactions.RemoveAt(tblTrans.SelectedRowIndex);
+      // The selected row is mapped to its transaction the same way the table paints it, following
+      // the sort order and skipping hidden transactions.
+      int row = tblTrans.SelectedRowIndex;
+      if (null == tT || row < 0 || row >= tT.Count)
+      {
+        return;
+      }
+
+      int index = -1;
+      for (int i = 0; i <= row; i++)
+      {
+        index++;
+        while (!tT[rtT.Index(index)].IsVisible && index < tT.Count - 1)
+        {
+          index++;
+        }
+      }
+
+      PortfolioManagement.Transactions.Remove(tT[rtT.Index(index)]);
       tblTrans.RowCount = 0;
 
       // Holdings and PL are derived from the transactions, so both are emptied and the tables set
