@@ -229,7 +229,7 @@ namespace Controls
                     strCols = strCols + Strings.Strings.Get(TransCol[i].ID) + ViewProvider.QuoteMenuItem(2625);
                 }
                 string strTransPF, strTransDt, strTransSymbol, strTransSeries, strTransMarket, strTransType, strTransPrice, strTransUnits, strTransCV, strTransComm, strTransCAP, strTransNotes;
-                if (this.tCH == null || this.tCH.Count <= 0)
+                if (this.tT == null || this.tT.Count <= 0)
                     return;
                 for (int i = 0; i < tblTrans.RowCount; i++)
                 {
