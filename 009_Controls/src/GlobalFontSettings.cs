@@ -23,6 +23,8 @@ namespace Controls
             fd.Font = TableDefaults.ItemsFont;
 
             DialogResult dr = fd.ShowDialog();
+            if (dr != DialogResult.OK)
+                return;
             TableDefaults.ItemsFont = fd.Font;
             TableDefaults.ForeColor = fd.Color;
             TableManagers.Update();
