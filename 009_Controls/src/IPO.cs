@@ -23,10 +23,9 @@ namespace Controls
         private Core.CLabel label1;
 
         /// <summary>
-        /// Static, so every Ipo instance shares one map; the constructor replaces it, and opening a
-        /// second panel discards the rows the first one points into.
+        /// Records of the selected market keyed by token; each Ipo instance holds its own map.
         /// </summary>
-        private static Dictionary<int, IPOData> IPOdata;
+        private Dictionary<int, IPOData> IPOdata;
         /// <summary>
         /// Row order of the grid: row i shows the record keyed by Token[i]. Only symbols that
         /// appear in both data files are added here, so this list is the real row set.
@@ -377,21 +376,20 @@ namespace Controls
 
             if (sc == ViewProvider.QuoteMenuItem(22707))
             {
-                // float.Parse throws on an empty or non-numeric field; the calling sort has no
-                // handler around it.
-                res1 = float.Parse(IPOdata[x].Listingdate);
-                res2 = float.Parse(IPOdata[y].Listingdate);
+                // An empty or non-numeric field counts as 0.
+                float.TryParse(IPOdata[x].Listingdate, out res1);
+                float.TryParse(IPOdata[y].Listingdate, out res2);
             }
             else if (sc == ViewProvider.QuoteMenuItem(22730))
             {
-                res1 = float.Parse(IPOdata[x].varperofferprice);
-                res2 = float.Parse(IPOdata[y].varperofferprice);
+                float.TryParse(IPOdata[x].varperofferprice, out res1);
+                float.TryParse(IPOdata[y].varperofferprice, out res2);
             }
             else if (sc == ViewProvider.QuoteMenuItem(22753))
             {
 
-                res1 = float.Parse(IPOdata[x].varperlistprice);
-                res2 = float.Parse(IPOdata[y].varperlistprice);
+                float.TryParse(IPOdata[x].varperlistprice, out res1);
+                float.TryParse(IPOdata[y].varperlistprice, out res2);
             }
             else if (sc == ViewProvider.QuoteMenuItem(22774))
             {
@@ -418,10 +416,12 @@ namespace Controls
         /// <summary>
         /// Second pass over the per-market file: it overwrites the since-listing high and low, both
         /// percentage moves and the last closing price, and builds Token. A missing or blank file
-        /// returns before Token is cleared, so the previous market's rows would remain.
+        /// leaves Token empty.
         /// </summary>
         private void Replace(int mid)
         {
+            Token.Clear();
+
             string file = path + mid + ViewProvider.QuoteMenuItem(22797);
             if (System.IO.File.Exists(file) == false)
                 return;
@@ -431,8 +431,6 @@ namespace Controls
             var decompressed = X.Pack.Compression.Decompress(bytes);
             if (decompressed.Trim() == "")
                 return;
-
-            Token.Clear();
 
             using (StringReader reader = new StringReader(decompressed))
             {
@@ -625,21 +623,22 @@ namespace Controls
 
         /// <summary>
         /// Expects a date string of at least 8 characters, with the year, month and day at fixed
-        /// positions, e.g. "20240315" becomes 2024, 3, 15. A shorter string throws in Substring,
-        /// and digits that do not parse leave zeros, so new DateTime throws.
+        /// positions, e.g. "20240315" becomes 2024, 3, 15. A shorter string, or one that does not
+        /// form a valid date, gives an empty string.
         /// </summary>
         private string getdateformat(string p)
         {
             DateTime dt;
             dt = new DateTime();
-            if (p != "")
+            if (p != null && p.Length >= 8)
             {
 
                 int year, month, day;
                 bool b1 = int.TryParse(p.Substring(0, 4), out year);
                 bool b2 = int.TryParse(p.Substring(4, 2), out month);
                 bool b3 = int.TryParse(p.Substring(6, 2), out day);
-                dt = new DateTime(year, month, day);
+                try { dt = new DateTime(year, month, day); }
+                catch (ArgumentOutOfRangeException) { return ""; }
                 return dt.ToString(ViewProvider.QuoteMenuItem(16585));
             }
             return "";
