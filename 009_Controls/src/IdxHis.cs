@@ -283,6 +283,8 @@ namespace Controls
            
             // idxcount refers to the same list as idxname. The row count therefore always matches
             // the names that were loaded.
+            if (this.idxname == null)
+                Intdata();
             idxcount = this.idxname;
             this.TIdx.RowCount = idxcount.Count;
             this.TIdx.InvalidateTable();
