@@ -432,7 +432,7 @@ namespace Controls
         {
             try
             {
-                // hi and low are null until the first pass. The paint and double-click handlers
+                // hi and low start empty and are replaced on each pass. The paint and double-click handlers
                 // test for null before using them.
                 hi = new List<double>();
                 low = new List<double>();
@@ -549,7 +549,7 @@ namespace Controls
             tblHigh.InvalidateTable();
             tbllow.InvalidateTable();
         }
-        private List<double> hi, low;
+        private List<double> hi = new List<double>(), low = new List<double>();
 
         private void tblHigh_Paintcell(PaintCellArgs e)
         {
