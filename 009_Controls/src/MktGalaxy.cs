@@ -354,11 +354,11 @@ namespace Controls
         {
             string index = cboIndex.SelectedItem.ToString();
             // A user-prefixed entry moves the selection one item up. That re-enters this handler
-            // with the new item, but the rest of this call still loads tokens for the prefixed
-            // name.
+            // with the new item, which loads its tokens, so this call stops there.
             if (index.StartsWith(User.Prefix))
             {
                 cboIndex.SelectedIndex = cboIndex.SelectedIndex - 1;
+                return;
             }
             List<int> token = new List<int>();
             if (_xi >= 0 && _xi < UC.GetBrokerMktCount())
@@ -395,7 +395,7 @@ namespace Controls
             try
             {
                 _galaxyData.Clear();
-                flowLayoutPanel2.Controls.Clear();
+                ClearSymbols();
                 foreach (var tok in _token)
                 {
                     // _score is shared state that each Get* call below adds to, so it must be
@@ -445,6 +445,27 @@ namespace Controls
             catch (Exception ex)
             {
                 AppLogs.Logs.Write(ex, "MktGalaxy.Process");
+            }
+        }
+
+        private void ClearSymbols()
+        {
+            var old = new Control[flowLayoutPanel2.Controls.Count];
+            flowLayoutPanel2.Controls.CopyTo(old, 0);
+            flowLayoutPanel2.Controls.Clear();
+            foreach (var c in old)
+            {
+                Font f = c.Font;
+                ContextMenuStrip m = c.ContextMenuStrip;
+                c.Dispose();
+                if (f != null && !ReferenceEquals(f, Control.DefaultFont))
+                {
+                    f.Dispose();
+                }
+                if (m != null)
+                {
+                    m.Dispose();
+                }
             }
         }
 
@@ -958,9 +979,8 @@ namespace Controls
         private void Get52WkHighLow(int tok)
         {
             double ltp;
-            // The day's HIGH field is what gets compared with the 52-week range. Since high is
-            // zero when the parse fails, a token whose high fails to parse can be flagged as a new
-            // high whenever its low parsed.
+            // The day's HIGH field is what gets compared with the 52-week range. A 52-week high
+            // that fails to parse stays zero and is not compared.
             bool ret1 = Double.TryParse(Data.Symbol.Value(tok, "HIGH"), out ltp);
             if (ltp <= 0)
             {
@@ -974,7 +994,7 @@ namespace Controls
             {
                 return;
             }
-            if (ltp > high)
+            if (high > 0 && ltp > high)
             {
                 if (_galaxyData.ContainsKey(tok))
                 {
