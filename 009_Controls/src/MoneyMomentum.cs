@@ -426,7 +426,7 @@ namespace Controls
         void tblEntry_SortColumn()
         {
 			Sorter st = new Sorter();
-            sc = tblEntry.SortColumnId;
+            sc = tabControl1.SelectedIndex == 1 ? tblExit.SortColumnId : tblEntry.SortColumnId;
             if (sc == null) return;
             if (sc == ViewProvider.QuoteMenuItem(1812) || sc == ViewProvider.QuoteMenuItem(2434) || sc == ViewProvider.QuoteMenuItem(1838) || sc == ViewProvider.QuoteMenuItem(1922) || sc == ViewProvider.QuoteMenuItem(2231) || sc == ViewProvider.QuoteMenuItem(2198))
             {
@@ -1366,12 +1366,12 @@ namespace Controls
 			lblBMRetVal.Text=bmret.ToString(ViewProvider.QuoteMenuItem(2256))+ViewProvider.QuoteMenuItem(1649);
 			Alpha = pfret-bmret;
 			lblAlphaVal.Text=Alpha.ToString(ViewProvider.QuoteMenuItem(2256));
-			// Only the month number is compared, not the year.
+			// The current month is matched on month and year; the previous month on the month number only.
 			DateTime currMon = LoginManager.ServerDateTime[1].AddMonths(-1);
 			DateTime prevMon = LoginManager.ServerDateTime[1].AddMonths(-2);
 			foreach (var dt in datetimedic)
 			{
-				if(dt.Key.Month == currMon.Month)
+				if(dt.Key.Month == currMon.Month && dt.Key.Year == currMon.Year)
 				{
 					float dtbmprice;
 					float dtpfret;
