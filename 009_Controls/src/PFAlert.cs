@@ -76,6 +76,7 @@ namespace Controls
             : this()
         {
             localAlert.Token = tkn;
+            token = tkn;
         }
 public static void ShowFrm()
         {
@@ -176,7 +177,7 @@ public static void ShowFrm()
                 // selected portfolio to pass.
                 foreach (ConsolidatedHoldings conshold in PortfolioManagement.ConsHoldings)
                 {
-                    if (cboPortfolio.SelectedItem.ToString() == conshold.Portfolio.Name)
+                    if (cboPortfolio.SelectedItem != null && cboPortfolio.SelectedItem.ToString() == conshold.Portfolio.Name)
                     {
                         if (conshold.Token == token)
                         {
@@ -344,7 +345,7 @@ public static void ShowFrm()
         {
             if (txtSymbol.Text.Trim() != "")
             {
-                if (_allsymlist.ContainsKey(txtSymbol.Text.Trim()))
+                if (_allsymlist != null && _allsymlist.ContainsKey(txtSymbol.Text.Trim()))
                 {
                     token = _allsymlist[txtSymbol.Text.Trim()];
                 }
