@@ -121,15 +121,18 @@ namespace Controls
         {
             try
             {
-                // Nothing is written for a null or empty list, so the file keeps its previous
+                // Nothing is written for a null list, so the file keeps its previous
                 // contents.
-                if (!(Alerts == null || Alerts.Count == 0))
+                lock (locker)
+                {
+                if (Alerts != null)
                 {
                     // FileMode.Create truncates an existing file before the list is written.
                     FileStream sFile = new FileStream(path + ViewProvider.QuoteMenuItem(49308), FileMode.Create);
                     XmlSerializer serializer = new XmlSerializer(typeof(List<Alert>));
                     serializer.Serialize(sFile, Alerts);
                     sFile.Close();
+                }
                 }
             }
             catch (Exception e)
@@ -145,23 +148,28 @@ namespace Controls
             {
                 // Each alert fires once. HasDisplayed is set and saved before later ticks, so
                 // those ticks skip it.
-                for (int i = 0; i < Alerts.Count; i++)
+                List<Alert> snapshot;
+                lock (locker)
                 {
-                    if (Alerts[i].HasDisplayed == false)
+                    snapshot = new List<Alert>(alerts);
+                }
+                for (int i = 0; i < snapshot.Count; i++)
+                {
+                    if (snapshot[i].HasDisplayed == false)
                     {
                        
-                            if (Alerts[i].CheckOccurance(Alerts[i].PortfolioName, Alerts[i].Token))
+                            if (snapshot[i].CheckOccurance(snapshot[i].PortfolioName, snapshot[i].Token))
                             {
                                 // Raised once for every alert that triggers on this tick.
                                 if (OnAlertsRaised != null)
                                 {
                                     OnAlertsRaised();                                  
                                 }
-                              if (!Alerts[i].HasDisplayed)
+                              if (!snapshot[i].HasDisplayed)
                                 {
-                                    Alerts[i].HasDisplayed = true;
+                                    snapshot[i].HasDisplayed = true;
                                     bool isPlay = Core.Sound.Play(ViewProvider.QuoteMenuItem(49335));
-                                    Core.EventManager.Invoke(ViewProvider.QuoteMenuItem(49340), alerts[i]);
+                                    Core.EventManager.Invoke(ViewProvider.QuoteMenuItem(49340), snapshot[i]);
                                     SaveAlerts();
                                 }
                             }
@@ -209,7 +217,10 @@ namespace Controls
             try
             {
                 // Not saved here; the change reaches the file on the next SaveAlerts call.
-                Alerts.Add(newAlert);
+                lock (locker)
+                {
+                    Alerts.Add(newAlert);
+                }
                 if (AlertModified != null)
                 {
                     AlertModified();
@@ -229,7 +240,11 @@ namespace Controls
             {
 
                 // AlertModified is raised even when no matching alert was removed.
-                bool b = Alerts.Remove(alert);
+                bool b;
+                lock (locker)
+                {
+                    b = Alerts.Remove(alert);
+                }
 
   
                 if (AlertModified != null)
