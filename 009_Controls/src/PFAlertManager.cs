@@ -97,12 +97,14 @@ namespace Controls
 
 
         /// <summary>
-        /// Only the designer container is disposed here.
+        /// Only the designer container is disposed here; the static alert handlers are detached.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
+                PFAlertManagement.OnAlertsRaised -= new PFAlertManagement.AlertRaisedHandler(PFAlertManagement_OnAlertsRaised);
+                PFAlertManagement.AlertModified -= new PFAlertManagement.AlertRaisedHandler(PFAlertManagement_OnAlertsRaised);
                 if (components != null)
                     components.Dispose();
             }
