@@ -369,7 +369,7 @@ namespace Controls
                 fs.Close();
 
                 StringBuilder strTransaction = new StringBuilder();
-                strTransaction.Append("TName,Token,TDate,TransType,Price,Quantity,HoldingQty,GainLoss,GainLossPC,GainLossofHoldings,CommAdjPrice,CommPaid");
+                strTransaction.Append("TName,Token,TDate,TransType,Price,Quantity,HoldingQty,GainLoss,GainLossPC,GainLossofHoldings,CommAdjPrice,CommPaid\n");
                 
                 foreach (Transaction t in Transactions)
                 {                    
@@ -409,7 +409,7 @@ namespace Controls
                 List<Portfolio> onlyPortfolios = new List<Portfolio>();
 
                 strTransaction = strTransaction.Remove(0, strTransaction.Length);
-                strTransaction.Append("PName,TotalDeposit,TotalWithdraw,NetAmount,IsDefault,IsVisible");
+                strTransaction.Append("PName,TotalDeposit,TotalWithdraw,NetAmount,IsDefault,IsVisible\n");
 
                 foreach (Portfolio p in portfolios)
                 {
@@ -567,7 +567,7 @@ namespace Controls
             while (sellQty > 0)
             {
                 while (index < Transactions.Count &&
-                    (Transactions[index].Portfolio.Name != sellTrans.Portfolio.Name ||
+                    (Transactions[index].Portfolio == null || Transactions[index].Portfolio.Name != sellTrans.Portfolio.Name ||
                     Transactions[index].Token != sellTrans.Token || Transactions[index].HoldingQty <= 0)
                     )
                 {
