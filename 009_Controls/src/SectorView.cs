@@ -378,7 +378,7 @@ namespace Controls
                     else if (i > 5)
                         strTemp = (-maxtop + i * maxtop / 5).ToString(ViewProvider.QuoteMenuItem(2256));
                     else
-                        strTemp = (-maxbot + i * maxbot / 5).ToString(ViewProvider.QuoteMenuItem(2256));
+                        strTemp = (maxbot - i * maxbot / 5).ToString(ViewProvider.QuoteMenuItem(2256));
                     SizeF textSize = graphics.MeasureString(strTemp, Font);
                     graphics.DrawString(strTemp, Font, brush, xposd - textSize.Width, yposd / 2 - textSize.Height / 3);
                 }
@@ -948,7 +948,7 @@ namespace Controls
 
             // When the alpha tab is selected, only the bar panel is repainted and the pie data is
             // left as it was.
-            if (tabsel == 2)
+            if (tabCtrlPieChart.SelectedTab == tabPageAlpha)
             {
                 pnlAlphaChart.Invalidate();
                 return;
