@@ -90,7 +90,7 @@ namespace Controls
             // 
             // btnOpen
             // 
-            this.btnOpen.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOpen.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOpen.Location = new System.Drawing.Point(217, 3);
             this.btnOpen.Name = "btnOpen";
             this.btnOpen.Size = new System.Drawing.Size(63, 23);
@@ -465,9 +465,8 @@ namespace Controls
                 return;
             }
 
-            // Setting DialogResult closes the modal dialog; the Open button also carries
-            // DialogResult.OK, so a click with no valid selection still closes with OK and empty
-            // results.
+            // Setting DialogResult closes the modal dialog; the Open button carries no
+            // DialogResult of its own, so a click with no valid selection leaves the dialog open.
             this.DialogResult = DialogResult.OK;
 
             return;
