@@ -554,8 +554,8 @@ namespace Controls
         
 		/// <summary>
 		/// The position provider is found by reflection in the trade assembly and called as a
-		/// static method with the original token and segment name. A null or empty result leaves
-		/// the previous net figures unchanged.
+		/// static method with the original token and segment name. A null or empty result resets
+		/// the net figures to zero.
 		/// </summary>
 		private void GetNetPosition(int token)
 		{
@@ -570,7 +570,13 @@ namespace Controls
 					objInitialMargin = o as DataView;
 				}
 			}
-			if (objInitialMargin == null || objInitialMargin.Count <= 0) return;
+			if (objInitialMargin == null || objInitialMargin.Count <= 0)
+			{
+				_netqty = 0;
+				_netval = 0;
+				_realisedPl = 0;
+				return;
+			}
 			var dt = objInitialMargin.ToTable();
 			double multiplier = Symbols.Symbols.CommodityMultiplier(token);
 			var assetclass = Symbols.Symbols.AssetClass(token);
@@ -583,8 +589,8 @@ namespace Controls
 			{
 				_netqty = int.Parse(dr[ViewProvider.QuoteMenuItem(19073)].ToString());
 				var parse = double.TryParse(dr[ViewProvider.QuoteMenuItem(19096)].ToString(), out _netval);
-				// A net value of zero or below is stored as 0.
-				_netval = _netval > 0 ? _netval * multiplier : 0;
+				// The net value keeps its sign and is scaled by the multiplier.
+				_netval = _netval * multiplier;
 				var parse_rl = double.TryParse(dr[ViewProvider.QuoteMenuItem(19109)].ToString(), out _realisedPl);
 				_realisedPl = _realisedPl * multiplier;
 			}
