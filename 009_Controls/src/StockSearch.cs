@@ -56,7 +56,7 @@ namespace Controls
             if (this.str != "")
             {
                 string str = "http://" + Core.LoginManager.DataServerIP + ":8090";
-                string s = str + "/ALVOTOProgressChart/RupeeSymbol.html" + "?scrip=" + this.str + "&url=";
+                string s = str + "/ALVOTOProgressChart/RupeeSymbol.html" + "?scrip=" + Uri.EscapeDataString(this.str) + "&url=";
                 webBwrStockSearch.Url = new System.Uri(s);
             }
         }
