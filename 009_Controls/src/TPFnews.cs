@@ -543,6 +543,7 @@ namespace Controls
                 default: cboindices.SelectedIndex = 0;
                     break;
             }
+            if (cboindices.SelectedIndex < 0) cboindices.SelectedIndex = 0;
             _selidxname = cboindices.SelectedItem.ToString();
             _selidx = cboindices.SelectedIndex;
         }
