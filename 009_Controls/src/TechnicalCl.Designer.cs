@@ -361,8 +361,8 @@ namespace Controls
 			else if(sc==@"date")
 			{
 				a=x.Date;b=y.Date;
-				dt1=DateTime.Parse(a,ifp,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
-	            dt2=DateTime.Parse(b,ifp,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+				dt1=DateTime.ParseExact(a,@"dd/MM/yyyy",System.Globalization.CultureInfo.CurrentCulture,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+	            dt2=DateTime.ParseExact(b,@"dd/MM/yyyy",System.Globalization.CultureInfo.CurrentCulture,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
 				if(so<0)
 				{
 					return DateTime.Compare(dt1, dt2);
@@ -375,8 +375,8 @@ namespace Controls
 			else if(sc==@"exDt")
 			{
 				a=x.ExDt;b=y.ExDt;
-				dt1=DateTime.Parse(a,ifp,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
-	            dt2=DateTime.Parse(b,ifp,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+				dt1=DateTime.ParseExact(a,@"dd/MM/yyyy",System.Globalization.CultureInfo.CurrentCulture,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
+	            dt2=DateTime.ParseExact(b,@"dd/MM/yyyy",System.Globalization.CultureInfo.CurrentCulture,System.Globalization.DateTimeStyles.NoCurrentDateDefault);
 				if(so<0)
 				{
 					return DateTime.Compare(dt1, dt2);
@@ -520,8 +520,11 @@ namespace Controls
 									if(data.Length >8)
 									{
 										bool bPE = float.TryParse(data[8].Trim(), out fPE);
-                                        DateTime dt = LoginManager.GetTime(data[9].Trim());
-                                        sdat1 = dt.ToString(@"dd/MM/yyyy");
+                                        if (data.Length > 9)
+                                        {
+                                            DateTime dt = LoginManager.GetTime(data[9].Trim());
+                                            sdat1 = dt.ToString(@"dd/MM/yyyy");
+                                        }
                                     }
 
 									OpData.Add(new TechClData(t,sdate,data[1].Trim(),data[2].Trim(),data[3].Trim(),data[4].Trim(),fSlVal, fEnVal,fTgVal,fPE,sdat1,fGRetPer,exDate));
