@@ -204,10 +204,12 @@ namespace Controls
                 
             }
             string v = Functions[e.Row];
-            // Both values are parsed for every computed row, not only the rows that use them. Each
-            // must parse as a float whenever such a row paints, or float.Parse throws.
-            float low = float.Parse(Data.Index.Value(position, ViewProvider.QuoteMenuItem(29677)));
-            float high = float.Parse(Data.Index.Value(position, ViewProvider.QuoteMenuItem(29698)));
+            // Both values are parsed for every computed row, not only the rows that use them. A
+            // value that does not parse as a float counts as zero.
+            float low;
+            float.TryParse(Data.Index.Value(position, ViewProvider.QuoteMenuItem(29677)), out low);
+            float high;
+            float.TryParse(Data.Index.Value(position, ViewProvider.QuoteMenuItem(29698)), out high);
             if (v.Equals(ViewProvider.QuoteMenuItem(35341)))
             {
                 e.CellValue = Data.Index.Value(position, ViewProvider.QuoteMenuItem(29677)) + ViewProvider.QuoteMenuItem(29762) + Data.Index.Value(position, ViewProvider.QuoteMenuItem(29698));
