@@ -26,6 +26,7 @@ namespace Core
         {
             // Unsubscribes from the theme event when the handle goes away.
             EventManager.Remove(UsefulTools.GetString(7092), ThemeChanged);
+            base.OnHandleDestroyed(e);
         }
 	}
 }
