@@ -44,9 +44,12 @@ namespace Core
 
             // The gradient runs from Themes.Color2 at the top to Themes.Color1 at the bottom. It
             // is rebuilt on each paint, so a theme change shows on the next repaint.
-            using (LinearGradientBrush brush = new LinearGradientBrush(bounds, color2, color1, LinearGradientMode.Vertical))
+            if (bounds.Width > 0 && bounds.Height > 0)
             {
-                g.FillRectangle(brush, bounds);
+                using (LinearGradientBrush brush = new LinearGradientBrush(bounds, color2, color1, LinearGradientMode.Vertical))
+                {
+                    g.FillRectangle(brush, bounds);
+                }
             }
             // Called after the fill so that Paint handlers draw over the gradient.
             base.OnPaint(e);
