@@ -61,6 +61,10 @@ namespace Core
                 MouseMove += new MouseEventHandler(CToolButton_MouseMove);
                 MouseLeave += new System.EventHandler(CToolButton_MouseLeave);
             }
+            else
+            {
+                SetText();
+            }
         }
         /// <summary>
         /// The panel is hosted on AppFrame.AppForm rather than the toolbar so it can overlay other
@@ -104,14 +108,15 @@ namespace Core
             _mx = _spTt.X;
             _my = _spTt.Y;
 
-            _tslblSnapTitle.Text = Strings.Strings.Get(_id) + "_Tooltip";
+            _tslblSnapTitle.Text = Strings.Strings.Get(_id + "_Tooltip");
             
+            _spTt = Control.MousePosition;
             int right = _spTt.X + _pnlToolTip.Width;
             Rectangle r = Screen.PrimaryScreen.WorkingArea;
             if (right > r.Width - 22)
                 _spTt.X = _spTt.X - (_pnlToolTip.Width + 25);
             
-            _spTt.X = Control.MousePosition.X;        
+            _spTt = AppFrame.AppForm.PointToClient(_spTt);
 
             // Puts the panel 15 px below the pointer so it doesn't sit under the cursor.
             _spTt.Offset(0, 15);
