@@ -198,7 +198,7 @@ namespace Core
 
 		private static DialogResult ShowMessage(ConfirmBox mb, string msg, Buttons btn)
 		{
-			mb.lblMsg.Text = msg + "SID_QUESTION_MARK";
+			mb.lblMsg.Text = msg + Strings.Strings.Get("SID_QUESTION_MARK");
 			// Hides all buttons first so that only the set chosen below is visible.
 			mb.HideButtons();
 			switch (btn)
