@@ -67,7 +67,7 @@ namespace Core
 			}
 			byte[] bdy = Zip.Core.Program.Decompress(strXMLPathp);
 			string strtt = System.Text.Encoding.Default.GetString(bdy);
-			string[] eults = strtt.Split(new string[] { @"|" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] eults = strtt.Split(new string[] { @"|" }, StringSplitOptions.None);
 			if (eults.Length <2)
 			{
 				return false;
@@ -157,6 +157,10 @@ namespace Core
 		{
 
 			var gg=new Dukbox();
+			if (gg.seqlist.Count == 0)
+			{
+				return;
+			}
 			if (seq >= gg.seqlist[gg.seqlist.Count-1])
 			{
 				if (isfor)
