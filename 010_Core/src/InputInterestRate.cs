@@ -40,12 +40,11 @@ namespace Core
         /// <summary>
         /// Only inside PaymentsAddEditScreen, the text is overwritten from the parent's property
         /// named by ResourcesIDs.TextBoxName, with the caret put at the end. Setting base.Text
-        /// raises TextChanged again. Parent is dereferenced without a check, so the box must be
-        /// parented before its text changes.
+        /// raises TextChanged again. While the box has no parent, the text is left as it is.
         /// </summary>
         void InputPrice_TextChanged(object sender, EventArgs e)
         {
-            if (this.Parent.GetType() == typeof(Core.Table.PaymentsAddEditScreen))
+            if (this.Parent != null && this.Parent.GetType() == typeof(Core.Table.PaymentsAddEditScreen))
             {
                 String s = this.Parent.GetType().GetProperty(ResourcesIDs.TextBoxName).GetValue(this.Parent, null) as String;
                 base.Text = s;
