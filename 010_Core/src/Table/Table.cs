@@ -307,13 +307,13 @@ namespace Core.Table
                 }
             // Key values 107 and 109 are the numeric keypad plus and minus keys. LastTokenSelected
             // is set before the order opens so the order uses the instrument chosen in this grid.
-            if (e.KeyData == Keys.F1 || e.KeyValue == 107)
+            if (e.KeyData == Keys.F1 || (e.KeyValue == 107 && !e.Control))
             {
                 LoginManager.LastTokenSelected = selectedToken;
                 TradeFactory.BuyOrder(
                     LoginManager.LastTokenSelected);
             }
-            else if (e.KeyData == Keys.F2 || e.KeyValue == 109)
+            else if (e.KeyData == Keys.F2 || (e.KeyValue == 109 && !e.Control))
             {
                 LoginManager.LastTokenSelected = selectedToken;
                 TradeFactory.SellOrder(
@@ -1057,7 +1057,13 @@ namespace Core.Table
                         e.Graphics.DrawLine(pen, bounds.Left,
                             bounds.Bottom - 1,
                             bounds.Right, bounds.Bottom - 1);
+                        pen.Dispose();
                     }
+            backgroundBrush.Dispose();
+            textBrush.Dispose();
+            format.Dispose();
+            if (font != _itemsFont && font != e.CellStyle.Font)
+                font.Dispose();
         }
 
         private static void DrawImage(Graphics g, Rectangle rect, Image img)
