@@ -25,6 +25,7 @@ namespace Core
         private UnlockWorkStation()
         {
             InitializeComponent();
+            SetControlText();
             
             btnOK.Click += new EventHandler(btnOK_Click);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(uws_FormClosing);
