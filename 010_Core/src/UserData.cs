@@ -195,7 +195,7 @@ namespace Core
                     if (key != null)
                     {
                         int keylen = 20 - key.Length;
-                        string bkey = key;
+                        string bkey = key.Length > 20 ? key.Substring(0, 20) : key;
                         for (int i = 0; i < bkey.Length; i++)
                         {
                             var ch = (byte)bkey[i];
@@ -239,18 +239,43 @@ namespace Core
 
         public static void BackUpPortfolio()
         {
-            _filepath = _filepath.Substring(0, _filepath.LastIndexOf("\\"));
-            _filepath = _filepath + "\\Portfolio";
-            _upfilename = LoginManager.UserName + "Restorename";
-            BackUpFile();
+            var bw = FormHelper.CreateBackGroundWorker();
+            bw.DoWork += (s, e) =>
+            {
+                string fp = _filepath;
+                string up = _upfilename;
+                try
+                {
+                    _filepath = _filepath.Substring(0, _filepath.LastIndexOf("\\"));
+                    _filepath = _filepath + "\\Portfolio";
+                    _upfilename = LoginManager.UserName + "Restorename";
+                    post();
+                }
+                finally
+                {
+                    _filepath = fp;
+                    _upfilename = up;
+                }
+            };
+            if (!bw.IsBusy) bw.RunWorkerAsync();
         }
 
         public static void RestorePortfolio()
         {
+            string fp = _filepath;
+            string dl = _downloadfn;
             _filepath = _filepath.Substring(0, _filepath.LastIndexOf("\\"));
             _filepath = _filepath + "\\Portfolio";
             _downloadfn = LoginManager.UserName + "Restorename";
-            Get();
+            try
+            {
+                Get();
+            }
+            finally
+            {
+                _filepath = fp;
+                _downloadfn = dl;
+            }
         }
     }
 }
