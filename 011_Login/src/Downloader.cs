@@ -27,7 +27,6 @@ namespace Login
         {
             wc = new CWC();
             wc.BaseAddress = filesPathServer;
-            filesPathServer = filesPathServer + @"\Files";
 
             wc.ReadWriteTimeout = true;
             wc.DownloadProgressChanged
@@ -69,6 +68,14 @@ namespace Login
                 if (c < lFiles.Count)
                 {
                     bool b = GetFilesFromServer(c);
+                    if (!b)
+                    {
+                        lock (locker)
+                        {
+                            IsDownloadComplete = false;
+                            proceed = true;
+                        }
+                    }
                 }
                 else
                 {
