@@ -198,7 +198,7 @@ namespace Login
                             string tmp = _nver.ToString();
                             if (tmp.Length < 4)
                             {
-                                tmp = ".1_E" + tmp;
+                                tmp = tmp.PadLeft(4, '0');
                             }
                             Core.LoginManager.Version = tmp;
                             Core.LoginManager.SaveVers();
