@@ -43,10 +43,10 @@ namespace Prog
             ChartConfigResolver.SetCanvasProperties(g, ControlOptionsFactory.Get(), this.ClientRectangle);
 
             //***Draw Vertical Line
-            GroupResolver.DrawLine(g, GraphOptionsFactory.Get(), 40, 20, 40, this.Bottom - 20);
+            GroupResolver.DrawLine(g, GraphOptionsFactory.Get(), 40, 20, 40, this.ClientRectangle.Bottom - 20);
 
             //Draw Horizontal Line
-            GroupResolver.DrawLine(g, GraphOptionsFactory.Get(), 40, this.Bottom - 20, this.Right, this.Bottom - 20);
+            GroupResolver.DrawLine(g, GraphOptionsFactory.Get(), 40, this.ClientRectangle.Bottom - 20, this.ClientRectangle.Right, this.ClientRectangle.Bottom - 20);
 
         }
         #endregion
