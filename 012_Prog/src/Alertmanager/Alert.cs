@@ -230,9 +230,9 @@ namespace Prog.Alertmanager
                         value = Globals.Str2Dbl(Symbol.Value(this.Token, "PC"));
 
                         // The loss is compared as a magnitude, so -3.5 with Value 3 triggers. A
-                        // positive change above Value also triggers, because its sign is not
-                        // checked.
-                        if (value < 0) value = -value;
+                        // positive or zero change never triggers.
+                        if (value >= 0) return false;
+                        value = -value;
 
                         if (value > this.value)
                         {
