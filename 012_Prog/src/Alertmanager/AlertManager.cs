@@ -137,10 +137,8 @@ namespace Prog.Alertmanager
 
             foreach (Alert t in _alerts)
             {
-                // The flag is cleared only when the day differs within the same month, so the same
-                // day number in another month keeps it set.
-                if (t.LastTriggeredDate.Day != DateTime.Now.Day)
-                    if (t.LastTriggeredDate.Month == DateTime.Now.Month)
+                // The flag is cleared whenever the last trigger fell on a different date.
+                if (t.LastTriggeredDate.Date != DateTime.Now.Date)
                     {
                         t.HasDisplayedToday = false;
                     }
@@ -149,11 +147,11 @@ namespace Prog.Alertmanager
                     t.Status = false;
 
                 // A recorded trigger value marks the alert as already shown, so reloading does not
-                // notify it again.
+                // notify it again on the day it last triggered.
                 if (t.LastTriggeredValue > 0)
                 {
                     t.HasDisplayed = true;
-                    t.HasDisplayedToday = true;
+                    t.HasDisplayedToday = t.LastTriggeredDate.Date == DateTime.Now.Date;
                 }
             }
         }
