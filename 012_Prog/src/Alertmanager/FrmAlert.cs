@@ -116,17 +116,21 @@ namespace Prog.Alertmanager
 			cboCriteria.SelectedIndex = (int)localAlert.Criteria;
 			txtBoxAlertValue.Text = localAlert.Value.ToString();
 			WriteLabelValues();
-			// Expiry is matched against fixed offsets from today, in order. If none match, the
-			// designer default "This Day" stays checked.
-			if (localAlert.Expiry == DateTime.Today.AddDays(1.0))
+			// The saved expiry period picks the option. The designer default "This Day" stays
+			// checked for an end-of-day alert.
+			if (localAlert.Alertexpiry == AlertExpiry.EndOfDay)
+			{
+				rBtnDay.Checked = true;
+			}
+			if (localAlert.Alertexpiry == AlertExpiry.EndOfWeek)
 			{
 				rBtnWeek.Checked = true;
 			}
-			if (localAlert.Expiry == DateTime.Today.AddDays(6.0))
+			if (localAlert.Alertexpiry == AlertExpiry.EndOfMonth)
 			{
 				rBtnMonth.Checked = true;
 			}
-			if (localAlert.Expiry == DateTime.Today.AddYears(5))
+			if (localAlert.Alertexpiry == AlertExpiry.Never)
 			{
 				rBtnNever.Checked = true;
 			}
@@ -765,9 +769,9 @@ namespace Prog.Alertmanager
 					string s = txtBoxAlertValue.Text.Trim();
 					if (cboType.SelectedIndex == 1)
 					{
-						// For type 1 the entry is compared as a string with the symbol's current
-						// volume text. A smaller result is rejected.
-						if (string.Compare(s, Data.Symbol.Value(token, "INS_volume")) < 0)
+						// For type 1 the entry is compared as a number with the symbol's current
+						// volume. A smaller value is rejected.
+						if (double.Parse(s) < Core.Globals.Str2Dbl(Data.Symbol.Value(token, "INS_volume")))
 						{
 							if (Strings.Strings.IsArabic)
 							{
