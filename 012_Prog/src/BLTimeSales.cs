@@ -152,7 +152,8 @@ namespace Prog
                 qty += data[cnt++] << 8;
                 qty += data[cnt++];
 
-                fData.Add(new BltData(time, price, qty));
+                lock (fData)
+                    fData.Add(new BltData(time, price, qty));
             }
             UpdateBLT();
         }
@@ -160,11 +161,22 @@ namespace Prog
         private void UpdateBLT()
         {
             if (InvokeRequired)
-                Invoke(new MethodInvoker(() =>
-                                             {
-                                                 tbl.RowCount = fData.Count;
-                                                 tbl.InvalidateTable();
-                                             }));
+            {
+                try
+                {
+                    Invoke(new MethodInvoker(() =>
+                                                 {
+                                                     tbl.RowCount = fData.Count;
+                                                     tbl.InvalidateTable();
+                                                 }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
             else
             {
                 tbl.RowCount = fData.Count;
@@ -174,8 +186,12 @@ namespace Prog
 
         private void tbl_PaintCell(PaintCellArgs e)
         {
-            if (fData.Count <= 0) return;
-            var dt = fData[fData.Count - 1 - e.Row];
+            BltData dt;
+            lock (fData)
+            {
+                if (fData.Count <= 0) return;
+                dt = fData[fData.Count - 1 - e.Row];
+            }
             string txt = "";
             if (e.ID == "TIME")
             {
