@@ -165,6 +165,9 @@ namespace Prog
             _bmtodaytoks.Clear();
             _bmtomorrowtoks.Clear();
             _bmForthCometoks.Clear();
+            _tbl1.RowCount = _bmtodaydata.Count;
+            _tbl2.RowCount = _bmtomorrowdata.Count;
+            _tbl3.RowCount = _bmForthComingdata.Count;
 
             var test = true;
 
