@@ -169,42 +169,48 @@ namespace Prog
         }
        
         /// <summary>
-        /// In history mode rows map to the gap-free _detail dictionaries. Otherwise the row index
-        /// is used as a key into _bulk or _block.
+        /// A grid row index is turned into a key through the display list (_bul or _blo), as the
+        /// painting does. The symbol view always refers to its own token.
         /// </summary>
         private void tbl_RowSelectionChanged(int rowIndex)
         {
             var t = 0;
-            if (_ishistory)
+            if (_token > 0)
+            {
+                if (rowIndex < 0 || _bul.Count <= rowIndex)
+                    return;
+                t = _token;
+            }
+            else if (_ishistory)
             {
                 if (cbDeals.SelectedIndex == 0)
                 {
-                    if (rowIndex < 0 || _detail.Count <= rowIndex)
+                    if (rowIndex < 0 || _bul.Count <= rowIndex)
                         return;
                     // The selected token is shared with the context menu and the grid so that menu
                     // actions act on this symbol.
-                    t = Symbols.Symbols.Token(_mid, _detail[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, Queries.Ticker);
                 }
                 if (cbDeals.SelectedIndex == 1)
                 {
-                    if (rowIndex < 0 || _detail1.Count <= rowIndex)
+                    if (rowIndex < 0 || _blo.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _detail1[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, Queries.Ticker);
                 }
             }
             else
             {
                 if (cbDeals.SelectedIndex == 0)
                 {
-                    if (rowIndex < 0 || _bulk.Count <= rowIndex)
+                    if (rowIndex < 0 || _bul.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _bulk[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, Queries.Ticker);
                 }
                 if (cbDeals.SelectedIndex == 1)
                 {
-                    if (rowIndex < 0 || _block.Count <= rowIndex)
+                    if (rowIndex < 0 || _blo.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _block[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, Queries.Ticker);
                 }
             }
             _cMenuSym.selectedToken = t;
@@ -213,34 +219,40 @@ namespace Prog
         private void tbl_DoubleClick(int rowIndex)
         {
             var t = 0;
-            if (_ishistory)
+            if (_token > 0)
+            {
+                if (rowIndex < 0 || _bul.Count <= rowIndex)
+                    return;
+                t = _token;
+            }
+            else if (_ishistory)
             {
                 if (cbDeals.SelectedIndex == 0)
                 {
-                    if (rowIndex < 0 || _detail.Count <= rowIndex)
+                    if (rowIndex < 0 || _bul.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _detail[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, Queries.Ticker);
                 }
                 if (cbDeals.SelectedIndex == 1)
                 {
-                    if (rowIndex < 0 || _detail1.Count <= rowIndex)
+                    if (rowIndex < 0 || _blo.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _detail1[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, Queries.Ticker);
                 }
             }
             else
             {
                 if (cbDeals.SelectedIndex == 0)
                 {
-                    if (rowIndex < 0 || _bulk.Count <= rowIndex)
+                    if (rowIndex < 0 || _bul.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _bulk[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _bulk[_bul[rowIndex]].Ticker, Queries.Ticker);
                 }
                 if (cbDeals.SelectedIndex == 1)
                 {
-                    if (rowIndex < 0 || _block.Count <= rowIndex)
+                    if (rowIndex < 0 || _blo.Count <= rowIndex)
                         return;
-                    t = Symbols.Symbols.Token(_mid, _block[rowIndex].Ticker, Queries.Ticker);
+                    t = Symbols.Symbols.Token(_mid, _block[_blo[rowIndex]].Ticker, Queries.Ticker);
                 }
             }
             _cMenuSym.DoubleClickEvent(t);
@@ -349,9 +361,10 @@ namespace Prog
             if (_sc == null)
                 return;
             _so = _tbl.SortOrderColumn;
-            if (cbDeals.SelectedIndex == 0)
+            if (_token > 0 || cbDeals.SelectedIndex == 0)
                 s.InsertionSort(_bul, SortNumber);
-            s.InsertionSort(_blo, SortNum);
+            else if (cbDeals.SelectedIndex == 1)
+                s.InsertionSort(_blo, SortNum);
         }
 
         /// <summary>
@@ -580,6 +593,9 @@ namespace Prog
                 response = "";
             }
 
+            // Parsing runs on the UI thread, which also paints and sorts from these collections.
+            MethodInvoker apply = () =>
+            {
             _bulk.Clear();
             _block.Clear();
             _bul.Clear();
@@ -634,8 +650,7 @@ namespace Prog
                         }
                         _bul.Add(i);
                         _bulk.Add(i, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
-                        // The same deal is also stored under the gap-free index y, which
-                        // history-mode selection uses.
+                        // The same deal is also stored under the gap-free index y.
                         _detail.Add(y, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
                         y++;
                     }
@@ -655,7 +670,7 @@ namespace Prog
                 }
             }
 
-            // This is normally reached on the worker thread, so the grid must be updated through
+            // Refreshtable must run on the UI thread, so a call from another thread goes through
             // BeginInvoke.
             if (InvokeRequired)
             {
@@ -663,6 +678,12 @@ namespace Prog
                 return;
             }
             Refreshtable();
+            };
+
+            if (InvokeRequired)
+                Invoke(apply);
+            else
+                apply();
         }
 
         /// <summary>
@@ -693,13 +714,19 @@ namespace Prog
                 var response = System.Text.Encoding.UTF8.GetString(output);
 
                 if (string.IsNullOrWhiteSpace(response))
+                {
+                    Refreshtable();
                     return;
+                }
 
                 var strArray = response.Split(new[] {Queries.Next}, StringSplitOptions.RemoveEmptyEntries);
                 // A file without both sections is ignored, and the collections cleared above stay
                 // empty.
                 if (strArray.Length < 2)
+                {
+                    Refreshtable();
                     return;
+                }
 
                 var marketName = UC.GetMarketName(_mid);
                 var rows = strArray[0].Split(new[] {"\r\n"}, StringSplitOptions.RemoveEmptyEntries);
@@ -730,8 +757,8 @@ namespace Prog
                         _blocktoks.Add(tok);
                     _blo.Add(k);
                     _block.Add(k, new BulkBlock(marketName, data[0], data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
-                    Refreshtable();
                 }
+                Refreshtable();
                     
             }
             catch (Exception ex)
