@@ -59,6 +59,7 @@ namespace Prog
         {
             FOtokens = Symbols.Symbols.UnderlyingFutures(tok);
             if (FOtokens == null || FOtokens.Count <= 0) return 0;
+            oi1 = oi2 = oi3 = 0;
 
             foreach (int t in FOtokens)
             {
@@ -84,9 +85,8 @@ namespace Prog
                     }
                 }
             }
-            // Slots for month 1, 2 and 3 stay at zero when no matching future is found, and they
-            // are fields that keep values from earlier calls, so a contract missing this time
-            // reuses old figures. When all three are zero the division yields NaN. Example: 600,
+            // Slots for month 1, 2 and 3 are reset at the start of each call and stay at zero when
+            // no matching future is found. When all three are zero the division yields NaN. Example: 600,
             // 300, 100 gives 40%.
             rolloverper = ((oi2 + oi3) / (oi1 + oi2 + oi3)) * 100;
             return rolloverper;
@@ -95,6 +95,7 @@ namespace Prog
         public double GetCurCombinedFutOI(int t)
         {
             var toks = Symbols.Symbols.UnderlyingFutures(t);
+            if (toks == null) return 0;
             return toks.Aggregate(0d, (current, tk) => current + GetCurrOI(tk));
         }
 
