@@ -52,6 +52,7 @@ namespace Prog
 		// index rt
 		//---------------------------------------------------------------
 		static Dictionary<int, List<TurnOver>>	mktto = null;
+		static Dictionary<int, List<TurnOver>>	mkttonext = null;
 
 
 		/// <summary>
@@ -98,8 +99,8 @@ namespace Prog
 			try
 			{
 				// A new map is built on each pass. Readers keep the old one until the assignment,
-				// but a reader can see a market's entry before its indices are added.
-				mktto = new Dictionary<int, List<TurnOver>>();
+				// which happens only after every market's indices are added.
+				mkttonext = new Dictionary<int, List<TurnOver>>();
 
 				for(int i = 0; i < Core.UC.GetBrokerMktCount(); i++)
 				{
@@ -112,6 +113,8 @@ namespace Prog
 					// Raised once per market, so listeners may see partly updated totals.
 					EventManager.Invoke(EventID.MktTurnOverChanged, null);
 				}
+				mktto = mkttonext;
+				EventManager.Invoke(EventID.MktTurnOverChanged, null);
 			}
 			catch(Exception e)
 			{
@@ -220,10 +223,10 @@ namespace Prog
 			}
 
 			// Appends when the market already has entries in this pass's map.
-			if(mktto.ContainsKey(m))
-				mktto[m].AddRange(lto.ToArray());
+			if(mkttonext.ContainsKey(m))
+				mkttonext[m].AddRange(lto.ToArray());
 			else
-				mktto.Add(m, lto);
+				mkttonext.Add(m, lto);
 		}
 
 		/// <summary>
