@@ -141,8 +141,8 @@ namespace Prog
               {
                   if (filenames[i].StartsWith(".net.trc."))
                   {
-                      string datepart = filenames[i].Substring(6);
-                      DateTime filedt = DateTime.ParseExact(datepart, ".net.trc.yyMMdd", null);
+                      string datepart = filenames[i].Substring(9, 6);
+                      DateTime filedt = DateTime.ParseExact(datepart, "yyMMdd", null);
 
                       int n = filedt.CompareTo(lastLastTDateNYr);
                       if (n < 0)       // varible < lastLattdate
