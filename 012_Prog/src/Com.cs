@@ -37,6 +37,11 @@ namespace Prog
 					bf.Binder = new OppItemsBinder();
 					oppitems = bf.Deserialize(fs) as System.Collections.Generic.Dictionary<string, string>; 
 				}
+				catch(Exception e)
+				{
+					AppLogs.Logs.Write(e, "Loading watch predefined lists");
+					oppitems = null;
+				}
 				finally
 				{
 					if(fs != null)
