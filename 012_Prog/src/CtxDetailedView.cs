@@ -111,6 +111,7 @@ namespace Prog
         public CtxDetailedView(int tok)
         {
             Token = tok;
+            _isavailable = Getavailablility();
             InitMethod();
         }
         /// <summary>
@@ -131,6 +132,7 @@ namespace Prog
         {
             Token = tok;
             _isvalue = value;
+            _isavailable = Getavailablility();
             InitMethod();
         }
 
@@ -381,9 +383,9 @@ namespace Prog
             {
                 Count = col2.Length;
                                 _tm.ColumnsList = col2;
-                // Two-market layout shows columns 0 and 1 of the three defined here, so
-                // ColumnCount is Count minus one.
-                _tbl.ColumnCount = Count - 1;
+                // Two-market layout shows all three columns defined here, so
+                // ColumnCount is Count.
+                _tbl.ColumnCount = Count;
             }
             TableColumn[] colArray = new TableColumn[Count];
             for (int i = 0; i < Count; i++)
