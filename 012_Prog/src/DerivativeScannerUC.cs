@@ -427,9 +427,11 @@ namespace Prog
                     if (_firstsingleevent)
                     {
                         // In single-event mode the item's own token is the key into _scanData,
-                        // which CheckSingleEvent filled with futures and option tokens. Otherwise
+                        // which CheckSingleEvent filled with futures and option tokens; for a
+                        // watchlist (_mid 0) the key is the item's underlying. Otherwise
                         // the item is kept when its underlying is in _wlTokens.
                         undlyingtk = itms.Token;
+                        if (_mid == 0) int.TryParse(Symbols.Symbols.UnderLyingToken(itms.Token), out undlyingtk);
                         if (!_scanData.ContainsKey(undlyingtk)) continue;
                     }
                     else
@@ -665,9 +667,9 @@ namespace Prog
                 if (items.Length != 0)
                 {
                     cboindices.Items.AddRange(items);
+                    // Index 0 is selected only when a watchlist exists.
+                    cboindices.SelectedIndex = 0;
                 }
-                // Setting index 0 throws when the watchlist list is empty.
-                cboindices.SelectedIndex = 0;
             }
         }
 
