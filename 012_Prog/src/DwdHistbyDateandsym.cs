@@ -381,10 +381,10 @@ namespace Prog
             // dtpcalender
             // 
             dtpcalender.Anchor = AnchorStyles.Left;
-            dtpcalender.Enabled = false;
+            dtpcalender.Enabled = true;
             dtpcalender.Location = new Point(44, 33);
             dtpcalender.Margin = new Padding(0);
-            dtpcalender.MaxDate = new DateTime(2005, 1, 1, 0, 0, 0, 0);
+            dtpcalender.MaxDate = DateTimePicker.MaximumDateTime;
             dtpcalender.Name = "dtpcalender";
             dtpcalender.Size = new Size(201, 20);
             dtpcalender.TabIndex = 3;
