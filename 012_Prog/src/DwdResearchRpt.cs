@@ -105,7 +105,7 @@ namespace Prog
             }
         }
         /// <summary>
-        /// The completion message is shown whether or not the download raised a WebException.
+        /// The completion message is shown only when the download did not raise a WebException.
         /// </summary>
         private void bw_DoWork(object sender, EventArgs DoWorkEventArgs)
         {
@@ -117,6 +117,8 @@ namespace Prog
             catch (System.Net.WebException we)
             {
                 AppLogs.Logs.Write(we);
+                ConfirmBox.Show(GetRes.NoRespMsg);
+                return;
             }
             DialogResult Dr = ConfirmBox.Show(dwdrrpdf + GetRes.FileDwnd);
         }
