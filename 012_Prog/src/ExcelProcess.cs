@@ -23,8 +23,8 @@ namespace Prog
         }
         /// <summary>
         /// Each row gets one cell per chosen column except Sel, INATLimit, Symbol, Symb and LTP.
-        /// The header row also keeps Symbol, Symb and any LTP in non-sector tables, so its cells
-        /// can outnumber the row cells.
+        /// The header row leaves out the same columns, and IVol when the feature is off, so its
+        /// cells match the row cells.
         /// </summary>
         public static void LinkToExcel(Core.Table.Table tbl, RowVector rowVector, bool isSector)
         {
@@ -38,7 +38,8 @@ namespace Prog
             // two stay in step for those columns.
             foreach (int col in columns.Where(t => tbl.ColumnsList[t].ID != "Sel" && tbl.ColumnsList[t].ID != "INATLimit"))
             {
-                if (isSector && tbl.ColumnsList[col].ID == "LTP") continue;
+                if (tbl.ColumnsList[col].ID == "Symbol" || tbl.ColumnsList[col].ID == "Symb" || tbl.ColumnsList[col].ID == "LTP") continue;
+                if (tbl.ColumnsList[col].ID == "IVol" && !FeatureMaster.AcceptedSilent("IVol")) continue;
                 headers = headers + Strings.Strings.Get(tbl.ColumnsList[col].ID) + "\t";
             }
             // The channel name is picked by the traded flag and gets " Index" inserted for sector
@@ -48,10 +49,9 @@ namespace Prog
             if (symbols != null)
                 for (int j = 0; j < symbols.Length; j++)
                 {
-                    // For sector tables the item is keyed by the loop position j through
-                    // Data.Index.Name, not by the symbol id. The row is offered under this item by
-                    // the DDE server.
-                    string item = isSector ? string.Format("{0}|{1}", channelName, Data.Index.Name(j) ?? "") : string.Format("{0}|{1}", channelName, symbols[j].ToString());
+                    // For sector tables the item is keyed by the chosen index's name, not by the
+                    // symbol id. The row is offered under this item by the DDE server.
+                    string item = isSector ? string.Format("{0}|{1}", channelName, Data.Index.IndexName(symbols[j]) ?? "") : string.Format("{0}|{1}", channelName, symbols[j].ToString());
                     string scripname = "";
                     // For symbols of ExType "ME" the lookup name is built from the ticker, and for
                     // others from the name. Both add a comma and the series, for example "ABC,EQ".
@@ -81,9 +81,9 @@ namespace Prog
                                 {
                                     if (id == "OPEN" || id == "High" || id == "Low" || id == "Close" || id == "Volume" || id == "Val(Rs/ Lacs)" || id == "%Dif")
                                     {
-                                        // For sector tables the index is located by name from the
-                                        // position j rather than by the symbol id.
-                                        value = isSector ? Data.Index.Value(Data.Index.IndexPosition(Data.Index.Name(j)), id) : Data.Symbol.Value(symbols[j], id);
+                                        // For sector tables the index is looked up by the chosen
+                                        // item in symbols.
+                                        value = isSector ? Data.Index.Value(symbols[j], id) : Data.Symbol.Value(symbols[j], id);
                                         rows.Append(value); rows.Append('\t');
                                     }
                                     else if (id == "1d Return" || id == "5d Return" || id == "1m Return" || id == "YTD Return" || id == "LowRange" || id == "HighRange" || id == "ISIN" || id == "Lot Type")
@@ -177,9 +177,9 @@ namespace Prog
             string cellValue = "";
             for (int j = 0; j < columns.Length; j++)
             {
-                // The header keeps Symbol, Symb and LTP although no row cells are written for
-                // them, so later columns shift under the headers.
-                if (tbl.ColumnsList[columns[j]].ID != "Sel" && tbl.ColumnsList[columns[j]].ID != "INATLimit")
+                // The header leaves out Symbol, Symb and LTP, as no row cells are written for
+                // them, so later columns stay under their headers.
+                if (tbl.ColumnsList[columns[j]].ID != "Sel" && tbl.ColumnsList[columns[j]].ID != "INATLimit" && tbl.ColumnsList[columns[j]].ID != "Symbol" && tbl.ColumnsList[columns[j]].ID != "Symb" && tbl.ColumnsList[columns[j]].ID != "LTP")
                 {
                     headers = headers + Strings.Strings.Get(tbl.ColumnsList[columns[j]].ID) + "\t";
                 }
