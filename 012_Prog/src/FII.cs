@@ -392,7 +392,7 @@ namespace Prog
             }
             else if (e.ID == Strings.Strings.Get(36791))
             {
-                if (e.Row != 10)
+                if (e.Row != 10 && this.fiidata[e.Row].Investment != "")
                 {
                     // Investment is stored as text that may be wrapped in parentheses. The
                     // parentheses are stripped so the value parses as a number, then put back
@@ -421,7 +421,7 @@ namespace Prog
             }
             else if (e.ID == Strings.Strings.Get(36818))
             {
-                if (e.Row != 10)
+                if (e.Row != 10 && this.fiidata[e.Row].InvestmentUs != "")
                 {
                     text = this.fiidata[e.Row].InvestmentUs;
                     string str3 = text.TrimStart(new char[]
@@ -514,7 +514,7 @@ namespace Prog
                     text = this.diidata[e.Row].GrossSale.ToString(Strings.Strings.Get(7016));
                 }
             }
-            else if (e.ID == Strings.Strings.Get(36791) && e.Row != 5)
+            else if (e.ID == Strings.Strings.Get(36791) && e.Row != 5 && this.diidata[e.Row].Investment != "")
             {
                 text = this.diidata[e.Row].Investment;
                 string str = text.TrimStart(new char[]
