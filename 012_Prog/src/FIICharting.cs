@@ -99,11 +99,11 @@ namespace Prog
                             }
                             // A date's first row creates its entry and a later row for the same
                             // date fills the other field. A row whose type is neither "Eq" nor
-                            // "Debt" adds the date to the list without creating an entry, which
-                            // breaks the index match with FIIdata.
+                            // "Debt" adds nothing, which keeps the index match with FIIdata.
                             if (FIIdata.ContainsKey(eq_debt[0]) == false)
                             {
-                                date.Add(eq_debt[0]);
+                                if (eq_debt[1] == "Eq" || eq_debt[1] == "Debt")
+                                    date.Add(eq_debt[0]);
                                 if (eq_debt[1] == "Eq")
                                     FIIdata.Add(eq_debt[0], new FIIInfo(value, ""));
                                 if (eq_debt[1] == "Debt")
@@ -169,9 +169,9 @@ namespace Prog
                 // Each day gets two slots, equity at even indexes and debt at odd ones, which the
                 // mouse handler relies on through i / 2 and i % 2.
                 allrct = new Rectangle[FIIdata.Count * 2];
-                // The zero line sits at half the chart bottom, matching the horizontal axis drawn
-                // in DrawXYAxis.
-                int axis = m_rcChart.Bottom / 2;
+                // The zero line sits at the chart's vertical middle, matching the horizontal axis
+                // drawn in DrawXYAxis.
+                int axis = (m_rcChart.Top + m_rcChart.Bottom) / 2;
                 int j = 0;
                 int k = 0;
                 foreach (var item in FIIdata)
@@ -255,7 +255,7 @@ namespace Prog
                 penGrid.DashStyle = DashStyle.Dash;
                 Pen black = new Pen(Color.Black);
 
-                graphics.DrawLine(black, m_rcChart.Left, m_rcChart.Bottom / 2, m_rcChart.Right, m_rcChart.Bottom / 2);
+                graphics.DrawLine(black, m_rcChart.Left, (m_rcChart.Top + m_rcChart.Bottom) / 2, m_rcChart.Right, (m_rcChart.Top + m_rcChart.Bottom) / 2);
                 graphics.DrawLine(black, m_rcChart.Left, m_rcChart.Top, m_rcChart.Left, m_rcChart.Bottom);
                 // One more grid line than there are days is drawn, to close the right edge without
                 // a label.
@@ -295,7 +295,7 @@ namespace Prog
                     }
                     else
                     {
-                        str = Math.Round(-maxnegeq + i * maxnegeq / 5.0f).ToString();
+                        str = Math.Round(maxnegeq - i * maxnegeq / 5.0f).ToString();
                     }
                     SizeF sizestr = graphics.MeasureString(str, Font);
                     graphics.DrawString(str, Font, foreGround, xpos - sizestr.Width, ypos - sizestr.Height / 2);
