@@ -143,9 +143,8 @@ namespace Prog
                 fsdata.Clear();
                 fstok.Clear();
 
-                // fstok holds just this one token, so only row 0 maps to a token in the selection
-                // handler.
-                fstok.Add(token);
+                // fstok gets this token once per record below, so every row maps to a token in the
+                // selection handler.
                 startdt = dateTimePicker1.Value;
                 enddt = dateTimePicker2.Value;
 
@@ -208,6 +207,7 @@ namespace Prog
                            chgperwkvol, mnavgvol, chgpermnvol, noi, coi, noipre, coipre, chgpernoi, chgandloi));
                         fsdata[token] = FnoHisDataList;
                     }
+                    fstok.Add(token);
                 }
             }
         }
@@ -283,13 +283,13 @@ namespace Prog
                     e.CellValue = ed.NrOi.ToString("0");
                     break;
                 case "slblCombinePOi":
-                    e.CellValue = ed.CombineOi.ToString("0");
+                    e.CellValue = ed.CombinePOi.ToString("0");
                     break;
                 case "slblCombineOi":
-                    e.CellValue = ed.NrPOi.ToString("0") + "%";
+                    e.CellValue = ed.CombineOi.ToString("0");
                     break;
                 case "slblNrPOi":
-                    e.CellValue = ed.CombinePOi.ToString("0");
+                    e.CellValue = ed.NrPOi.ToString("0");
                     break;
                 case "slblChgPerNrOI":
                     e.CellValue = ed.ChgPerNrOI.ToString("0.00") + "%";
