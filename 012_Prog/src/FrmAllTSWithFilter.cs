@@ -54,6 +54,9 @@ namespace Prog
         private CRadioButton _rboAnd;
         private CRadioButton _rboOr;
         private int _rcount;
+        private readonly object _rowsLock = new object();
+        private int _filterGen;
+        private int _passGen;
         private string _selIndName;
         private string _selXchname;
         private int _selXch;
@@ -113,12 +116,16 @@ namespace Prog
             _cboInstrument.SelectedIndex = data[2].ToInteger(0);
             _rboAnd.Checked = data[3].ToBoolean();
             _rboOr.Checked = data[4].ToBoolean();
-            _cboExchange.SelectedIndex = data[5].ToInteger(0);
-            _cboindex.SelectedIndex = data[6].ToInteger(0);
+            int xch = data[5].ToInteger(0);
+            _cboExchange.SelectedIndex = _cboExchange.Items.Count > xch ? xch : (_cboExchange.Items.Count > 0 ? 0 : -1);
+            int ind = data[6].ToInteger(0);
+            _cboindex.SelectedIndex = _cboindex.Items.Count > ind ? ind : (_cboindex.Items.Count > 0 ? 0 : -1);
             _txtQty.Text = data[7];
             _txtTotVal.Text = data[8];
 
-            // Rebuilds the token list from the restored index and starts a filter pass.
+            // Applies the restored thresholds and conditions, then rebuilds the token list from
+            // the restored index and starts a filter pass.
+            ApplyFilter();
             IndexFilteringData();
         }
         private void InitializeTable()
@@ -248,9 +255,13 @@ namespace Prog
 
         void tbl_PaintCell(PaintCellArgs e)
         {
-            if (_rows.Count == 0) return;
-            // Uses the same newest-first mapping as row selection.
-            var tmpRow = _rows[_rows.Count - e.Row - 1];
+            int tmpRow;
+            lock (_rowsLock)
+            {
+                if (_rows.Count <= e.Row) return;
+                // Uses the same newest-first mapping as row selection.
+                tmpRow = _rows[_rows.Count - e.Row - 1];
+            }
             e.Selected = _rowselection == tmpRow;
             int tok;
             Data.Trades.Value(tmpRow, "TOK").ToInteger(out tok);
@@ -331,9 +342,15 @@ namespace Prog
 			{
 				var processed = 0;
 				int total = Data.Trades.Count();
+				int start;
+				lock (_rowsLock)
+				{
+					_passGen = _filterGen;
+					start = _rcount;
+				}
 				// Trades that arrive after total was read are left for the next pass, because
 				// _rcount is set to that same total.
-				for (int i = _rcount + 1; i <= total; i++)
+				for (int i = start + 1; i <= total; i++)
 				{
 					if (i == processed) continue;
 					int tok;
@@ -459,7 +476,10 @@ namespace Prog
 				}
 				// Any exception is logged, and _rcount is then left unchanged, so the same range
 				// is scanned again on the next pass.
-				_rcount = total;
+				lock (_rowsLock)
+				{
+					if (_passGen == _filterGen) _rcount = total;
+				}
 			}
 			catch (Exception ex)
 			{
@@ -500,7 +520,7 @@ namespace Prog
 				{
 					if (tqty > _qty && amt > _tval)
 					{
-						_rows.Add(i);
+						AddRow(i);
 						if (_isbeep)
 						{
 							SetSound();
@@ -513,7 +533,7 @@ namespace Prog
 				{
 					if (tqty > _qty || amt > _tval)
 					{
-						_rows.Add(i);
+						AddRow(i);
 						if (_isbeep)
 						{
 							SetSound();
@@ -526,7 +546,7 @@ namespace Prog
 			{
 				if (tqty > _qty)
 				{
-					_rows.Add(i);
+					AddRow(i);
 					if (_isbeep)
 					{
 						SetSound();
@@ -538,7 +558,7 @@ namespace Prog
 			{
 				if (amt > _tval)
 				{
-					_rows.Add(i);
+					AddRow(i);
 					if (_isbeep)
 					{
 						SetSound();
@@ -548,9 +568,18 @@ namespace Prog
 			}
 			else
 			{
-				_rows.Add(i);
+				AddRow(i);
 			}
 		}
+
+        private void AddRow(int i)
+        {
+            lock (_rowsLock)
+            {
+                if (_passGen != _filterGen) return;
+                _rows.Add(i);
+            }
+        }
 
         static void SetSound()
         {
@@ -629,8 +658,12 @@ namespace Prog
         {
             // Clears the rows and the scan position so that the next pass re-filters every trade
             // from the start.
-            _rows.Clear();
-            _rcount = 0;
+            lock (_rowsLock)
+            {
+                _rows.Clear();
+                _rcount = 0;
+                _filterGen++;
+            }
             _tbl.RowCount = 0;
             InvalidateTable();
             // Filtering runs only when at least one threshold is checked. Otherwise the table is
@@ -648,8 +681,12 @@ namespace Prog
         /// </summary>
         void ApplyFilter()
         {
-            _rows.Clear();
-            _rcount = 0;
+            lock (_rowsLock)
+            {
+                _rows.Clear();
+                _rcount = 0;
+                _filterGen++;
+            }
             if (_chkQty.Checked)
             {
                 _txtQty.Text.Trim().ToInteger(out _qty);
@@ -1170,8 +1207,12 @@ namespace Prog
                 _mid = 0;
                 _cboindex.Enabled = true;
                 _cboindex.Items.Clear();
-                _cboindex.Items.AddRange(WL.WList.GetWL());
-                _cboindex.SelectedIndex = 0;
+                var wl = WL.WList.GetWL();
+                if (wl != null && wl.Length != 0)
+                {
+                    _cboindex.Items.AddRange(wl);
+                    _cboindex.SelectedIndex = 0;
+                }
             }
             EnableCuRcombo();
             TrendProcess.Tsexg = _selXch;
