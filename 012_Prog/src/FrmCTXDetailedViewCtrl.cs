@@ -123,6 +123,7 @@ namespace Prog
 		private Table tbl;
 		private TableManager tm;
 		public int token;
+		private bool refHeld;
 
 		public FrmCTXDetailedViewCtrl()
         {
@@ -172,9 +173,11 @@ namespace Prog
 		protected override void OnHandleDestroyed(EventArgs e)
 		{
 			// Balances the MBP.AddRef in OnLoad, which uses the token at load time. SymbolChanged
-			// replaces token without moving the reference, so this releases whatever token is
+			// moves the reference along with token, so this releases whatever token is
 			// current when the handle goes away.
 			MBP.ReleaseRef(token);
+			if (ISSYMBOLVIEW)
+				EventManager.Remove(EventNames.EV_SYMBOL_SELECTED, SymbolViewChanged);
 
             EventManager.Remove(EventNames.EV_TODAY_REFRESH, UpdateSym);
 			base.OnHandleDestroyed(e);
@@ -202,6 +205,11 @@ namespace Prog
 			// Tokens below 1 are ignored. A repeat of the current token causes no repaint.
 			if (t < 1 || t == token) return;
 
+			if (refHeld)
+			{
+				MBP.ReleaseRef(token);
+				MBP.AddRef(t);
+			}
 			token = t;
 			if (!ISSYMBOLVIEW)
 			{
@@ -233,6 +241,7 @@ namespace Prog
 			base.OnLoad(e);
 
 			MBP.AddRef(token);
+			refHeld = true;
 		}
 
         private void UpdateSym(object obj)
@@ -485,9 +494,14 @@ namespace Prog
 					}
 
 					ltp = Symbol.Value(token, "Last_Traded_Price");
-					// Convert.ToSingle throws on an empty or non-numeric LTP, unlike the TryParse
-					// reads used elsewhere.
-					div = totalShares*Convert.ToSingle(ltp);
+					// An empty or non-numeric LTP shows "-".
+					float ltpF;
+					if (!Single.TryParse(ltp, out ltpF))
+					{
+						e.CellValue = "-";
+						return;
+					}
+					div = totalShares*ltpF;
 
 					// Divides by 10,000,000, e.g. 50,000,000 shares at 200 give "1000.00". There
 					// is no return here, but none of the following keys equals "MCAP", so nothing
