@@ -131,12 +131,12 @@ namespace Prog
 
 			var col = Convert.ToInt32(e.ID);
 			var row = e.Row;
-			// Columns 0 and 3 hold labels and 1 and 4 hold values, so an even column index means a
-			// label and col / 2 picks the left (0) or right (1) half. Cell (row, col) maps to
-			// Functions[row*2 + col/2]; row 3, column 4 reads entry 7.
-			var i = col / 2;
+			// Columns 0 and 3 hold labels and 1 and 4 hold values, so a column index divisible by 3
+			// means a label and col / 3 picks the left (0) or right (1) half. Cell (row, col) maps to
+			// Functions[row*2 + col/3]; row 3, column 4 reads entry 7.
+			var i = col / 3;
 
-			if ((col & 1) == 0) {
+			if ((col % 3) == 0) {
 			    e.CellValue = Strings.Strings.Get(Functions[(row*2) + i]);
 			    return;
 			}
@@ -324,9 +324,15 @@ namespace Prog
 				else
 				{
 					var LTQ = Data.Symbol.Value(token, "Currency");
+					float ltqVal;
+					if (!float.TryParse(LTQ, out ltqVal))
+					{
+						e.CellValue = ("-");
+						return;
+					}
 					// Divides by 10,000,000 (one crore) so the cell is in crores; 50,000,000
 					// shares at 20 give 1,000,000,000, shown as 100.00.
-					var TotalShMVal = (TotalShares * Convert.ToSingle(LTQ));
+					var TotalShMVal = (TotalShares * ltqVal);
 					e.CellValue =
 						((TotalShMVal / 10000000f).ToString("N2"));
 				}
