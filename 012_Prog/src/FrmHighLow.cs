@@ -111,7 +111,7 @@ namespace Prog
 
         private void InitEvent()
         {
-            // Registered once per instance with no matching Remove in Dispose.
+            // Registered once per instance and removed again in Dispose.
             Core.EventManager.Add(COMMON.DM_TABLE_UPDATE, UpdateSTS);
         }
 
@@ -337,7 +337,7 @@ namespace Prog
         protected override void OnHandleCreated(EventArgs e)
         {
             // These remove UpdateTable, which is never added, so they detach nothing. UpdateSTS
-            // stays registered.
+            // stays registered until Dispose.
             Core.EventManager.Remove(COMMON.DM_TABLE_NEW_SYMBOL_ADDED, UpdateTable);
             Core.EventManager.Remove(COMMON.DM_TABLE_SYMBOL_REMOVED, UpdateTable);
             Core.EventManager.Remove(COMMON.DM_TABLE_UPDATE, UpdateTable);
@@ -427,6 +427,7 @@ namespace Prog
         {
             if (disposing)
             {
+                Core.EventManager.Remove(COMMON.DM_TABLE_UPDATE, UpdateSTS);
                 if (components != null)
                 {
                     components.Dispose();
