@@ -233,9 +233,9 @@ namespace Prog {
 				if (dummy <= 0) {
 					s = lang.Blank;
 				}
-				// Colour is picked by matching the whole cell text against the minus token. Any
+				// Colour is picked by checking whether the cell text starts with the minus token. Any
 				// other non-blank value is painted in the up colour.
-				if (s == lang.Minus) {
+				if (s != null && s.StartsWith(lang.Minus, StringComparison.Ordinal)) {
 					e.TextColor = Core.Table.TableDefaults.ChangeDownColor;
 				}
 				else if (s != lang.Blank) {
