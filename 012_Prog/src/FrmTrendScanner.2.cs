@@ -122,10 +122,10 @@ namespace Prog
                 }
                 var listMappedTokens = from index in indicesList
                                        select new { index = index, val32 = SIMap.MappedTokensList(_mid, index) };
-                // Each list's token collection is read for its Count, so this filter expects
-                // MappedTokensList to return a non-null list for every name.
+                // Each list's token collection is read for its Count; names for which
+                // MappedTokensList returns null are left out.
                 var validListLinq = from a in listMappedTokens
-                                    where a.val32.Count <= FeatureMaster.TotalSymbol
+                                    where a.val32 != null && a.val32.Count <= FeatureMaster.TotalSymbol
                                     select a.index;
                 foreach (String i in validListLinq)
                 {
@@ -497,9 +497,10 @@ namespace Prog
             {
                 _bullish.Clear();
                 tbBullish.Refresh();
+                return;
             }
-            // _bullish may have just been cleared above while index was computed from its old
-            // count, so this read relies on the Clear not having run.
+            // Reached only when the Clear above has not run, so index still matches the list's
+            // count.
             var tsdataObj = TrendProcess.GetBullishData(_bullish[index]);
             if (tsdataObj == null)
             {
