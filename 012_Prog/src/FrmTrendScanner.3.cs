@@ -84,10 +84,12 @@ namespace Prog
                     return;
                 }
                 int allTrendCount = TrendProcess.GetAllTrendCount();
-                // An empty trend store clears the table; _allCount is not reset here, so if the
-                // store later refills from zero, entries below the old count are skipped.
+                // An empty trend store clears the table, the combined list and _allCount, so a
+                // store that later refills from zero is merged again from its first entry.
                 if (allTrendCount == 0)
                 {
+                    this._allitems.Clear();
+                    this._allCount = 0;
                     this._tblAll.RowCount = 0;
                     this._tblAll.InvalidateTable();
                 }
@@ -427,8 +429,9 @@ namespace Prog
             {
                 TrendProcess.BURESLevel = this.cboResLevel.Text;
                 TrendProcess.BURESPeriod = this._selResprd;
-                // Only the chosen period's code is set. The other two keep their earlier value, so
-                // switching from D to W can leave the daily resistance code enabled.
+                // Only the chosen period's code is set. The other two are disabled first, so
+                // switching from D to W does not leave the daily resistance code enabled.
+                this._resBullD = this._resBullW = this._resBullM = -1;
                 switch (this._selResprd)
                 {
                     case 'D':
