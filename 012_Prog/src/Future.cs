@@ -39,6 +39,11 @@ namespace Prog
         private int temptok;
         private string title;
         string txtsym = "";
+        /// <summary>
+        /// Upper-case text last written by the selection dialog. While the box still shows it,
+        /// temptok keeps the token that the dialog chose.
+        /// </summary>
+        string seltext = null;
         IContainer components;
         
         /// <summary>
@@ -109,9 +114,9 @@ namespace Prog
             string exch = Symbols.Symbols.Series(temptok);
             string marketname = Symbols.Symbols.MarketName(temptok);
             // The display text has an opening parenthesis but no closing one, which matches
-            // LoadSetTxtValue. LostFocus looks up this whole string in AllSymList, so the value it
-            // resolves to depends on that map's keys.
+            // LoadSetTxtValue. LostFocus keeps the chosen token while the box still shows this text.
             this.txtSymbol.Text = string.Concat(new string[] { fuc.TickerName, " (", exch, ":", marketname });
+            seltext = this.txtSymbol.Text.Trim().ToUpper();
             bool a = btnOK.Focus();
         }
         void txtSymbol_KeyUp(object sender, KeyEventArgs e)
@@ -134,6 +139,7 @@ namespace Prog
             // Empty text leaves temptok unchanged, so a blank box re-applies the last resolved
             // token.
             if (1 > txtsym.Length) { return; }
+            if (txtsym == seltext) { return; }
             if (AllSymList != null)
             {
                 if (AllSymList.ContainsKey(txtsym))
