@@ -1431,9 +1431,9 @@ namespace Prog
 									
 
 									// The delivery percentage is not summed. It is recomputed from
-									// the representative token plus the current token only. With
+									// the summed delivery and volume of all listings so far. With
 									// the figures above, 500 / 2,000 * 100 gives 25.
-									_gdDcombined[isin].Per = Grosscombdata(token, _gdDcombined[isin].Tok);
+									_gdDcombined[isin].Per = _gdDcombined[isin].Vol != 0 ? (_gdDcombined[isin].Gdd / _gdDcombined[isin].Vol) * 100 : 0;
 
 									_gdDcombined[isin].Openin += oi;
 
