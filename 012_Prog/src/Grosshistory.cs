@@ -70,6 +70,12 @@ namespace Prog
 		int token;
 		ToolStripStatusLabel tslblProgress;
 		readonly bool isDetWorkspace=true;
+		bool loadSym;
+		DateTime loadFrom;
+		DateTime loadTo;
+		string loadSymText;
+		Dictionary<int,GrossDlyData> loadedData;
+		List<int> loadedTok;
 
 		System.ComponentModel.IContainer components;
 		Core.CTableLayoutPanel tableLayoutPanel1;
@@ -142,6 +148,16 @@ namespace Prog
 		/// </summary>
 		void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{
+			if (loadedData != null)
+			{
+				gddldata.Clear();
+				gddtok.Clear();
+				foreach (KeyValuePair<int,GrossDlyData> kv in loadedData)
+					gddldata[kv.Key] = kv.Value;
+				gddtok.AddRange(loadedTok);
+				loadedData = null;
+				loadedTok = null;
+			}
 			if(!chksym.Checked)
 			{
 				TableCreation();
@@ -238,8 +254,8 @@ namespace Prog
 			}
 		}
 		/// <summary>
-		/// Runs on the BackgroundWorker thread and fills gddldata and gddtok, which
-		/// bw_RunWorkerCompleted then hands to a new table. The query is built from the market rank
+		/// Runs on the BackgroundWorker thread and builds the next gddldata and gddtok contents, which
+		/// bw_RunWorkerCompleted then copies in and hands to a new table. The query is built from the market rank
 		/// range fr..to and the two picked dates, plus the instrument ticker when chksym is
 		/// checked.
 		/// </summary>
@@ -249,9 +265,9 @@ namespace Prog
 			
 		string br = "";
 
-			if (!chksym.Checked)
+			if (!loadSym)
 			{
-				url = KeyNamesPool.QuoteMenuItem(15143) + Core.LoginManager.DataServerIP + KeyNamesPool.QuoteMenuItem(15849) + (dateTimePicker1.Value).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15276) + (dateTimePicker2.Value).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15936) + fr + KeyNamesPool.QuoteMenuItem(15947) + to;
+				url = KeyNamesPool.QuoteMenuItem(15143) + Core.LoginManager.DataServerIP + KeyNamesPool.QuoteMenuItem(15849) + (loadFrom).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15276) + (loadTo).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15936) + fr + KeyNamesPool.QuoteMenuItem(15947) + to;
 			}
 	
 			else
@@ -260,17 +276,17 @@ namespace Prog
 				
 				// An instrument text that is not an exact key of AllSymList ends the load without
 				// touching the previous data, so the old rows stay on screen.
-				if (!AllSymList.ContainsKey(txtsymbol.Text.Trim()))
+				if (!AllSymList.ContainsKey(loadSymText.Trim()))
 				{
 					return;
 				}
-				token = AllSymList[txtsymbol.Text.Trim()];
+				token = AllSymList[loadSymText.Trim()];
 				string ticker = Symbols.Symbols.Ticker(token);
 				br = Symbols.Symbols.Name(token);
 				// Every '&' in the ticker is turned into '^' before the ticker is appended to the
 				// query string.
 				string ticker1 = ticker.Replace('&', '^');
-				url = KeyNamesPool.QuoteMenuItem(15143) + Core.LoginManager.DataServerIP + KeyNamesPool.QuoteMenuItem(15849) + (dateTimePicker1.Value).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15276) + (dateTimePicker2.Value).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15936) + fr + KeyNamesPool.QuoteMenuItem(15947) + to + KeyNamesPool.QuoteMenuItem(15241) + ticker1;
+				url = KeyNamesPool.QuoteMenuItem(15143) + Core.LoginManager.DataServerIP + KeyNamesPool.QuoteMenuItem(15849) + (loadFrom).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15276) + (loadTo).ToString(KeyNamesPool.QuoteMenuItem(15259)) + KeyNamesPool.QuoteMenuItem(15936) + fr + KeyNamesPool.QuoteMenuItem(15947) + to + KeyNamesPool.QuoteMenuItem(15241) + ticker1;
 			}
 			Core.CWC wc = new Core.CWC();
 			string result;
@@ -293,8 +309,8 @@ namespace Prog
 
 			// Both collections are rebuilt from scratch on each load, so they always describe the
 			// same download.
-			gddldata.Clear();
-			gddtok.Clear();
+			Dictionary<int,GrossDlyData> newData = new Dictionary<int,GrossDlyData>();
+			List<int> newTok = new List<int>();
 			string[] lines = result.Split(new[] { KeyNamesPool.QuoteMenuItem(15332) }, StringSplitOptions.RemoveEmptyEntries);
 			// The key is the line index h, not a running count. Lines that are too short leave
 			// gaps: if only lines 0 and 2 qualify, gddtok is [0, 2] and table row 1 reads
@@ -307,7 +323,7 @@ namespace Prog
 					DateTime d = Core.LoginManager.GetTime(cols[0].ToString());
 					string date = d.ToString(KeyNamesPool.QuoteMenuItem(15337));
 					
-					if (!chksym.Checked)
+					if (!loadSym)
 					{
 						// Market rows carry the instrument name in column 1 and need six columns.
 						// Instrument rows have no name column, so every later field sits one index
@@ -330,8 +346,8 @@ namespace Prog
 							bool valid3 = float.TryParse(cols[4], out gddper);
 							double oi;
 							bool valid4 = double.TryParse(cols[5].ToString(), out oi);
-							gddtok.Add(h);
-							gddldata[h] = new GrossDlyData(date,gdd,vol,gddper,nme, oi);
+							newTok.Add(h);
+							newData[h] = new GrossDlyData(date,gdd,vol,gddper,nme, oi);
 						}	
 					}
 					
@@ -345,11 +361,13 @@ namespace Prog
 						bool valid3 = float.TryParse(cols[3], out gddper);
 						double oi;
 						bool valid4 = double.TryParse(cols[4].ToString(), out oi);
-						gddtok.Add(h);
-						gddldata[h] = new GrossDlyData(date,gdd,vol,gddper,br, oi);
+						newTok.Add(h);
+						newData[h] = new GrossDlyData(date,gdd,vol,gddper,br, oi);
 					}
 				}
 			}
+			loadedTok = newTok;
+			loadedData = newData;
 		}
 		
 		void TableCreation()
@@ -557,6 +575,10 @@ namespace Prog
 			img.Visible=true;
 			if (!bw.IsBusy)
 			{
+				loadSym = chksym.Checked;
+				loadFrom = dateTimePicker1.Value;
+				loadTo = dateTimePicker2.Value;
+				loadSymText = txtsymbol.Text;
 				bw.RunWorkerAsync();
 			}
 		}
