@@ -217,7 +217,7 @@ namespace Prog
         /// <summary>
         /// Runs on the UI thread after the worker finishes and rebuilds the dictionary from the
         /// files on disk, so a market whose download failed this time still shows its last stored
-        /// file. If one market's file is missing, the return stops loading all later markets too.
+        /// file. If one market's file is missing, it is logged and the later markets still load.
         /// </summary>
         private void Loaddata()
         {
@@ -230,7 +230,7 @@ namespace Prog
                 if (!File.Exists(file))
                 {
                     Logs.Write(Resources.errMsg + file);
-                    return;
+                    continue;
                 }
                 var data = File.ReadAllBytes(file);
                 var fileContent = UntarAndDecrptFiles(data);
@@ -739,8 +739,8 @@ namespace Prog
             }
 
         /// <summary>
-        /// Returns the percentage change from the live closing value to pmthCls, relative to
-        /// pmthCls. For example, pmthCls 200 and live 190 give (200 - 190) / 200 * 100 = 5. If
+        /// Returns the percentage change from pmthCls to the live closing value, relative to
+        /// pmthCls. For example, pmthCls 200 and live 190 give (190 - 200) / 200 * 100 = -5. If
         /// either value is not positive, or the live value does not parse, the result is 0.
         /// </summary>
         private float GetCurMonthReturn(int tok,float pmthCls)
@@ -750,7 +750,7 @@ namespace Prog
              if(pLtp1 > 0){
             if (pmthCls > 0)
             {
-                var result = (pmthCls - pLtp1) / pmthCls * 100.0F;
+                var result = (pLtp1 - pmthCls) / pmthCls * 100.0F;
                 return result;
             }
             }
