@@ -150,7 +150,7 @@ namespace Prog
         {
             Double b = irate - div;
             // This is d1, with b = irate - div as the carry rate.
-            Double f = (Math.Log(xprice * Math.Exp(-div * exdays) / sprice) + (b + 0.5 * Math.Pow(guess, 2.0)) * exdays) / (guess * Math.Sqrt(exdays));
+            Double f = (Math.Log(xprice / sprice) + (b + 0.5 * Math.Pow(guess, 2.0)) * exdays) / (guess * Math.Sqrt(exdays));
             Double d2 = f - guess * Math.Sqrt(exdays);
             Double nd1 = Myerf(f);
             Double nd2 = Myerf(d2);
