@@ -64,6 +64,7 @@ namespace Prog
         /// exists.
         /// </summary>
         bool _isData;
+        bool _isBuilding;
 
         int _mid;
         int tok1;
@@ -369,6 +370,7 @@ namespace Prog
             if ((this._final == null) || (this._ft == null))
                 return;
 
+            lock (Locker)
             if (!this._final.Contains(t))
             {
                 try
@@ -410,7 +412,7 @@ namespace Prog
                     }
                     if (_cbAControl == 0 && this._cbType == 6 && (market == this._selMarketItem))
                     {
-                        if (exeType == "FOEQ" && otype != "EQIO" && Symbols.Symbols.AssetClass(t) == "IND")
+                        if (exeType == "FOEQ" && otype == "EQIO" && Symbols.Symbols.AssetClass(t) == "IND")
                             _final.Add(t);
                     }
                     // Type 7 under group All admits any token of the selected market, with no type
@@ -466,6 +468,8 @@ namespace Prog
         {
             try
             { 
+                lock (Locker)
+                {
                 _final.Clear();
                 this._dTok.Clear();
                 // With no derivatives for the market, _final stays empty and Filter is not
@@ -645,6 +649,7 @@ namespace Prog
                     }
                     
                 
+                }
                 // Sorting and trimming happen on the worker thread before the continuation sets
                 // the grid's row count.
                 this.Filter();
@@ -662,9 +667,18 @@ namespace Prog
         void tbl_PaintCell(PaintCellArgs e)
         {
             string data = "";
-            if (this._final != null && (this._final.Count != 0) && this._final.Count > e.Row)
+            int i = 0;
+            bool found = false;
+            lock (Locker)
             {
-                    int i = this._final[e.Row];
+                if (this._final != null && (this._final.Count != 0) && this._final.Count > e.Row)
+                {
+                    i = this._final[e.Row];
+                    found = true;
+                }
+            }
+            if (found)
+            {
                     switch (e.ID)
                     {
                         // Options are recognised by OPType CA, CE, PE or PA; anything else is
@@ -915,6 +929,8 @@ namespace Prog
         {
             try
             {
+                if (_isBuilding)
+                    return;
                 btnGo.Enabled = false;
 
                 // The market id comes from the selected index, so the combo order must stay
@@ -938,6 +954,7 @@ namespace Prog
                 _cbAControl = cboAControls.SelectedIndex;
                 _cbType = cboType.SelectedIndex;                   
                
+                _isBuilding = true;
                 Task aa = Task.Factory.StartNew(() =>
                 {
                     ValidateCondition();
@@ -952,6 +969,7 @@ namespace Prog
                         _tbl.InvalidateTable();                       
                         // From here on, live ticks are accepted by UpdateSTS.
                         this._isData = true;
+                        _isBuilding = false;
                         btnGo.Enabled = true;
                     }));
                 });
