@@ -109,6 +109,10 @@ namespace Prog
 				if(fm != null)
 				{
 					fm.Args = args;
+					if(args is IEventSource)
+					{
+						fm.EventSource = (IEventSource)args;
+					}
 					fm.Bounds = bounds;
 					fm.Done();
 					fm.SetTheme(Core.Table.Themes.Color1);
