@@ -123,7 +123,20 @@ namespace Prog
 			}
 
 			// Adjust the sign counters only when the sign changes, so that _negatives + _positives
-			// + zeros always equals _totalElements. A zero to nonzero move is not counted here.
+			// + zeros always equals _totalElements.
+			if (_elements[idx].key == 0)
+			{
+				if (newVal > 0)
+				{
+					_positives++;
+				}
+
+				if (newVal < 0)
+				{
+					_negatives++;
+				}
+			}
+
 			if (_elements[idx].key > 0)
 			{
 				if (newVal < 0)
@@ -229,6 +242,14 @@ namespace Prog
 		/// </summary>
 		public void ReDraw()
 		{
+			for (int i = MainPanel.Controls.Count - 1; i >= 0; i--)
+			{
+				Control old = MainPanel.Controls[i];
+				old.ContextMenuStrip?.Dispose();
+				old.Font.Dispose();
+				old.Dispose();
+			}
+
 			MainPanel.Controls.Clear();
 			SortElements();
 			ApplyElementsColor();
@@ -299,9 +320,9 @@ namespace Prog
 			// The caption is recovered from the text before " - ". A caption that itself contains
 			// " - " would be cut short.
 			string str = btn.Text.Substring(0, btn.Text.IndexOf(" - "));
-			// Scans the whole array. Slots past _totalElements are null, so a caption that does
-			// not match any live element would reach a null entry.
-			for (int i = 0; i < _elements.Length; i++)
+			// Scans only the live elements. A caption that does not match any of them leaves tk
+			// unset.
+			for (int i = 0; i < _totalElements; i++)
 			{
 				if (_elements[i].Caption == str)
 				{
@@ -331,7 +352,7 @@ namespace Prog
 
 			object tk = new object();
 			string str = btn.Text.Substring(0, btn.Text.IndexOf(" - "));
-			for (int i = 0; i < _elements.Length; i++)
+			for (int i = 0; i < _totalElements; i++)
 			{
 				if (_elements[i].Caption == str)
 				{
