@@ -11,7 +11,7 @@ namespace Prog {
 	public class MarketUtil {
 		public MarketUtil(){}
 		public static CMenu MarketsMenu(string menuName,string type){
-			var menu=default(CMenu);
+			var menu=new CMenu(menuName);
 			var cnt=ActivityInfoPartitionSite.QuoteMenuItem(ProjectSetFileFactory.QuoteMenuItem(menu));
 			// One entry per item counted; cnt of zero leaves the loop empty and returns the menu
 			// without handlers.
