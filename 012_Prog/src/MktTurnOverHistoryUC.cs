@@ -614,14 +614,14 @@ namespace Prog
         }
 
         /// <summary>
-        /// Rows are indexed straight into mtohis, and the bound check stops a repaint that outruns
+        /// Rows are indexed straight into Filterdata, and the bound check stops a repaint that outruns
         /// a shorter list from throwing.
         /// </summary>
         private void tbl_PaintCell(PaintCellArgs e)
         {
-            if (mtohis == null || mtohis.Count <= 0 || e.Row >= mtohis.Count)
+            if (Filterdata == null || Filterdata.Count <= 0 || e.Row >= Filterdata.Count)
                 return;
-            PaintValue(e, mtohis[e.Row]);
+            PaintValue(e, Filterdata[e.Row]);
         }
 
         private static void PaintValue(PaintCellArgs e, MarketTOhistory marketTOhistory)
