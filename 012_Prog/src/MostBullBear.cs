@@ -312,11 +312,11 @@ namespace Prog
                 this.CalculateOIchgper();
 
                 // When run on the worker thread, the repaint is marshalled to the UI thread
-                // through Invoke. Before the handle exists, Invoke cannot be used, so the repaint
+                // through BeginInvoke. Before the handle exists, it cannot be used, so the repaint
                 // is called directly.
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke((MethodInvoker)delegate
+                    this.BeginInvoke((MethodInvoker)delegate
                     {
                         this.TableInvalidate();
                     });
@@ -495,22 +495,28 @@ namespace Prog
 
         void tbl1_PaintCell(PaintCellArgs e)
         {
-            if (this.FODataBullish == null || this.FODataBullish.Count <= 0 || e.Row >= this.FODataBullish.Count)
+            lock (this.lk)
             {
-                return;
-            }
+                if (this.FODataBullish == null || this.FODataBullish.Count <= 0 || e.Row >= this.FODataBullish.Count)
+                {
+                    return;
+                }
 
-            this.PaintValue(e, this.FODataBullish[e.Row]);
+                this.PaintValue(e, this.FODataBullish[e.Row]);
+            }
         }
 
         void tbl2_PaintCell(PaintCellArgs e)
         {
-            if (this.FODataBearish == null || this.FODataBearish.Count <= 0 || e.Row >= this.FODataBearish.Count)
+            lock (this.lk)
             {
-                return;
-            }
+                if (this.FODataBearish == null || this.FODataBearish.Count <= 0 || e.Row >= this.FODataBearish.Count)
+                {
+                    return;
+                }
 
-            this.PaintValue(e, this.FODataBearish[e.Row]);
+                this.PaintValue(e, this.FODataBearish[e.Row]);
+            }
         }
 
         private void PaintValue(PaintCellArgs e, int fo)
