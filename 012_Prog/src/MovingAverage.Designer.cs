@@ -390,6 +390,7 @@ namespace Prog
                 dc.Append(Symbols.Symbols.MarketName(tok) + Other.cc(7641) +
                           Symbols.Symbols.Name(tok) + Other.cc(7641) +
                           Data.Symbol.Value(tok, Other.cc(8837)) + Other.cc(7641) +
+                          Data.Symbol.Value(tok, Other.cc(9709)) + Other.cc(7641) +
                           Data.Symbol.Value(tok, Other.cc(9378)) + Other.cc(7641) +
                           Data.Symbol.Value(tok, Other.cc(8869)) + Other.cc(24915) +
                           ExData.LiveScannerData.GetMovingAvg(tok,14).ToString(Other.cc(7016)) + Other.cc(7641) +
@@ -412,8 +413,9 @@ namespace Prog
                 }
 
             }
-            catch
+            catch (System.Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
