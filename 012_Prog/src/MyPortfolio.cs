@@ -75,9 +75,8 @@ namespace Prog
                     string[] strArray2 = str2.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                     if (strArray2.Length < 4)
                     {
-                        // A short line ends the whole load before RowCount is set, so the list
-                        // already built is not shown until a later load sets the count.
-                        return;
+                        // A short line is skipped and the remaining lines are still loaded.
+                        continue;
                     }
                     int num3 = this.GetToken(strArray2[1]);
                     pdata.Add(new PortfolioData(Convert.ToInt32(strArray2[0]), num3, Convert.ToInt32(strArray2[2]), Convert.ToDouble(strArray2[3])));
@@ -171,14 +170,14 @@ namespace Prog
         }
 
         /// <summary>
-        /// Colours only the four change and P&amp;L columns. A down arrow gets the down colour;
-        /// anything except "-" or "→" gets the up colour, including negative numbers.
+        /// Colours only the four change and P&amp;L columns. A down arrow or a negative number gets
+        /// the down colour; anything else except "-" or "→" gets the up colour.
         /// </summary>
         private void PaintValue(PaintCellArgs e, string s)
         {
             if (e.ID.Equals("Change") || (e.ID.Equals("Change %") || (e.ID.Equals("Unrealized pnl") || e.ID.Equals("Unrealized pnl %"))))
             {
-                if (s.Equals("\x2193"))
+                if (s.Equals("\x2193") || (s.StartsWith("-") && !s.Equals("-")))
                 {
                     e.TextColor = TableDefaults.ChangeDownColor;
                 }
@@ -249,8 +248,7 @@ namespace Prog
                             bool flag2 = double.TryParse(Data.Symbol.Value(this.obj.token, "LTP"), out n);
                             num2 = this.obj.holdingqty * this.obj.Avgcostprice;
                             // P&L is market value minus cost, e.g. 10 × 130 − 1255 = 45.00; a
-                            // non-positive result is a number and PaintValue still colours it with
-                            // the up colour.
+                            // negative result gets the down colour from PaintValue.
                             str5 = ((double)((this.obj.holdingqty * n) - num2)).ToString("0.00");
                             this.PaintValue(e, str5);
                             e.CellValue = str5;
