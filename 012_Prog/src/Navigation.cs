@@ -473,6 +473,7 @@ namespace Prog
             btnDQ.Click += btnQuote_Click;
             btnTS.Click += btnTS_Click;
             btnRS.Click += btnRS_Click;
+            btnAddtoWL.Click -= btnAddtoWL_Click;
             btnAddtoWL.Click += btnAddtoWL_Click;
             txtSymbol.AutoCompleteMode = AutoCompleteMode.Suggest;
             txtSymbol.AutoCompleteSource = AutoCompleteSource.CustomSource;
@@ -989,9 +990,9 @@ namespace Prog
         /// <param name="obj"> The object. </param>
         private void OnSelectedExchange(object obj)
         {
-            // Sets the index without checking the item count, unlike OnLoad. Setting SelectedIndex
+            // Sets the index only when it is below the item count, as in OnLoad. Setting SelectedIndex
             // raises SelectedIndexChanged, which recomputes mid and refreshes turnover.
-            if (FeatureMaster.AcceptedSilent(35828) == true)
+            if (FeatureMaster.AcceptedSilent(35828) == true && cmbXch.Items.Count > LoginManager.SetDefaultExchangeID)
                 cmbXch.SelectedIndex = LoginManager.SetDefaultExchangeID;
         }
         /// <summary> Combobox select an exchange. Called by cmbXch for selected index changed events.
