@@ -477,9 +477,8 @@ namespace Prog
 
         private void SetFlash()
         {
-            // The file name is appended to the full path stored in the field, so the field serves
-            // as a prefix rather than a file in its own right.
-            string filePath = path + WLStrings._FII_TxtName;
+            // The file name is appended to the data folder, not to the full path stored in the field.
+            string filePath = LoginManager.AllUsersPath + WLStrings._DataPath + WLStrings._FII_TxtName;
             if (!File.Exists(filePath))
                 return;
 
