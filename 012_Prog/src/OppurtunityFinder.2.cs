@@ -155,9 +155,9 @@ namespace Prog
             if (!string.IsNullOrWhiteSpace(fileName))
             {
                 var recBuilder = new StringBuilder();
-                // The fold starts from an empty string and adds a comma before each caption. The
-                // header therefore begins with a comma, e.g. columns A and B give ",A,B".
-                var header = col.Aggregate("", (x, y) => x + "," + y.Caption);
+                // The fold starts from an empty string and adds a comma after each caption, like
+                // the data lines, e.g. columns A and B give "A,B,".
+                var header = col.Aggregate("", (x, y) => x + y.Caption + ",");
 
                 // With no rows, the method returns before any file is opened, so an existing file
                 // at the chosen path is left as it was.
