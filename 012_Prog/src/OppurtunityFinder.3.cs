@@ -269,17 +269,20 @@ namespace Prog
 
             // Quantity is scaled by 10,000,000, so 25,000,000 becomes 2.5.
             double qty = totalqty / 10000000;
-            bool r25 = double.TryParse(qty.ToString("volume"), out volcr);
+            bool r25 = double.TryParse(qty.ToString(), out volcr);
 
             // Turnover is scaled by 100,000, so 4,500,000 becomes 45.
             double turnoverlakh = turnover / 100000;
-            bool r26 = double.TryParse(turnoverlakh.ToString("volume"), out lp);
+            bool r26 = double.TryParse(turnoverlakh.ToString(), out lp);
 
 
 
-            // Convert.ToInt32 throws on non-numeric text, unlike the TryParse calls above.
-            totalBidQty = Convert.ToInt32(Data.Symbol.Value(tk, "12144"));
-            totalAskQty = Convert.ToInt32(Data.Symbol.Value(tk, "12152"));
+            // Non-numeric text leaves the quantity at 0, as with the TryParse calls above.
+            int bidQty, askQty;
+            int.TryParse(Data.Symbol.Value(tk, "12144"), out bidQty);
+            int.TryParse(Data.Symbol.Value(tk, "12152"), out askQty);
+            totalBidQty = bidQty;
+            totalAskQty = askQty;
             double tomorrow = 0;
 
 
@@ -311,7 +314,9 @@ namespace Prog
                 }
             }
 
-            double mcap = Symbols.Groups.GetTotalShares(mid, symbol) * Convert.ToDouble(Data.Symbol.Value(tk, "7"));
+            double field7;
+            double.TryParse(Data.Symbol.Value(tk, "7"), out field7);
+            double mcap = Symbols.Groups.GetTotalShares(mid, symbol) * field7;
             // Market cap is shares times field 7, scaled by 10,000,000 and rounded to 2 places.
             double cajun1 = Math.Round(mcap / 10000000, 2);
 
@@ -459,7 +464,7 @@ namespace Prog
                 //Select all those indices which have atleast some tokens mapped
                 var q = from index in ceComponents
                         select new { index, arr = Symbols.SIMap.MappedTokensList(mid, index) } into ia 
-                        where ia != null && ia.arr.Count > Core.FeatureMaster.TotalSymbol
+                        where ia.arr != null && ia.arr.Count > Core.FeatureMaster.TotalSymbol
                         select ia.index;
 
                 foreach (string iname in q)
