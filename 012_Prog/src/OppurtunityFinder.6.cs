@@ -136,7 +136,7 @@ namespace Prog
             {
                 string[] t = values as string[];
                 // Rows with too few fields are ignored rather than partly applied.
-                if (t.Length < 21) { return; }
+                if (t.Length < 22) { return; }
                 chkR1.Set(t[1].As<bool>());
                 chkR2.Set(t[2].As<bool>());
                 chkR3.Set(t[3].As<bool>());
@@ -144,7 +144,7 @@ namespace Prog
                 // them, and they are passed null sender and args.
                 chkR1_CheckedChanged(null, null);
                 chkR2_CheckedChanged(null, null);
-                chkR2_CheckedChanged(null, null);
+                chkR3_CheckedChanged(null, null);
                 // The combo indices are restored after the checkbox handlers have run.
                 cboR1.Set(t[4].As<int>());
                 cboR2.Set(t[5].As<int>());
