@@ -437,11 +437,11 @@ namespace Prog
 
                 // The walk starts just below the lowest selected strike above the price and takes
                 // up to selcnt earlier strikes. Non-positive strikes are passed over, but they
-                // still use up a step. When spt sits near the start of spri, b can go below zero,
-                // and spri[b] then throws.
+                // still use up a step. When spt sits near the start of spri, the walk stops at the
+                // first entry.
                 int t = spri.IndexOf(spt);
                 int b = t - 1;
-                while (b >= t - selcnt)
+                while (b >= t - selcnt && b >= 0)
                 {
                     if (spri[b] <= 0)
                     {
@@ -526,9 +526,9 @@ namespace Prog
                 if (isChgOI)
                     chart1.ChartAreas[0].AxisY.Title = isChgOIPC ? "Percentage" : "Open Interest";
 
-                // cnt flips to 1 for the first series and -1 for the second. So Series[0], titled
-                // Calls, is filled from the put fields, and Series[1] from the call fields.
-                int cnt = -1;
+                // cnt flips to -1 for the first series and 1 for the second. So Series[0], titled
+                // Calls, is filled from the call fields, and Series[1] from the put fields.
+                int cnt = 1;
                 foreach (Series ser in chart1.Series)
                 {
                     // The series names for the legend are set in Init from the constructor flag.
