@@ -73,7 +73,7 @@ namespace Prog
 
         /// <summary>
         /// This is static, so the chosen sort column is shared by every open panel. The same holds
-        /// for sc, volatility, ultok and idxname.
+        /// for sc.
         /// </summary>
         private static string si = "";
         protected override void Dispose(bool disposing)
@@ -206,7 +206,7 @@ namespace Prog
 
         //***********************************************************************************************************
 
-        private static double volatility;
+        private double volatility;
         private double Gamma;
         private double Rho;
         private double Rhop;
@@ -215,14 +215,14 @@ namespace Prog
         private double Vega;
         private readonly List<int> tokens;       
         private List<int> allultoken;
-        private static int ultok;
+        private int ultok;
         private readonly List<double> values;
         private readonly Dictionary<int, double>_varval;
         private double call;
         private double d1;
         private double d2;
         private readonly DateTime ltddate;
-        private static string idxname;
+        private string idxname;
         private double put;
         private Table tblsell;
         private TableManager tm;
@@ -496,8 +496,13 @@ namespace Prog
 
         private void btnCal_Click(object sender, EventArgs e)
         {
-            // The box text must be numeric. double.Parse throws a FormatException otherwise.
-            volatility = double.Parse(inputInterestRate1.Text);
+            // The box text must be numeric. Otherwise the current volatility is kept and nothing is repriced.
+            double parsed;
+            if (!double.TryParse(inputInterestRate1.Text, out parsed))
+            {
+                return;
+            }
+            volatility = parsed;
             Process();
         }
     }
