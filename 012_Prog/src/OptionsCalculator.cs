@@ -358,6 +358,11 @@ namespace Prog
             {
                 cboBinomial.Enabled = true;
                 txtsteps.Enabled = true;
+                if (cboBinomial.Items.Count == 0)
+                {
+                    cboBinomial.Items.Add("AMERICAN");
+                    cboBinomial.Items.Add("EUROPEAN");
+                }
                 cboBinomial.SelectedIndex = 0;
             }
             else
