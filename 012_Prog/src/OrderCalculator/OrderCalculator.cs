@@ -261,6 +261,11 @@ namespace Prog.OrderCalculator
 				return;
 			try
 			{
+				if (this.InvokeRequired)
+				{
+					this.Invoke(new MethodInvoker(() => UpdateMBP(obj)));
+					return;
+				}
 				if (CalculateQty)
 				{
 					// This return also skips the amount branch, but the button handlers never
@@ -454,10 +459,9 @@ namespace Prog.OrderCalculator
 						_price = Convert.ToSingle(strBid[i,2]);
 						if (_amount <= _price)
 						{
-							// Convert.ToInt32 on a float rounds to the nearest whole unit, with
-							// ties going to the even number, so a partial level can count a unit
-							// that the amount does not fully pay for.
-							_quantity = _quantity + Convert.ToInt32(_amount / Convert.ToSingle(strBid[i,0]));
+							// The cast drops the fraction, so a partial level counts only units
+							// that the amount fully pays for.
+							_quantity = _quantity + (int)(_amount / Convert.ToSingle(strBid[i,0]));
 							break;
 						}
 						else
@@ -487,7 +491,7 @@ namespace Prog.OrderCalculator
 						_price = Convert.ToSingle(strOffer[i,2]);
 						if (_amount <= _price)
 						{
-							_quantity = _quantity + Convert.ToInt32(_amount / Convert.ToSingle(strOffer[i,0]));
+							_quantity = _quantity + (int)(_amount / Convert.ToSingle(strOffer[i,0]));
 							break;
 						}
 						else
