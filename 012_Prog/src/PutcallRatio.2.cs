@@ -252,7 +252,7 @@ namespace Prog
                     // Table invalidation must run on the UI thread; with no handle yet, the call
                     // is made directly.
                     if (IsHandleCreated) {
-                        Invoke((MethodInvoker)delegate { Refreshtable(); });
+                        BeginInvoke((MethodInvoker)delegate { Refreshtable(); });
                     }
                     else {
                         Refreshtable();
@@ -376,22 +376,27 @@ namespace Prog
             string CellValue = "";
 
 
-            int tok = OIList[e.Row];
-            if (e.ID == "Symbol") {
+            lock (lk) {
+                if (e.Row >= OIList.Count) {
+                    return;
+                }
+                int tok = OIList[e.Row];
+                if (e.ID == "Symbol") {
 
-                CellValue = Data.Symbol.Value(tok, "ts");
-            }
-            else if (e.ID == "Puts") {
-                // Every token in leaders or laggards was added to PCRData in the same pass, so
-                // this lookup finds its entry.
-                CellValue = PCRData[tok].puts + "";
-            }
-            else if (e.ID == "Calls") {
-                CellValue = PCRData[tok].calls + "";
-            }
-            else if (e.ID == "Put/Call Ratio") {
-                // The ratio is shown with two decimals, for example 1.2345 as "1.23".
-                CellValue = (PCRData[tok].pcr.ToString("0.00"));
+                    CellValue = Data.Symbol.Value(tok, "ts");
+                }
+                else if (e.ID == "Puts") {
+                    // Every token in leaders or laggards was added to PCRData in the same pass, so
+                    // this lookup finds its entry.
+                    CellValue = PCRData[tok].puts + "";
+                }
+                else if (e.ID == "Calls") {
+                    CellValue = PCRData[tok].calls + "";
+                }
+                else if (e.ID == "Put/Call Ratio") {
+                    // The ratio is shown with two decimals, for example 1.2345 as "1.23".
+                    CellValue = (PCRData[tok].pcr.ToString("0.00"));
+                }
             }
             e.CellValue = CellValue;
         }
