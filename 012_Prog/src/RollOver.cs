@@ -27,10 +27,10 @@ namespace Prog
         private List<int> _dtoken;
         private List<int> _fToken;
         /// <summary>
-        /// Static, so it is shared by every RollOver window; each Process call replaces it for all
-        /// of them, and the static helpers below work on whichever instance set it last.
+        /// Held per RollOver window; each Process call replaces it for this window only, and the
+        /// helpers below work on this instance's rows.
         /// </summary>
-        private static Hashtable _ht;
+        private Hashtable _ht;
         private Sorter _st;
         private readonly bool _isMenu;
         private string _wlName="";
@@ -476,8 +476,9 @@ namespace Prog
             TableInvalidate();
             Inittbl_SortColumn();
 
-             // Process runs again on every Apply; each call adds the handler again while
-             // OnHandleDestroyed removes it only once.
+             // Process runs again on every Apply; the handler is removed before it is added so
+             // it stays registered once and OnHandleDestroyed removes it.
+             EventManager.Remove(EventManager.TIME_UPDATE_COMMAND, UpdateLTDateTime);
              EventManager.Add(EventManager.TIME_UPDATE_COMMAND, UpdateLTDateTime);
             
             Logs.WriteFeatureCount("Roll Over");
@@ -656,7 +657,7 @@ namespace Prog
 
         #region tbl_PaintCell data update
 
-        private static SpreadRollOverData GetToken(int sy)
+        private SpreadRollOverData GetToken(int sy)
         {
             // Rows are created on first use and then reused, so each refresh overwrites fields in
             // place instead of clearing them.
@@ -678,6 +679,8 @@ namespace Prog
                 var st = GetToken(utok);
                 string spot = Symbol.Value(utok, FD.RT_LASTTRADEPRICE);
                 st.Spot = spot;
+                double spotVal;
+                double.TryParse(spot, out spotVal);
 
                 var ltok = Symbols.Symbols.UnderlyingFutures(utok);
                 if (ltok != null)
@@ -686,7 +689,7 @@ namespace Prog
                     {
                         foreach (var tok in ltok)
                         {
-                            GetData(tok, utok, Convert.ToDouble(spot));
+                            GetData(tok, utok, spotVal);
                         }
                     }
                 }
@@ -694,7 +697,7 @@ namespace Prog
             GetNearNextValue();
 
         }
-        private static void GetNearNextValue()
+        private void GetNearNextValue()
         {
             if (_ht == null || _ht.Count == 0) return;
             double near;
@@ -745,7 +748,7 @@ namespace Prog
                 if (enumerator != null) enumerator.Dispose();
             }
         }
-        private static void GetData(int lt, int utok, double spot)
+        private void GetData(int lt, int utok, double spot)
         {
             try
             {
