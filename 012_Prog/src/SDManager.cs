@@ -1144,7 +1144,7 @@ namespace Prog
             {
                 bool isDownload;
                 data = GetData(url, out isDownload);
-                if (isDownload)
+                if (isDownload && DrawData.ContainsKey(key))
                 {
                     LrawData[key] = DrawData[key];
                 }
