@@ -38,6 +38,7 @@ namespace Prog
 
         static readonly List<ScannedItems> FData, FoData, CurrencuFoData, CommodityData;
         public static bool H, L, WH, WL, OM, OL, TH, TL, YH, YL, THRH, THRL;
+        [ThreadStatic]
         private static bool _issymbol;
         public static bool Hide, DH, DL, FUT, OPT;
         public static int SelXch = -1, Selind = -1;        
@@ -148,8 +149,8 @@ namespace Prog
             // commodity, and the rest to derivatives.
             bool series = CheckSeries(t);
 
-            // _issymbol is a shared static flag set before the add. Equity and index paths read it
-            // again under Lk, but it is written outside any lock.
+            // _issymbol is a per-thread flag set before the add. Equity and index paths read it
+            // again under Lk on the same thread.
             _issymbol = true;
             if (series)
             {
