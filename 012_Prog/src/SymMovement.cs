@@ -632,7 +632,10 @@ private ToolStripItem[] MkToolBarExcel()
                     fs.WriteLine(csvstring);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Strings.Strings.Get("excel"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         void SetCaption()
         {
