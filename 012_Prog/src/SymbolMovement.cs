@@ -167,7 +167,7 @@ namespace Prog
         {
             // A bucket at or after the latest start is appended; an earlier one replaces the last
             // row.
-            if (GetTime(_lt) <= GetTime(ft))
+            if (GetTime(_lt) < GetTime(ft))
             {
                 _lt = ft;
                 GetFValues(rVal, ft, true);
@@ -247,13 +247,14 @@ namespace Prog
                 }
                 else
                 {
+                    if (_fData.Count == 1) _fData.RemoveAt(0);
                     if (_fData.Count > 0)
                     {
                        // The row being replaced is removed first, so the change is measured
                        // against the row before it.
                        _fData.RemoveAt(_fData.Count - 1);
-                        // This throws if only one row was present, and that throw is caught and
-                        // logged below.
+                        // A lone row was already removed above and is re-added with a change of
+                        // 0, so a row remains here.
                         SymbolMovementData sdata = _fData[_fData.Count - 1];
                         string oi2 = sdata.Openint;
                         oi2 = oi2.Replace("(", "-");
@@ -303,7 +304,7 @@ namespace Prog
             int hours = 0;
             int.TryParse(timeArray[0], out hours);
             int mins = 0;
-            int.TryParse(timeArray[1], out mins);
+            int.TryParse(timeArray.Length > 1 ? timeArray[1] : "0", out mins);
             // Only the hour and minute matter; the fixed date just lets bucket times be compared
             // and shifted.
             return new DateTime(2009, 9, 1, hours, mins, 0);
