@@ -283,12 +283,12 @@ namespace Prog
         }
 
         /// <summary>
-        /// Background loop started by the constructor; it never exits and polls about once a
+        /// Background loop started by the constructor; it runs until the form is disposed and polls about once a
         /// second, recomputing VWAP only when a tick or a Calc click set _isTickUpdate.
         /// </summary>
         private void GetTSValues()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 try
                 {
@@ -319,9 +319,9 @@ namespace Prog
                                     continue;
                                 }
                                 int cnt = tbl.RowCount - 1;
-                                // Reads trades by store index, starting at 1 and stopping before
+                                // Reads trades by store index, starting at 0 and stopping at
                                 // RowCount - 1.
-                                for (var i = 1; i < cnt; i++)
+                                for (var i = 0; i <= cnt; i++)
                                 {
                                     DateTime tim = ContextServicePartitionSite.QuoteMenuItem(DradeVel.Trades.Value(token, i, MenuItemDesignerPartitionSite.QuoteMenuItem(8770)), MenuItemDesignerPartitionSite.QuoteMenuItem(47609),
                                         MenuTableFileFactory.QuoteMenuItem());
@@ -366,8 +366,9 @@ namespace Prog
             {
                 double value = 0.0d;
                 int vol = 0;
-                // With an empty list VWAPval keeps its previous value, so an earlier result can
-                // remain displayed.
+                VWAPval = 0;
+                // With an empty list VWAPval stays 0, so the placeholder is
+                // displayed.
                 if (ProcessInvokerFileFactory.QuoteMenuItem(TSVal) > 0)
                 {
                     vol = System.Linq.Enumerable.Sum(TSVal, t => PcitureServiceFileFactory.QuoteMenuItem(t));
@@ -445,10 +446,10 @@ namespace Prog
                 return;
             }
 
-            // The non-short-circuit & evaluates both comparisons; this test reads Fromtimer, which
-            // was reset above, not the parsed frm.
+            // The non-short-circuit & evaluates both comparisons; this test reads the parsed frm
+            // and to.
             if (FormDesignerFileFactory.QuoteMenuItem(to, PackageFactoryFileFactory.QuoteMenuItem(MenuItemDesignerPartitionSite.QuoteMenuItem(47707))) &
-                FormDesignerFileFactory.QuoteMenuItem(Fromtimer, PackageFactoryFileFactory.QuoteMenuItem(MenuItemDesignerPartitionSite.QuoteMenuItem(47707))))
+                FormDesignerFileFactory.QuoteMenuItem(frm, PackageFactoryFileFactory.QuoteMenuItem(MenuItemDesignerPartitionSite.QuoteMenuItem(47707))))
             {
                 FormManagerPartitionSite.QuoteMenuItem(lblvwapval, MenuItemDesignerPartitionSite.QuoteMenuItem(8585));
                 object args = FunctionListPartitionSite.QuoteMenuItem(txtTo);
