@@ -723,7 +723,7 @@ namespace Prog
 
         private int SortNumber(int x, int y)
         {
-            var period = CboPeriod.SelectedItem.ToString();
+            var period = _period;
             var u = 0.0f;
             var v = 0.0f;
             var xm = x;
@@ -860,14 +860,14 @@ namespace Prog
         {
             if (_topGainer == null || _topGainer.Count == 0 || e.Row >= _topGainer.Count)
                 return;
-            PaintValue(e, _topGainer, CboPeriod.SelectedItem.ToString());
+            PaintValue(e, _topGainer, _period);
         }
 
         private void TLoser_PaintCell(PaintCellArgs e)
         {
             if (_topLoser == null || _topLoser.Count == 0 || e.Row >= _topLoser.Count)
                 return;
-            PaintValue(e, _topLoser, CboPeriod.SelectedItem.ToString());
+            PaintValue(e, _topLoser, _period);
         }
 
         private void PaintValue(PaintCellArgs e, List<int> u, string period)
@@ -970,7 +970,7 @@ namespace Prog
 
         private void MarketDate()
         {
-            if (_isfile)
+            if (_isfile && _date != null)
             {
                 // The period date comes from the slot one past the selected period item, and it is
                 // compared against the base date in slot 0.
@@ -993,7 +993,7 @@ namespace Prog
             _selxch = CboMarket.SelectedIndex;
             _mid = UC.GetBrokerMktID(_selxch);
             PopulateSectors();
-            _selIndexName = CboIndex.SelectedItem.ToString();
+            _selIndexName = Convert.ToString(CboIndex.SelectedItem);
         }
 
         private int GetToken(string symName)
