@@ -245,13 +245,13 @@ namespace Prog
 			int nCount=DradeVel.Trades.Count(token);
 			for (int nIndex = 0; nIndex < nCount; nIndex++)
 			{
-				string val = DradeVel.Trades.Value(token, nIndex, "Last").Replace("0", "");
-				string type = DradeVel.Trades.Value(token, nIndex, "Chng").Replace("0", "");
-				string user = DradeVel.Trades.Value(token, nIndex, "% Chng").Replace("0", "");
+				string val = DradeVel.Trades.Value(token, nIndex, "Last");
+				string type = DradeVel.Trades.Value(token, nIndex, "Chng");
+				string user = DradeVel.Trades.Value(token, nIndex, "% Chng");
 				try
 				{
 					dv = new DataView(dtSymbol);
-					dv.Sort = "CustomSyn";
+					dv.Sort = "Last";
 					// Find looks up by the view's sort key. It returns -1 when no row matches, and
 					// then a new row is added for that trade. When a row matches, the trade is
 					// merged into it. For example, two trades of 5 and then 3 at one price leave
