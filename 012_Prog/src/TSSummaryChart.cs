@@ -60,6 +60,13 @@ namespace Prog
             {
                 components.Dispose();
             }
+            if (disposing && updateTimertss != null)
+            {
+                updateTimertss.Stop();
+                updateTimertss.Tick -= updateTimertss_Tick;
+                updateTimertss.Dispose();
+                updateTimertss = null;
+            }
             base.Dispose(disposing);
         }
 
