@@ -866,10 +866,10 @@ namespace Prog
             for (var i = 0; i < _watchList.Count; i++)
             {
                 var component = WL.WList.GetWLItems(_watchList[i]);
-                // A null or empty watchlist ends the rebuild at that point without switching
-                // _ncIndex to the traded list.
-                if (component == null) { Invalidate(); return; }
-                if (component.Count == 0) { Invalidate(); return; }
+                // A null or empty watchlist is skipped and the remaining watchlists are still
+                // added.
+                if (component == null) continue;
+                if (component.Count == 0) continue;
                 for (var j = 0; j < component.Count; j++)
                     AddElement(component[j], TickerDisplayType.Traded);
             }
