@@ -378,9 +378,9 @@ namespace Prog
                         dMinValue = dDifference;
                 }
 
-                // Slot width is Width/15, but bars use Width/17 less 10 pixels on each side, which
-                // leaves a gap between neighbours.
-                var nBarWidth = m_rcChart.Width / 17;
+                // Slot width is Width/15, but bars use Width/17 (at least 21) less 10 pixels on each
+                // side, which leaves a gap between neighbours.
+                var nBarWidth = Math.Max(m_rcChart.Width / 17, 21);
                 var brush = ColorSchemeFactory.CurrentColorScheme.TopColor.ToBrush();
                 var pen = ColorSchemeFactory.CurrentColorScheme.BottomColor.ToPen();
                 var brush2 = ColorSchemeFactory.CurrentColorScheme.ViewBackgroubnd.ToBrush();
@@ -455,8 +455,8 @@ namespace Prog
                 if (m_lstItems.Keys.Count <= 0)
                     return 0;
                 var nBarWidth = m_rcChart.Width / 15;
-                if (nBarWidth < 1)
-                    nBarWidth = 1;
+                if (nBarWidth < 21)
+                    nBarWidth = 21;
                 var basey = (float)(m_rcChart.Y + m_rcChart.Height);
                 for (var i = 0; i < lstKeys1.Count; ++i)
                 {
