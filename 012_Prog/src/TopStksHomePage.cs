@@ -528,7 +528,7 @@ namespace Prog
             // MAX_ITEM is narrowed to the number of matching tokens when there are fewer than
             // five, and stays narrowed for later updates. With 3 tokens both loops cover indices
             // 0..2; with 8 the gainer loop covers 0..4 and the loser loop covers 7..3.
-            MAX_ITEM = (_eqtok.Count <= MAX_ITEM) ? _eqtok.Count : 5;
+            MAX_ITEM = (_eqtok.Count <= 5) ? _eqtok.Count : 5;
             // Scans the top MAX_ITEM entries after the sort and adds a token as a gainer only if
             // its change is not the down marker and its other checked field is non-zero. The list
             // can therefore end up shorter than MAX_ITEM.
