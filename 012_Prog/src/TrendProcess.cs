@@ -175,9 +175,12 @@ namespace Prog
         {
             // Orders the three lists by TrendData's own comparison before the display is told to
             // refresh.
-            Bullish.Sort();
-            Bearish.Sort();
-            Others.Sort();
+            lock (Lk1)
+            {
+                Bullish.Sort();
+                Bearish.Sort();
+                Others.Sort();
+            }
             EventManager.Invoke("TRENDDISPLAY", null);
         }
 
@@ -358,7 +361,10 @@ namespace Prog
                     val.BeSuplevel = sl;
                 }
 
-                GetOpenGap(t);
+                lock (Lk1)
+                {
+                    GetOpenGap(t);
+                }
             }
         }
 
@@ -369,8 +375,7 @@ namespace Prog
         private static void UpdateOpen(object obj)
         {
             int t;
-            // Each lock serialises only its own handler. Lk1, Lk2 and Lk3 do not exclude each
-            // other.
+            // Lk1 serialises every handler and the list readers, so they exclude each other.
             lock (Lk1)
             {
                 // A payload that does not parse leaves t at 0 and returns. Option series are
@@ -419,9 +424,9 @@ namespace Prog
                 }
                 else if (lo < ppl && lChg <= -BEGapDown && TabBearish && BEOPGAP)
                 {
-                    Bearish.Add(new TrendData(t, gp, lChg.ToString("0.##"), ch, "OPEN GAP UP", 2, 0, lChg,"GAPUP"));
-                    AllTrend.Add(new TrendData(t, gp, lChg.ToString("0.##"), ch, "OPEN GAP UP", 2, 0, lChg,"GAPUP"));
-                    CreateUniList(t, 2, "OPEN GAP UP", 1);
+                    Bearish.Add(new TrendData(t, gp, lChg.ToString("0.##"), ch, "OPEN GAP DOWN", 2, 0, lChg,"GAPUP"));
+                    AllTrend.Add(new TrendData(t, gp, lChg.ToString("0.##"), ch, "OPEN GAP DOWN", 2, 0, lChg,"GAPUP"));
+                    CreateUniList(t, 2, "OPEN GAP DOWN", 1);
                 }
             }
             catch { }
@@ -431,7 +436,7 @@ namespace Prog
         private static void UpdateSTS(object obj)
         {
             int t;
-            lock (Lk2)
+            lock (Lk1)
             {
                 // Same filtering as UpdateOpen: non-numeric payloads and option series are
                 // dropped.
@@ -445,7 +450,7 @@ namespace Prog
         private static void UpdateOi(object obj)
         {
             int t;
-            lock (Lk3)
+            lock (Lk1)
             {
                 bool isFeed = int.TryParse(Convert.ToString(obj), out t);
                 if (t <= 0)
@@ -819,50 +824,74 @@ namespace Prog
         {
             // An out-of-range index returns null instead of throwing. The other getters below work
             // the same way.
-            if (i < 0 || i > Others.Count - 1)
-                return null;
-            return Others[i];
+            lock (Lk1)
+            {
+                if (i < 0 || i > Others.Count - 1)
+                    return null;
+                return Others[i];
+            }
         }
 
         public static int GetOICount()
         {
-            return Others.Count;
+            lock (Lk1)
+            {
+                return Others.Count;
+            }
         }
 
         public static TrendData GetBullishData(int i)
         {
-            if (i < 0 || i > Bullish.Count - 1)
-                return null;
-            return Bullish[i];
+            lock (Lk1)
+            {
+                if (i < 0 || i > Bullish.Count - 1)
+                    return null;
+                return Bullish[i];
+            }
         }
 
         public static int GetBullishCount()
         {
-            return Bullish.Count;
+            lock (Lk1)
+            {
+                return Bullish.Count;
+            }
         }
 
         public static TrendData GetBearishData(int i)
         {
-            if (i < 0 || i > Bearish.Count - 1)
-                return null;
-            return Bearish[i];
+            lock (Lk1)
+            {
+                if (i < 0 || i > Bearish.Count - 1)
+                    return null;
+                return Bearish[i];
+            }
         }
 
         public static TrendData GetAllTrendData(int i)
         {
-            if (i < 0 || i > AllTrend.Count - 1)
-                return null;
-            return AllTrend[i];
+            lock (Lk1)
+            {
+                if (i < 0 || i > AllTrend.Count - 1)
+                    return null;
+                return AllTrend[i];
+            }
         }
 
         public static int GetBearishCount()
         {
-            return Bearish.Count;
+            lock (Lk1)
+            {
+                return Bearish.Count;
+            }
         }
 
         public static int GetAllTrendCount()
         {
-            return AllTrend.Count;
+            lock (Lk1)
+            {
+                return AllTrend.Count;
+            }
         }
 
         public static void saveinfo()
