@@ -528,7 +528,8 @@ namespace Prog
                 cboindices.Items.Clear();
                 cboindices.Enabled = true;
                 cboindices.Items.AddRange(WList.GetWL());
-                cboindices.SelectedIndex = 0 ;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0 ;
             }
             // Market 3 uses its own note text and disables the cap filter.
             if (_mid == 3)
@@ -821,7 +822,7 @@ namespace Prog
                 return null;
             // The calculation runs as a continuation, so it only starts after ReadFile has loaded
             // _averagetoks and _averagevolumeDictionary for the current _mid.
-            return _task = Task.Factory.StartNew(ReadFile).ContinueWith(t => CalculateRisingfallingpotentialvol());
+            return _task = Task.Factory.StartNew(ReadFile).ContinueWith(t => CalculateRisingfallingpotentialvol(), TaskScheduler.FromCurrentSynchronizationContext());
         }
 
        
@@ -1024,9 +1025,10 @@ namespace Prog
             int etm = Symbols.Symbols.MarketID(t);
             long psout = Symbols.Groups.GetTotalShares(etm, tFs);
             string rt = Data.Symbol.Value(t, @"Open");
-            // Single.Parse throws on an Open value that is not numeric. The calculation loop
-            // catches this and logs it, which ends that whole pass.
-            Single lmtt = psout*Single.Parse(rt);
+            // An Open value that is not numeric is treated as 0.
+            Single open;
+            Single.TryParse(rt, out open);
+            Single lmtt = psout*open;
             float dff = lmtt/10000000;
             return dff.ToString(@"0.00");
         }
@@ -1044,8 +1046,8 @@ namespace Prog
                 ChkWatchlist(true);
                 return;
             }
-            _mid = UC.GetAciveMktID(cboxch.SelectedIndex);
-            Task tokenprocess = ProcessPotentialvolume();
+            _mid = cboxch.Enabled && _selXch < UC.GetBrokerMktCount() ? UC.GetBrokerMktID(_selXch) : 0;
+            Task tokenprocess = ProcessPotentialvolume() ?? _task;
             tokenprocess.ContinueWith(t => SubcribeEvents());
         }
         /// <summary>
@@ -1054,7 +1056,7 @@ namespace Prog
         /// </summary>
         private void ChkWatchlist(bool issubcribeevent)
         {
-            Task tokenprocess = Task.Factory.StartNew(MultimarketFileread).ContinueWith(t =>CalculateRisingfallingpotentialvol());
+            Task tokenprocess = Task.Factory.StartNew(MultimarketFileread).ContinueWith(t =>CalculateRisingfallingpotentialvol(), TaskScheduler.FromCurrentSynchronizationContext());
             tokenprocess.ContinueWith(t1 =>
                 {
                     if (InvokeRequired)
