@@ -425,6 +425,7 @@ namespace Prog
                 // The first pass after start waits the full 15 seconds; earlier data comes from
                 // the combo handlers, which call Process directly.
                 System.Threading.Thread.Sleep(15000);
+                if (!_proceed) break;
                 // Process updates the list and the tables, so each pass runs on the UI thread
                 // through Invoke.
                 if (InvokeRequired)
@@ -668,7 +669,7 @@ Divide by Market Cap is not available for F&O Contracts";
                 Process();
                 // When the market did not change, the previous index selection is restored, which
                 // raises the selection handler again.
-                if (_selXch == _oldselXch) cboindices.SelectedIndex = _oldselInd;
+                if (_selXch == _oldselXch && _oldselInd < cboindices.Items.Count) cboindices.SelectedIndex = _oldselInd;
                 return false;
             }
 
@@ -804,9 +805,9 @@ Divide by Market Cap is not available for F&O Contracts";
             var ts = Symbols.Groups.GetTotalShares(mid,ticker);
             const string code =Code.Prev_Close;
             var close = Symbol.Value(t, code);
-            // Convert.ToSingle throws on a blank or non-numeric close; inside Process the
-            // exception ends the whole pass and is only logged.
-            var bresult = Convert.ToSingle( close);
+            // A blank or non-numeric close is read as 0, giving a market cap of 0.00.
+            float bresult;
+            float.TryParse(close, out bresult);
             var z = ts * bresult;
             // Shares times previous close, divided by 10000000, gives crore. Example: 50000000
             // shares at 200 give 10000000000, which is 1000.00 crore.
