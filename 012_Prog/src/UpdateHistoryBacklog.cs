@@ -201,7 +201,7 @@ namespace Prog
                             case "E397412": tic = 'I'; break; //NIMDX
                             case "E397406": tic = 'I'; break; //NITECH
                             case "E226368": tic = 'I'; break; //NITSEM
-                            case "E157; 534": tic = 'I'; break; //0NIA
+                            case "E157534": tic = 'I'; break; //0NIA
                             case "E219716": tic = 'I'; break; //0NIC
                             case "E291941": tic = 'I'; break; //NLMR
                             case "E342632": tic = 'I'; break; //NHSPGR
