@@ -319,7 +319,9 @@ public class SymbolView: WndFrame
 	private void Inittbl_SortColumn()
 	{
 	    if(scID == null || scID.Trim() == "") return;
-	    rowVector.NSort(scID, so);
+	    if(scID == Strings.Strings.Get("7514") || scID == Strings.Strings.Get("7505") || scID == Strings.Strings.Get("8740") || scID == Strings.Strings.Get("8753"))
+	         rowVector.ASort(scID, so);
+	    else rowVector.NSort(scID, so);
 		tbl.InvalidateTable();
 	}
 	
