@@ -533,7 +533,7 @@ namespace Prog
             {
                 List<int> tok;
                 
-                if (string.Equals(selidxname, Strings.Strings.Get("m_mm")))
+                if (selxch >= UC.GetBrokerMktCount())
                 {
                     GetTokens();
                     tok = ftoken;
@@ -554,6 +554,8 @@ namespace Prog
                 foreach (var t in tok)
                 {
                     if (t <= 0) continue;
+                    try
+                    {
 
                     double v = 0;
                     double v5d = 0;
@@ -635,11 +637,17 @@ namespace Prog
                         DicVol.Add(t,
                                    new WorkSheet(t, v, v5d, v30d, vp5d, vp30d, curOi, iCombine, iper, iCombineP, oiG, oiS,
                                                  oiO, pp, rslevel, oiChgCombinedPercentage));
+                    }
+                    catch (Exception ex)
+                    {
+                        // A token that fails is skipped; the remaining tokens are still loaded.
+                        Logs.Write(ex);
+                    }
 
                 }
             }
             catch (Exception e) {
-                // Any exception ends the loop here; tokens handled before it stay in DicVol.
+                // Any exception outside the per-token work ends the loop here; tokens handled before it stay in DicVol.
                 Logs.Write(e);
             }
 
@@ -767,20 +775,20 @@ namespace Prog
 
             cboIdx.Enabled = true;
 
-            if (selidxname.StartsWith("m_mm"))
+            if (siInd > 0 && string.IsNullOrWhiteSpace(selidxname))
                 cboIdx.SelectedIndex = siInd - 1;
         }
 
         /// <summary>
-        /// Getdata runs first so DicVol is current before filtering. Without an exchange change the
-        /// existing rows are only re-sorted.
+        /// Getdata runs first so DicVol is current before filtering. The rows are then refiltered
+        /// against the rebuilt DicVol and re-sorted.
         /// </summary>
         private void Process()
         {
             try
             {
                 Getdata();
-                if (isXchChg)
+                if (isXchChg || DicVol != null)
                 {
                     FilterData();
                 }
