@@ -108,8 +108,10 @@ namespace Prog.WorkSpaces
         }
         private void OnImageClick(Object sender, EventArgs e)
         {
-            // Clearing removes the previous view from the panel without disposing it; every toggle
+            // The previous view is disposed and removed from the panel; every toggle
             // builds a fresh view.
+            while (pnlTSWMkt.Controls.Count > 0)
+                pnlTSWMkt.Controls[0].Dispose();
             pnlTSWMkt.Controls.Clear();
             if (_isWMkt)
                 ViewTandS();
