@@ -102,7 +102,8 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // SAVE WATCH LISTS
-            Store.Insert("MultiCharts", _am[0].typemid + CGlobals.AMST + _am[1].typemid);
+            if (_am[0] != null && _am[1] != null)
+                Store.Insert("MultiCharts", _am[0].typemid + CGlobals.AMST + _am[1].typemid);
 
             // SAVE MULTI-CHARTS SYMBOLS
             string s = StringsFileIO.Stores.Multi_charts_New;
