@@ -280,7 +280,10 @@ namespace Prog.WorkSpaces
         {
             // Saves both watches' view identifiers joined with '|', which LoadComponent splits the
             // next time it runs.
-            Core.Store.Insert("wtid1x2", this._am[0].typemid + "|" + this._am[1].typemid);
+            if (this._am[0] != null && this._am[1] != null)
+            {
+                Core.Store.Insert("wtid1x2", this._am[0].typemid + "|" + this._am[1].typemid);
+            }
 			Core.EventManager.Remove("SYMBOL_VIEW_CHANGE", new Core.EventManager.CommandEventHandler(SymbolViewChanged));
             base.OnHandleDestroyed(e);
         }
