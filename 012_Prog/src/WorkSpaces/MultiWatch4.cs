@@ -124,14 +124,14 @@ namespace Prog.WorkSpaces
 
                 // An empty saved value or the plain watch panel name means nothing per-list was
                 // saved, so all four lists use the default view.
-                if (strWP1 == "" || (strWP1 != "" && strWP1 == Core.TabNames.WatchPanelTabName))
+                if (string.IsNullOrEmpty(strWP1) || strWP1 == Core.TabNames.WatchPanelTabName)
                     _wp[0] = _wp[1] = _wp[2] = _wp[3] = "Watch";
                 else
                 {
                     // The saved value is four view names joined by the separator; fewer than four
-                    // parts makes the _wp lookups below throw, which the catch only logs.
+                    // parts falls back to the default view for all four lists.
                     string[] ap = strWP1.Split('|');
-                    _wp = ap;
+                    _wp = ap.Length >= 4 ? ap : new[] { "Watch", "Watch", "Watch", "Watch" };
                 }
 
                 _am[0] = new FrmAllMarket(Core.TabNames.MultipleWatchList4, _wp[0]) { Dock = DockStyle.Fill };
@@ -167,13 +167,16 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             string sName = Core.TabNames.MultipleWatchList4;
-            string sDetails = 
-                _am[0].typemid + Core.TabNames.SeperatorName +
-                _am[1].typemid + Core.TabNames.SeperatorName +
-                _am[2].typemid + Core.TabNames.SeperatorName +
-                _am[3].typemid;
+            if (Array.IndexOf(_am, null) < 0)
+            {
+                string sDetails = 
+                    _am[0].typemid + Core.TabNames.SeperatorName +
+                    _am[1].typemid + Core.TabNames.SeperatorName +
+                    _am[2].typemid + Core.TabNames.SeperatorName +
+                    _am[3].typemid;
 
-            Core.Store.Insert(sName, sDetails);
+                Core.Store.Insert(sName, sDetails);
+            }
 
             base.OnHandleDestroyed(e);
         }
