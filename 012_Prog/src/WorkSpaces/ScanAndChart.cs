@@ -227,8 +227,8 @@ namespace Prog.WorkSpaces
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            this._chart1.DisposeChart();
-            this._chart2.DisposeChart();
+            if (this._chart1 != null) this._chart1.DisposeChart();
+            if (this._chart2 != null) this._chart2.DisposeChart();
             EventManager.Remove(Signals.SymbolViewSelected, this.SymbolViewChanged1);
             EventManager.Remove(Signals.MkacScreenSelected, this.SymbolViewChanged);
         }
