@@ -82,7 +82,8 @@ namespace Prog.WorkSpaces
         {
             // Saves the current market list for the next session; _al is null if loading failed
             // before it was created.
-            Store.Insert("StandardAndNews", _al.typemid);
+            if (_al != null)
+                Store.Insert("StandardAndNews", _al.typemid);
             base.OnHandleDestroyed(e);
         }
 
