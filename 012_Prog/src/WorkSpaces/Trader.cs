@@ -97,10 +97,9 @@ namespace Prog.WorkSpaces
                 // Messages are dropped unless the order session is valid.
                 if (LoginManager.IsOMSValid)
                 {
-                    // Only calls from another thread are delivered. A call already on the UI
-                    // thread adds nothing.
-                    if (_messageUc.InvokeRequired)
-                        _messageUc.Invoke(new MethodInvoker(delegate
+                    // Calls from another thread are marshalled to the UI thread. A call already
+                    // on the UI thread adds the message directly.
+                    MethodInvoker addMessage = delegate
                         {
                             // AddTradeMessage is found by name through reflection, ignoring case,
                             // because the factory returns only a plain UserControl.
@@ -111,7 +110,11 @@ namespace Prog.WorkSpaces
                                 System.Reflection.BindingFlags.Public |
                                 System.Reflection.BindingFlags.IgnoreCase
                                 , null, _messageUc, new object[] { tradeMsg });
-                        }));
+                        };
+                    if (_messageUc.InvokeRequired)
+                        _messageUc.Invoke(addMessage);
+                    else
+                        addMessage();
                 }
             }
             catch (Exception ex)
