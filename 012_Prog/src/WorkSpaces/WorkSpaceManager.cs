@@ -247,6 +247,10 @@ namespace Prog.WorkSpaces
                 File.Delete(StrWsFileName);
             }
 
+            foreach (Control c in AppFrame.WorkPanel.Controls)
+                if (c is WorkspacePanel && WSName.Equals(c.Tag))
+                    c.HandleDestroyed -= new EventHandler(OnCustomWSHandleDestroyed);
+
             bool   ret = _customWorkspaces.Remove(WSName);         // Remove the workspace and file name from the dictionary
             if (AllWs.ContainsKey(WSName))
             {
@@ -328,6 +332,14 @@ namespace Prog.WorkSpaces
             }
 
 
+            if (cwsname == ActiveWorkSpace && AppFrame.WorkPanel.Controls.Count > 0)
+            {
+                WorkspacePanel current = AppFrame.WorkPanel.Controls[0] as WorkspacePanel;
+                if (current != null && cwsname.Equals(current.Tag))
+                    UpdateWorkSpace(current);
+            }
+
+            bool loaded = false;
             XmlTextReader reader = null;
             WorkspacePanel wsPanel = new WorkspacePanel();
             wsPanel.Dock = DockStyle.Fill;
@@ -359,15 +371,17 @@ namespace Prog.WorkSpaces
                     if (reader != null)
                         reader.Close();
                 }
+                loaded = true;
             }
             catch (Exception ex)
             {
                 Logs.Write(ex);
             }
-            // The handler is attached only after loading. When the panel's handle is destroyed,
+            // The handler is attached only after a complete load. When the panel's handle is destroyed,
             // for example when LoadControl disposes it on a later switch, the layout is written
             // back to its file under the name held in Tag.
-            panel.HandleDestroyed += new EventHandler(OnCustomWSHandleDestroyed);
+            if (loaded)
+                panel.HandleDestroyed += new EventHandler(OnCustomWSHandleDestroyed);
             // UpdateWorkSpace uses Tag as the file name when saving, so it must hold the workspace
             // name.
             panel.Tag = cwsname;
