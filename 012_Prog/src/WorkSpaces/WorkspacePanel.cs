@@ -160,8 +160,8 @@ namespace Prog.WorkSpaces {
 		}
 
 		/// <summary>
-		/// The panel to remove is found under the current mouse position in the parent, not from
-		/// this instance, so it depends on where the menu was opened.
+		/// The panel to remove is this instance, the panel whose menu was opened, taken from its
+		/// parent.
 		/// </summary>
 		private void removePanelToolStripMenuItem_Click( object sender, EventArgs e ) {
 			var parent = Parent;
@@ -173,9 +173,7 @@ namespace Prog.WorkSpaces {
 			if ( pWSPanel == null )
 				return;
 
-			var pt = new Point(MousePosition.X, MousePosition.Y);
-
-			var child = pWSPanel.GetChildAtPoint(pWSPanel.PointToClient(pt), GetChildAtPointSkip.Invisible) as WorkspacePanel;
+			WorkspacePanel child = this;
 			if ( child == null )
 				return;
 
