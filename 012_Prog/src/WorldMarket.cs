@@ -29,6 +29,8 @@ namespace Prog
         readonly List<WorldIndices> _others = new List<WorldIndices>();
         private WorldIndices _i;
         bool _proceed = true;
+        readonly object _sync = new object();
+        readonly object _processSync = new object();
         private Table _tbl1;
         private Table _tbl2;
         private Table _tbl3;
@@ -136,7 +138,7 @@ namespace Prog
         {
             while (_proceed)
             {
-                Process();
+                lock (_processSync) Process();
                 // 120000 ms gives one refresh every two minutes.
                 Thread.Sleep(120000);
             }
@@ -150,10 +152,13 @@ namespace Prog
         {
             // Clearing happens before the download, so the grids may still hold the old RowCount
             // while the lists are empty. The row guards in the PaintCell handlers cover that gap.
-            _wi.Clear();
-            _com.Clear();
-            _adr.Clear();
-            _others.Clear();
+            lock (_sync)
+            {
+                _wi.Clear();
+                _com.Clear();
+                _adr.Clear();
+                _others.Clear();
+            }
 
             byte[] bytestr;
             try
@@ -173,6 +178,8 @@ namespace Prog
 
             if (response == "") return;
 
+            lock (_sync)
+            {
             string[] split = { R.S15332 };
 
             // The response is a series of sections split by R.S17624. Each section holds rows
@@ -273,14 +280,16 @@ namespace Prog
                                 // Rows named R.S26099 or R.S26136 are not data rows. They set the
                                 // link label text and the target that the matching LinkClicked
                                 // handler opens.
-                                linklbl1.Text = datasplit[0];
+                                var text1 = datasplit[0];
+                                BeginInvoke(new MethodInvoker(() => linklbl1.Text = text1));
                                 _link1 = datasplit[1];
                             }
                             else
                             {
                                 if (datasplit[0] == R.S26136)
                                 {
-                                    linkLbl2.Text = datasplit[0];
+                                    var text2 = datasplit[0];
+                                    BeginInvoke(new MethodInvoker(() => linkLbl2.Text = text2));
                                     _link2 = datasplit[1];
 
                                 }
@@ -299,6 +308,7 @@ namespace Prog
             catch (Exception exception)
             {
                Logs.Write(exception);
+            }
             }
             // This runs even if some sections failed, so every table's RowCount follows its list's
             // current count.
@@ -349,27 +359,39 @@ namespace Prog
         /// </summary>
         private void tbl1_PaintCell(PaintCellArgs e)
         {
-            if (e.Row >= _wi.Count) return;
-            _i = _wi[e.Row];
-            PaintValue(e, _i);
+            lock (_sync)
+            {
+                if (e.Row >= _wi.Count) return;
+                _i = _wi[e.Row];
+                PaintValue(e, _i);
+            }
         }
         private void tbl2_PaintCell(PaintCellArgs e)
         {
-            if (e.Row >= _com.Count) return;
-            _i = _com[e.Row];
-            PaintValue(e, _i);
+            lock (_sync)
+            {
+                if (e.Row >= _com.Count) return;
+                _i = _com[e.Row];
+                PaintValue(e, _i);
+            }
         }
         private void tbl3_Paintcell(PaintCellArgs e)
         {
-            if (e.Row >= _adr.Count) return;
-            _i = _adr[e.Row];
-            PaintValue(e, _i);
+            lock (_sync)
+            {
+                if (e.Row >= _adr.Count) return;
+                _i = _adr[e.Row];
+                PaintValue(e, _i);
+            }
         }
         private void tbl4_Paintcell(PaintCellArgs e)
         {
-            if (e.Row >= _others.Count) return;
-            _i = _others[e.Row];
-            PaintValue(e, _i);
+            lock (_sync)
+            {
+                if (e.Row >= _others.Count) return;
+                _i = _others[e.Row];
+                PaintValue(e, _i);
+            }
         }
 
         /// <summary>
@@ -473,7 +495,7 @@ namespace Prog
             // Process runs synchronously here, so the UI stays blocked for the whole download and
             // parse. Disabling the button prevents repeated clicks during that time.
             btnRefresh.Enabled = false;
-            Process();
+            lock (_processSync) Process();
             btnRefresh.Enabled = true;
         }
 
