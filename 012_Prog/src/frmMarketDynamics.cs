@@ -51,9 +51,9 @@ namespace Prog
             mainctrl = new MarketDynamics();
             mainctrl.Dock = DockStyle.Fill;
             mainctrl.RightToLeft = RightToLeft.Inherit;
-            // Height 0 leaves the vertical size to the base form and layout. Only the width of 550
-            // is fixed here.
-            this.ClientSize = new System.Drawing.Size(550, 0);            
+            // The height is kept as the base form and layout set it. Only the width of 550 is
+            // fixed here.
+            this.ClientSize = new System.Drawing.Size(550, this.ClientSize.Height);            
             this.Controls.Add(mainctrl);            
         }
 
