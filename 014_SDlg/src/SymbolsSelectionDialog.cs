@@ -185,8 +185,8 @@ namespace SDlg {
                             .Where(match => {
                                 if (txt.Length > 0)
                                 {
-                                    if (Regex.IsMatch(match["InstrName"].ToNString(), @"-|^|\|" + txt.WildCard() + "|-", RegexOptions.IgnoreCase) ||
-                                    Regex.IsMatch(match["Scrip"].ToNString(), @"^|^|\|" + txt.WildCard(), RegexOptions.IgnoreCase))
+                                    if (Regex.IsMatch(match["InstrName"].ToNString(), @"(-|^|\|)" + txt.WildCard(), RegexOptions.IgnoreCase) ||
+                                    Regex.IsMatch(match["Scrip"].ToNString(), @"(^|\|)" + txt.WildCard(), RegexOptions.IgnoreCase))
                                         return true;
                                     return false;
                                 }
@@ -201,7 +201,7 @@ namespace SDlg {
                             })
                             .Where(match => {
                                 if (stp.Length > 0) {
-                                    return Regex.IsMatch(match["StrkPx"].ToNString(), @"^|^|\|" + stp.WildCard(), RegexOptions.IgnoreCase);
+                                    return Regex.IsMatch(match["StrkPx"].ToNString(), @"(^|\|)" + stp.WildCard(), RegexOptions.IgnoreCase);
                                 }
                                 else return true; // do not apply filter
                             })
@@ -320,6 +320,7 @@ namespace SDlg {
             return f2;
         }
         private void txtSearch_TextChanged(object sender, EventArgs e) {
+            _selectedRows.Clear();
             PerformSearch(null, null);
         }
         private void chkSelectAll_CheckedChanged(object sender, EventArgs e) {
@@ -527,6 +528,7 @@ namespace SDlg {
                 else _idxTokens = Symbols.SIMap.MappedTokensList(token, idxName);
                 if(_idxTokens == null)
                     return;
+                _idxTokens = _idxTokens.Where(t => Symbols.Symbols.Name(t) != "").ToList();
                 // Items are checked as they are added, so ItemCheck fires for each one. The
                 // Contains test keeps _selIdxTokens free of duplicates.
                 _selIdxTokens = new List<int>();
@@ -548,9 +550,9 @@ namespace SDlg {
         private void clstItems_ItemCheck(object sender, ItemCheckEventArgs e) {
             switch(e.NewValue) {
                 case CheckState.Checked:
-                    // e.Index points into _idxTokens. This assumes every token produced a list
-                    // item, but tokens with an empty name are skipped when the list is filled, so
-                    // the positions can drift apart.
+                    // e.Index points into _idxTokens. Tokens with an empty name are dropped from
+                    // _idxTokens before the list is filled, so every token has a list item at the
+                    // same position.
                     int token = _idxTokens[e.Index];
                     if(!_selIdxTokens.Contains(token)) {
                         _selIdxTokens.Add(token);
