@@ -306,14 +306,13 @@ namespace Symbols
                                     gd[mid].IsinNumber.Add(tkr, isin);
 
                         }
-                        // Runs only when the record has a tenth field; Convert.ToDecimal throws on
-                        // text that is not a number, which stops the load for the rest of this
-                        // market's file through the outer catch. Example: "10" is stored as
+                        // Runs only when the record has a tenth field; text that is not a number
+                        // is skipped. Example: "10" is stored as
                         // "10.00".
                         if (!gd[mid].FaceValue.ContainsKey(tkr)&& (obj.Length > 9))
                         {
-                                decimal fiv = Convert.ToDecimal(obj[9]);
-                                string fval = fiv.ToString("0.00");
+                                decimal fiv;
+                                string fval = decimal.TryParse(obj[9], out fiv) ? fiv.ToString("0.00") : "";
                                 if (fval.Trim() != "") gd[mid].FaceValue.Add(tkr, fval);
 
                         }
@@ -491,16 +490,21 @@ namespace Symbols
             if (gd == null || gd.Length <= 0) return "";
             string val = "";
             if (gd[mid] == null || !gd[mid].IsinNumber.ContainsValue(isin)) return "";
-            // Searches markets 1 and 2 whatever mid is passed; mid only gates the lookup. gd[1] or
-            // gd[2] is null if that market is not active, and this throws. With duplicate values
+            // Searches markets 1 and 2 first, skipping one that is not active, then the requested
+            // market. With duplicate values
             // the first entry found is returned.
-            var c1 = gd[1].IsinNumber.FirstOrDefault(x => x.Value == isin);
-            val = c1.Key;
-            if (val == "" || val == null)
+            if (gd[1] != null)
+            {
+                var c1 = gd[1].IsinNumber.FirstOrDefault(x => x.Value == isin);
+                val = c1.Key;
+            }
+            if ((val == "" || val == null) && gd[2] != null)
             {
                 var c2 = gd[2].IsinNumber.FirstOrDefault(x => x.Value == isin);
                 val = c2.Key;
             }            
+            if (val == "" || val == null)
+                val = gd[mid].IsinNumber.FirstOrDefault(x => x.Value == isin).Key;
             return val;
         }
 
