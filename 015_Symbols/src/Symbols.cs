@@ -259,13 +259,13 @@ namespace Symbols
                         fh.Close();
                 }
 
-                Dictionary<string, List<string>> siTempData = new Dictionary<string, List<string>>();
+                Dictionary<string, List<string>> siTempData = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 
-                // Keys are lower-cased on load, and two keys differing only in case make Add
+                // Keys are copied into a case-insensitive dictionary on load, and two keys differing only in case make Add
                 // throw, which the catch below logs, leaving siData as deserialized.
                 foreach (string watch in MsiData[mid].siData.Keys.ToList())
                 {
-                    siTempData.Add(watch.ToLower(), MsiData[mid].siData[watch]);
+                    siTempData.Add(watch, MsiData[mid].siData[watch]);
                 }
 
                 MsiData[mid].siData.Clear();
