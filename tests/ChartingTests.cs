@@ -52,15 +52,15 @@ namespace Tests
 
         /// <summary>
         /// SMA(2) against SMA(3): bar 6 has 12.0 over 11.33 after the short average stayed under
-        /// (sell), bar 10 has 16.0 under 16.67 after staying over (buy), bar 14 has 13.0 over
-        /// 12.33 (sell).
+        /// (buy), bar 10 has 16.0 under 16.67 after staying over (sell), bar 14 has 13.0 over
+        /// 12.33 (buy).
         /// </summary>
         [Fact]
         public void Sma_crossings_give_the_signals()
         {
             var sma = new SMA(MakeChart());
             sma.SetParams(2, 3);
-            Assert.Equal("Sell@6 Buy@10 Sell@14", Signals(sma));
+            Assert.Equal("Buy@6 Sell@10 Buy@14", Signals(sma));
             Assert.True(sma.IsAvailable);
         }
 
@@ -124,7 +124,7 @@ namespace Tests
             sma.SetParams(2, 3);
             Signals(sma);
             Assert.Equal(Close.Length, sma.EndRecordCount);
-            Assert.Equal("Sell@6 Buy@10 Sell@14", Signals(sma));
+            Assert.Equal("Buy@6 Sell@10 Buy@14", Signals(sma));
         }
 
         /// <summary>Too few records for the long period (2 x 10 needed) give no signals.</summary>
