@@ -282,4 +282,42 @@ namespace Tests
             }
         }
     }
+
+    [Collection("LoginNewsUi")]
+    public class LoginNewsSymbolTests : IClassFixture<ScripMasterFixture>
+    {
+        // A symbol's news tab lists the lines of its scrip code; the first row's story, kept
+        // from an earlier fetch, shows in the story box.
+        [Fact]
+        public void ASymbolsNewsTabShowsTheStoryOfTheSelectedHeadline()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Static;
+            // ACME's scrip code in the fixture's group file is 500001.
+            typeof(WelroZo.DowJonesNewsReq).GetMethod("BSECodeNEWS", Any).Invoke(null, new object[] {
+                "301\tKEY30100\tAcme wins an order\tx\t20240315\t10:30\t500001\tFINANCEHEADLINESNEWS" });
+            string news = (string)typeof(WelroZo.DowJonesNewsReq).GetField("path", Any).GetValue(null);
+            System.IO.Directory.CreateDirectory(news + "KEY30100");
+            System.IO.File.WriteAllBytes(news + "KEY30100\\News.txt", System.Text.Encoding.Unicode.GetBytes("Acme has won an export order."));
+            try
+            {
+                string story = LoginNewsUi.Run(() =>
+                {
+                    using (var host = new Form())
+                    {
+                        var symNews = new WelroZo.SymNews(1001);
+                        host.Controls.Add(symNews);
+                        host.Show();
+                        return symNews.Controls.Find("txtDetailedNews", true)[0].Text;
+                    }
+                }, new List<string>(), f => f.Controls.OfType<WelroZo.SymNews>().Any());
+
+                Assert.Equal("Acme has won an export order.", story);
+            }
+            finally
+            {
+                // The stories kept on disk go, as at market open.
+                typeof(WelroZo.DowJonesNewsReq).GetMethod("MarketOpen", Any).Invoke(null, new object[] { null });
+            }
+        }
+    }
 }
