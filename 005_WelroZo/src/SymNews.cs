@@ -356,7 +356,7 @@ namespace WelroZo
                             DateTime da;
                             // Field 4 is read as yyyyMMdd. For example, "20240315" splits into
                             // 2024, 03 and 15, and these are passed as year, month and day despite
-                            // the variable names. The parse results are ignored, and an
+                            // the variable names. Non-digit text falls back to today; an
                             // out-of-range value throws from the DateTime constructor.
                             if (!String.IsNullOrEmpty(divisions[4]) && divisions[4].Length == 8)
                             {
@@ -365,7 +365,7 @@ namespace WelroZo
                                 bool r2 = Int32.TryParse(divisions[4].Substring(4, 2), out mon);
                                 bool r3 = Int32.TryParse(divisions[4].Substring(6, 2), out year);
 
-                                da = new DateTime(date, mon, year);
+                                da = (r1 && r2 && r3) ? new DateTime(date, mon, year) : DateTime.Today;
                             }
                             else
                             {
