@@ -203,6 +203,21 @@ namespace Tests
             Assert.Equal(1, Data.Index.ICount("test index 57"));
         }
 
+        // Depth of a token no window watches is read past whole, so the record after it is read
+        // from its own tag (the first bid price ends in the byte 'I').
+        [Fact]
+        public void ProcessDataReadsTheRecordAfterTheDepthOfAnUnwatchedToken()
+        {
+            const int pos = 59;
+            var depth = new List<IEnumerable<byte>> { Tag('P'), Q(4242), Q(900), Q(800) };
+            for (int j = 0; j < 5; j++)
+                depth.AddRange(new[] { new byte[] { 0 }, P(0x6400 + 'I' - 5 * j), Q(61), Q(1), P(25700 + 5 * j), Q(20), Q(2) });
+            depth.Add(Msg(Tag('I'), Q(pos), Text(" Depth Follower \n")));
+            Data.DataReq.ProcessData(Msg(depth.ToArray()));
+
+            Assert.Equal("Depth Follower", Data.Index.IndexName(pos));
+        }
+
         [Fact]
         public void ANewDayResetsSymbolsAndSequencesAndDropsTheRestOfTheReply()
         {
