@@ -218,6 +218,19 @@ namespace Tests
             Assert.Equal("Depth Follower", Data.Index.IndexName(pos));
         }
 
+        // Breadth: level, advances as a feed integer, two spare bytes, then volume and value as
+        // text ending in ';'.
+        [Fact]
+        public void ProcessDataStoresTheVolumeAndValueOfABreadthRecord()
+        {
+            Data.DataReq.ProcessData(Msg(Tag('X'), Tag('F'), Tag('Z'), Q(5), new byte[] { 0, 0 }, Text("123;456;")));
+
+            Data.MB.MBData z = Data.MB.GetMBValues['F']['Z'];
+            Assert.Equal(5, z.point);
+            Assert.Equal(123d, z.vol);
+            Assert.Equal(456d, z.val);
+        }
+
         [Fact]
         public void ANewDayResetsSymbolsAndSequencesAndDropsTheRestOfTheReply()
         {
