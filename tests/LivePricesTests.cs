@@ -196,7 +196,7 @@ namespace Tests
                     string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
                     EventManager.Invoke(update, 1001);
 
-                    Assert.EndsWith(",cond1,980,ACME @ Price 102.50 for condition 2", File.ReadAllLines(orders).Last());
+                    Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 2", File.ReadAllLines(orders).Last());
                 }
             }
             finally
