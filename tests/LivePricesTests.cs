@@ -208,6 +208,51 @@ namespace Tests
             }
         }
 
+        // Rule 1 buys when the change is above its percent AND the traded quantity above its
+        // quantity, as the window logs the rule: ACME LTD up 2.5% on 1000 shares passes 1% and 500.
+        [Fact]
+        public void AutoTradingRule1BuysWhenTheTradedQuantityPassesItsThreshold()
+        {
+            string orders = Path.Combine(Path.GetTempPath(), "LivePricesTests-AutoTradeOrders.txt");
+            string eod = (string)typeof(ExData.EODDatas).GetField("path", Static).GetValue(null) + "1.txt";
+            File.Delete(orders);
+            Directory.CreateDirectory(Path.GetDirectoryName(eod));
+            // The previous day's close of ACME LTD: 100.
+            File.WriteAllText(eod, "T|1001|99|101|98|100|5000|0|0|0|0|0|0\n");
+            ExData.EODDatas.LoadData();
+            WList.AddWLItems(List, new List<int> { 1001 }, 0);
+            Controls.AutoTrade.wlName = List;
+            Controls.AutoTrade.c11 = 1;
+            Controls.AutoTrade.c12 = 1;
+            Controls.AutoTrade.c13 = 500;
+            Controls.AutoTrade.s1 = 'A';
+            var at = new Controls.AutoTrading();
+            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
+            try
+            {
+                using (var host = new Form())
+                {
+                    host.Controls.Add(at);
+                    host.Show();
+                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
+                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
+                    EventManager.Invoke(update, 1001);
+
+                    Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 1", File.ReadAllLines(orders).Last());
+                }
+            }
+            finally
+            {
+                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
+                Controls.AutoTrade.wlName = "";
+                Controls.AutoTrade.c11 = Controls.AutoTrade.c12 = Controls.AutoTrade.c13 = 0;
+                Controls.AutoTrade.s1 = '\0';
+                File.Delete(eod);
+                ExData.EODDatas.LoadData();
+            }
+        }
+
         [Fact]
         public void GalaxyListsAFallingStockAmongTheLosersAndByItsVolumeAndTurnover()
         {
