@@ -124,5 +124,28 @@ namespace Tests
             Assert.False(loaded[0].Status);
             Assert.True(loaded[1].Status);
         }
+
+        // An alert shown on an earlier day counts as not yet shown today once loaded, so it can
+        // notify again.
+        [Fact]
+        public void AlertShownOnAnEarlierDayIsNotMarkedShownTodayWhenLoaded()
+        {
+            string user = Path.Combine(Path.GetTempPath(), "ProgAlertTests");
+            Directory.CreateDirectory(user);
+            typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, user);
+
+            var shown = new Alert(NoTradeTok, AlertType.TargetPrice, AlertCriteria.GreaterThan, 1, AlertExpiry.Never, "yesterday");
+            shown.LastTriggeredValue = 2;
+            shown.LastTriggeredDate = DateTime.Now.AddDays(-1);
+            using (var f = new FileStream(user + @"\Alerts.txt", FileMode.Create))
+                new XmlSerializer(typeof(List<Alert>)).Serialize(f, new List<Alert> { shown });
+
+            Type manager = typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager");
+            manager.GetMethod("LoadAlerts").Invoke(null, null);
+            var loaded = (List<Alert>)manager.GetProperty("Alerts").GetValue(null);
+
+            Assert.Equal("yesterday", loaded.Single().PersonalizeMsg);
+            Assert.False(loaded.Single().HasDisplayedToday);
+        }
     }
 }
