@@ -84,6 +84,9 @@ namespace Prog
         private int ulTok;
         private string txtsym = "";
         private int temptok;
+        // Upper-case text last written by the selection dialog; while the box still shows it,
+        // temptok keeps the token that the dialog chose.
+        private string seltext = null;
         private string _title;
         public Option(bool isworkspace,bool isassert)
         {
@@ -623,6 +626,10 @@ namespace Prog
             {
                 return;
             }
+            if (txtsym == seltext)
+            {
+                return;
+            }
             if (AllSymList != null)
             {
                 if (AllSymList.ContainsKey(txtsym))
@@ -645,6 +652,7 @@ namespace Prog
             string ser = Symbols.Symbols.Series(temptok);
             string s = Symbols.Symbols.MarketName(temptok);
             txtSymbol.Text = MSD.TickerName + ":" + ser + ":" + s;
+            seltext = txtSymbol.Text.Trim().ToUpper();
             bool t = btnOK.Focus();
         }
         private void AutoFillSymbols()
