@@ -193,6 +193,53 @@ namespace Tests
             }
         }
 
+        // The futures window's symbol dialog: the underlying picked there and OK list its futures,
+        // although the box then shows "ticker (series:market", which is no key of the ticker map.
+        [Fact]
+        public void FuturesWindowListsTheFuturesOfTheUnderlyingPickedInTheDialog()
+        {
+            List<int> subscribed = Core.UC.SegmentSubscriptionList;
+            Core.UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+            Data.Symbol.PostTrades(1000001, 0, 50000, 1, 10);
+            Data.Symbol.PostTrades(2000001, 0, 51000, 1, 10);
+            Data.Symbol.PostTrades(2000002, 0, 51500, 1, 10);
+            // The dialog is answered from inside its own modal loop.
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (var d in Application.OpenForms.OfType<SDlg.SymbolsSelectionDialog>().ToList())
+                {
+                    answer.Stop();
+                    d.Token = 1000001;
+                    d.TickerName = "ALPHA";
+                    d.DialogResult = DialogResult.OK;
+                }
+            };
+            try
+            {
+                using (var form = new Form())
+                {
+                    var futures = new Prog.Future() { Dock = DockStyle.Fill };
+                    form.Controls.Add(futures);
+                    form.Show();
+                    Application.DoEvents();
+
+                    answer.Start();
+                    typeof(Prog.Future).GetMethod("btnSymSelection_Click", Member).Invoke(futures, new object[] { null, EventArgs.Empty });
+                    typeof(Prog.Future).GetMethod("btnOK_Click", Member).Invoke(futures, new object[] { null, EventArgs.Empty });
+                    Application.DoEvents();
+
+                    var t = ((Prog.FrmAllMarket)typeof(Prog.Future).GetField("obj", Member).GetValue(futures))._tbl;
+                    Assert.Equal(new[] { "500.00", "510.00", "515.00" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, "Fld_LTP", r)));
+                }
+            }
+            finally
+            {
+                answer.Dispose();
+                Core.UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+
         // Most active contracts, All Contract and Go, lists a contract that has traded today with
         // its last price, volume, change and open interest as the feed left them.
         [Fact]
