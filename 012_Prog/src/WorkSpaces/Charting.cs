@@ -221,7 +221,8 @@ namespace Prog.WorkSpaces
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            Store.Insert(Signals.RegSymbolUse, this.al.typemid);
+            if (this.al != null)
+                Store.Insert(Signals.RegSymbolUse, this.al.typemid);
             base.OnHandleDestroyed(e);
         }
         #endregion
