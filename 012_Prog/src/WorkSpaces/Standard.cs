@@ -38,7 +38,8 @@ namespace Prog.WorkSpaces
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            Store.Insert("MarketWatch", _all.typemid);
+            if (_all != null)
+                Store.Insert("MarketWatch", _all.typemid);
             base.OnHandleDestroyed(e);
         }
 
