@@ -62,7 +62,8 @@ namespace Prog.WorkSpaces
         {
             // This saves the current market under the same key Loadcompoent reads, so the next
             // time this workspace opens it shows the same market.
-            Store.Insert("STANDARD & WATCH", all.typemid);
+            if (all != null)
+                Store.Insert("STANDARD & WATCH", all.typemid);
 
             base.OnHandleDestroyed(e);
         }
