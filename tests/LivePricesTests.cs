@@ -347,5 +347,36 @@ namespace Tests
                 Assert.Equal(new[] { 0, 1, 0, 0, 0, 0, 0 }, (int[])typeof(Prog.MarketDynamics).GetField("_counts", Member).GetValue(view));
             }
         }
+
+        // The symbol-movement rows are buckets of the symbol's trades; an update with no new trade
+        // redraws the still-open last bucket in place instead of adding it again.
+        [Fact]
+        public void SymbolMovementKeepsOneRowForTheOpenBucketOnEachUpdate()
+        {
+            const int token = 1001;
+            Type trades = typeof(DradeVel.Trades);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(trades.TypeHandle);
+            string cache = (string)trades.GetField("Path", Static).GetValue(null) + token + ".txt";
+            Directory.CreateDirectory(Path.GetDirectoryName(cache));
+            // Ticks: seconds from 06:00, price in paise, quantity, open interest.
+            File.WriteAllLines(cache, new[] { "12000*10000*5*0", "12030*10100*3*0", "12400*10050*4*0" });
+            var movement = new Prog.SymbolMovement();
+            try
+            {
+                movement.StartProcess(token, "5");
+                int rows = movement.Count();
+                Assert.True(rows > 0);
+
+                EventManager.Invoke("UpdateSym", token);
+                EventManager.Invoke("UpdateSym", token);
+
+                Assert.Equal(rows, movement.Count());
+            }
+            finally
+            {
+                movement.StopProcess();
+                File.Delete(cache);
+            }
+        }
     }
 }
