@@ -245,5 +245,33 @@ namespace Tests
             Assert.DoesNotContain("Gone", WorkSpaceManager.GetCustomWorkSpaceList());
             Assert.False(File.Exists(file));
         }
+
+        // In the designer, Remove Panel on a half of a split removes that half, wherever the
+        // pointer is when the menu item is clicked, and the other half takes the whole area.
+        [Fact]
+        public void RemovePanelRemovesThePanelWhoseMenuWasOpened()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (var form = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(600, 400) })
+            {
+                var root = new WorkspacePanel { Dock = DockStyle.Fill, IsDesignMode = true };
+                form.Controls.Add(root);
+                form.Show();
+                typeof(WorkspacePanel).GetMethod("splitVerticalToolStripMenuItem_Click", Any).Invoke(root, new object[] { null, EventArgs.Empty });
+                var halves = root.Controls.OfType<WorkspacePanel>().ToList();
+                WorkspacePanel left = halves.Single(p => p.Dock == DockStyle.Left), right = halves.Single(p => p.Dock == DockStyle.Fill);
+                var kept = new Label { Text = "kept" };
+                left.Controls.Add(new Label { Text = "removed" });
+                right.Controls.Add(kept);
+                form.PerformLayout();
+                Application.DoEvents();
+                // The menu item is clicked over the other half.
+                Cursor.Position = right.PointToScreen(new System.Drawing.Point(right.Width / 2, right.Height / 2));
+
+                typeof(WorkspacePanel).GetMethod("removePanelToolStripMenuItem_Click", Any).Invoke(left, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(new Control[] { kept }, root.Controls.Cast<Control>());
+            }
+        }
     }
 }
