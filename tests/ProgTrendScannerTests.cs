@@ -90,5 +90,50 @@ namespace Tests
                 UC.ActiveMarket = active;
             }
         }
+
+        // A symbol that opens below its previous low by more than the gap set is listed bearish
+        // as an open gap down.
+        [Fact]
+        public void A_symbol_opening_below_its_previous_low_is_listed_bearish_as_a_gap_down()
+        {
+            const int Gap = 7303;
+            string dir = (string)typeof(ExData.EODDatas).GetField("path", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Directory.CreateDirectory(dir);
+            string file = dir + "1.txt";
+            if (LoginManager.Exchanges == null)
+                LoginManager.Exchanges = new[] { "1,NSE" };
+            List<int> active = UC.ActiveMarket;
+            UC.ActiveMarket = new List<int> { 1 };
+            var saved = new[] { "TabBearish", "BEOPGAP", "BEGapDown" }.ToDictionary(n => n, n => Trend.GetField(n).GetValue(null));
+            try
+            {
+                // Closed at 98 after a low of 96; today it trades at 90, with a high of 92 and a low
+                // of 89.
+                File.WriteAllLines(file, new[] { "T|" + Gap + "|97|100|96|98|1000|0|0|0|0|0|0" });
+                ExData.EODDatas.LoadData();
+                SetStatic("TabBearish", true);
+                SetStatic("BEOPGAP", true);
+                SetStatic("BEGapDown", 2.0);
+                Call("GetTokens");
+
+                SetPrice(Gap, 9000);
+                foreach (var cells in new[] { "high", "low", "close" })
+                    ((int[])typeof(Data.Symbol).GetField(cells, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[Data.Symbol.SymbolNo(Gap)] = cells == "high" ? 9200 : cells == "low" ? 8900 : 9800;
+                int before = (int)Call("GetBearishCount");
+                Call("UpdateOpen", (object)Gap.ToString());
+
+                Assert.Equal(before + 1, (int)Call("GetBearishCount"));
+                object row = Call("GetBearishData", before);
+                Assert.Equal("OPEN GAP DOWN", row.GetType().GetField("time").GetValue(row));
+            }
+            finally
+            {
+                foreach (var pair in saved)
+                    SetStatic(pair.Key, pair.Value);
+                File.Delete(file);
+                ExData.EODDatas.LoadData();
+                UC.ActiveMarket = active;
+            }
+        }
     }
 }
