@@ -287,7 +287,8 @@ namespace Prog
                 _mid = 0;
                 cboSelWl.Items.Clear();
                 cboSelWl.Items.AddRange(WL.WList.GetWL());
-                cboSelWl.SelectedIndex = 0;
+                if (cboSelWl.Items.Count > 0)
+                    cboSelWl.SelectedIndex = 0;
             }
         }
         private void cboSelWl_SelectedIndexChanged(object sender, EventArgs e)
