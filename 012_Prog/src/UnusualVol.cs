@@ -504,7 +504,8 @@ namespace Prog
                 cboindices.Items.Clear();
                 cboindices.Enabled = true;
                 cboindices.Items.AddRange(WList.GetWL());
-                cboindices.SelectedIndex = 0;
+                if (cboindices.Items.Count > 0)
+                    cboindices.SelectedIndex = 0;
             }
             // Market 3 is treated as F&O: a fixed factor of 1.1 is used there and the market-cap
             // filter is disabled.
