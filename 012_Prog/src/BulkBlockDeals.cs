@@ -318,8 +318,8 @@ namespace Prog
 
             try
             {
-                // The file is created or truncated before anything is written. Write errors are
-                // swallowed, so the user gets no message.
+                // The file is created or truncated before anything is written. A write error is
+                // shown to the user.
                 var fs = new FileStream(file1, FileMode.Create, FileAccess.ReadWrite);
                 // Encoding.Default writes in the machine's ANSI code page, not UTF-8.
                 using (var m_streamWriter = new StreamWriter(fs, System.Text.Encoding.Default))
@@ -327,7 +327,10 @@ namespace Prog
                     m_streamWriter.Write(datas);
                 }
             }
-            catch {}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         private void tbl_PaintCell(PaintCellArgs e)
         {
