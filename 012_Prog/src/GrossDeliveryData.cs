@@ -1108,7 +1108,10 @@ namespace Prog
 					sw.Write(data);
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
 			
 		}
 
