@@ -1877,12 +1877,13 @@ namespace Controls
                 try
                 {
                     // Written as UTF-16 text, with header and rows separated by the same row
-                    // separator. Write errors are ignored.
+                    // separator. A write error is shown to the user.
                     using (StreamWriter datawriter = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite), Encoding.Unicode))
                         datawriter.Write(handleData);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
