@@ -30,18 +30,15 @@ namespace Controls
                 // picked up before the worker reads them.
                 CleanPath[0] = LoginManager.AllUsersPath + ViewProvider.QuoteMenuItem(41767);
                 CleanPath[1] = LoginManager.AllUsersPath + ViewProvider.QuoteMenuItem(8876) + (FeatureMaster.Intradayfolder == ViewProvider.QuoteMenuItem(41784) ? ViewProvider.QuoteMenuItem(41804) : ViewProvider.QuoteMenuItem(41791));
-                Thread thread;
-                Thread thread1 = new Thread(new ThreadStart(Run))
+                Thread thread = new Thread(new ThreadStart(Run))
                 {
                     Name = ViewProvider.QuoteMenuItem(41819),
                     IsBackground = true
                 };
-                thread = thread1;
                 thread.Start();
             }
-            catch (Exception exception1)
+            catch (Exception e)
             {
-                Exception e = exception1;
                 AppLogs.Logs.Write(e);
             }
         }
@@ -52,10 +49,9 @@ namespace Controls
         /// </summary>
         private static void CleanupProcess(string[] cleanPath)
         {
-            string[] strArrays = cleanPath;
-            for (int i = 0; i < (int)strArrays.Length; i++)
+            for (int i = 0; i < cleanPath.Length; i++)
             {
-                string dir = strArrays[i];
+                string dir = cleanPath[i];
                 try
                 {
                     if (Directory.Exists(dir))
@@ -63,9 +59,8 @@ namespace Controls
                         Directory.Delete(dir, true);
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception e)
                 {
-                    Exception e = exception1;
                     AppLogs.Logs.Write(e);
                     continue;
                 }
