@@ -206,9 +206,9 @@ namespace Controls
 
             // Item, then group submenu, then exchange menu: the exchange menu's text must be a
             // market name for GetMarketID to resolve it.
-            string fno_old = mi.OwnerItem.OwnerItem.Text;
+            string mktName = mi.OwnerItem.OwnerItem.Text;
 
-            int mkt = UC.GetMarketID(fno_old);
+            int mkt = UC.GetMarketID(mktName);
 
             // src.ToString() yields the item text, the name of the chosen list.
             EventManager.Invoke(ViewProvider.QuoteMenuItem(35821), new string[] { mkt.ToString(), src.ToString(), ViewProvider.QuoteMenuItem(35838) });
@@ -252,8 +252,8 @@ namespace Controls
 
             // Same two-level lookup as ExgExgfire, so the item must be nested exactly two levels
             // below the market item.
-            string fno_old = mi.OwnerItem.OwnerItem.Text;
-            int mkt = UC.GetMarketID(fno_old);
+            string mktName = mi.OwnerItem.OwnerItem.Text;
+            int mkt = UC.GetMarketID(mktName);
 
             EventManager.Invoke(ViewProvider.QuoteMenuItem(35821), new string[] { mkt.ToString(), src.ToString(), FnOtype });
         }
