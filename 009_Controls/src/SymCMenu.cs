@@ -75,7 +75,7 @@ namespace Controls
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MW_AddToFavourites));
             menuItem.Name = ViewCommands.AddToFavourites;
             menuItem.Click += OnAddToFavourites;
-            int _itemindex_01 = _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
             // AcceptedSilent only decides whether the item is built. Each click handler checks
             // Accepted again when the item is clicked.
@@ -84,7 +84,7 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(CommandStrings.Symbol_AddToWatchlist));
                 menuItem.Name =CommandStrings.Symbol_AddToWatchlist;
                 menuItem.Click += OnAddToWatchlist;
-                int _itemindex_02 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
 
             if (FeatureMaster.AcceptedSilent(UNDERLYING_FUT))
@@ -92,7 +92,7 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MW_Underlying_Fut));
                 menuItem.Name = UNDERLYING_FUT;
                 menuItem.Click += OnUnderlyingFut;
-                int _itemindex_UnderlyingFut = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             #region derivatives
             if (FeatureMaster.AcceptedSilent(UNDERLYING_OPT))
@@ -100,31 +100,31 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MW_Underlying_Opt));
                 menuItem.Name = UNDERLYING_OPT;
                 menuItem.Click += OnUnderlyingOpt;
-                int _undopt = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MW_AddDerivaties));
             menuItem.Name = ViewCommands.AddDerivaties;
             menuItem.Click += OnAddDerivaties;
-            int _itemindex_03= _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
             // Separators are added whatever the features, so two of them can end up next to each
             // other when the items between them are all left out.
-            int _itemver04= _menu.Items.Add(new ToolStripSeparator());
+            _menu.Items.Add(new ToolStripSeparator());
 
             if (FeatureMaster.AcceptedSilent(OPTION_CALCULATOR))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(OPTION_CALCULATOR));
                 menuItem.Name = OPTION_CALCULATOR;
                 menuItem.Click += OptionCalculator;
-                int _itemindex_05 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             #endregion
-            int _itemver06 = _menu.Items.Add(new ToolStripSeparator());
+            _menu.Items.Add(new ToolStripSeparator());
 
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(Feature.CONTRACT_INFO), Images.Images.Get(Img.Profile));
             menuItem.Name = Feature.CONTRACT_INFO;
             menuItem.Click += ContractInfo;
-            int _itemind = _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
             if (FeatureMaster.AcceptedSilent(Symbol_DetailQuote))
             {
@@ -132,7 +132,7 @@ namespace Controls
                     Images.Images.Get(Img.DeatilQuote));
                 menuItem.Name = CommandStrings.Symbol_DetailQuote;
                 menuItem.Click += Detailquote;
-                int _m4 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_ResultSummary))
             {
@@ -140,7 +140,7 @@ namespace Controls
                     Images.Images.Get(Img.Result_Summary));
                 menuItem.Name = Symbol_ResultSummary;
                 menuItem.Click += SymRS;
-                int _m4 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_MBP))
             {
@@ -149,7 +149,7 @@ namespace Controls
                 menuItem.Click += SymMBP;
                 // F6 is only the shortcut text and key bound to this item. It is set after Add,
                 // which still affects the same item object.
-                int _m5 = _menu.Items.Add(menuItem); ;
+                _menu.Items.Add(menuItem); ;
                 // SymMBP opens the snap quote view, not a separate depth view.
                 menuItem.ShortcutKeys = Keys.F6;
             }
@@ -158,42 +158,42 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_TV), Images.Images.Get(Symbol_TV));
                 menuItem.Name = Symbol_TV;
                 menuItem.Click += SymTS;
-                int _m6 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_TV_Loaded))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_TV_Loaded), Images.Images.Get(Symbol_TV_Loaded));
                 menuItem.Name = Symbol_TV_Loaded;
                 menuItem.Click += SymTSFilter;
-                int _m7 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_TV_Summary))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_TV_Summary), Images.Images.Get(Symbol_TV_Summary));
                 menuItem.Name = Symbol_TV_Summary;
                 menuItem.Click += SymTSSummary;
-                int _m71 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_TV_Movement))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_TV_Movement), Images.Images.Get(Symbol_TV_Movement));
                 menuItem.Name = Symbol_TV_Movement;
                 menuItem.Click += SymMovement;
-                int _m7r = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_OrderBookCalculator))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_OrderBookCalculator), Images.Images.Get(Symbol_OrderBookCalculator));
                 menuItem.Name = Symbol_OrderBookCalculator;
                 menuItem.Click += SymOrderCalc;
-                int _m2a = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_Charts))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_Charts), Images.Images.Get(Symbol_Charts));
                 menuItem.Name = Symbol_Charts;
                 menuItem.Click += SymCharts;
-                int _m7q = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
 
             if (FeatureMaster.AcceptedSilent(Symbol_Alert))
@@ -201,18 +201,18 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.ProductAlert), Images.Images.Get(LBL.ProductAlert));
                 menuItem.Name = LBL.ProductAlert;
                 menuItem.Click += SymAlert;
-                int _m8 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
             if (FeatureMaster.AcceptedSilent(Symbol_SendTo))
             {
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.YMSG_LBL), Images.Images.Get(Img.Announcements));
                 menuItem.Name = LBL.YMSG_LBL;
                 menuItem.Click += Yrtap;
-                int _m9 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
 
 
-            int _itemver15 = _menu.Items.Add(new ToolStripSeparator());
+            _menu.Items.Add(new ToolStripSeparator());
 
 
             if (FeatureMaster.AcceptedSilent(Symbol_Sview))
@@ -224,7 +224,7 @@ namespace Controls
                     menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_Sview), Images.Images.Get(LBL.MWCM_Sview_ImagePath));
                     menuItem.Name = ViewCommands.Sview;
                     menuItem.Click += Sview;
-                    int _itemindex_05_5 = _menu.Items.Add(menuItem);
+                    _menu.Items.Add(menuItem);
                 }
             }
             if (FeatureMaster.AcceptedSilent(Symbol_PeerView))
@@ -234,10 +234,10 @@ namespace Controls
                     menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_Peerview), Images.Images.Get(Img.Peerview));
                     menuItem.Name = Img.Peerview;
                     menuItem.Click += Peerview;
-                    int _itemindex_05_6 = _menu.Items.Add(menuItem);
+                    _menu.Items.Add(menuItem);
                 }
             }
-            int _itemver16 = _menu.Items.Add(new ToolStripSeparator());
+            _menu.Items.Add(new ToolStripSeparator());
 
             if (FeatureMaster.AcceptedSilent(Symbol_Announcement))
             {
@@ -246,27 +246,27 @@ namespace Controls
                     menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_Announcement));
                     menuItem.Name = Symbol_Announcement;
                     menuItem.Click += OnAnnouncement;
-                    int _itemindex_21 = _menu.Items.Add(menuItem);
+                    _menu.Items.Add(menuItem);
                 }
             }
 
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_AnnouncementArchive));
             menuItem.Name = LBL.MWCM_AnnouncementArchive;
             menuItem.Click += OnAnnouncementArchive;
-            int _itemindex_22 = _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_CA_History));
 
             menuItem.Name = LBL.MWCM_CA_History;
             menuItem.Click += OnCAHistory;
-            int _itemindex_25 = _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
 
 
             menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.NewsFromGoogleFeed));
             menuItem.Name = LBL.NewsFromGoogleFeed;
             menuItem.Click += NewsFromGoogle;
-            int _itemindex_24 = _menu.Items.Add(menuItem);
+            _menu.Items.Add(menuItem);
 
 
             if (FeatureMaster.AcceptedSilent(Symbol_FetchReutersNews))
@@ -274,7 +274,7 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Feature.Symbol_FetchReutersNews));
                 menuItem.Name = Symbol_FetchReutersNews;
                 menuItem.Click += NewsFromReuters;
-                int _itemindex_23 = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
 
             if (FeatureMaster.AcceptedSilent(Symbol_CompanyInfo))
@@ -282,7 +282,7 @@ namespace Controls
                 menuItem = new ToolStripMenuItem(Strings.Strings.Get(Symbol_CompanyInfo));
                 menuItem.Name = Symbol_CompanyInfo;
                 menuItem.Click += CompanyInfo;
-                int _itemindex_24_c = _menu.Items.Add(menuItem);
+                _menu.Items.Add(menuItem);
             }
 
             if (FeatureMaster.AcceptedSilent(Symbol_FetchDowJonesNews))
@@ -292,7 +292,7 @@ namespace Controls
                     menuItem = new ToolStripMenuItem(Strings.Strings.Get(LBL.MWCM_NewsDowJones));
                     menuItem.Name = LBL.MWCM_NewsDowJones;
                     menuItem.Click += NewsFromDowJones;
-                    int _itemindex_26 = _menu.Items.Add(menuItem);
+                    _menu.Items.Add(menuItem);
                 }
             }
 
