@@ -109,28 +109,28 @@ namespace Controls
                                     {
                                         if (splt2.Length >= 4)
                                         {
-                                            bool blPR = float.TryParse(splt2[0].Trim(), out bankRt);
-                                            bool rrPR = float.TryParse(splt2[1].Trim(), out repoRt);
-                                            bool rrrPR = float.TryParse(splt2[2].Trim(), out rvRepoRt);
-                                            bool mSFPR = float.TryParse(splt2[3].Trim(), out mSFRt);
+                                            float.TryParse(splt2[0].Trim(), out bankRt);
+                                            float.TryParse(splt2[1].Trim(), out repoRt);
+                                            float.TryParse(splt2[2].Trim(), out rvRepoRt);
+                                            float.TryParse(splt2[3].Trim(), out mSFRt);
                                         }
                                     }
                                     else if (remark == "Keys Ratio=" && j == 2)
                                     {
                                         if (splt2.Length >= 2)
                                         {
-                                            bool crrPR = float.TryParse(splt2[0].Trim(), out cRR);
-                                            bool slrPR = float.TryParse(splt2[1].Trim(), out lsRt);
+                                            float.TryParse(splt2[0].Trim(), out cRR);
+                                            float.TryParse(splt2[1].Trim(), out lsRt);
                                         }
                                     }
                                     else if (remark == "CUR=" && j == 2)
                                     {
                                         if (splt2.Length >= 4)
                                         {
-                                            bool usdPR = float.TryParse(splt2[0].Trim(), out usd);
-                                            bool eurPR = float.TryParse(splt2[1].Trim(), out eur);
-                                            bool jpyPR = float.TryParse(splt2[2].Trim(), out jpy);
-                                            bool pndPR = float.TryParse(splt2[3].Trim(), out pndSter);
+                                            float.TryParse(splt2[0].Trim(), out usd);
+                                            float.TryParse(splt2[1].Trim(), out eur);
+                                            float.TryParse(splt2[2].Trim(), out jpy);
+                                            float.TryParse(splt2[3].Trim(), out pndSter);
                                         }
                                     }
                                     else if (remark == "MFR=" && j == 2)
@@ -140,7 +140,7 @@ namespace Controls
                                         if (splt2.Length >= 3)
                                         {
                                             BaseRt = splt2[0].Trim();
-                                            bool sDPck = float.TryParse(splt2[1].Trim(), out saveDeposit);
+                                            float.TryParse(splt2[1].Trim(), out saveDeposit);
                                             TDepRt = splt2[2].Trim();
                                         }
                                     }
