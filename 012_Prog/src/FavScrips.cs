@@ -96,22 +96,22 @@ namespace Prog
 
         private static void RefreshTable()
         {
-            int num;
+            int rowCount;
             if (_scripList == null)
             {
-                num = 0;
+                rowCount = 0;
             }
             else
             {
                 // Shows at least 8 rows even with fewer symbols; for example, 3 symbols give 8
                 // rows, and 12 give 12. Rows past the list are painted blank.
-                num = (_scripList.Count < 9) ? 8 : _scripList.Count;
+                rowCount = (_scripList.Count < 9) ? 8 : _scripList.Count;
             }
             // No favourites pane has been built yet (the pick dialog opened from a symbol menu):
             // the list is stored and the pane reads it when it is built.
             if (_tbl == null)
                 return;
-            _tbl.RowCount = num;
+            _tbl.RowCount = rowCount;
             _tbl.InvalidateTable();
         }
 
@@ -200,10 +200,10 @@ namespace Prog
 
         private static void tbl_PaintCell(PaintCellArgs e)
         {
-            float num;
-            long num4;
-            float num5;
-            float num13;
+            float ltp;
+            long time;
+            float change;
+            float ltpForChange;
             // Filler rows past the end of the list get no value.
             if ((_scripList == null) || !((_scripList.Count > 0) && (_scripList.Count > e.Row)))
             {
@@ -211,42 +211,42 @@ namespace Prog
             }
             int index = _scripList[e.Row];
             string text = null;
-            string str2 = e.ID;
-            if (str2 == "Name")
+            string columnId = e.ID;
+            if (columnId == "Name")
             {
                 // Series "E" shows the full name, and other series show the ticker.
                 text = Symbols.Symbols.Series(index) == "E" ? Symbols.Symbols.Name(index) : Symbols.Symbols.Ticker(index);
             }
-            else if (str2 == "Symbol")
+            else if (columnId == "Symbol")
             {
                 text = Symbols.Symbols.MarketName(index);
             }
-            else if (str2 == "LTP")
+            else if (columnId == "LTP")
             {
-                float num7;
-                text = Symbol.Value(index, str2);
-                bool flag = float.TryParse(text, out num);
+                float lastLtp;
+                text = Symbol.Value(index, columnId);
+                bool flag = float.TryParse(text, out ltp);
                 // FlashDataLtp holds the last LTP painted per token. On the first paint the
                 // previous and current values are equal, so there is no flash.
                 if (!FlashDataLtp.ContainsKey(index))
                 {
-                    FlashDataLtp.Add(index, num);
+                    FlashDataLtp.Add(index, ltp);
                 }
-                num7 = 0f;
+                lastLtp = 0f;
                 if (FlashDataLtp.ContainsKey(index))
                 {
-                    num7 = FlashDataLtp[index];
-                    FlashDataLtp[index] = num;
+                    lastLtp = FlashDataLtp[index];
+                    FlashDataLtp[index] = ltp;
                 }
                 // Colours the cell by comparing with the last painted value, not the last tick.
                 // For example, going from 101.5 to 102 paints TickUp. A previous value of 0, from
                 // a failed parse, never flashes.
-                if ((num7 > 0f) && (num > num7))
+                if ((lastLtp > 0f) && (ltp > lastLtp))
                 {
                     e.FillColor = TableDefaults.TickUp;
                     e.TextColor = Color.Black;
                 }
-                else if ((num7 > 0f) && (num < num7))
+                else if ((lastLtp > 0f) && (ltp < lastLtp))
                 {
                     e.FillColor = TableDefaults.TickDown;
                     e.TextColor = Color.Black;
@@ -256,12 +256,12 @@ namespace Prog
                     e.TextColor = Color.White;
                 }
             }
-            else if (str2 == "Time")
+            else if (columnId == "Time")
             {
                 text = Symbol.Value(index, e.ID);
-                bool flag2 = long.TryParse(text, out num4);
+                bool flag2 = long.TryParse(text, out time);
                 // The parsed long is formatted with a date pattern. A failed parse leaves 0.
-                text = num4.ToString("dd/MM/yyyy HH:mm:ss");
+                text = time.ToString("dd/MM/yyyy HH:mm:ss");
                 bool flag3 = CMenuInd.isunusual(index);
                 if (flag3)
                 {
@@ -276,19 +276,19 @@ namespace Prog
             // the else branch and is then recoloured.
             if (e.ID.Equals("Change"))
             {
-                bool flag4 = float.TryParse(Symbol.Value(index, "LTP"), out num13);
-                // With no usable LTP the change is shown as "-". That text fails to parse, num5
+                bool flag4 = float.TryParse(Symbol.Value(index, "LTP"), out ltpForChange);
+                // With no usable LTP the change is shown as "-". That text fails to parse, change
                 // becomes 0, and no colour is applied.
-                if (num13 <= 0f)
+                if (ltpForChange <= 0f)
                 {
                     text = "-";
                 }
-                bool flag5 = float.TryParse(text, out num5);
-                if (num5 < 0f)
+                bool flag5 = float.TryParse(text, out change);
+                if (change < 0f)
                 {
                     e.TextColor = TableDefaults.ChangeDownColor;
                 }
-                else if (num5 > 0f)
+                else if (change > 0f)
                 {
                     e.TextColor = TableDefaults.ChangeUpColor;
                 }
