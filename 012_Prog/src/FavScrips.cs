@@ -225,7 +225,7 @@ namespace Prog
             {
                 float lastLtp;
                 text = Symbol.Value(index, columnId);
-                bool flag = float.TryParse(text, out ltp);
+                float.TryParse(text, out ltp);
                 // FlashDataLtp holds the last LTP painted per token. On the first paint the
                 // previous and current values are equal, so there is no flash.
                 if (!FlashDataLtp.ContainsKey(index))
@@ -259,11 +259,10 @@ namespace Prog
             else if (columnId == "Time")
             {
                 text = Symbol.Value(index, e.ID);
-                bool flag2 = long.TryParse(text, out time);
+                long.TryParse(text, out time);
                 // The parsed long is formatted with a date pattern. A failed parse leaves 0.
                 text = time.ToString("dd/MM/yyyy HH:mm:ss");
-                bool flag3 = CMenuInd.isunusual(index);
-                if (flag3)
+                if (CMenuInd.isunusual(index))
                 {
                     e.TextColor = Color.Orange;
                 }
@@ -276,14 +275,14 @@ namespace Prog
             // the else branch and is then recoloured.
             if (e.ID.Equals("Change"))
             {
-                bool flag4 = float.TryParse(Symbol.Value(index, "LTP"), out ltpForChange);
+                float.TryParse(Symbol.Value(index, "LTP"), out ltpForChange);
                 // With no usable LTP the change is shown as "-". That text fails to parse, change
                 // becomes 0, and no colour is applied.
                 if (ltpForChange <= 0f)
                 {
                     text = "-";
                 }
-                bool flag5 = float.TryParse(text, out change);
+                float.TryParse(text, out change);
                 if (change < 0f)
                 {
                     e.TextColor = TableDefaults.ChangeDownColor;
