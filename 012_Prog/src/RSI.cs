@@ -198,10 +198,10 @@ namespace Prog
             {
                 // This is an unboxing cast, so the value must be a boxed int. Tokens below 1 are
                 // ignored and leave the current symbol in place.
-                int int32 = (int)obj;
-                if (int32 >= 1)
+                int token = (int)obj;
+                if (token >= 1)
                 {
-                    this.Token = int32;
+                    this.Token = token;
                     this._price = Symbol.Value(this.Token, "Close");
                     this.lblTitle.Text = Symbols.Name(this.Token);
                     this.lblPrice.Text = this._price;
@@ -236,8 +236,8 @@ namespace Prog
             // The price is read once per paint, so all five level cells of one repaint are
             // compared against the same value.
             // "NA" (no price yet) reads as 0, which the level tests below treat as no price.
-            float num;
-            float.TryParse(this._price, out num);
+            float price;
+            float.TryParse(this._price, out price);
             switch (e.Row)
             {
                 case 0:
@@ -248,11 +248,11 @@ namespace Prog
                         {
                             // A price of 0 or below never colours the level cells, so a missing
                             // quote does not mark every resistance as breached.
-                            if (num > 0f)
+                            if (price > 0f)
                             {
                                 // Resistance cells light up once the price reaches or passes the
                                 // level, and support cells once it reaches or falls below it.
-                                if (num >= this._rl2)
+                                if (price >= this._rl2)
                                 {
                                     e.FillColor = Color.Yellow;
                                     e.TextColor = Color.Black;
@@ -274,9 +274,9 @@ namespace Prog
                         cellValue = Symbols.PriceFormat(ref this._rl1, Symbols.PriceFormatString(this.Token));
                         if (this._rl1 != 0.0)
                         {
-                            if (num > 0f)
+                            if (price > 0f)
                             {
-                                if (num >= this._rl1)
+                                if (price >= this._rl1)
                                 {
                                     e.FillColor = Color.FromArgb(0, 0xc0, 0);
                                     e.TextColor = Color.Black;
@@ -302,15 +302,15 @@ namespace Prog
                             // the pivot and a first level: green-ish between the pivot and R1,
                             // pink between S1 and the pivot. A price exactly on the pivot leaves
                             // it uncoloured.
-                            if (num > this._pp)
+                            if (price > this._pp)
                             {
-                                if (num < this._rl1)
+                                if (price < this._rl1)
                                 {
                                     e.FillColor = Color.FromArgb(0xcc, 0xff, 0x99);
                                     e.TextColor = Color.Black;
                                 }
                             }
-                            else if ((num < this._pp) && (num > this._sl1))
+                            else if ((price < this._pp) && (price > this._sl1))
                             {
                                 e.FillColor = Color.FromArgb(0xff, 0xcc, 0xcc);
                                 e.TextColor = Color.Black;
@@ -331,9 +331,9 @@ namespace Prog
                         cellValue = Symbols.PriceFormat(ref this._sl1, Symbols.PriceFormatString(this.Token));
                         if (this._sl1 != 0.0)
                         {
-                            if (num > 0f)
+                            if (price > 0f)
                             {
-                                if (num <= this._sl1)
+                                if (price <= this._sl1)
                                 {
                                     e.FillColor = Color.FromArgb(0xff, 0x80, 0x80);
                                     e.TextColor = Color.Black;
@@ -355,9 +355,9 @@ namespace Prog
                         cellValue = Symbols.PriceFormat(ref this._sl2, Symbols.PriceFormatString(this.Token));
                         if (this._sl2 != 0.0)
                         {
-                            if (num > 0f)
+                            if (price > 0f)
                             {
-                                if (num <= this._sl2)
+                                if (price <= this._sl2)
                                 {
                                     e.FillColor = Color.FromArgb(0xc0, 0, 0);
                                     e.TextColor = Color.Black;
@@ -385,14 +385,14 @@ namespace Prog
                     // The close price is kept as a string. The label shows it as received, and it
                     // is parsed only for colouring.
                     this._price = Symbol.Value(this.Token, "Close");
-                    float num = 0f;
+                    float price = 0f;
                     // The first price seen for a token is stored as its own baseline. The next
                     // Tickcolor call then compares the price with itself and shows the neutral
                     // colours instead of flashing.
                     if (!this._flashDataLtp.ContainsKey(this.Token))
                     {
-                        bool val = float.TryParse(this._price, out num);
-                        this._flashDataLtp.Add(this.Token, num);
+                        bool val = float.TryParse(this._price, out price);
+                        this._flashDataLtp.Add(this.Token, price);
                     }
                     this.lblTitle.Text = Symbols.Name(this.Token);
                     this.lblPrice.Text = this._price;
@@ -415,27 +415,27 @@ namespace Prog
 
         private void Tickcolor()
         {
-            float num2;
-            float.TryParse(this._price, out num2);
-            float num = 0f;
+            float price;
+            float.TryParse(this._price, out price);
+            float lastPrice = 0f;
             if (this._flashDataLtp.ContainsKey(this.Token))
             {
                 // The stored value is swapped for the current price, so each call compares against
                 // the previous tick. For example, a stored 101.5 and a new 102 give TickUp, and
                 // 102 is kept for the next call.
-                num = this._flashDataLtp[this.Token];
-                this._flashDataLtp[this.Token] = num2;
+                lastPrice = this._flashDataLtp[this.Token];
+                this._flashDataLtp[this.Token] = price;
             }
             // If no price is stored for this token, the previous value stays 0 and the label shows
             // the neutral colours. Equal prices also fall through to neutral.
-            if ((num > 0f) && (num2 > num))
+            if ((lastPrice > 0f) && (price > lastPrice))
             {
                 this.lblPrice.BackColor = TableDefaults.TickUp;
                 this.lblPrice.ForeColor = Color.Black;
             }
             else
             {
-                if ((num <= 0f) || !(num2 < num))
+                if ((lastPrice <= 0f) || !(price < lastPrice))
                 {
                     this.lblPrice.BackColor = Themes.Color1;
                     this.lblPrice.ForeColor = TableDefaults.ItemsColor;
@@ -462,17 +462,17 @@ namespace Prog
         {
             try
             {
-                string str = Symbols.ExType(this.Token);
-                string str2 = "";
-                if (str == "EQ")
+                string exType = Symbols.ExType(this.Token);
+                string rsName = "";
+                if (exType == "EQ")
                 {
-                    str2 = Symbols.Ticker(this.Token) + ".Rs" + Symbols.Series(this.Token);
+                    rsName = Symbols.Ticker(this.Token) + ".Rs" + Symbols.Series(this.Token);
                 }
                 else
                 {
-                    str2 = Symbols.Name(this.Token) + ".Rs" + Symbols.Series(this.Token);
+                    rsName = Symbols.Name(this.Token) + ".Rs" + Symbols.Series(this.Token);
                 }
-                rsdata rsd = EODDatas.Get(Symbols.MarketID(this.Token), str2);
+                rsdata rsd = EODDatas.Get(Symbols.MarketID(this.Token), rsName);
             }
             catch (Exception exception)
             {
@@ -485,8 +485,8 @@ namespace Prog
             string series = Symbols.Series(this.Token);
             // A series of "0" keys the lookup by name, otherwise by ticker. The series is appended
             // in both cases, so ticker "ABC" with series "EQ" looks up "ABCEQ".
-            string str2 = (!(series == "0")) ? Symbols.Ticker(this.Token) : Symbols.Name(this.Token);
-            string name = str2 + series;
+            string symName = (!(series == "0")) ? Symbols.Ticker(this.Token) : Symbols.Name(this.Token);
+            string name = symName + series;
             MRSData mrsdata = EODDatas.GetMRSdata(Symbols.MarketID(this.Token), name);
             // If any of the five levels is missing, all of them are zeroed together, so every
             // value cell shows "NA" rather than a partial set.
@@ -551,11 +551,11 @@ namespace Prog
         private void RefreshSymbol()
         {
             this._price = Symbol.Value(this.Token, "Close");
-            float num = 0f;
+            float price = 0f;
             if (!this._flashDataLtp.ContainsKey(this.Token))
             {
-                bool val = float.TryParse(this._price, out num);
-                this._flashDataLtp.Add(this.Token, num);
+                bool val = float.TryParse(this._price, out price);
+                this._flashDataLtp.Add(this.Token, price);
             }
             this.lblTitle.Text = Symbols.Name(this.Token);
             this.lblPrice.Text = this._price;
