@@ -391,7 +391,7 @@ namespace Prog
                     // colours instead of flashing.
                     if (!this._flashDataLtp.ContainsKey(this.Token))
                     {
-                        bool val = float.TryParse(this._price, out price);
+                        float.TryParse(this._price, out price);
                         this._flashDataLtp.Add(this.Token, price);
                     }
                     this.lblTitle.Text = Symbols.Name(this.Token);
@@ -554,7 +554,7 @@ namespace Prog
             float price = 0f;
             if (!this._flashDataLtp.ContainsKey(this.Token))
             {
-                bool val = float.TryParse(this._price, out price);
+                float.TryParse(this._price, out price);
                 this._flashDataLtp.Add(this.Token, price);
             }
             this.lblTitle.Text = Symbols.Name(this.Token);
