@@ -403,7 +403,7 @@ namespace Controls
 			if (!UC.IsActiveMarket(this._mid))
 			{
 				string text = Strings.Strings.Get(ViewProvider.QuoteMenuItem(7881)) + ViewProvider.QuoteMenuItem(6686) + marketName + ViewProvider.QuoteMenuItem(6686) + Strings.Strings.Get(ViewProvider.QuoteMenuItem(7902));
-				DialogResult dialogResult = ConfirmBox.Show(text);
+				ConfirmBox.Show(text);
 			}
 			else
 			{
@@ -430,26 +430,24 @@ namespace Controls
 			{
 				ViewProvider.QuoteMenuItem(1740)
 			}, StringSplitOptions.RemoveEmptyEntries);
-			string[] array2 = array;
 			this._pos.Clear();
 			this._neg.Clear();
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				string[] array3 = array2[i].Split(new string[]
+				string[] array3 = array[i].Split(new string[]
 				{
 					ViewProvider.QuoteMenuItem(2625)
 				}, StringSplitOptions.RemoveEmptyEntries);
-				string[] array4 = array3;
-				if (array4.Length >= 3)
+				if (array3.Length >= 3)
 				{
 					// An empty symbol name gives token 0. Such rows are still listed, but the
 					// selection handlers ignore tokens at or below zero.
-					int num = this.gettoken(array4[0]);
+					int num = this.gettoken(array3[0]);
 					float value;
 					// A field that fails to parse leaves the value at 0.
-					float.TryParse(array4[1], out value);
+					float.TryParse(array3[1], out value);
 					float value2;
-					float.TryParse(array4[2], out value2);
+					float.TryParse(array3[2], out value2);
 					// A token repeated in the file keeps the weightage and beta of its first row.
 					if (!this._weightageBeta.ContainsKey(num))
 					{
@@ -477,7 +475,7 @@ namespace Controls
 			this._st.InsertionSort<int>(this._neg, new Comparison<int>(this.SortlaggardsAsc));
 			// Invoke blocks until the UI thread has refreshed the tables. It needs a window
 			// handle, which exists because the first selection is made in OnLoad.
-			object obj = base.Invoke(new MethodInvoker(() =>
+			base.Invoke(new MethodInvoker(() =>
 			{
 				this.TableInvalidate();
 			}));
@@ -523,7 +521,7 @@ namespace Controls
 			}
 			this._st.InsertionSort<int>(this._pos, new Comparison<int>(this.SortleaderDesc));
 			this._st.InsertionSort<int>(this._neg, new Comparison<int>(this.SortlaggardsAsc));
-			object obj = base.Invoke(new MethodInvoker(() =>
+			base.Invoke(new MethodInvoker(() =>
 			{
 				this.TableInvalidate();
 			}));
@@ -533,14 +531,14 @@ namespace Controls
 		{
 			float weightage = this._weightageBeta[x].weightage;
 			float weightage2 = this._weightageBeta[y].weightage;
-			return int.Parse(weightage2.CompareTo(weightage).ToString());
+			return weightage2.CompareTo(weightage);
 		}
 
 		private int SortlaggardsAsc(int x, int y)
 		{
 			float weightage = this._weightageBeta[x].weightage;
 			float weightage2 = this._weightageBeta[y].weightage;
-			return int.Parse(weightage2.CompareTo(weightage).ToString());
+			return weightage2.CompareTo(weightage);
 		}
 
 		private void TableInvalidate()
