@@ -271,12 +271,12 @@ namespace Controls
 			// event. Token 0 from an unresolved symbol is never published.
 			if (rowIndex >= 0 && rowIndex < this._pos.Count)
 			{
-				int num = this._pos[rowIndex];
-				if (num > 0)
+				int token = this._pos[rowIndex];
+				if (token > 0)
 				{
-					this._cMenuSym.selectedToken = num;
-					this._tblpos.selectedToken = num;
-					EventManager.Invoke(ViewProvider.QuoteMenuItem(2379), num);
+					this._cMenuSym.selectedToken = token;
+					this._tblpos.selectedToken = token;
+					EventManager.Invoke(ViewProvider.QuoteMenuItem(2379), token);
 				}
 			}
 		}
@@ -285,12 +285,12 @@ namespace Controls
 		{
 			if (rowIndex >= 0 && rowIndex < this._neg.Count)
 			{
-				int num = this._neg[rowIndex];
-				if (num > 0)
+				int token = this._neg[rowIndex];
+				if (token > 0)
 				{
-					this._cMenuSym.selectedToken = num;
-					this._tblneg.selectedToken = num;
-					EventManager.Invoke(ViewProvider.QuoteMenuItem(2379), num);
+					this._cMenuSym.selectedToken = token;
+					this._tblneg.selectedToken = token;
+					EventManager.Invoke(ViewProvider.QuoteMenuItem(2379), token);
 				}
 			}
 		}
@@ -300,8 +300,8 @@ namespace Controls
 			// A double-click outside the current list is ignored.
 			if (rowIndex >= 0 && this._pos != null && this._pos.Count > 0 && rowIndex < this._pos.Count)
 			{
-				int num = this._pos[rowIndex];
-				this.ShowDetailQuote(num);
+				int token = this._pos[rowIndex];
+				this.ShowDetailQuote(token);
 			}
 		}
 
@@ -309,8 +309,8 @@ namespace Controls
 		{
 			if (rowIndex >= 0 && this._neg != null && this._neg.Count > 0 && rowIndex < this._neg.Count)
 			{
-				int num = this._neg[rowIndex];
-				this.ShowDetailQuote(num);
+				int token = this._neg[rowIndex];
+				this.ShowDetailQuote(token);
 			}
 		}
 
@@ -426,44 +426,44 @@ namespace Controls
 			{
 				return;
 			}
-			string[] array = text.Split(new string[]
+			string[] lines = text.Split(new string[]
 			{
 				ViewProvider.QuoteMenuItem(1740)
 			}, StringSplitOptions.RemoveEmptyEntries);
 			this._pos.Clear();
 			this._neg.Clear();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < lines.Length; i++)
 			{
-				string[] array3 = array[i].Split(new string[]
+				string[] fields = lines[i].Split(new string[]
 				{
 					ViewProvider.QuoteMenuItem(2625)
 				}, StringSplitOptions.RemoveEmptyEntries);
-				if (array3.Length >= 3)
+				if (fields.Length >= 3)
 				{
 					// An empty symbol name gives token 0. Such rows are still listed, but the
 					// selection handlers ignore tokens at or below zero.
-					int num = this.gettoken(array3[0]);
-					float value;
+					int token = this.gettoken(fields[0]);
+					float weightage;
 					// A field that fails to parse leaves the value at 0.
-					float.TryParse(array3[1], out value);
-					float value2;
-					float.TryParse(array3[2], out value2);
+					float.TryParse(fields[1], out weightage);
+					float beta;
+					float.TryParse(fields[2], out beta);
 					// A token repeated in the file keeps the weightage and beta of its first row.
-					if (!this._weightageBeta.ContainsKey(num))
+					if (!this._weightageBeta.ContainsKey(token))
 					{
-						this._weightageBeta.Add(num, new Weightage(num, value, value2));
+						this._weightageBeta.Add(token, new Weightage(token, weightage, beta));
 					}
-					float value3;
-					float.TryParse(Data.Symbol.Value(num, ViewProvider.QuoteMenuItem(7397)), out value3);
+					float change;
+					float.TryParse(Data.Symbol.Value(token, ViewProvider.QuoteMenuItem(7397)), out change);
 					// A change of exactly zero counts as gaining. The two tests are exclusive, so
 					// each row lands in exactly one list.
-					if (value3 >= 0f)
+					if (change >= 0f)
 					{
-						this._pos.Add(num);
+						this._pos.Add(token);
 					}
-					if (value3 < 0f)
+					if (change < 0f)
 					{
-						this._neg.Add(num);
+						this._neg.Add(token);
 					}
 				}
 			}
@@ -494,29 +494,29 @@ namespace Controls
 		{
 			this._pos.Clear();
 			this._neg.Clear();
-			float num = 0f;
-			float num2 = 0f;
+			float gainTotal = 0f;
+			float lossTotal = 0f;
 			foreach (Weightage current in this._weightageBeta.Values)
 			{
 				int token = current.token;
-				float value;
-				float.TryParse(Data.Symbol.Value(token, ViewProvider.QuoteMenuItem(1785)), out value);
-				float value2;
-				float.TryParse(Data.Symbol.Value(token, ViewProvider.QuoteMenuItem(7397)), out value2);
+				float ltp;
+				float.TryParse(Data.Symbol.Value(token, ViewProvider.QuoteMenuItem(1785)), out ltp);
+				float change;
+				float.TryParse(Data.Symbol.Value(token, ViewProvider.QuoteMenuItem(7397)), out change);
 				// The impact is the weightage times the change. For example, weightage 2.0 and
 				// change -1.5 give -3.0, which goes to the losing list and the negative total.
-				float num3 = current.weightage * value2;
-				current.price = value;
-				current.impact = num3;
-				if (num3 >= 0f)
+				float impact = current.weightage * change;
+				current.price = ltp;
+				current.impact = impact;
+				if (impact >= 0f)
 				{
 					this._pos.Add(token);
-					num += num3;
+					gainTotal += impact;
 				}
-				if (num3 < 0f)
+				if (impact < 0f)
 				{
 					this._neg.Add(token);
-					num2 += num3;
+					lossTotal += impact;
 				}
 			}
 			this._st.InsertionSort<int>(this._pos, new Comparison<int>(this.SortleaderDesc));
@@ -543,29 +543,29 @@ namespace Controls
 
 		private void TableInvalidate()
 		{
-			string text = "";
-			string text2 = "";
+			string indexName = "";
+			string indexLabel = "";
 			// Only market ids 1 and 2 map to an index name. Any other id looks up an empty name.
 			if (this._mid == 1)
 			{
-				text = ViewProvider.QuoteMenuItem(9155);
-				text2 = ViewProvider.QuoteMenuItem(9155);
+				indexName = ViewProvider.QuoteMenuItem(9155);
+				indexLabel = ViewProvider.QuoteMenuItem(9155);
 			}
 			else if (this._mid == 2)
 			{
-				text = (text2 = ViewProvider.QuoteMenuItem(9172));
+				indexName = (indexLabel = ViewProvider.QuoteMenuItem(9172));
 			}
-			int num = Data.Index.IndexPosition(text);
-			this.lblInd.Text = text2 + ViewProvider.QuoteMenuItem(9185) + Data.Index.Value(num, ViewProvider.QuoteMenuItem(9190)) + ViewProvider.QuoteMenuItem(9227);
-			float num2;
-			float.TryParse(Data.Index.Value(num, ViewProvider.QuoteMenuItem(9234)), out num2);
-			this.lblChg.Text = num2.ToString(ViewProvider.QuoteMenuItem(2256)) + ViewProvider.QuoteMenuItem(9259) + Data.Index.Value(num, ViewProvider.QuoteMenuItem(9262)) + ViewProvider.QuoteMenuItem(9303);
+			int indexPos = Data.Index.IndexPosition(indexName);
+			this.lblInd.Text = indexLabel + ViewProvider.QuoteMenuItem(9185) + Data.Index.Value(indexPos, ViewProvider.QuoteMenuItem(9190)) + ViewProvider.QuoteMenuItem(9227);
+			float change;
+			float.TryParse(Data.Index.Value(indexPos, ViewProvider.QuoteMenuItem(9234)), out change);
+			this.lblChg.Text = change.ToString(ViewProvider.QuoteMenuItem(2256)) + ViewProvider.QuoteMenuItem(9259) + Data.Index.Value(indexPos, ViewProvider.QuoteMenuItem(9262)) + ViewProvider.QuoteMenuItem(9303);
 			// A change of exactly zero keeps whatever colour the label already had.
-			if (num2 > 0f)
+			if (change > 0f)
 			{
 				this.lblChg.ForeColor = TableDefaults.ChangeUpColor;
 			}
-			else if (num2 < 0f)
+			else if (change < 0f)
 			{
 				this.lblChg.ForeColor = TableDefaults.ChangeDownColor;
 			}
