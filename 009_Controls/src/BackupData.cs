@@ -36,9 +36,9 @@ namespace Controls
 
             for (int i = 0; i < Enum.GetNames(typeof(BackupType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(BackupType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(BackupType), i.ToString()).ToString();
 
-                _mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+                _mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
                 _mit.Tag = i;
                 _mit.Click += Backups;
                 _menu.DropDownItems.Add(_mit);

@@ -48,7 +48,7 @@ namespace Controls
 
             for (int i = 0; i < Enum.GetNames(typeof(ConfigType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(ConfigType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(ConfigType), i.ToString()).ToString();
                 ConfigType en = (ConfigType)Enum.Parse(typeof(ConfigType), i.ToString());
                 switch (en)
                 {
@@ -96,7 +96,7 @@ namespace Controls
                 }
 
 
-                _mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+                _mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
                 // CheckOnClick is set, so each item shows checked after a click until the menu is
                 // rebuilt on the next opening.
                 _mit.CheckOnClick = true;

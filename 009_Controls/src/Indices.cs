@@ -48,7 +48,7 @@ namespace Controls
             // the Tag.
             for (int i = 0; i < Enum.GetNames(typeof(IndType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(IndType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(IndType), i.ToString()).ToString();
                 IndType en = (IndType)Enum.Parse(typeof(IndType), i.ToString());
                 switch (en)
                 {
@@ -94,7 +94,7 @@ namespace Controls
 						break;
 				}
 
-				_mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+				_mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
 				// Tag stores the enum index that the click handler reads back.
 				_mit.Tag = i;
 				_mit.Click += Indice;

@@ -36,11 +36,11 @@ namespace Controls
 
             for (int i = 0; i < Enum.GetNames(typeof(OrderMenu)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(OrderMenu), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(OrderMenu), i.ToString()).ToString();
 
                 // The raw enum name is the caption here; unlike the other menus, it is not passed
                 // through Strings.Get.
-                _mit = new ToolStripMenuItem(xyz);
+                _mit = new ToolStripMenuItem(itemName);
                 _mit.Tag = i;
                 _mit.Click += OffOrder;
                 _menu.DropDownItems.Add(_mit);

@@ -38,9 +38,9 @@ namespace Controls
 
             for (int i = 0; i < Enum.GetNames(typeof(RestoreType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(RestoreType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(RestoreType), i.ToString()).ToString();
 
-                _mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+                _mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
                 _mit.Tag = i;
                 _mit.Click += Restores;
                 _menu.DropDownItems.Add(_mit);

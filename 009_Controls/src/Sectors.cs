@@ -38,9 +38,9 @@ namespace Controls
             // The loop index equals the enum value, and that value is stored in Tag.
             for (int i = 0; i < Enum.GetNames(typeof(SectorType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(SectorType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(SectorType), i.ToString()).ToString();
 
-                _mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+                _mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
                 _mit.Tag = i;
                 _mit.Click += Sector;
                 _menu.DropDownItems.Add(_mit);

@@ -37,9 +37,9 @@ namespace Controls
 
             for (int i = 0; i < Enum.GetNames(typeof(RptType)).Length; ++i)
             {
-                string xyz = Enum.Parse(typeof(RptType), i.ToString()).ToString();
+                string itemName = Enum.Parse(typeof(RptType), i.ToString()).ToString();
 
-                _mit = new ToolStripMenuItem(Strings.Strings.Get(xyz));
+                _mit = new ToolStripMenuItem(Strings.Strings.Get(itemName));
                 _mit.Tag = i;
                 _mit.Click += TechRpt;
                 _menu.DropDownItems.Add(_mit);
