@@ -331,12 +331,12 @@ namespace Charting.Graph
             // Series whose names start with "CF_" are left out of the hover list and get no guide
             // lines.
             if (e.name.StartsWith("CF_")) return;
-            var tt = e.name;
-            if(!_indSeries.Contains(tt)) _indSeries.Add(tt);
-            var panelId = _cchart.PanelIndex(tt);
+            var seriesName = e.name;
+            if(!_indSeries.Contains(seriesName)) _indSeries.Add(seriesName);
+            var panelId = _cchart.PanelIndex(seriesName);
             // Panel 0 is skipped, so guide lines are drawn only for indicators that sit in their
             // own sub-panel.
-            if(panelId > 0) DrawSignal(tt, panelId);
+            if(panelId > 0) DrawSignal(seriesName, panelId);
         }
         
         public double GetCurrentRecordClose()
@@ -360,22 +360,22 @@ namespace Charting.Graph
             }
 
             if (_infoPanel == null || !_infoPanel.Visible) return;
-            var ss = _cchart.Symbol;
+            var symbol = _cchart.Symbol;
             // When a compared symbol is selected, its name is appended so that the hover panel
             // reads that symbol's OHLC series and not the base series.
             if (_cchart.SelectedPrimarySymbolName != null)
             {
                 if (_cchart.SelectedPrimarySymbolName.ToString() != "")
                 {
-                    ss = ss + _cchart.SelectedPrimarySymbolName.ToString();
+                    symbol = symbol + _cchart.SelectedPrimarySymbolName.ToString();
                 }
             }
           
-            var openValue = _cchart.GetSeriesData(ss + ObjAttribute.OpenSeriesName, r);
-            var highValue = _cchart.GetSeriesData(ss + ObjAttribute.HighSeriesName, r);
-            var lowValue = _cchart.GetSeriesData(ss + ObjAttribute.LowSeriesName, r);
-            var closeValue = _cchart.GetSeriesData(ss + ObjAttribute.CloseSeriesName, r);
-            var volume = _cchart.GetSeriesData(ss + ObjAttribute.VolumeSeriesName, r);
+            var openValue = _cchart.GetSeriesData(symbol + ObjAttribute.OpenSeriesName, r);
+            var highValue = _cchart.GetSeriesData(symbol + ObjAttribute.HighSeriesName, r);
+            var lowValue = _cchart.GetSeriesData(symbol + ObjAttribute.LowSeriesName, r);
+            var closeValue = _cchart.GetSeriesData(symbol + ObjAttribute.CloseSeriesName, r);
+            var volume = _cchart.GetSeriesData(symbol + ObjAttribute.VolumeSeriesName, r);
       
             // The chart returns DtNullValue for empty cells. Open, high, low and volume are shown
             // as 0, but a bar without a close is not shown at all.
@@ -384,11 +384,11 @@ namespace Charting.Graph
             lowValue = lowValue == DtNullValue ? 0 : lowValue;
             volume = volume == DtNullValue ? 0 : volume;
 
-            var dt = _cchart.GetJDate(ss + ObjAttribute.CloseSeriesName, r);
+            var dt = _cchart.GetJDate(symbol + ObjAttribute.CloseSeriesName, r);
             var sdt = _cchart.FromJulianDate(dt);
 
             if (closeValue == DtNullValue) return;
-            _infoPanel.SetInfoText(IsHistory, sdt, openValue, highValue, lowValue, closeValue, volume, ss);
+            _infoPanel.SetInfoText(IsHistory, sdt, openValue, highValue, lowValue, closeValue, volume, symbol);
             string slt = "";
             // Every other series value at the hovered record is listed in the panel, and empty
             // cells are skipped.
@@ -771,14 +771,14 @@ namespace Charting.Graph
 
         private void cchart_PaintEvent(object sender, _DStockChartXEvents_PaintEvent e)
         {
-            var ss = _cchart.Symbol;
-            var panelId = _cchart.PanelIndex(ss + ObjAttribute.CloseSeriesName);
+            var symbol = _cchart.Symbol;
+            var panelId = _cchart.PanelIndex(symbol + ObjAttribute.CloseSeriesName);
             if (panelId != e.panel) return;
             // Whenever the price panel repaints, its last-value marker is set to the close of the
             // last visible record, not the last loaded one.
-            double value = _cchart.GetSeriesData(ss + ObjAttribute.CloseSeriesName, _cchart.LastVisibleRecord);
+            double value = _cchart.GetSeriesData(symbol + ObjAttribute.CloseSeriesName, _cchart.LastVisibleRecord);
 
-            _cchart.SetSeriesLastValue(ss + ObjAttribute.CloseSeriesName, value);
+            _cchart.SetSeriesLastValue(symbol + ObjAttribute.CloseSeriesName, value);
         }
 
         private void cchart_EnumPriceStyle(object sender, _DStockChartXEvents_EnumPriceStyleEvent e)
