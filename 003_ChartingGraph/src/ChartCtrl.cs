@@ -894,11 +894,11 @@ namespace Charting.Graph
                 int mktId = isSector ? Symbols.SIMap.IndexMarketID(name) : Symbols.Symbols.MarketID(tok);
                 string symbol = isSector ? name : key;
                 MRSData mrsdata = EODDatas.GetMRSdata(mktId, symbol);
-                bool flag = double.TryParse(mrsdata.rl2, out rl2);
-                bool flag1 = double.TryParse(mrsdata.rl1, out rl1);
-                bool flag2 = double.TryParse(mrsdata.pp, out pp);
-                bool flag3 = double.TryParse(mrsdata.sl1, out sl1);
-                bool flag4 = double.TryParse(mrsdata.sl2, out sl2);
+                double.TryParse(mrsdata.rl2, out rl2);
+                double.TryParse(mrsdata.rl1, out rl1);
+                double.TryParse(mrsdata.pp, out pp);
+                double.TryParse(mrsdata.sl1, out sl1);
+                double.TryParse(mrsdata.sl2, out sl2);
             }
 
             // The label is placed 8 pixels above each line's Y position so the text does not cover
