@@ -121,8 +121,7 @@ public class FrmOption : WSForm
     /// </summary>
     protected override bool ProcessKeyPreview(ref System.Windows.Forms.Message m)
     {
-        // 0x0101 is WM_KEYUP, the same value as the unused constant above.
-        if (m.Msg == 0x0101)
+        if (m.Msg == WM_KEYUP)
         {
             var vkey = m.WParam;
             if (vkey.ToInt32() == (int)System.Windows.Forms.Keys.Escape)
