@@ -564,8 +564,8 @@ namespace Prog.WorkSpaces
 
         private void ViewMktBreadth()
         {
-            var mar_Bre = new FrmMarketBreadth { Dock = DockStyle.Fill, ToolBarVisible = false };
-            pnlTermsCond.Controls.Add(mar_Bre);
+            var breadth = new FrmMarketBreadth { Dock = DockStyle.Fill, ToolBarVisible = false };
+            pnlTermsCond.Controls.Add(breadth);
             lblname.Text = Strings.Get(1747);
             _isImg = false;
         }
