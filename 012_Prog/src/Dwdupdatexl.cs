@@ -38,12 +38,12 @@ namespace Prog
 				string result = (fwc.DownloadString(durl + ne));
 				if (result != null)
 				{
-					var xmln = result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-					if (xmln == null || xmln.Length < 1)
+					var lines = result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+					if (lines == null || lines.Length < 1)
 						return;
-					for (var i = 0; i < xmln.Length; i++)
+					for (var i = 0; i < lines.Length; i++)
 					{
-						var Count = CheckDwdxl.Items.Add(xmln[i]);
+						var Count = CheckDwdxl.Items.Add(lines[i]);
 					}
 				}
 				else
