@@ -43,7 +43,7 @@ namespace Prog
 						return;
 					for (var i = 0; i < lines.Length; i++)
 					{
-						var Count = CheckDwdxl.Items.Add(lines[i]);
+						CheckDwdxl.Items.Add(lines[i]);
 					}
 				}
 				else
