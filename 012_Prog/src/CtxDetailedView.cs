@@ -88,8 +88,7 @@ namespace Prog
                                                                         new TableColumn("Col2", 150, 1, true, true)
                                                                     };
         /// <summary>
-        /// Two-market layout. OtherMar sets the table's ColumnCount to one less than this array's
-        /// length.
+        /// Two-market layout. OtherMar sets the table's ColumnCount to this array's length.
         /// </summary>
         private readonly Core.Table.TableColumn[] col2 = new TableColumn[3] {
                                                                         new TableColumn("Col1", 152, 0, true, false),
