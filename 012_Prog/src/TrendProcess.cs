@@ -45,9 +45,7 @@ namespace Prog
         public static bool TabBullish = true, TabBearish = false, TabOthers = false, TabAll = false;
         public static int Tsexg = Core.LoginManager.SetDefaultExchangeID + 1, Tsindices = 0;
         private static readonly object Lk1 = new object();
-        private static readonly object Lk2 = new object();
         private static readonly CalOpenInterest Oi = new CalOpenInterest();
-        private static readonly object Lk3 = new object();
         #endregion
 
         #region static Constructor
