@@ -33,7 +33,6 @@ namespace Prog
         private Core.CLabel lblRBI;
         private Button btnRBIRate;
         private Button btnWorldMkt;
-        private readonly string path = LoginManager.AllUsersPath + WLStrings._DataPath + @"RBI.ini";
         private CancellationToken cancellationToken;
         private CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
 
@@ -477,7 +476,7 @@ namespace Prog
 
         private void SetFlash()
         {
-            // The file name is appended to the data folder, not to the full path stored in the field.
+            // The file name is appended to the data folder.
             string filePath = LoginManager.AllUsersPath + WLStrings._DataPath + WLStrings._FII_TxtName;
             if (!File.Exists(filePath))
                 return;
