@@ -1571,24 +1571,6 @@ namespace Prog
 			return chgoipCh;
 		}
 
-		/// <summary>
-		/// Delivery percentage over two tokens' combined volume and delivery. Zero combined volume
-		/// returns 0.
-		/// </summary>
-		private static double Grosscombdata(int tok, int nstok)
-		{
-			double v = EODDatas.GetPDayVol(tok);
-			double g = EODDatas.GetPDayGDD(tok);
-			v = v + EODDatas.GetPDayVol(nstok);
-			g = g + EODDatas.GetPDayGDD(nstok);
-			double gdpc = 0;
-			if (v != 0)
-			{
-				 gdpc = (g / v) * 100;
-			}
-			return gdpc;
-		}
-
 	   
 
 		private void Gdtbl_DoubleClick(int rowIndex)
