@@ -96,14 +96,14 @@ namespace Prog
 			string val = "";
 			// Rows are drawn in reverse, so grid row 0 maps to index RowCount, the newest trade.
 			// With 10 rows, row 3 reads trade 7.
-			int round_trip = tbl.RowCount - e.Row;
+			int tradeNo = tbl.RowCount - e.Row;
 			int idx = 0;
 			if (e.ID == "Value")
 			{
 				// Value is not stored. It is computed per paint, so a trade with LTP 250.5 and Qty
 				// 40 shows as "10,020".
-				double ltp = Convert.ToDouble(Data.Trades.Value(round_trip, "LTP"));
-				double qty = Convert.ToDouble(Data.Trades.Value(round_trip, "Qty"));
+				double ltp = Convert.ToDouble(Data.Trades.Value(tradeNo, "LTP"));
+				double qty = Convert.ToDouble(Data.Trades.Value(tradeNo, "Qty"));
 				double vl = ltp * qty;
 				val = vl.ToString("#,##0");
 			}
@@ -111,16 +111,16 @@ namespace Prog
 			{
 				// The Symbol field holds a market id as text. If it does not parse, idx stays 0
 				// and that id is passed to MarketName.
-				bool b = int.TryParse(Data.Trades.Value(round_trip, "Symbol"), out idx);
+				bool b = int.TryParse(Data.Trades.Value(tradeNo, "Symbol"), out idx);
 				val = Symbols.Symbols.MarketName(idx);
 			}
 			else if (e.ID == "Lot")
 			{
-				val = Data.Trades.Value(round_trip, e.ID);
+				val = Data.Trades.Value(tradeNo, e.ID);
 			}
 			else
 			{
-				val = Data.Trades.Value(round_trip, e.ID);
+				val = Data.Trades.Value(tradeNo, e.ID);
 			}
 
 			e.CellValue = val;
