@@ -170,6 +170,32 @@ namespace Tests
             }
         }
 
+        // Starts the auto-trading window on the rules the test has set, with its order book in a
+        // file of the test's own, sends ACME LTD's trade at 102.50 on 1000 shares and returns the
+        // last order line the window writes.
+        private static string LastOrderAfterATradeOfAcme(string orders)
+        {
+            var at = new Controls.AutoTrading();
+            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
+            try
+            {
+                using (var host = new Form())
+                {
+                    host.Controls.Add(at);
+                    host.Show();
+                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
+                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
+                    EventManager.Invoke(update, 1001);
+                    return File.ReadAllLines(orders).Last();
+                }
+            }
+            finally
+            {
+                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
+            }
+        }
+
         [Fact]
         public void AutoTradingRuleWritesItsOrderAtTheLivePriceOfAWatchedSymbol()
         {
@@ -182,26 +208,12 @@ namespace Tests
             Controls.AutoTrade.c21 = 1;
             Controls.AutoTrade.c22 = 50;
             Controls.AutoTrade.s2 = 'A';
-            var at = new Controls.AutoTrading();
-            // The order book the window writes, here a file of the test's own.
-            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
             try
             {
-                using (var host = new Form())
-                {
-                    host.Controls.Add(at);
-                    host.Show();
-                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
-                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
-                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
-                    EventManager.Invoke(update, 1001);
-
-                    Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 2", File.ReadAllLines(orders).Last());
-                }
+                Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 2", LastOrderAfterATradeOfAcme(orders));
             }
             finally
             {
-                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
                 Controls.AutoTrade.wlName = "";
                 Controls.AutoTrade.c21 = Controls.AutoTrade.c22 = 0;
                 Controls.AutoTrade.s2 = '\0';
@@ -226,25 +238,12 @@ namespace Tests
             Controls.AutoTrade.c12 = 1;
             Controls.AutoTrade.c13 = 500;
             Controls.AutoTrade.s1 = 'A';
-            var at = new Controls.AutoTrading();
-            typeof(Controls.AutoTrading).GetField("path", Member).SetValue(at, orders);
             try
             {
-                using (var host = new Form())
-                {
-                    host.Controls.Add(at);
-                    host.Show();
-                    typeof(Controls.AutoTrading).GetMethod("btnStart_Click", Member).Invoke(at, new object[] { null, null });
-                    Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
-                    string update = (string)typeof(Controls.AutoTrading).Assembly.GetType("Controls.EventMgrConst").GetField("e_UpdateActivate", Static).GetValue(null);
-                    EventManager.Invoke(update, 1001);
-
-                    Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 1", File.ReadAllLines(orders).Last());
-                }
+                Assert.EndsWith(",cond1,976,ACME @ Price 102.50 for condition 1", LastOrderAfterATradeOfAcme(orders));
             }
             finally
             {
-                typeof(Controls.AutoTrading).GetMethod("btnStop_Click", Member).Invoke(at, new object[] { null, null });
                 Controls.AutoTrade.wlName = "";
                 Controls.AutoTrade.c11 = Controls.AutoTrade.c12 = Controls.AutoTrade.c13 = 0;
                 Controls.AutoTrade.s1 = '\0';

@@ -405,36 +405,7 @@ namespace Tests
                 Symbols.SIMap.IdxInit(1, "NOT_INITIALISED");
                 Symbols.SIMap.UpdateAssociation(1, new[] { "X" });
                 Assert.Equal(new[] { "ACMEEQ" }, data[1].siData.Values.Single());
-            }
-            finally
-            {
-                data[1] = saved;
-                path.SetValue(null, savedPath);
-                Directory.Delete(dir, true);
-            }
-        }
-
-        // The names saved in upper case map to their tokens again after the next start loads them.
-        [Fact]
-        public void SavedIndexNamesMapToTheirTokensAtTheNextStart()
-        {
-            var msi = typeof(Symbols.SIMap).GetField("MsiData", BindingFlags.NonPublic | BindingFlags.Static);
-            var path = typeof(Symbols.SIMap).GetField("Path", BindingFlags.NonPublic | BindingFlags.Static);
-            var data = (Symbols.SIData[])msi.GetValue(null);
-            Symbols.SIData saved = data[1];
-            string savedPath = (string)path.GetValue(null);
-            string dir = Path.Combine(Path.GetTempPath(), "SIMapNamesTests");
-            Directory.CreateDirectory(dir);
-            path.SetValue(null, Path.Combine(dir, "MsiData"));
-            try
-            {
-                data[1] = null;
-                Symbols.SIMap.IdxInit(1, "FUT_NSE_IND^ACMEIDX\t9");
-                Symbols.SIMap.UpdateAssociation(1, new[] { "ACMEIDX\tACME\tEQ" });
-
-                data[1] = null;
-                Symbols.SIMap.IdxInit(1, "NOT_INITIALISED");
-                Symbols.SIMap.UpdateAssociation(1, new[] { "X" });
+                // The names saved in upper case map to their tokens again.
                 Assert.Equal(new[] { 1001 }, Symbols.SIMap.MappedTokens(1, "ACMEIDX"));
             }
             finally
