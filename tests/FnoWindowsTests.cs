@@ -164,6 +164,29 @@ namespace Tests
             }
         }
 
+        // The chain a workspace opens with no underlying takes the symbol typed and confirmed
+        // with OK, and lists its strike.
+        [Fact]
+        public void OptionChainOfAWorkspaceShowsTheUnderlyingTypedInItsBox()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            using (var form = new Form())
+            {
+                var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
+                form.Controls.Add(chain);
+                form.Show();
+                Application.DoEvents();
+                ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
+                ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+                // All strikes, as above.
+                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+
+                var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
+                Assert.Equal(new[] { "500" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, "StrikePrice", r)));
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()

@@ -594,7 +594,8 @@ namespace Prog
         {
             ulTok = temptok;
             opt = 1;
-            tbl.Grid.Clear();
+            if (tbl != null)
+                tbl.Grid.Clear();
             name = Symbols.Symbols.Ticker(temptok);
             // ispnl is set to false here, so the OnImageClick inside Loadprocess flips it back and
             // the grid is shown after a symbol change.
