@@ -153,6 +153,24 @@ namespace Tests
             }
         }
 
+        // A user of every market with no watch list yet picks the market meter's watch-list
+        // entry: the meter offers no list and goes on.
+        [Fact]
+        public void The_market_meter_takes_the_watch_list_entry_with_no_watch_list()
+        {
+            LoginManager.Entitlement = 8;
+            var meter = new Prog.FrmMarketMeter();
+            _forms.Add(meter);
+            meter.Show();
+            Application.DoEvents();
+            ToolStripComboBox market = Field<ToolStripComboBox>(meter, "cbMarket");
+
+            market.SelectedIndex = market.Items.Count - 1;
+
+            Assert.Empty(_errors);
+            Assert.Equal(0, Field<ToolStripComboBox>(meter, "cbIndex").Items.Count);
+        }
+
         // J76: the open-interest window opens on the default market.
         [Fact]
         public void Open_interest_opens_on_the_default_market()

@@ -413,7 +413,8 @@ namespace Prog
                     listType = 'w';
                     cbIndex.Items.Clear();
                     cbIndex.Items.AddRange(WL.WList.GetWL());
-                    cbIndex.SelectedIndex = 0;
+                    if (cbIndex.Items.Count > 0)
+                        cbIndex.SelectedIndex = 0;
                 }
             }
             if (cbType != null)
