@@ -171,6 +171,23 @@ namespace Tests
             Assert.Equal(0, Field<ToolStripComboBox>(meter, "cbIndex").Items.Count);
         }
 
+        // An opportunity scan of a watch list reads the list's symbols into its symbol table.
+        [Fact]
+        public void The_opportunity_finder_scans_the_symbols_of_the_watch_list()
+        {
+            WL.WList.wlItems.Add("Two", new List<int> { 1001, 1002 });
+            var finder = Show(new Prog.OppurtunityFinder());
+            Field<CheckBox>(finder, "chkR1").Checked = true;
+            Field<Control>(finder, "txtFrom1").Text = "0";
+            Field<Control>(finder, "txtTo1").Text = "1000";
+
+            Field<Button>(finder, "btnScan").PerformClick();
+
+            Assert.Empty(_errors);
+            Assert.Equal(new[] { "1001", "1002" }, Field<System.Data.DataTable>(finder, "_dtSymbolData").Rows.Cast<System.Data.DataRow>()
+                .Select(r => r[20].ToString()));
+        }
+
         // J76: the open-interest window opens on the default market.
         [Fact]
         public void Open_interest_opens_on_the_default_market()

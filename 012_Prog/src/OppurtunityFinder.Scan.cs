@@ -47,6 +47,7 @@ namespace Prog
                 if (i == 1)
                     trow = "I<-" + t + "   ";
 
+                UpdateDataTable(i, t);
                 i++;
             });
 
