@@ -153,6 +153,26 @@ namespace Tests
             }
         }
 
+        // The trend scanner opened on a chosen tab (its window's argument) shows that tab.
+        [Fact]
+        public void The_trend_scanner_opened_on_a_tab_shows_that_tab()
+        {
+            Type trend = typeof(Prog.FrmTrendScanner).Assembly.GetType("Prog.TrendProcess");
+            var saved = trend.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsInitOnly && !f.IsLiteral)
+                .ToDictionary(f => f, f => f.GetValue(null));
+            try
+            {
+                var scanner = Show(new Prog.FrmTrendScanner(true, "1"));
+                Assert.Empty(_errors);
+                Assert.Equal(1, Field<TabControl>(scanner, "tabCtrlTS").SelectedIndex);
+            }
+            finally
+            {
+                foreach (var kv in saved)
+                    kv.Key.SetValue(null, kv.Value);
+            }
+        }
+
         // A user of every market with no watch list yet picks the market meter's watch-list
         // entry: the meter offers no list and goes on.
         [Fact]

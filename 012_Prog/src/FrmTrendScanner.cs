@@ -153,8 +153,8 @@ namespace Prog
             // outside the tab range is rejected by TabControl.
             var index = Convert.ToInt32(selectedindex);
             tabCtrlTS.SelectedIndex = index;
-            // Set after the tab is chosen. LoadItem reads this flag and then always opens the
-            // first tab, ignoring the saved tab flags.
+            // Set after the tab is chosen. LoadItem reads this flag and then opens the chosen tab,
+            // ignoring the saved tab flags.
             _isSelectedindexchanged = true;
 
         }
@@ -382,11 +382,10 @@ namespace Prog
             {
                 _otSelIndName = TrendProcess.OTSelIndName;
             }
-            // When the caller requested a tab, the first tab is always opened and the saved tab
-            // flags are ignored. The return skips the flag-based selection below.
+            // When the caller requested a tab, that tab (chosen in the constructor) is opened and
+            // the saved tab flags are ignored. The return skips the flag-based selection below.
             if (_isSelectedindexchanged)
             {
-                tabCtrlTS.SelectedIndex = 0;
                 SelectTab();
                 return;
             }
