@@ -399,11 +399,11 @@ namespace Controls
                     {
                         if (cptype.StartsWith("P"))
                         {
-                            stkpriceoi[strkprice].calltok = activeTokens[i];
+                            stkpriceoi[strkprice].puttok = activeTokens[i];
                         }
                         else if (cptype.StartsWith("C"))
                         {
-                            stkpriceoi[strkprice].puttok = activeTokens[i];
+                            stkpriceoi[strkprice].calltok = activeTokens[i];
                         }
                     }
                 }
