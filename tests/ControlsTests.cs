@@ -222,6 +222,37 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The key rates of a downloaded rate file: each section's name, its items and their
+        /// values, as the key rates window reads them by name.
+        /// </summary>
+        [Fact]
+        public void RatesFileStoresEachRateUnderItsOwnName()
+        {
+            const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+            FieldInfo raw = typeof(RBIRate).GetField("_b", Static);
+            Dictionary<string, string> keyRt = RBIRate.KeyRt;
+            Dictionary<int, string> spot = RBIRate.CurSpotPrice;
+            raw.SetValue(null, X.Pack.Compression.Compress(
+                "RBI Repo Rate=~~~Bank,Repo,Reverse Repo,MSF~~~7.00,6.50,3.35,6.75\r\n" +
+                "Keys Ratio=~~~CRR,SLR~~~4.50,18.00\r\n" +
+                "CUR=~~~USD,EUR,JPY,GBP~~~83.10,90.20,0.56,105.30\r\n" +
+                "MFR=~~~Base,Savings,Term~~~8.75%-9.40%,2.70,6.00%-7.25%\r\n"));
+            try
+            {
+                typeof(RBIRate).GetMethod("FileProcess", Static).Invoke(null, null);
+                Assert.Equal(new[] { "7.00%", "6.50%", "3.35%", "4.50%", "18.00%", "83.1000", "8.75%-9.40%", "2.70%", "6.00%-7.25%" },
+                    new[] { "Bank Rate", "Repo Rate", "Reverse Repo Rate", "Cash Reserve Ratio", "Statutory Liquidity Ratio", "USD/INR",
+                        "Base Rate", "Savings Deposit Rate", "Term Deposit Rate" }.Select(k => RBIRate.KeyRt.TryGetValue(k, out string v) ? v : null));
+            }
+            finally
+            {
+                raw.SetValue(null, null);
+                RBIRate.KeyRt = keyRt;
+                RBIRate.CurSpotPrice = spot;
+            }
+        }
+
         static T Find<T>(System.Windows.Forms.Control c) where T : System.Windows.Forms.Control
         {
             if (c is T t) return t;

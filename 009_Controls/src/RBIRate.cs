@@ -27,9 +27,9 @@ namespace Controls
         /// <summary>
         /// Labels used as KeyRt keys, by position; FileProcess depends on this order.
         /// </summary>
-        static string[] KeyRtVal = { "Base Rate", "Term Deposit Rate", "Bank Rate", "Reverse Repo Rate", 
+        static string[] KeyRtVal = { "Bank Rate", "Repo Rate", "Reverse Repo Rate", 
                                      "Marginal Standing Facility Rate", "Cash Reserve Ratio", "Statutory Liquidity Ratio",   
-                                     "USD/INR", "EUR/INR", "JPY/INR","GBP/INR", "Last Updated On", "Last Updated Remarks" };
+                                     "USD/INR", "EUR/INR", "JPY/INR","GBP/INR", "Base Rate", "Savings Deposit Rate", "Term Deposit Rate" };
 
         #endregion
 
@@ -168,10 +168,9 @@ namespace Controls
                         if (!CurSpotPrice.ContainsKey(Index3))
                             CurSpotPrice.Add(Index3, pndSter.ToString("f4"));
                     }
-                    // The labels do not match the values they hold: "Base Rate" gets the bank
-                    // rate, and so on along the list, while "Last Updated On" gets the deposit
-                    // rate with a percent sign. Rates use two decimals plus "%", and currencies
-                    // use four, e.g. 83.1 becomes "83.1000".
+                    // Each value goes under its own label, in the order the sections are read.
+                    // Rates use two decimals plus "%", and currencies use four, e.g. 83.1 becomes
+                    // "83.1000".
                     KeyRt.Add(KeyRtVal[0], bankRt.ToString("f2") + "%");
                     KeyRt.Add(KeyRtVal[1], repoRt.ToString("f2") + "%");
                     KeyRt.Add(KeyRtVal[2], rvRepoRt.ToString("f2") + "%");
