@@ -432,6 +432,39 @@ namespace Tests
             return c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(f => f != null);
         }
 
+        // The bulk/block deals window opened on the market lists the deals of the market's saved
+        // file, bulk and block, with quantities of 50,000 and 250,000 shares as such deals have.
+        [Fact]
+        public void Bulk_and_block_deals_list_the_saved_deals_with_their_large_quantities()
+        {
+            var deals = new Prog.BulkBlockDeals();
+            // The window's own file for market 1: bulk rows, then block rows after the separator.
+            string file = Field<string>(deals, "_path") + "1" + Prog.WhatsNewEvents.Txt;
+            File.WriteAllText(file, "17-Dec-2026\tACME\tBIG FUND\tBUY\t50000\t102.5\r\n" + Prog.Queries.Next +
+                "17-Dec-2026\tACME\tOTHER FUND\tSELL\t250000\t101\r\n");
+            try
+            {
+                Show(deals);
+                var tbl = Field<Core.Table.Table>(deals, "_tbl");
+                Func<string> qty = () =>
+                {
+                    var e = new Core.Table.PaintCellArgs(Prog.VolumeEvents.Qty, 0, Color.White, Color.Black);
+                    ((Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl))(e);
+                    return e.CellValue;
+                };
+                Field<ComboBox>(deals, "cbDeals").SelectedIndex = 0;
+                Assert.Equal(1, tbl.RowCount);
+                Assert.Equal(50000.ToString("N2"), qty());
+                Field<ComboBox>(deals, "cbDeals").SelectedIndex = 1;
+                Assert.Equal(1, tbl.RowCount);
+                Assert.Equal(250000.ToString("N2"), qty());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave
         // out: it opens on the equity tab.
         [Fact]

@@ -488,7 +488,7 @@ namespace Prog
                     text = bb[oi].Dealtype;
                     break;
                 case VolumeEvents.Qty:
-                    // Quantity is stored as Int16 and shown with two decimals, e.g. 1500 becomes
+                    // Quantity is stored as an Int32 and shown with two decimals, e.g. 1500 becomes
                     // "1,500.00" under an invariant-style culture.
                     text = bb[oi].Qty.ToString("N2");
                     break;
@@ -634,7 +634,7 @@ namespace Prog
                 {
                     _bul.Add(i);
                     _bulk.Add(i, new BulkBlock(Symbols.Symbols.MarketName(_token), bDate, instrument,
-                                              data[1], data[2], Convert.ToInt16(data[3]), Convert.ToDouble(data[4])));
+                                              data[1], data[2], Convert.ToInt32(data[3]), Convert.ToDouble(data[4])));
                 }
                 else if (data.Length >= 7)
                 {
@@ -652,9 +652,9 @@ namespace Prog
                                 _bulktoks.Add(tok);
                         }
                         _bul.Add(i);
-                        _bulk.Add(i, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
+                        _bulk.Add(i, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
                         // The same deal is also stored under the gap-free index y.
-                        _detail.Add(y, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
+                        _detail.Add(y, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
                         y++;
                     }
                     else if (cpFlag == 2)
@@ -666,8 +666,8 @@ namespace Prog
                                 _blocktoks.Add(tok);
                         }
                         _blo.Add(i);
-                        _block.Add(i, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
-                        _detail1.Add(z, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
+                        _block.Add(i, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
+                        _detail1.Add(z, new BulkBlock(UC.GetMarketName(_mid), bDate, data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
                         z++;
                     }
                 }
@@ -745,7 +745,7 @@ namespace Prog
                             _bulktoks.Add(tok);
                     }
                     _bul.Add(i);
-                    _bulk.Add(i, new BulkBlock(marketName, data[0], data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
+                    _bulk.Add(i, new BulkBlock(marketName, data[0], data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
                 }
 
 
@@ -759,7 +759,7 @@ namespace Prog
                     if (!_blocktoks.Contains(tok))
                         _blocktoks.Add(tok);
                     _blo.Add(k);
-                    _block.Add(k, new BulkBlock(marketName, data[0], data[1], data[2], data[3], Convert.ToInt16(data[4]), Convert.ToDouble(data[5])));
+                    _block.Add(k, new BulkBlock(marketName, data[0], data[1], data[2], data[3], Convert.ToInt32(data[4]), Convert.ToDouble(data[5])));
                 }
                 Refreshtable();
                     
