@@ -425,6 +425,45 @@ namespace Tests
             }
         }
 
+        // The history backlog download asked for twice at once, for market 1 and then market 2,
+        // runs once: it asks once, and once the user says no, a new download may start.
+        [Fact]
+        public void History_backlog_asked_for_twice_at_once_runs_once()
+        {
+            string ltd = LoginManager.LastTradeDate;
+            LoginManager.LastTradeDate = "20240316 18:00";   // a Saturday: no market-hours check
+            var asked = new List<string>();
+            var answered = new HashSet<Form>();
+            try
+            {
+                Prog.DownloadHistoryBacklog.Init(1);
+                Prog.DownloadHistoryBacklog.Init(2);
+                // Each question the download threads show is read and closed (no); waits 3 s
+                // past the last one.
+                for (DateTime quiet = DateTime.Now.AddSeconds(3); DateTime.Now < quiet; Thread.Sleep(50))
+                {
+                    List<ConfirmBox> boxes;
+                    try { boxes = Application.OpenForms.OfType<ConfirmBox>().Where(f => f.Visible && !answered.Contains(f)).ToList(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (ConfirmBox box in boxes)
+                    {
+                        answered.Add(box);
+                        asked.Add((string)box.Invoke(new Func<string>(() => box.Controls.Find("lblMsg", true)[0].Text)));
+                        box.BeginInvoke(new MethodInvoker(box.Close));
+                        quiet = DateTime.Now.AddSeconds(3);
+                    }
+                }
+                Assert.True(((Thread)typeof(Prog.DownloadHistoryBacklog).GetField("threadHistBacklog", Any).GetValue(null)).Join(5000));
+
+                Assert.Single(asked);
+                Assert.False(Prog.DownloadHistoryBacklog.IsRunning);
+            }
+            finally
+            {
+                LoginManager.LastTradeDate = ltd;
+            }
+        }
+
         static T Find<T>(Control c) where T : Control
         {
             if (c is T)

@@ -50,10 +50,11 @@ namespace Prog
         {
             mid = m;
             mname = UC.GetMarketName(mid);
-            // IsRunning only becomes true inside DownloadData, after the confirm dialog and a
-            // 2-second sleep, so two quick calls can both start threads.
+            // IsRunning is set here, before the thread starts, so a second call starts no thread
+            // until the run ends.
             if (!IsRunning)
             {
+                IsRunning = true;
                 string historyURLSTR = "http://" + LoginManager.DataServerIP + "/symbolfiles/" + mid + "/History/";
                 Backlogpath = historyURLSTR;
                 string databuddyloc = LoginManager.AllUsersPath + "/hlftpDatabuddy/" + mid + "/History";
@@ -110,6 +111,8 @@ namespace Prog
                 DownloadData();
                 Logs.WriteFeatureCount("Download History Backlog");
             }
+            else
+                IsRunning = false;
         }               
         private static void DownloadData()
         {
