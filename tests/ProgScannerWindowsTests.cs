@@ -426,7 +426,8 @@ namespace Tests
         }
 
         // The history backlog download asked for twice at once, for market 1 and then market 2,
-        // runs once: it asks once, and once the user says no, a new download may start.
+        // runs once, for market 1: it asks once, and once the user says no, a new download may
+        // start.
         [Fact]
         public void History_backlog_asked_for_twice_at_once_runs_once()
         {
@@ -456,6 +457,7 @@ namespace Tests
                 Assert.True(((Thread)typeof(Prog.DownloadHistoryBacklog).GetField("threadHistBacklog", Any).GetValue(null)).Join(5000));
 
                 Assert.Single(asked);
+                Assert.Contains("for " + UC.GetMarketName(1) + " ?", asked[0]);
                 Assert.False(Prog.DownloadHistoryBacklog.IsRunning);
             }
             finally

@@ -43,18 +43,17 @@ namespace Prog
         private static string mname = "";
 
         /// <summary>
-        /// The market fields are overwritten even when a run is active, so a second call while
-        /// running changes mid and mname under the running thread.
+        /// A call while a run is active changes nothing, so the running thread keeps its market.
         /// </summary>
         public static void Init(int m)
         {
-            mid = m;
-            mname = UC.GetMarketName(mid);
             // IsRunning is set here, before the thread starts, so a second call starts no thread
             // until the run ends.
             if (!IsRunning)
             {
                 IsRunning = true;
+                mid = m;
+                mname = UC.GetMarketName(mid);
                 string historyURLSTR = "http://" + LoginManager.DataServerIP + "/symbolfiles/" + mid + "/History/";
                 Backlogpath = historyURLSTR;
                 string databuddyloc = LoginManager.AllUsersPath + "/hlftpDatabuddy/" + mid + "/History";
