@@ -75,6 +75,50 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The favourites pane's cells of a symbol added to it, after the feed's close of 100.00
+        /// and trade at 102.50 at 09:20:00 (12000 seconds from 06:00).
+        /// </summary>
+        static string[] FavouriteCells(int token, params string[] ids)
+        {
+            // As the feed leaves them: prices in hundredths, the time in seconds from 06:00.
+            int row = Data.Symbol.SymbolNo(token);
+            foreach (var v in new[] { Tuple.Create("close", 10000), Tuple.Create("price", 10250), Tuple.Create("time", 12000) })
+                ((int[])typeof(Data.Symbol).GetField(v.Item1, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[row] = v.Item2;
+            List<int> stored;
+            WL.WList.wlItems.TryGetValue("Favourite1", out stored);
+            WL.WList.wlItems["Favourite1"] = new List<int> { token };
+            try
+            {
+                using (new Prog.FavScrips())
+                {
+                    var table = (Core.Table.Table)typeof(Prog.FavScrips).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    var paint = (Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table);
+                    var cells = new List<string>();
+                    foreach (string id in ids)
+                    {
+                        var e = new Core.Table.PaintCellArgs(id, 0, System.Drawing.Color.White, System.Drawing.Color.Black);
+                        paint(e);
+                        cells.Add(e.CellValue);
+                    }
+                    return cells.ToArray();
+                }
+            }
+            finally
+            {
+                WL.WList.wlItems.Remove("Favourite1");
+                if (stored != null)
+                    WL.WList.wlItems.Add("Favourite1", stored);
+            }
+        }
+
+        [Fact]
+        public void FavouriteShowsTheTimeOfTheLastTrade()
+        {
+            // 09:20:00 as the program writes trade times.
+            Assert.Equal(new[] { DTConverter.TradeTime(12000) }, FavouriteCells(4713, "Time"));
+        }
+
         // With nothing stored, the tools pane builds its default from the granted features (in
         // the default order) and stores it where FavouriteList reads the tools.
         [Fact]

@@ -201,7 +201,6 @@ namespace Prog
         private static void tbl_PaintCell(PaintCellArgs e)
         {
             float ltp;
-            long time;
             float change;
             float ltpForChange;
             // Filler rows past the end of the list get no value.
@@ -258,10 +257,9 @@ namespace Prog
             }
             else if (columnId == "Time")
             {
-                text = Symbol.Value(index, e.ID);
-                long.TryParse(text, out time);
-                // The parsed long is formatted with a date pattern. A failed parse leaves 0.
-                text = time.ToString("dd/MM/yyyy HH:mm:ss");
+                // The last trade's time, which Data.Symbol keeps under TIME and gives formatted as
+                // the other time columns show it.
+                text = Symbol.Value(index, "TIME");
                 if (CMenuInd.isunusual(index))
                 {
                     e.TextColor = Color.Orange;
