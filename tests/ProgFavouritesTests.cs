@@ -119,6 +119,12 @@ namespace Tests
             Assert.Equal(new[] { DTConverter.TradeTime(12000) }, FavouriteCells(4713, "Time"));
         }
 
+        [Fact]
+        public void FavouriteShowsTheLastPriceAndItsChange()
+        {
+            Assert.Equal(new[] { "102.50", "2.50" }, FavouriteCells(4714, "LTP", "Change"));
+        }
+
         // With nothing stored, the tools pane builds its default from the granted features (in
         // the default order) and stores it where FavouriteList reads the tools.
         [Fact]

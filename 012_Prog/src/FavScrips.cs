@@ -223,7 +223,7 @@ namespace Prog
             else if (columnId == "LTP")
             {
                 float lastLtp;
-                text = Symbol.Value(index, columnId);
+                text = Symbol.Value(index, "PRICE");
                 float.TryParse(text, out ltp);
                 // FlashDataLtp holds the last LTP painted per token. On the first paint the
                 // previous and current values are equal, so there is no flash.
@@ -267,13 +267,14 @@ namespace Prog
             }
             else
             {
-                text = Symbol.Value(index, e.ID);
+                // Change is the net change Data.Symbol keeps under NC.
+                text = Symbol.Value(index, e.ID == "Change" ? "NC" : e.ID);
             }
             // Checked separately from the branches above, so Change first gets its raw value in
             // the else branch and is then recoloured.
             if (e.ID.Equals("Change"))
             {
-                float.TryParse(Symbol.Value(index, "LTP"), out ltpForChange);
+                float.TryParse(Symbol.Value(index, "PRICE"), out ltpForChange);
                 // With no usable LTP the change is shown as "-". That text fails to parse, change
                 // becomes 0, and no colour is applied.
                 if (ltpForChange <= 0f)
