@@ -466,6 +466,34 @@ namespace Tests
             }
         }
 
+        // The main chart names the future that expires next month FUT 2, also when next month is
+        // January of the next year (as it is for a run in December).
+        [Fact]
+        public void The_main_chart_names_next_months_future_FUT_2()
+        {
+            var sm = (Dictionary<int, System.Data.DataRow>)typeof(Symbols.Symbols).GetField("sm", Any).GetValue(null);
+            System.Data.DataRow row = ((System.Data.DataTable)typeof(Symbols.Symbols).GetField("dtScrip", Any).GetValue(null)).NewRow();
+            row["Token"] = 1009;
+            row["TickerName"] = "ACME";
+            row["ScripName"] = "ACME FUT NEXT";
+            row["SegmentCode"] = "NSEFO";
+            row["OptionType"] = "S";
+            row["Expiry"] = int.Parse(DateTime.Now.AddMonths(1).ToString("yyyyMM") + "25");
+            row["Month"] = 0;
+            sm[1009] = row;
+            try
+            {
+                var chart = new Prog.FrmMainChart();
+                _forms.Add(chart);
+                chart.UpdateScripType(1009);
+                Assert.Equal("FUT 2", chart.scripType);
+            }
+            finally
+            {
+                sm.Remove(1009);
+            }
+        }
+
         static T Find<T>(Control c) where T : Control
         {
             if (c is T)

@@ -208,9 +208,10 @@ namespace Prog
             }
             else if (r == cc)
                 scripType = "FUT 1";
-            else if (r == cc + 1)
+            // The months wrap at the year's end: in December, January is next month.
+            else if (r == cc % 12 + 1)
                 scripType = "FUT 2";
-            else if (r == cc + 2)
+            else if (r == (cc + 1) % 12 + 1)
                 scripType = "FUT 3";
             else
                 scripType = "FUT 3";
