@@ -480,11 +480,113 @@ namespace Tests
             }
         }
 
+        // The history backlog download asked for twice at once, for market 1 and then market 2,
+        // runs once, for market 1: it asks once, and once the user says no, a new download may
+        // start.
+        [Fact]
+        public void History_backlog_asked_for_twice_at_once_runs_once()
+        {
+            string ltd = LoginManager.LastTradeDate;
+            LoginManager.LastTradeDate = "20240316 18:00";   // a Saturday: no market-hours check
+            var asked = new List<string>();
+            var answered = new HashSet<Form>();
+            try
+            {
+                Prog.DownloadHistoryBacklog.Init(1);
+                Prog.DownloadHistoryBacklog.Init(2);
+                // Each question the download threads show is read and closed (no); waits 3 s
+                // past the last one.
+                for (DateTime quiet = DateTime.Now.AddSeconds(3); DateTime.Now < quiet; Thread.Sleep(50))
+                {
+                    List<ConfirmBox> boxes;
+                    try { boxes = Application.OpenForms.OfType<ConfirmBox>().Where(f => f.Visible && !answered.Contains(f)).ToList(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (ConfirmBox box in boxes)
+                    {
+                        answered.Add(box);
+                        asked.Add((string)box.Invoke(new Func<string>(() => box.Controls.Find("lblMsg", true)[0].Text)));
+                        box.BeginInvoke(new MethodInvoker(box.Close));
+                        quiet = DateTime.Now.AddSeconds(3);
+                    }
+                }
+                Assert.True(((Thread)typeof(Prog.DownloadHistoryBacklog).GetField("threadHistBacklog", Any).GetValue(null)).Join(5000));
+
+                Assert.Single(asked);
+                Assert.Contains("for " + UC.GetMarketName(1) + " ?", asked[0]);
+                Assert.False(Prog.DownloadHistoryBacklog.IsRunning);
+            }
+            finally
+            {
+                LoginManager.LastTradeDate = ltd;
+            }
+        }
+
+        // The main chart names the future that expires next month FUT 2, also when next month is
+        // January of the next year (as it is for a run in December).
+        [Fact]
+        public void The_main_chart_names_next_months_future_FUT_2()
+        {
+            var sm = (Dictionary<int, System.Data.DataRow>)typeof(Symbols.Symbols).GetField("sm", Any).GetValue(null);
+            System.Data.DataRow row = ((System.Data.DataTable)typeof(Symbols.Symbols).GetField("dtScrip", Any).GetValue(null)).NewRow();
+            row["Token"] = 1009;
+            row["TickerName"] = "ACME";
+            row["ScripName"] = "ACME FUT NEXT";
+            row["SegmentCode"] = "NSEFO";
+            row["OptionType"] = "S";
+            row["Expiry"] = int.Parse(DateTime.Now.AddMonths(1).ToString("yyyyMM") + "25");
+            row["Month"] = 0;
+            sm[1009] = row;
+            try
+            {
+                var chart = new Prog.FrmMainChart();
+                _forms.Add(chart);
+                chart.UpdateScripType(1009);
+                Assert.Equal("FUT 2", chart.scripType);
+            }
+            finally
+            {
+                sm.Remove(1009);
+            }
+        }
+
         static T Find<T>(Control c) where T : Control
         {
             if (c is T)
                 return (T)c;
             return c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(f => f != null);
+        }
+
+        // The bulk/block deals window opened on the market lists the deals of the market's saved
+        // file, bulk and block, with quantities of 50,000 and 250,000 shares as such deals have.
+        [Fact]
+        public void Bulk_and_block_deals_list_the_saved_deals_with_their_large_quantities()
+        {
+            var deals = new Prog.BulkBlockDeals();
+            // The window's own file for market 1: bulk rows, then block rows after the separator.
+            string file = Field<string>(deals, "_path") + "1" + Prog.WhatsNewEvents.Txt;
+            File.WriteAllText(file, "17-Dec-2026\tACME\tBIG FUND\tBUY\t50000\t102.5\r\n" + Prog.Queries.Next +
+                "17-Dec-2026\tACME\tOTHER FUND\tSELL\t250000\t101\r\n");
+            try
+            {
+                Show(deals);
+                var tbl = Field<Core.Table.Table>(deals, "_tbl");
+                Func<string> qty = () =>
+                {
+                    var e = new Core.Table.PaintCellArgs(Prog.VolumeEvents.Qty, 0, Color.White, Color.Black);
+                    ((Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl))(e);
+                    return e.CellValue;
+                };
+                Field<ComboBox>(deals, "cbDeals").SelectedIndex = 0;
+                Assert.Equal(1, tbl.RowCount);
+                Assert.Equal(50000.ToString("N2"), qty());
+                Field<ComboBox>(deals, "cbDeals").SelectedIndex = 1;
+                Assert.Equal(1, tbl.RowCount);
+                Assert.Equal(250000.ToString("N2"), qty());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         // The F&O live scanner asks for its derivatives tab, which real-time F&O prices leave

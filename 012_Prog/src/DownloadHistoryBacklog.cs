@@ -43,17 +43,17 @@ namespace Prog
         private static string mname = "";
 
         /// <summary>
-        /// The market fields are overwritten even when a run is active, so a second call while
-        /// running changes mid and mname under the running thread.
+        /// A call while a run is active changes nothing, so the running thread keeps its market.
         /// </summary>
         public static void Init(int m)
         {
-            mid = m;
-            mname = UC.GetMarketName(mid);
-            // IsRunning only becomes true inside DownloadData, after the confirm dialog and a
-            // 2-second sleep, so two quick calls can both start threads.
+            // IsRunning is set here, before the thread starts, so a second call starts no thread
+            // until the run ends.
             if (!IsRunning)
             {
+                IsRunning = true;
+                mid = m;
+                mname = UC.GetMarketName(mid);
                 string historyURLSTR = "http://" + LoginManager.DataServerIP + "/symbolfiles/" + mid + "/History/";
                 Backlogpath = historyURLSTR;
                 string databuddyloc = LoginManager.AllUsersPath + "/hlftpDatabuddy/" + mid + "/History";
@@ -110,6 +110,8 @@ namespace Prog
                 DownloadData();
                 Logs.WriteFeatureCount("Download History Backlog");
             }
+            else
+                IsRunning = false;
         }               
         private static void DownloadData()
         {
