@@ -91,6 +91,15 @@ namespace Tests
             }
         }
 
+        // A snap-quote view opens for a subscription without the unusual-volume and snap-quote
+        // buttons, and lists its symbols.
+        [Fact]
+        public void SnapQuoteViewOpensWithoutTheButtonsTheSubscriptionLacks()
+        {
+            using (var w = new Prog.FrmAllMarket(new List<int> { 1001, 1002 }, 0, "SNAPQUOTE"))
+                Assert.Equal(2, w._tbl.RowCount);
+        }
+
         [Fact]
         public void DepthWindowShowsTheFiveLevelsOfAMarketTheLoginSubscribes()
         {

@@ -782,8 +782,8 @@ namespace Prog
                 mType.Add(b);
             }
 
-            // The rename and snap-quote views disable the analysis buttons. Several fields here
-            // belong to feature-gated buttons, so this block expects those features to be on.
+            // The rename and snap-quote views disable the analysis buttons. Feature-gated buttons
+            // exist only when their feature is on, so each is disabled under its own check.
             if (_wlNameTm == "UserWatchList Renamed" ||
                 _wlNameTm == "SNAPQUOTE")
             {
@@ -799,8 +799,10 @@ namespace Prog
                 _movingavgbutton.Enabled = false;
                 _heatmapbutton.Enabled = false;
                 _hisreturnbutton.Enabled = false;
-                _unusualbutton.Enabled = false;
-                _showHideSnapbutton.Enabled = false;
+                if (FeatureMaster.AcceptedSilent("BTN_UNUSUAL_VOLUME"))
+                    _unusualbutton.Enabled = false;
+                if (FeatureMaster.AcceptedSilent("BTN_SNAPQUOTE"))
+                    _showHideSnapbutton.Enabled = false;
             }
             return mType.ToArray();
         }
