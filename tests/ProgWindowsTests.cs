@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Core;
 using Xunit;
 
 namespace Tests
@@ -23,6 +28,28 @@ namespace Tests
             Data.Symbol.Init();
 
             Assert.Empty(lastPrices);
+        }
+
+        /// <summary>
+        /// The status window shows progress messages that worker threads raise; once it is
+        /// closed, a later message no longer reaches it.
+        /// </summary>
+        [Fact]
+        public void ClosedStatusWindowTakesNoMoreProgressMessages()
+        {
+            string progress = (string)typeof(Prog.SeqStatus).Assembly.GetType("Prog.MenuItemDesignerPartitionSite")
+                .GetMethod("QuoteMenuItem", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(int) }, null)
+                .Invoke(null, new object[] { 54946 });
+            var status = new Prog.SeqStatus();
+            status.Show();
+            status.Close();
+
+            Exception raised = null;
+            var worker = new Thread(() => { try { EventManager.Invoke(progress, "step 2"); } catch (Exception e) { raised = e; } });
+            worker.Start();
+            worker.Join();
+
+            Assert.Null(raised);
         }
     }
 }

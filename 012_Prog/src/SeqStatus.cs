@@ -26,6 +26,7 @@ namespace Prog
 		{
 			if (disposing)
 			{
+				Core.EventManager.Remove(MenuItemDesignerPartitionSite.QuoteMenuItem(54946), new Core.EventManager.CommandEventHandler(UpdateStatus));
 				if (components != null)
 				{
 					components.Dispose();
