@@ -87,6 +87,40 @@ namespace Tests
             }
         }
 
+        // A ctrl-click that clears the grid's selection leaves Edit with no alert to open; a
+        // right-click on a row then selects it, and Edit follows that alert.
+        [Fact]
+        public void AlertListWithNoRowSelectedTakesEditAndARightClick()
+        {
+            Type manager = typeof(Alert).Assembly.GetType("Prog.Alertmanager.AlertManager");
+            var alert = new Alert(Tok, AlertType.TargetPrice, AlertCriteria.GreaterThan, 100, AlertExpiry.Never, "msg");
+            using (var form = new System.Windows.Forms.Form { Width = 800, Height = 300 })
+            {
+                var panel = new FrmAlertManager { Dock = System.Windows.Forms.DockStyle.Fill };
+                form.Controls.Add(panel);
+                form.Show();
+                manager.GetMethod("AddAlerts").Invoke(null, new object[] { alert });
+                try
+                {
+                    var tbl = (Core.Table.Table)typeof(FrmAlertManager).GetField("tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                    int row = tbl.RowCount - 1;
+                    tbl.Grid.ClearSelection();
+
+                    panel.toolStripEdit.PerformClick();
+                    var cell = tbl.Grid.GetCellDisplayRectangle(1, row, false);
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tbl.Grid,
+                        new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+
+                    Assert.Equal(row, tbl.SelectedRowIndex);
+                    Assert.True(panel.toolStripEdit.Enabled);
+                }
+                finally
+                {
+                    manager.GetMethod("RemoveAlerts").Invoke(null, new object[] { alert });
+                }
+            }
+        }
+
         [Fact]
         public void PriceAlertOnASymbolWithoutTradesNeverFires()
         {

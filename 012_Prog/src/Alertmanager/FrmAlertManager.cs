@@ -476,9 +476,12 @@ namespace Prog.Alertmanager
             // reflects any additions or removals since the last change.
             tbl.RowCount = AlertManager.Alerts.Count;
             tbl.InvalidateTable();
-            // Edit is enabled only while the selected alert's Status is true.
-            editAlertToolStripMenuItem.Enabled = toolStripEdit.Enabled = AlertManager.Alerts[tbl.SelectedRowIndex].Status;
-            if (rowIndex < 0) return;
+            // A row past the end of a list that shrank since the last resync has no alert.
+            if (rowIndex < 0 || rowIndex >= AlertManager.Alerts.Count) return;
+            // Edit is enabled only while the alert of the row being selected has Status true. A
+            // right-click raises this before the row is selected, so the row's index is read
+            // rather than the selection.
+            editAlertToolStripMenuItem.Enabled = toolStripEdit.Enabled = AlertManager.Alerts[rowIndex].Status;
             int tok = AlertManager.Alerts[rowIndex].Token;
             cMenuSym.selectedToken = tok;
             tbl.selectedToken = tok;
@@ -675,14 +678,15 @@ namespace Prog.Alertmanager
         }
         private void toolStripEdit_Click(object sender, EventArgs e)
         {
-            // An empty grid has no selected row to index, so the action stops here.
-            if (tbl.Grid.Rows.Count == 0) return;
+            // With no row selected (an empty grid included) there is no alert to index, so the
+            // action stops here.
+            if (tbl.SelectedRowIndex < 0) return;
             FrmAlert.ShowFrm(AlertManager.Alerts[tbl.SelectedRowIndex], true);
         }
 
         private void toolStripDelete_Click(object sender, EventArgs e)
         {
-            if (tbl.Grid.Rows.Count == 0) return;
+            if (tbl.SelectedRowIndex < 0) return;
             DialogResult result;
             // Arabic UI texts use right-aligned, right-to-left message boxes. Otherwise the call
             // is the same.
