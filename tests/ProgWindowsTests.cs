@@ -51,5 +51,30 @@ namespace Tests
 
             Assert.Null(raised);
         }
+
+        /// <summary>
+        /// A symbol view's chart has no select-symbol button; its download button, once clicked,
+        /// is the one switched off, and the interval list stays usable.
+        /// </summary>
+        [Fact]
+        public void SymbolViewChartDownloadSwitchesOffItsOwnButton()
+        {
+            using (var form = new Form())
+            {
+                var chart = new Prog.FrmCTXChart(true, 1001, 0, 0, Charting.Graph.ChartingStyle.Line) { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                const BindingFlags Member = BindingFlags.NonPublic | BindingFlags.Instance;
+                var items = (List<ToolStripItem>)typeof(Prog.FrmCTXChart).GetField("_items", Member).GetValue(chart);
+                var interval = (ToolStripComboBox)typeof(Prog.FrmCTXChart).GetField("_tc", Member).GetValue(chart);
+                // Advanced chart, download, interval, period, style.
+                ToolStripItem download = items[1];
+
+                download.PerformClick();
+
+                Assert.False(download.Enabled);
+                Assert.True(interval.Enabled);
+            }
+        }
     }
 }

@@ -281,9 +281,9 @@ namespace Prog
         {
             string newIndex = obj as string;
 
-            // With the select-symbol button present, _items[2] is the download-all-data button. It
-            // is re-enabled here and disabled by DownloadAllData.
-            ViewFactoryPartitionSite.QuoteMenuItem(_items[2], true);
+            // The download-all-data button is _items[2] with the select-symbol button present and
+            // _items[1] without it. It is re-enabled here and disabled by DownloadAllData.
+            ViewFactoryPartitionSite.QuoteMenuItem(_items[_disableItems ? 1 : 2], true);
             // This must run before Token is replaced. The full trade set loaded for the previous
             // token is released, and the flag is cleared so the new symbol starts with the normal
             // mini-chart data.
@@ -378,7 +378,7 @@ namespace Prog
         private void DownloadAllData(object sender, EventArgs e)
         {
             dwldalldata = true;
-            ViewFactoryPartitionSite.QuoteMenuItem(_items[2], false);
+            ViewFactoryPartitionSite.QuoteMenuItem(_items[_disableItems ? 1 : 2], false);
             WindowStreamFileFactory.QuoteMenuItem(LChart);
             DradeVel.Trades.InitTokenForChart(Token);
             DradeVel.Trades.AddTqToken(AspectScopeFileFactory.QuoteMenuItem(Token));
