@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using Anns;
 using Core;
 using Xunit;
@@ -182,6 +183,33 @@ namespace Tests
             calls.Dispose();
 
             Assert.Equal(before + 1, after);
+        }
+
+        [Fact]
+        public void LandingPageClickOnAnEmptyHeadlineRowOpensNothing()
+        {
+            // The landing page keeps five rows; with one announcement so far the last four are empty.
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                Call("ProcessAnnData", (object)new[] { Rec(801, "ACME", "Results declared") });
+                using (var page = new Ann(true, "Announcements"))
+                {
+                    page.CreateControl();
+                    DataGridView grid = ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Grid;
+                    Assert.Equal(5, grid.RowCount);
+
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(4, 4) });
+                }
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
         }
     }
 }

@@ -700,6 +700,7 @@ namespace Anns
                     // link belongs to a different row from the one shown. With _count = 10, a
                     // click on row 2 opens _annid[7].
                     int respr = _count - r - 1;
+                    if (respr < 0) return;
                     aurl = (_annsData1[_annid[respr]]).RSSLink;
                     n = respr;
                 }
