@@ -211,5 +211,37 @@ namespace Tests
                 store.AddRange(kept);
             }
         }
+
+        [Fact]
+        public void SymbolViewFetchTouchesTheTableOnlyOnTheWindowThread()
+        {
+            // The framework's own check (on under a debugger) throws when a control's handle is
+            // used from another thread; the fetch's worker hands such an error to its completion.
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            var form = new Form();
+            try
+            {
+                var view = new Ann(1001, true) { Dock = DockStyle.Fill };
+                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
+                form.Controls.Add(view);
+                form.Show();
+                Exception error = null;
+                bool done = false;
+                bw.RunWorkerCompleted += (s, e) => { error = e.Error; done = true; };
+
+                // The symbol view's symbol changes: the announcements are fetched again.
+                typeof(Ann).GetMethod("SymbolViewChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { "1001" });
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return done; }, 30000));
+
+                Assert.Null(error);
+            }
+            finally
+            {
+                form.Dispose();
+                Control.CheckForIllegalCrossThreadCalls = check;
+            }
+        }
     }
 }

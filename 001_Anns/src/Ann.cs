@@ -428,6 +428,11 @@ namespace Anns
                 }
             }
 
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => { UpdateAnnouncements(); Inittbl_SortColumn(); }));
+                return;
+            }
             UpdateAnnouncements();
             Inittbl_SortColumn();
         }
@@ -900,9 +905,8 @@ namespace Anns
                 // result when it is 1. The paint and click handlers depend on this order when they
                 // reverse the row index.
                 _st.InsertionSort(_annid, Compareanns);
-                // UpdateAnnouncements also runs from the BackgroundWorker through Getannsdata.
-                // Table row count and repaint must be set on the UI thread, so they are marshalled
-                // here.
+                // Table row count and repaint must be set on the UI thread, so a call from another
+                // thread has them marshalled here.
                 if (InvokeRequired)
                 {
                     Invoke(new MethodInvoker(() =>
