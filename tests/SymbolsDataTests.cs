@@ -188,6 +188,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TradedValueIsTheAveragePriceTimesTheVolume()
+        {
+            const int tok = 1005;
+            Data.DataReq.ProcessData(Msg(
+                Tag('W'), Q(tok), P(10000),
+                Tag('T'), Q(tok), new byte[] { 0x7E, 0x90 }, P(10250), Q(75), Q(1000)));
+
+            Assert.Equal("100000.00", Data.Symbol.Value(tok, "TVAL"));
+        }
+
+        [Fact]
         public void ProcessDataNamesAnIndexAndStoresItsValue()
         {
             const int pos = 57;

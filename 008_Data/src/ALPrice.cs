@@ -22,7 +22,7 @@ namespace Data {
 			int s = Symbols.Symbols.Segment(token);
 			float m = mult[s];
 			ulong  l  = cells[row];
-			decimal t = (l*(decimal)m);
+			decimal t = (l/(decimal)m);
 			return (t.ToString(format[s]));
 		}
 	}
