@@ -243,5 +243,34 @@ namespace Tests
                 Control.CheckForIllegalCrossThreadCalls = check;
             }
         }
+
+        [Fact]
+        public void SymbolViewListsTheAnnouncementsOfItsReplyWhateverTheDaysStoreHolds()
+        {
+            // Start of the day: no announcement has come on the feed yet.
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                var view = new Ann(1001, true);
+                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
+
+                // The data server's reply for the symbol: lang, seq, annNo, date, time, headline,
+                // rssFlag, rssLink, category.
+                typeof(Ann).GetMethod("ProcessAnnData", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { "E\t901\tA901\t20261213\t10:15\tResults declared\tN\thttp://127.0.0.1/a901\tBoard" });
+                typeof(Ann).GetMethod("UpdateAnnouncements", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+
+                Assert.Equal(1, ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).RowCount);
+                view.Dispose();
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
+        }
     }
 }

@@ -859,9 +859,9 @@ namespace Anns
                         if (_tickerList.Count == 0 || _tickerList == null)
                             continue;
                     }
-                    if (_annData1 != null && Announcements.AnnsData(i) != null)
+                    if (_annData1 != null && (!_isfilter || Announcements.AnnsData(i) != null))
                     {
-                        if (_tickerList.Contains(Announcements.AnnsData(i).Ticker) && _isfilter)
+                        if (_isfilter && _tickerList.Contains(Announcements.AnnsData(i).Ticker))
                         {
                             // The filter test reads the ticker from the global Announcements store
                             // at index i, but the record stored comes from _annData1[i]. Both
