@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using Anns;
 using Core;
 using Xunit;
@@ -182,6 +183,94 @@ namespace Tests
             calls.Dispose();
 
             Assert.Equal(before + 1, after);
+        }
+
+        [Fact]
+        public void LandingPageClickOnAnEmptyHeadlineRowOpensNothing()
+        {
+            // The landing page keeps five rows; with one announcement so far the last four are empty.
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                Call("ProcessAnnData", (object)new[] { Rec(801, "ACME", "Results declared") });
+                using (var page = new Ann(true, "Announcements"))
+                {
+                    page.CreateControl();
+                    DataGridView grid = ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Grid;
+                    Assert.Equal(5, grid.RowCount);
+
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(4, 4) });
+                }
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
+        }
+
+        [Fact]
+        public void SymbolViewFetchTouchesTheTableOnlyOnTheWindowThread()
+        {
+            // The framework's own check (on under a debugger) throws when a control's handle is
+            // used from another thread; the fetch's worker hands such an error to its completion.
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            var form = new Form();
+            try
+            {
+                var view = new Ann(1001, true) { Dock = DockStyle.Fill };
+                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
+                form.Controls.Add(view);
+                form.Show();
+                Exception error = null;
+                bool done = false;
+                bw.RunWorkerCompleted += (s, e) => { error = e.Error; done = true; };
+
+                // The symbol view's symbol changes: the announcements are fetched again.
+                typeof(Ann).GetMethod("SymbolViewChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { "1001" });
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return done; }, 30000));
+
+                Assert.Null(error);
+            }
+            finally
+            {
+                form.Dispose();
+                Control.CheckForIllegalCrossThreadCalls = check;
+            }
+        }
+
+        [Fact]
+        public void SymbolViewListsTheAnnouncementsOfItsReplyWhateverTheDaysStoreHolds()
+        {
+            // Start of the day: no announcement has come on the feed yet.
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                var view = new Ann(1001, true);
+                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
+
+                // The data server's reply for the symbol: lang, seq, annNo, date, time, headline,
+                // rssFlag, rssLink, category.
+                typeof(Ann).GetMethod("ProcessAnnData", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { "E\t901\tA901\t20261213\t10:15\tResults declared\tN\thttp://127.0.0.1/a901\tBoard" });
+                typeof(Ann).GetMethod("UpdateAnnouncements", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+
+                Assert.Equal(1, ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).RowCount);
+                view.Dispose();
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
         }
     }
 }

@@ -428,6 +428,11 @@ namespace Anns
                 }
             }
 
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => { UpdateAnnouncements(); Inittbl_SortColumn(); }));
+                return;
+            }
             UpdateAnnouncements();
             Inittbl_SortColumn();
         }
@@ -700,6 +705,7 @@ namespace Anns
                     // link belongs to a different row from the one shown. With _count = 10, a
                     // click on row 2 opens _annid[7].
                     int respr = _count - r - 1;
+                    if (respr < 0) return;
                     aurl = (_annsData1[_annid[respr]]).RSSLink;
                     n = respr;
                 }
@@ -853,9 +859,9 @@ namespace Anns
                         if (_tickerList.Count == 0 || _tickerList == null)
                             continue;
                     }
-                    if (_annData1 != null && Announcements.AnnsData(i) != null)
+                    if (_annData1 != null && (!_isfilter || Announcements.AnnsData(i) != null))
                     {
-                        if (_tickerList.Contains(Announcements.AnnsData(i).Ticker) && _isfilter)
+                        if (_isfilter && _tickerList.Contains(Announcements.AnnsData(i).Ticker))
                         {
                             // The filter test reads the ticker from the global Announcements store
                             // at index i, but the record stored comes from _annData1[i]. Both
@@ -899,9 +905,8 @@ namespace Anns
                 // result when it is 1. The paint and click handlers depend on this order when they
                 // reverse the row index.
                 _st.InsertionSort(_annid, Compareanns);
-                // UpdateAnnouncements also runs from the BackgroundWorker through Getannsdata.
-                // Table row count and repaint must be set on the UI thread, so they are marshalled
-                // here.
+                // Table row count and repaint must be set on the UI thread, so a call from another
+                // thread has them marshalled here.
                 if (InvokeRequired)
                 {
                     Invoke(new MethodInvoker(() =>
