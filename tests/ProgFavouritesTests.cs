@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Core;
 using Xunit;
@@ -93,15 +94,7 @@ namespace Tests
                 using (new Prog.FavScrips())
                 {
                     var table = (Core.Table.Table)typeof(Prog.FavScrips).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                    var paint = (Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table);
-                    var cells = new List<string>();
-                    foreach (string id in ids)
-                    {
-                        var e = new Core.Table.PaintCellArgs(id, 0, System.Drawing.Color.White, System.Drawing.Color.Black);
-                        paint(e);
-                        cells.Add(e.CellValue);
-                    }
-                    return cells.ToArray();
+                    return ids.Select(id => FnoWindowsTests.Cell(table, id, 0)).ToArray();
                 }
             }
             finally

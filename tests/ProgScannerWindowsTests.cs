@@ -570,12 +570,7 @@ namespace Tests
             {
                 Show(deals);
                 var tbl = Field<Core.Table.Table>(deals, "_tbl");
-                Func<string> qty = () =>
-                {
-                    var e = new Core.Table.PaintCellArgs(Prog.VolumeEvents.Qty, 0, Color.White, Color.Black);
-                    ((Core.Table.Table.OnPaintCell)typeof(Core.Table.Table).GetField("PaintCell", Any).GetValue(tbl))(e);
-                    return e.CellValue;
-                };
+                Func<string> qty = () => FnoWindowsTests.Cell(tbl, Prog.VolumeEvents.Qty, 0);
                 Field<ComboBox>(deals, "cbDeals").SelectedIndex = 0;
                 Assert.Equal(1, tbl.RowCount);
                 Assert.Equal(50000.ToString("N2"), qty());
