@@ -309,6 +309,41 @@ namespace Tests
             Assert.Equal(0, Symbols.Symbols.Token(1, "ZERO", "EQ"));
         }
 
+        // A saved watch list's expired near future with no underlying (0) is skipped; the next list
+        // still gets the current near future of its expired one's underlying.
+        [Fact]
+        public void RolloverSkipsAnExpiredFutureWithoutUnderlyingAndRollsTheOthers()
+        {
+            var userPath = typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = userPath.GetValue(null);
+            string dir = Path.Combine(Path.GetTempPath(), "RolloverTests") + Path.DirectorySeparatorChar;
+            userPath.SetValue(null, dir);
+            try
+            {
+                string df = Path.Combine(LoginManager.UserPath, "NearStrikePriceToken.dat");
+                var lists = new Dictionary<string, List<int>> { { "a", new List<int> { 2000900 } }, { "b", new List<int> { 2000003 } } };
+                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                using (var fs = File.Create(df))
+                    bf.Serialize(fs, lists);
+                // The contract month reads 0 in a master of fewer than 19 tokens, so cash lines fill it.
+                using (new ServerAnswersFixture(new[]
+                {
+                    "NSE|2000900|0|NOUND|NO UNDERLYING|FUTIDX|NSEFO|XX|0.00|500|XX|19990128|N|FUTSTK|2|2000900|EQ|2|1|0.05|1",
+                    "NSE|2000003|1000001|ALPHA|ALPHA INDUSTRIES LTD|FUTIDX|NSEFO|XX|0.00|500|XX|19990128|N|FUTSTK|2|2000003|EQ|2|1|0.05|1",
+                }.Concat(Enumerable.Range(1000100, 12).Select(t => "NSE|" + t + "|" + t + "|F" + t + "|FILL|NSE|CM|EQ|0.00|1||99991231|N|EQ|1|" + t + "|EQ|1|0|0.05|1")).ToArray()))
+                {
+                }
+                using (var fs = File.OpenRead(df))
+                    lists = (Dictionary<string, List<int>>)bf.Deserialize(fs);
+                Assert.Equal(new[] { 2000003, 2000001 }, lists["b"]);
+            }
+            finally
+            {
+                userPath.SetValue(null, saved);
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Theory]
         [InlineData(1001, 12345d, "123.45")]
         [InlineData(1004, 831234d, "83.1234")]

@@ -405,13 +405,14 @@ namespace Symbols
                                 foreach (int st in watchlist)
                                 {
                                     string optype = OPType(st);
-                                    // p stays 0 when the underlying token is blank, so no futures
-                                    // or options match.
+                                    // p stays 0 when the underlying token is blank. An underlying
+                                    // with no futures or options in the master gives an empty list,
+                                    // so nothing matches and the token is skipped.
                                     bool ut = int.TryParse(UnderLyingToken(st), out p);
 
                                     if (optype == "XX")
                                     {
-                                        List<int> futures = UnderlyingFutures(p).Where(IsCurrentNearContract).ToList();
+                                        List<int> futures = (UnderlyingFutures(p) ?? new List<int>()).Where(IsCurrentNearContract).ToList();
                                         foreach (int ft in futures.Where(x => !wlist.Contains(x)))
                                         {
                                             wlist.Add(ft);
@@ -420,7 +421,7 @@ namespace Symbols
                                     }
                                     else if (optype == "CE" || optype == "PE")
                                     {
-                                        List<int> options = UnderlyingOptions(p);
+                                        List<int> options = UnderlyingOptions(p) ?? new List<int>();
                                         string strike = StrikePrice(st);
                                         // Near month only (Month 1), same option type, same strike
                                         // text, and expiry on or after the last trading date from
