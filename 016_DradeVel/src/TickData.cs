@@ -224,7 +224,8 @@ namespace DradeVel
             // At market open, the saved tick files and the in-memory cache are both discarded.
             // Nothing happens if the folder does not exist.
             Directory.Delete(Path, true);
-            FData.Clear();
+            lock (Locker)
+                FData.Clear();
         }
 
         private static void StartThreadProcess()
@@ -369,26 +370,30 @@ namespace DradeVel
             string tok = toks;
             if (tok == null || tok.Contains("-N"))
                 return;
-            // TokMain counts how many callers use a token. A repeat call only raises the count and
-            // leaves the cached ticks alone.
-            TokStartTq[tok] = true;
-            if (TokMain.ContainsKey (tok))
+            // Under Locker, as the polling thread reads and writes the same tables.
+            lock (Locker)
             {
-                TokMain[tok] = TokMain[tok] + 1;
-                return;
+                // TokMain counts how many callers use a token. A repeat call only raises the count
+                // and leaves the cached ticks alone.
+                TokStartTq[tok] = true;
+                if (TokMain.ContainsKey (tok))
+                {
+                    TokMain[tok] = TokMain[tok] + 1;
+                    return;
+                }
+
+                // The flag stays false while the cache is dropped and reloaded from disk, then
+                // becomes true again once the token is registered.
+                TokStartTq [tok] = false;
+
+                if (FData.ContainsKey(tok))
+                    FData.Remove(tok);
+
+                VerifyLocalData (tok);
+
+                TokMain.Add(tok, 1);
+                TokStartTq [tok] = true;
             }
-
-            // The flag stays false while the cache is dropped and reloaded from disk, then becomes
-            // true again once the token is registered.
-            TokStartTq [tok] = false;
-
-            if (FData.ContainsKey(tok))
-                FData.Remove(tok);
-
-            VerifyLocalData (tok);
-
-            TokMain.Add(tok, 1);
-            TokStartTq [tok] = true;
         }
 
         public static void AddTqToken(string tok)
@@ -406,14 +411,17 @@ namespace DradeVel
         {
             if (tok == null)
                 return 0;
-            if (!FData.ContainsKey(tok))
-                return 0;
+            lock (Locker)
+            {
+                if (!FData.ContainsKey(tok))
+                    return 0;
 
-            // The range is the number of bytes already held for this token at the current record
-            // size. For example, 25 cached ticks in the 10-byte format give 250.
-            int scale = !string.IsNullOrEmpty(FeatureMaster.Intradayfolder) ? 16 : 10;
-            // A token with no cached list gets range 0.
-            return FData[tok].Count() *scale;
+                // The range is the number of bytes already held for this token at the current
+                // record size. For example, 25 cached ticks in the 10-byte format give 250.
+                int scale = !string.IsNullOrEmpty(FeatureMaster.Intradayfolder) ? 16 : 10;
+                // A token with no cached list gets range 0.
+                return FData[tok].Count() *scale;
+            }
         }
 
         private static int GetPrevVolume(string tok)
@@ -515,11 +523,11 @@ namespace DradeVel
 
         public static List<TickData> GetTickData(string sym, int fromCount)
         {
-            if (!FData.ContainsKey(sym))
-                return null;
             List<TickData> fd;
             lock(Locker)
             {
+                if (!FData.ContainsKey(sym))
+                    return null;
                 fd = FData[sym];
                 fd = fd.OrderBy(t => t.time).ToList();
                 // Returns null when there is nothing past fromCount. Otherwise it returns a
@@ -548,27 +556,30 @@ namespace DradeVel
             string tok = toks;
             if(Symbols.Symbols.IsNonCachableSymtk(tok) || tok.Contains("-N"))
                 return;
-            if (!TokMain.ContainsKey(tok))
-                return;
-            // Only the last release removes the token from polling, saves its ticks to disk and
-            // frees them from memory. Earlier releases only lower the count.
-            if (TokMain[tok] == 1)
+            lock (Locker)
             {
-                if (Tokens.Contains(tok))
-                    Tokens.Remove(tok);
-                if (TokStartTq.ContainsKey(tok))
-                    TokStartTq.Remove(tok);
-                TokMain.Remove(tok);
-
-                if (FData.ContainsKey(tok))
+                if (!TokMain.ContainsKey(tok))
+                    return;
+                // Only the last release removes the token from polling, saves its ticks to disk
+                // and frees them from memory. Earlier releases only lower the count.
+                if (TokMain[tok] == 1)
                 {
-                    WriteData(tok);
-                    FData.Remove(tok);
+                    if (Tokens.Contains(tok))
+                        Tokens.Remove(tok);
+                    if (TokStartTq.ContainsKey(tok))
+                        TokStartTq.Remove(tok);
+                    TokMain.Remove(tok);
+
+                    if (FData.ContainsKey(tok))
+                    {
+                        WriteData(tok);
+                        FData.Remove(tok);
+                    }
                 }
-            }
-            else
-            {
-                TokMain[tok] = TokMain[tok] - 1;
+                else
+                {
+                    TokMain[tok] = TokMain[tok] - 1;
+                }
             }
         }
 
