@@ -252,15 +252,23 @@ namespace DradeVel
                 {
                     try
                     {
-                        for (int i = 0; i < Tokens.Count; i++)
+                        // The pass walks a copy taken under Locker, because the UI thread adds and
+                        // removes tokens meanwhile.
+                        string[] toks;
+                        lock (Locker)
+                            toks = Tokens.ToArray();
+                        for (int i = 0; i < toks.Length; i++)
                         {
-                            string tk = Tokens[i];
+                            string tk = toks[i];
                             // Tokens containing "-N" are never polled.
                             if (tk.Contains("-N"))
                                 continue;
                             // A false flag pauses polling for a token while InitToken reloads its
-                            // data.
-                            if (TokStartTq[tk] == true)
+                            // data. A token removed since the copy has no flag and is skipped.
+                            bool on;
+                            lock (Locker)
+                                TokStartTq.TryGetValue(tk, out on);
+                            if (on)
                             {
                                 int rng = GetRange(tk);
                                 int Pvol = GetPrevVolume(tk); // to pass this to volumn check logic
@@ -269,9 +277,9 @@ namespace DradeVel
                                 {
                                     // The volume baseline is saved only when the server returned
                                     // data, so a failed request retries from the same baseline.
-                                    PrevVolume[tk] = Pvol;
                                     lock (Locker)
                                     {
+                                        PrevVolume[tk] = Pvol;
                                         if (FData.ContainsKey(tk))
                                             FData[tk].AddRange(xs);
                                         else
@@ -320,7 +328,8 @@ namespace DradeVel
                 }
 
                 // Polling for the token stays off until InitToken switches it on.
-                TokStartTq[Symbols.Symbols.SymbolToken(toks)] = false;
+                lock (Locker)
+                    TokStartTq[Symbols.Symbols.SymbolToken(toks)] = false;
                 var path = Path + toks + ".txt";
                 // The server is asked for the full history, range 0, only when no local file
                 // exists yet.
@@ -398,6 +407,7 @@ namespace DradeVel
 
         public static void AddTqToken(string tok)
         {
+            lock (Locker)
                 if (!Tokens.Contains(tok))
                 {
                     // Only tokens already registered through InitToken are added to polling, and
@@ -429,10 +439,13 @@ namespace DradeVel
             // Non-cachable tokens always start from a baseline of 0.
             if(Symbols.Symbols.IsNonCachableSymtk(tok))
                 return 0;
-            if (PrevVolume.ContainsKey(tok))
-                return PrevVolume[tok];
-            else
-                PrevVolume.Add(tok, 0);
+            lock (Locker)
+            {
+                if (PrevVolume.ContainsKey(tok))
+                    return PrevVolume[tok];
+                else
+                    PrevVolume.Add(tok, 0);
+            }
             return 0;
         }
 
