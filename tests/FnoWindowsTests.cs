@@ -187,6 +187,29 @@ namespace Tests
             }
         }
 
+        // A chain confirmed on a symbol again and again keeps its one toolbar and one feed
+        // subscription, rather than adding them once more on every change.
+        [Fact]
+        public void OptionChainSwitchedTwiceKeepsOneToolbarAndOneFeedSubscription()
+        {
+            using (var form = new Form())
+            {
+                var chain = new Prog.Option(1000001, 1, "ALPHA") { Dock = DockStyle.Fill };
+                form.Controls.Add(chain);
+                form.Show();
+                Application.DoEvents();
+                for (int i = 0; i < 2; i++)
+                {
+                    ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
+                    ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+                }
+
+                var events = (System.Collections.Hashtable)typeof(Core.EventManager).GetField("ht", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.Single(((Delegate)events[Prog.BroadCastMessages.TickSts]).GetInvocationList().Where(d => d.Target == chain));
+                Assert.Single(((Control)typeof(Prog.Option).GetField("pnlView", Member).GetValue(chain)).Controls.Cast<Control>());
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()

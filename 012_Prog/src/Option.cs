@@ -788,8 +788,9 @@ namespace Prog
 
 
         /// <summary>
-        /// Loads the chain for ulTok and then rebuilds the table and subscriptions through
-        /// AddControl. A token of 0 or below leaves the panel empty.
+        /// Loads the chain for ulTok. The first load builds the table and subscriptions through
+        /// AddControl; later loads keep them and only redraw the ratio and the view. A token of 0
+        /// or below leaves the panel empty.
         /// </summary>
         private void Loadprocess()
         {
@@ -821,7 +822,15 @@ namespace Prog
                     }
                 }
             }
-            AddControl();
+            if (tbl == null)
+            {
+                AddControl();
+            }
+            else
+            {
+                DisplayPutCallRatio();
+                OnImageClick(null, null);
+            }
         }
 
 
