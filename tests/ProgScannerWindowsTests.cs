@@ -218,6 +218,23 @@ namespace Tests
             Assert.Equal(UC.GetBrokerMktID(LoginManager.SetDefaultExchangeID), Field<int>(oi, "mid"));
         }
 
+        // The open-interest window switched to a market without cash-in-F&O symbols drops the
+        // previous market's futures, so its passes no longer rank that market's open interest.
+        [Fact]
+        public void Open_interest_switched_to_a_market_without_fo_symbols_drops_the_previous_markets_futures()
+        {
+            UC.BrokerMarket = new List<int> { 1, 2 };
+            UC.ActiveMarket = new List<int> { 1, 2 };
+            var oi = Show(new Prog.Openinterest(true, false));
+            var futures = Field<Dictionary<int, List<int>>>(oi, "Derivativetok");
+            futures[1000001] = new List<int> { 2000001 };   // the first market's map
+
+            Field<ComboBox>(oi, "cbmarket").SelectedIndex = 1;
+
+            Assert.Empty(_errors);
+            Assert.Empty(futures);
+        }
+
         // Only buyers/sellers from its Tools command (no watch list) offers the broker's markets
         // and the market's indices; the index chosen lists its stock bid for and offered by none,
         // with its name, price and bid.

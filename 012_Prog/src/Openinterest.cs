@@ -91,10 +91,13 @@ namespace Prog
         {
             CashToks = Symbols.Symbols.CashInFO(mid);
 
-            // If the market has no cash-in-F&O symbols, the previous futures map is kept and the
-            // next pass recalculates the old market.
+            // If the market has no cash-in-F&O symbols, the previous futures map is dropped, so no
+            // pass recalculates the old market.
             if (CashToks == null || CashToks.Count <= 0)
+            {
+                Derivativetok.Clear();
                 return;
+            }
 
             token.Clear();
             Getfuturetok();
@@ -414,8 +417,8 @@ namespace Prog
             // the tables update without waiting for the worker.
             mid = UC.GetBrokerMktID(cbmarket.SelectedIndex);
             var mktname = UC.GetMarketName(mid);
-            // An inactive market empties both tables, but Derivativetok keeps the last market's
-            // futures, so the worker may refill them.
+            // An inactive market empties both tables and drops the last market's futures, so the
+            // worker does not refill them.
             if (!UC.IsActiveMarket(mid))
             {
                 ConfirmBox.Show(string.Concat(new[]
@@ -437,6 +440,7 @@ namespace Prog
         private void ClearDatas()
         {
             token.Clear();
+            Derivativetok.Clear();
             leaders.Clear();
             laggards.Clear();
             Diclaggards.Clear();
