@@ -22,6 +22,9 @@ namespace Prog
         private readonly bool fillcol;
         private readonly List<int> laggards;
         private readonly List<int> leaders;
+        // Held while a pass or a market change rebuilds the lists and dictionaries, and while the
+        // UI thread reads them, so neither side sees the other half done.
+        private readonly object locker = new object();
         private readonly Dictionary<int, List<int>> Derivativetok;
         private readonly Dictionary<int, Openinterestgainersandlosers> Dicleaders;
         private readonly Dictionary<int, Openinterestgainersandlosers> Diclaggards;
@@ -135,9 +138,13 @@ namespace Prog
 
         private void tblOIGainers_RowSelectionChanged(int rowIndex)
         {
-            if (rowIndex < 0 || leaders.Count <= rowIndex)
-                return;
-            var ta = leaders[rowIndex];
+            int ta;
+            lock (locker)
+            {
+                if (rowIndex < 0 || leaders.Count <= rowIndex)
+                    return;
+                ta = leaders[rowIndex];
+            }
             int tok;
             // The selection broadcasts the underlying token, not the future in the row, so both
             // tables and the context menu act on the cash symbol.
@@ -149,9 +156,13 @@ namespace Prog
 
         private void tblOILosers_RowSelectionChanged(int rowIndex)
         {
-            if (rowIndex < 0 || laggards.Count <= rowIndex)
-                return;
-            var ta = laggards[rowIndex];
+            int ta;
+            lock (locker)
+            {
+                if (rowIndex < 0 || laggards.Count <= rowIndex)
+                    return;
+                ta = laggards[rowIndex];
+            }
 
             int tok;
             tok = Symbols.Symbols.UnderLyingToken(ta).ToInt();
@@ -182,7 +193,8 @@ namespace Prog
             // to fifteen seconds after the window closes.
             while (proceed)
             {
-                CalulateOi();
+                lock (locker)
+                    CalulateOi();
                 Thread.Sleep(15000);
             }
         }
@@ -207,8 +219,8 @@ namespace Prog
         {
             int t;
             List<int> curtok;
-            // The lists are cleared and refilled in place while the paint handlers on the UI
-            // thread read them, so a paint during a pass can see a partial or empty list.
+            // The lists are cleared and refilled in place; the callers hold locker, which the
+            // paint handlers on the UI thread also take, so a paint never sees a pass half done.
             leaders.Clear();
             laggards.Clear();
             Diclaggards.Clear();
@@ -249,9 +261,10 @@ namespace Prog
                 if (laggards.Count > MAXITEM)
                     laggards.RemoveRange(laggards.Count - (laggards.Count - MAXITEM), laggards.Count - MAXITEM);
                 // This runs on the worker thread as well as from the combo handler, so table
-                // invalidation is marshalled to the UI thread once a handle exists.
+                // invalidation is posted to the UI thread once a handle exists. It is posted, not
+                // waited for, because the caller holds locker, which the paint handlers take.
                 if (IsHandleCreated)
-                    Invoke(new MethodInvoker(() => { Refreshtable(); }));
+                    BeginInvoke(new MethodInvoker(() => { Refreshtable(); }));
                 else
                     Refreshtable();
             }
@@ -330,39 +343,57 @@ namespace Prog
         {
             // Guards against rows past the current list length, since the table always has MAXITEM
             // rows while the list may be shorter.
-            if (leaders == null || leaders.Count <= 0 || e.Row >= leaders.Count)
-                return;
+            Openinterestgainersandlosers obj;
+            lock (locker)
+            {
+                if (leaders == null || leaders.Count <= 0 || e.Row >= leaders.Count)
+                    return;
 
-            var ta = leaders[e.Row];
-            var obj = Dicleaders[ta];
+                var ta = leaders[e.Row];
+                obj = Dicleaders[ta];
+            }
             PaintValue(e, obj);
         }
 
         private void tblOILosers_PaintCell(PaintCellArgs e)
         {
-            if (laggards == null || laggards.Count <= 0 || e.Row >= laggards.Count)
-                return;
+            Openinterestgainersandlosers obj;
+            lock (locker)
+            {
+                if (laggards == null || laggards.Count <= 0 || e.Row >= laggards.Count)
+                    return;
 
-            var ta = laggards[e.Row];
-            var obj = Diclaggards[ta];
+                var ta = laggards[e.Row];
+                obj = Diclaggards[ta];
+            }
             PaintValue(e, obj);
         }
 
         private void tblOIGainers_DoubleClick(int rowIndex)
         {
-            if (rowIndex < 0 || leaders.Count <= rowIndex)
-                return;
+            int ta;
+            lock (locker)
+            {
+                if (rowIndex < 0 || leaders.Count <= rowIndex)
+                    return;
+                ta = leaders[rowIndex];
+            }
 
-            var tok = Symbols.Symbols.UnderLyingToken(leaders[rowIndex]).ToInt();
+            var tok = Symbols.Symbols.UnderLyingToken(ta).ToInt();
             cMenuSym.DoubleClickEvent(tok);
         }
 
         private void tblOILosers_DoubleClick(int rowIndex)
         {
-            if (rowIndex < 0 || laggards == null || laggards.Count <= 0 || rowIndex >= laggards.Count)
-                return;
+            int ta;
+            lock (locker)
+            {
+                if (rowIndex < 0 || laggards == null || laggards.Count <= 0 || rowIndex >= laggards.Count)
+                    return;
+                ta = laggards[rowIndex];
+            }
 
-            var tok = Symbols.Symbols.UnderLyingToken(laggards[rowIndex]).ToInt();
+            var tok = Symbols.Symbols.UnderLyingToken(ta).ToInt();
             cMenuSym.DoubleClickEvent(tok);
         }
 
@@ -433,18 +464,24 @@ namespace Prog
                 return;
             }
 
-            LoadFoTokens();
-            CalulateOi();
+            lock (locker)
+            {
+                LoadFoTokens();
+                CalulateOi();
+            }
         }
 
         private void ClearDatas()
         {
-            token.Clear();
-            Derivativetok.Clear();
-            leaders.Clear();
-            laggards.Clear();
-            Diclaggards.Clear();
-            Dicleaders.Clear();
+            lock (locker)
+            {
+                token.Clear();
+                Derivativetok.Clear();
+                leaders.Clear();
+                laggards.Clear();
+                Diclaggards.Clear();
+                Dicleaders.Clear();
+            }
             Refreshtable();
         }
 
