@@ -210,6 +210,36 @@ namespace Tests
             }
         }
 
+        // The variance window prices the traded call and put it is given and lists both, with
+        // their closes.
+        [Fact]
+        public void OptionVarianceListsTheTradedCallAndPut()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
+            string ltd = Core.LoginManager.LastTradeDate;
+            Core.LoginManager.LastTradeDate = "20991201";   // the days to expiry count from here
+            try
+            {
+                using (var form = new Form())
+                {
+                    var variance = new Prog.OptionVariance(1000001, new List<int> { 2000101, 2000102 }, "20991231") { Dock = DockStyle.Fill };
+                    form.Controls.Add(variance);
+                    form.Show();
+                    Application.DoEvents();
+
+                    var t = (Table)typeof(Prog.OptionVariance).GetField("tblsell", Member).GetValue(variance);
+                    Assert.Equal(new[] { "12.10", "15.40" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, Prog.GETSTR.Close, r)));
+                }
+            }
+            finally
+            {
+                Core.LoginManager.LastTradeDate = ltd;
+            }
+        }
+
         // The futures window lists the underlying and its futures with their last prices.
         [Fact]
         public void FuturesWindowListsAnUnderlyingsFuturesWithLastPrices()
