@@ -3,13 +3,14 @@ namespace Prog
     /// <summary>
     /// Column ids, captions and symbol-value keys of the option variance window. The keys that
     /// are read through Data.Symbol.Value / Data.Index.Value / the scrip master hold the keys
-    /// those tables use (CLOSE, QTY, Indexname, Close, Expiry, TickerName), the signs hold their
+    /// those tables use (CLOSE, QTY, Indexname, Close, Expiry, TickerName), the option kinds hold
+    /// the master's option types (CE, PE), the signs hold their
     /// characters and HdrFmt the two-decimal format the variance is shown in; every other holds
     /// its own name as its value, so that equal names meet.
     /// </summary>
     public static class GETSTR
     {
-        public const string CallOption_1 = "CallOption_1";
+        public const string CallOption_1 = "CE";
         public const string Close = "CLOSE";
         public const string Commodity = "Commodity";
         public const string ExpDate = "Expiry";
@@ -24,7 +25,7 @@ namespace Prog
         public const string Option = "Option";
         public const string PlusSign = "+";
         public const string PrevClose = "Close";
-        public const string PutOption = "PutOption";
+        public const string PutOption = "PE";
         public const string SlashSign = "/";
         public const string StrikePrice = "StrikePrice";
         public const string Symb = "TickerName";

@@ -314,7 +314,7 @@ namespace Prog
 
                 // Only calls and puts get a row. Any other type is skipped, so values, alltok,
                 // tokvalues and _varval all stay one entry per shown row.
-                if (OPType.StartsWith(Messages.CE))
+                if (OPType.StartsWith(GETSTR.CallOption_1))
                 {
                     values.Add(call);
                     alltok.Add(t);
@@ -342,7 +342,7 @@ namespace Prog
                     }
                 }
                 else
-                    if (OPType.StartsWith(Messages.PE))
+                    if (OPType.StartsWith(GETSTR.PutOption))
                     {
                         values.Add(put);
                         alltok.Add(t);
