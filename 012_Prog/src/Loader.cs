@@ -54,6 +54,7 @@ namespace Prog
             { "TPF_NEWS", typeof(Controls.FrmTPFnews) },
             { "Alert", typeof(Alertmanager.FrmDisplayAlert) },
             { "Symalert", typeof(Alertmanager.FrmAlert) },
+            { "Variance Calculator", typeof(FrmOptionVariance) },
         };
 
         /// <summary>
