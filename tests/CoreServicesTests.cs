@@ -385,5 +385,34 @@ namespace Tests
             AppLogs.Logs.UploadFile();
             Assert.Contains("T.Feature\t4", File.ReadAllText(counts));
         }
+
+        // The export packs the user folder's .dll files into one file and the import unpacks them;
+        // each case runs in a user folder of its own and puts the old one back.
+        const string Packed = "T.Export<settings-file-extension>";
+
+        static void InOwnUserFolder(Action<string> test)
+        {
+            FieldInfo userPath = typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object old = userPath.GetValue(null);
+            string dir = Path.Combine(Folder, "T.User" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            userPath.SetValue(null, dir);
+            try { test(dir); }
+            finally { userPath.SetValue(null, old); }
+        }
+
+        [Fact]
+        public void ImportRestoresWhatExportPacked()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(a, new byte[] { 1, 2, 3 });
+                ExportImportUserSettings.SaveUserSettings(packed);
+                File.Delete(a);
+                ExportImportUserSettings.ReadUserSettings(packed);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
+            });
+        }
     }
 }

@@ -84,9 +84,9 @@ namespace Core
                     bw.Write(datafilenames.Length);
                     for (int index = 0; index < datafilenames.Length; index++)
                     {
-                        // The last segment after '\\' is the bare name, e.g. "dir\\a.dll" gives
-                        // "a.dll".
-                        string[] arr = datafilenames[index].Split('\\');
+                        // The last segment after '\\' or '/' is the bare name, e.g. "dir\\a.dll" or
+                        // "dir/a.dll" gives "a.dll".
+                        string[] arr = datafilenames[index].Split('\\', '/');
                         foreach (string str in arr)
                             strName = str;
                         FileInfo fi = new FileInfo(datafilenames[index]);
