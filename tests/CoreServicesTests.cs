@@ -414,5 +414,20 @@ namespace Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
             });
         }
+
+        [Fact]
+        public void ExportPacksASettingsFileThatIsOpenElsewhere()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(a, new byte[] { 1, 2, 3 });
+                using (new FileStream(a, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    ExportImportUserSettings.SaveUserSettings(packed);
+                File.Delete(a);
+                ExportImportUserSettings.ReadUserSettings(packed);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
+            });
+        }
     }
 }

@@ -92,7 +92,7 @@ namespace Core
                         FileInfo fi = new FileInfo(datafilenames[index]);
                         long Len = fi.Length;
                         byte[] Data = new byte[Len];
-                        using (BinaryReader br = new BinaryReader(File.Open(datafilenames[index], FileMode.Open)))
+                        using (BinaryReader br = new BinaryReader(File.Open(datafilenames[index], FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                         {
                             Data = br.ReadBytes((int)Len);
                         }
