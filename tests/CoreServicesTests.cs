@@ -429,5 +429,19 @@ namespace Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
             });
         }
+        [Fact]
+        public void ExportThatFailsThrowsAndLeavesNoFile()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), again = Path.Combine(Folder, "T.Again.bak");
+                File.WriteAllBytes(a, new byte[] { 1 });
+                ExportImportUserSettings.SaveUserSettings(Path.Combine(Folder, Packed));
+                // Another target writes the list the first export made, which names a file since deleted.
+                File.Delete(a);
+                Assert.Throws<FileNotFoundException>(() => ExportImportUserSettings.SaveUserSettings(again));
+                Assert.False(File.Exists(again));
+            });
+        }
     }
 }

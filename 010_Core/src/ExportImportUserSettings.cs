@@ -105,7 +105,11 @@ namespace Core
                 }
             }
             catch
-            { }
+            {
+                // A failed export leaves no partly written file and reaches the caller.
+                File.Delete(filename);
+                throw;
+            }
         }
     }
 }
