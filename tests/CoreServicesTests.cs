@@ -443,5 +443,19 @@ namespace Tests
                 Assert.False(File.Exists(again));
             });
         }
+
+        [Fact]
+        public void ImportOfACutFileThrows()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(Path.Combine(dir, "a.dll"), new byte[] { 1, 2, 3 });
+                ExportImportUserSettings.SaveUserSettings(packed);
+                byte[] whole = File.ReadAllBytes(packed);
+                File.WriteAllBytes(packed, whole.Take(whole.Length - 1).ToArray());
+                Assert.Throws<EndOfStreamException>(() => ExportImportUserSettings.ReadUserSettings(packed));
+            });
+        }
     }
 }
