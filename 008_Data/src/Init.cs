@@ -39,11 +39,11 @@ namespace Data {
     mreq[2] = (byte) ((seq & 0x0000ff00) >> 8);
     mreq[3] = (byte) (seq & 0x000000ff);
 
-    int rc = udp.Send(mreq, 4);
-
     try {
-     // Blocks until a reply arrives; a receive error is logged and the loop continues after the
-     // sleep.
+     int rc = udp.Send(mreq, 4);
+
+     // Blocks until a reply arrives; a send or receive error is logged and the loop continues
+     // after the sleep.
      byte[] res = udp.Receive(ref ep);
      int rseq = GetSeq(res);
 
