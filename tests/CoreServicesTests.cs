@@ -457,5 +457,63 @@ namespace Tests
                 Assert.Throws<EndOfStreamException>(() => ExportImportUserSettings.ReadUserSettings(packed));
             });
         }
+        [Fact]
+        public void BackupLeavesOutAFileOf64KbOrMoreAndTheRestComesBack()
+        {
+            // The data server keeps what is posted and gives it back on a get.
+            byte[] kept = new byte[0];
+            var http = new System.Net.HttpListener();
+            int port = FeedServerFixture.FreePort();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        System.Net.HttpListenerContext ctx = http.GetContext();
+                        var body = new MemoryStream();
+                        ctx.Request.InputStream.CopyTo(body);
+                        if (ctx.Request.HttpMethod == "POST")
+                            kept = body.ToArray();
+                        else
+                            ctx.Response.OutputStream.Write(kept, 0, kept.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // closed at the end of the test
+                }
+            }) { IsBackground = true }.Start();
+
+            string dir = Path.Combine(Folder, "T.Backup"), big = Path.Combine(dir, "big.dat"), small = Path.Combine(dir, "small.dat");
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(big, new byte[70000]);
+            File.WriteAllBytes(small, new byte[] { 1, 2, 3 });
+            const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+            FieldInfo url = typeof(UserData).GetField("Url", Static), path = typeof(UserData).GetField("_filepath", Static);
+            object oldUrl = url.GetValue(null), oldPath = path.GetValue(null);
+            var shown = new List<string>();
+            try
+            {
+                url.SetValue(null, "http://127.0.0.1:" + port + "/ClientSaveFile");
+                path.SetValue(null, dir);
+                LoginNewsUi.Run(() => typeof(UserData).GetMethod("post", Static).Invoke(null, null), shown);
+                File.Delete(big);
+                File.Delete(small);
+                LoginNewsUi.Run(() => { UserData.Get(); return 0; }, shown);
+            }
+            finally
+            {
+                url.SetValue(null, oldUrl);
+                path.SetValue(null, oldPath);
+                http.Close();
+            }
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(small));
+            Assert.False(File.Exists(big));
+        }
     }
 }

@@ -170,7 +170,9 @@ namespace Core
                         if (!fn.StartsWith("@T"))
                         {
                             byte[] item = File.ReadAllBytes(_filepath + @"\" + fn);
-                            if (!dic.ContainsKey(fn))
+                            // The record keeps each length in two bytes, so a file of 64 KB or
+                            // more is left out rather than cut short and the rest misread.
+                            if (!dic.ContainsKey(fn) && item.Length <= 0xFFFF)
                             {
                                 dic.Add(fn, item);
                             }
