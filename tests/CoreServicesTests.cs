@@ -385,5 +385,135 @@ namespace Tests
             AppLogs.Logs.UploadFile();
             Assert.Contains("T.Feature\t4", File.ReadAllText(counts));
         }
+
+        // The export packs the user folder's .dll files into one file and the import unpacks them;
+        // each case runs in a user folder of its own and puts the old one back.
+        const string Packed = "T.Export<settings-file-extension>";
+
+        static void InOwnUserFolder(Action<string> test)
+        {
+            FieldInfo userPath = typeof(LoginManager).GetField("_userPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object old = userPath.GetValue(null);
+            string dir = Path.Combine(Folder, "T.User" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            userPath.SetValue(null, dir);
+            try { test(dir); }
+            finally { userPath.SetValue(null, old); }
+        }
+
+        [Fact]
+        public void ImportRestoresWhatExportPacked()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(a, new byte[] { 1, 2, 3 });
+                ExportImportUserSettings.SaveUserSettings(packed);
+                File.Delete(a);
+                ExportImportUserSettings.ReadUserSettings(packed);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
+            });
+        }
+
+        [Fact]
+        public void ExportPacksASettingsFileThatIsOpenElsewhere()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(a, new byte[] { 1, 2, 3 });
+                using (new FileStream(a, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    ExportImportUserSettings.SaveUserSettings(packed);
+                File.Delete(a);
+                ExportImportUserSettings.ReadUserSettings(packed);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
+            });
+        }
+        [Fact]
+        public void ExportThatFailsThrowsAndLeavesNoFile()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string a = Path.Combine(dir, "a.dll"), again = Path.Combine(Folder, "T.Again.bak");
+                File.WriteAllBytes(a, new byte[] { 1 });
+                ExportImportUserSettings.SaveUserSettings(Path.Combine(Folder, Packed));
+                // Another target writes the list the first export made, which names a file since deleted.
+                File.Delete(a);
+                Assert.Throws<FileNotFoundException>(() => ExportImportUserSettings.SaveUserSettings(again));
+                Assert.False(File.Exists(again));
+            });
+        }
+
+        [Fact]
+        public void ImportOfACutFileThrows()
+        {
+            InOwnUserFolder(dir =>
+            {
+                string packed = Path.Combine(Folder, Packed);
+                File.WriteAllBytes(Path.Combine(dir, "a.dll"), new byte[] { 1, 2, 3 });
+                ExportImportUserSettings.SaveUserSettings(packed);
+                byte[] whole = File.ReadAllBytes(packed);
+                File.WriteAllBytes(packed, whole.Take(whole.Length - 1).ToArray());
+                Assert.Throws<EndOfStreamException>(() => ExportImportUserSettings.ReadUserSettings(packed));
+            });
+        }
+        [Fact]
+        public void BackupLeavesOutAFileOf64KbOrMoreAndTheRestComesBack()
+        {
+            // The data server keeps what is posted and gives it back on a get.
+            byte[] kept = new byte[0];
+            var http = new System.Net.HttpListener();
+            int port = FeedServerFixture.FreePort();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        System.Net.HttpListenerContext ctx = http.GetContext();
+                        var body = new MemoryStream();
+                        ctx.Request.InputStream.CopyTo(body);
+                        if (ctx.Request.HttpMethod == "POST")
+                            kept = body.ToArray();
+                        else
+                            ctx.Response.OutputStream.Write(kept, 0, kept.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // closed at the end of the test
+                }
+            }) { IsBackground = true }.Start();
+
+            string dir = Path.Combine(Folder, "T.Backup"), big = Path.Combine(dir, "big.dat"), small = Path.Combine(dir, "small.dat");
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(big, new byte[70000]);
+            File.WriteAllBytes(small, new byte[] { 1, 2, 3 });
+            const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+            FieldInfo url = typeof(UserData).GetField("Url", Static), path = typeof(UserData).GetField("_filepath", Static);
+            object oldUrl = url.GetValue(null), oldPath = path.GetValue(null);
+            var shown = new List<string>();
+            try
+            {
+                url.SetValue(null, "http://127.0.0.1:" + port + "/ClientSaveFile");
+                path.SetValue(null, dir);
+                LoginNewsUi.Run(() => typeof(UserData).GetMethod("post", Static).Invoke(null, null), shown);
+                File.Delete(big);
+                File.Delete(small);
+                LoginNewsUi.Run(() => { UserData.Get(); return 0; }, shown);
+            }
+            finally
+            {
+                url.SetValue(null, oldUrl);
+                path.SetValue(null, oldPath);
+                http.Close();
+            }
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(small));
+            Assert.False(File.Exists(big));
+        }
     }
 }

@@ -33,36 +33,34 @@ namespace Core
         /// <summary>Create All user setting files, will put the files in User folder.</summary>
         public static void ReadUserSettings(string strFileName)
         {
-            // Any failure, such as a missing or truncated file, ends the import silently. Files
-            // already written stay in place.
-            try
+            // Any failure, such as a missing or truncated file, ends the import and reaches the
+            // caller. Files already written stay in place.
+            using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, FileMode.Open))
+            using (BinaryReader br = new BinaryReader(fs))
             {
-                using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, FileMode.Open))
-                using (BinaryReader br = new BinaryReader(fs))
+                // Reads the fields in the same order WriteFile writes them.
+                int filesCount = br.ReadInt32();
+                for (int filesNo = 0; filesNo < filesCount; filesNo++)
                 {
-                    // Reads the fields in the same order WriteFile writes them.
-                    int filesCount = br.ReadInt32();
-                    for (int filesNo = 0; filesNo < filesCount; filesNo++)
+                    string filename = br.ReadString();
+                    int len = br.ReadInt32();
+                    // The bytes are read before the name check, so a skipped entry still moves
+                    // the stream on to the next entry.
+                    byte[] Data = br.ReadBytes(len);
+                    // Fewer bytes than the length says means the file was cut short.
+                    if (Data.Length < len)
+                        throw new EndOfStreamException();
+                    // Empty names, "." or "..", and names with separators or invalid
+                    // characters are skipped, so each write goes straight into UserPath.
+                    if (!IsPlainFileName(filename))
+                        continue;
+                    // FileMode.Create overwrites a same-named file already in the user folder.
+                    using (BinaryWriter bw = new BinaryWriter(new System.IO.FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
                     {
-                        string filename = br.ReadString();
-                        int len = br.ReadInt32();
-                        // The bytes are read before the name check, so a skipped entry still moves
-                        // the stream on to the next entry.
-                        byte[] Data = br.ReadBytes(len);
-                        // Empty names, "." or "..", and names with separators or invalid
-                        // characters are skipped, so each write goes straight into UserPath.
-                        if (!IsPlainFileName(filename))
-                            continue;
-                        // FileMode.Create overwrites a same-named file already in the user folder.
-                        using (BinaryWriter bw = new BinaryWriter(new System.IO.FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
-                        {
-                            bw.Write(Data);
-                        }
+                        bw.Write(Data);
                     }
                 }
             }
-            catch
-            { }           
         }
 
         private static bool IsPlainFileName(string name)
@@ -84,15 +82,15 @@ namespace Core
                     bw.Write(datafilenames.Length);
                     for (int index = 0; index < datafilenames.Length; index++)
                     {
-                        // The last segment after '\\' is the bare name, e.g. "dir\\a.dll" gives
-                        // "a.dll".
-                        string[] arr = datafilenames[index].Split('\\');
+                        // The last segment after '\\' or '/' is the bare name, e.g. "dir\\a.dll" or
+                        // "dir/a.dll" gives "a.dll".
+                        string[] arr = datafilenames[index].Split('\\', '/');
                         foreach (string str in arr)
                             strName = str;
                         FileInfo fi = new FileInfo(datafilenames[index]);
                         long Len = fi.Length;
                         byte[] Data = new byte[Len];
-                        using (BinaryReader br = new BinaryReader(File.Open(datafilenames[index], FileMode.Open)))
+                        using (BinaryReader br = new BinaryReader(File.Open(datafilenames[index], FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                         {
                             Data = br.ReadBytes((int)Len);
                         }
@@ -105,7 +103,11 @@ namespace Core
                 }
             }
             catch
-            { }
+            {
+                // A failed export leaves no partly written file and reaches the caller.
+                File.Delete(filename);
+                throw;
+            }
         }
     }
 }
