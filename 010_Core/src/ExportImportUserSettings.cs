@@ -35,31 +35,38 @@ namespace Core
         {
             // Any failure, such as a missing or truncated file, ends the import and reaches the
             // caller. Files already written stay in place.
-            using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, FileMode.Open))
-            using (BinaryReader br = new BinaryReader(fs))
+            try
             {
-                // Reads the fields in the same order WriteFile writes them.
-                int filesCount = br.ReadInt32();
-                for (int filesNo = 0; filesNo < filesCount; filesNo++)
+                using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, FileMode.Open))
+                using (BinaryReader br = new BinaryReader(fs))
                 {
-                    string filename = br.ReadString();
-                    int len = br.ReadInt32();
-                    // The bytes are read before the name check, so a skipped entry still moves
-                    // the stream on to the next entry.
-                    byte[] Data = br.ReadBytes(len);
-                    // Fewer bytes than the length says means the file was cut short.
-                    if (Data.Length < len)
-                        throw new EndOfStreamException();
-                    // Empty names, "." or "..", and names with separators or invalid
-                    // characters are skipped, so each write goes straight into UserPath.
-                    if (!IsPlainFileName(filename))
-                        continue;
-                    // FileMode.Create overwrites a same-named file already in the user folder.
-                    using (BinaryWriter bw = new BinaryWriter(new System.IO.FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
+                    // Reads the fields in the same order WriteFile writes them.
+                    int filesCount = br.ReadInt32();
+                    for (int filesNo = 0; filesNo < filesCount; filesNo++)
                     {
-                        bw.Write(Data);
+                        string filename = br.ReadString();
+                        int len = br.ReadInt32();
+                        // The bytes are read before the name check, so a skipped entry still moves
+                        // the stream on to the next entry.
+                        byte[] Data = br.ReadBytes(len);
+                        // Fewer bytes than the length says means the file was cut short.
+                        if (Data.Length < len)
+                            throw new EndOfStreamException();
+                        // Empty names, "." or "..", and names with separators or invalid
+                        // characters are skipped, so each write goes straight into UserPath.
+                        if (!IsPlainFileName(filename))
+                            continue;
+                        // FileMode.Create overwrites a same-named file already in the user folder.
+                        using (BinaryWriter bw = new BinaryWriter(new System.IO.FileStream(LoginManager.UserPath + @"\" + filename, FileMode.Create)))
+                        {
+                            bw.Write(Data);
+                        }
                     }
                 }
+            }
+            catch
+            {
+                throw;
             }
         }
 
