@@ -464,7 +464,10 @@ namespace Controls
 
                     return;
                 };
-                object res = Invoke(mi);
+                // A map closed meanwhile takes no repaint: Invoke fails once its handle is gone.
+                try { object res = Invoke(mi); }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             }
             else
             {
@@ -474,6 +477,9 @@ namespace Controls
 
         void TableInvalidate()
         {
+            // Without a handle (the minute thread after the map is closed) the table is left alone.
+            if (!IsHandleCreated)
+                return;
             lock (lkt)
             {
                 if (tbl != null)
