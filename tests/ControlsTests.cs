@@ -253,6 +253,51 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The sector map's minute pass on its own thread, for a market with no sector lists: the
+        /// table is set on the window's thread. (The framework's own check, on under a debugger,
+        /// throws when a control's handle is used from another thread.)
+        /// </summary>
+        [Fact]
+        public void SectorMapPassWithNoListsTouchesTheTableOnlyOnTheWindowThread()
+        {
+            const BindingFlags Inst = BindingFlags.NonPublic | BindingFlags.Instance;
+            // The markets a login leaves: one, active, with no sector lists loaded.
+            if (LoginManager.Exchanges == null)
+                LoginManager.Exchanges = new[] { "1,NSE" };
+            List<int> broker = UC.BrokerMarket, active = UC.ActiveMarket;
+            UC.BrokerMarket = new List<int> { 1 };
+            UC.ActiveMarket = new List<int> { 1 };
+            bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+            var form = new System.Windows.Forms.Form();
+            try
+            {
+                var map = new SectorMap();
+                // The map's own minute thread is kept from running; the test runs its passes.
+                typeof(SectorMap).GetField("proceed", Inst).SetValue(map, false);
+                form.Controls.Add(map);
+                form.Show();
+                Exception error = null;
+                var worker = new System.Threading.Thread(() =>
+                {
+                    try { typeof(SectorMap).GetMethod("Process", Inst).Invoke(map, null); }
+                    catch (TargetInvocationException e) { error = e.InnerException; }
+                });
+                worker.Start();
+                while (worker.IsAlive)
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.Null(error);
+            }
+            finally
+            {
+                form.Dispose();
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
+                UC.BrokerMarket = broker;
+                UC.ActiveMarket = active;
+            }
+        }
+
         static T Find<T>(System.Windows.Forms.Control c) where T : System.Windows.Forms.Control
         {
             if (c is T t) return t;

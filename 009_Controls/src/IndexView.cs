@@ -477,6 +477,15 @@ namespace Controls
 
         void TableInvalidate()
         {
+            // The minute thread also comes here directly when the market has no lists; the table
+            // is set on the window's thread.
+            if (InvokeRequired)
+            {
+                try { Invoke(new MethodInvoker(TableInvalidate)); }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
+                return;
+            }
             // Without a handle (the minute thread after the map is closed) the table is left alone.
             if (!IsHandleCreated)
                 return;
