@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Anns;
 using Core;
+using Core.Table;
 using Xunit;
 
 namespace Tests
@@ -203,6 +204,31 @@ namespace Tests
 
                     typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(4, 4) });
+                }
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
+        }
+
+        [Fact]
+        public void DateSortTakesARecordWithNoDateOrTime()
+        {
+            // A record the feed sent with its date and time fields empty, then a dated one.
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                Call("ProcessAnnData", (object)new[] { Rec(811, "ZETA", "Dividend").Replace("20261213\t10:15", "\t") + "^" + Rec(812, "ACME", "Results declared") });
+                using (var page = new Ann(true, "Announcements"))
+                {
+                    var tbl = (Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                    // The user clicks the date column's header.
+                    tbl.SortColumnId = ((TableColumn[])typeof(Ann).GetField("_col", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page))[3].ID;
+                    typeof(Ann).GetMethod("tbl_SortColumn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
                 }
             }
             finally

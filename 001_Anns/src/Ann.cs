@@ -647,6 +647,8 @@ namespace Anns
                 string d1 = _annsData1[x].ADate + Paths.QuoteMenuItem(1677) + _annsData1[x].ATime;
                 string d2 = _annsData1[y].ADate + Paths.QuoteMenuItem(1677) + _annsData1[y].ATime;
 
+                // Short or empty date-times compare as equal, as in Compareanns.
+                if (d1.Length < 13 || d2.Length < 13) return 0;
                 DateTime dt1 = DateTime.ParseExact(d1, Paths.QuoteMenuItem(2661), null);
                 DateTime dt2 = DateTime.ParseExact(d2, Paths.QuoteMenuItem(2661), null);
                 string value;
