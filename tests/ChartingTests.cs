@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using AxSTOCKCHARTXLib;
 using Charting.ChartData;
 using Charting.Graph;
@@ -197,6 +200,25 @@ namespace Tests
                 "20240104,51,53,50,52,900",
             }, File.ReadAllLines(file));
             Assert.False(HistDataDownload.ApplyAction(1, "4711,not a date,2"));
+        }
+
+        /// <summary>
+        /// A 1:2 split read from compressed intraday data: the factor halves the prices and
+        /// doubles the volume of the minute, as the daily history's adjustment does.
+        /// </summary>
+        [Fact]
+        public void Corporate_action_on_compressed_intraday_data_scales_the_volume_inversely()
+        {
+            const BindingFlags Static = BindingFlags.NonPublic | BindingFlags.Static;
+            MethodInfo hidden = typeof(IntrdayCAApply).Assembly.GetType("Charting.Graph.ServerLoader").GetMethod("QuoteMenuItem", Static);
+            string field = (string)hidden.Invoke(null, new object[] { 945 }), row = (string)hidden.Invoke(null, new object[] { 1994 });
+            FieldInfo ratio = typeof(IntrdayCAApply).GetField("_ratio", Static);
+            ratio.SetValue(null, 0.5f);
+            byte[] packed = LZ4Compression.Compress(Encoding.GetEncoding("iso-8859-1").GetBytes(
+                string.Join(field, "0915", "100", "110", "104", "90", "1000", "1") + row));
+            var adjusted = (byte[])typeof(IntrdayCAApply).GetMethod("DecodeN", Static).Invoke(null, new object[] { packed });
+            string[] values = Encoding.GetEncoding("iso-8859-1").GetString(LZ4Compression.Decompress(adjusted)).Split(new[] { field, row }, StringSplitOptions.None);
+            Assert.Equal(new[] { "0915", "50", "55", "52", "45", "2000" }, values.Take(6));
         }
 
         /// <summary>

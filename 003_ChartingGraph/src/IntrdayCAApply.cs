@@ -275,8 +275,9 @@ namespace Charting.Graph
                 double high; bool rs2 = double.TryParse(xmlVal[2], out high); high *= _ratio;
                 double close; bool rs3 = double.TryParse(xmlVal[3], out close); close *= _ratio;
                 double low; bool rs4 = double.TryParse(xmlVal[4], out low); low *= _ratio;
-                // Volume and the last field are multiplied by the same factor as the prices.
-                double vol; bool rs5 = double.TryParse(xmlVal[5], out vol); vol *= _ratio;
+                // Volume is divided by the factor the prices are multiplied by; the last field is
+                // multiplied like the prices.
+                double vol; bool rs5 = double.TryParse(xmlVal[5], out vol); vol /= _ratio;
                 int iRoundFlag; bool rs6 = int.TryParse(xmlVal[6], out iRoundFlag);
 
                 iRoundFlag = (int)(iRoundFlag * _ratio);
