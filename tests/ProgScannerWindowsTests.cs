@@ -191,6 +191,27 @@ namespace Tests
             Assert.Equal(0, Field<ToolStripComboBox>(meter, "cbIndex").Items.Count);
         }
 
+        // The market meter on a watch list of an equity symbol (its tile labelled by name) takes
+        // the symbol's new price at the next ten-second refresh.
+        [Fact]
+        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol()
+        {
+            WL.WList.wlItems.Add("One", new List<int> { 1001 });
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var meter = new Prog.FrmMarketMeter();
+            _forms.Add(meter);
+            meter.Show();
+            Application.DoEvents();
+            var tiles = Field<Prog.MmElement[]>(Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl"), "_elements");
+            Assert.Equal("ACME LTD", tiles[0].Caption);
+
+            Data.Symbol.PostTrades(1001, 0, 10400, 75, 1075);
+            typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
+
+            Assert.Empty(_errors);
+            Assert.Equal(104.0, tiles[0].key);
+        }
+
         // An opportunity scan of a watch list reads the list's symbols into its symbol table.
         [Fact]
         public void The_opportunity_finder_scans_the_symbols_of_the_watch_list()

@@ -612,8 +612,8 @@ namespace Prog
                     {
                         string symName;
                         // Equity-series symbols are labelled by name and all others by ticker.
-                        // UpdateSymbol looks tiles up by ticker, so the label chosen here decides
-                        // which tiles the refresh finds.
+                        // UpdateSymbol looks tiles up by the same label, so the label chosen here
+                        // decides which tiles the refresh finds.
                         if (!Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE))
                             symName = Symbols.Symbols.Ticker(t);
                         else
@@ -864,8 +864,9 @@ namespace Prog
         }
         /// <summary>
         /// Runs on every timer tick. It recomputes the current measure for the existing tiles
-        /// through UpdateElement and never adds or removes tiles. Tiles are matched by ticker, and
-        /// a new list or measure needs cbType_SelectedIndexChanged instead.
+        /// through UpdateElement and never adds or removes tiles. Tiles are matched by their label
+        /// (name for equity series, else ticker), and a new list or measure needs
+        /// cbType_SelectedIndexChanged instead.
         /// </summary>
         private void UpdateSymbol(object obj)
         {
@@ -884,7 +885,7 @@ namespace Prog
                 case "MKT_CHGPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.LTP), out ltp);
                         marketMeterCtrl.UpdateElement(symName, ltp, noDecimal);
                     });
@@ -892,7 +893,7 @@ namespace Prog
                 case "SYMBOL_TPRICE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.CHANGE), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
@@ -903,7 +904,7 @@ namespace Prog
                     noDecimal = true;
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.PERCHANGE), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
@@ -911,7 +912,7 @@ namespace Prog
                 case "SYM_RANGE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -921,7 +922,7 @@ namespace Prog
                 case "SYM_RANGEPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -937,7 +938,7 @@ namespace Prog
                         {
                             double mktCap = 0d;
                             float mktCapCr = 0f;
-                            string symName = Symbols.Symbols.Ticker(t);
+                            string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
                             // Uses the form-level mid, which the initial build last set from a
@@ -956,7 +957,7 @@ namespace Prog
                 case "ONE_YER_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetOYReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -965,7 +966,7 @@ namespace Prog
                 case "YER_TODATE_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetYTDReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -974,7 +975,7 @@ namespace Prog
                 case "SYMBOL_TOTVOLLK":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.VOLUMEFRACTIONAL), out float volume);
                         float vol = volume / 1e7f;
                         marketMeterCtrl.UpdateElement(symName, vol, noDecimal);
@@ -983,7 +984,7 @@ namespace Prog
                 case "SYMBOL_TOTVALCR":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.VALUELAKH), out float total);
                         float.TryParse(Data.Symbol.Value(t, F.TRDUNITS), out float units);
                         float value = 0f;
