@@ -640,14 +640,14 @@ namespace Prog
                         string chgP = Data.Symbol.Value(t, F.CHANGE);
                         try
                         {
-                            // TryParse leaves 0 when the text does not parse. The catch path
-                            // strips brackets around a value before a strict parse.
-                            float.TryParse(chgP, out changePrice);
+                            // A strict parse throws when the text does not parse. The catch path
+                            // strips brackets around a value and leaves 0 when it still fails.
+                            changePrice = float.Parse(chgP);
                         }
                         catch
                         {
                             chgP = chgP.Replace("(", "").Replace(")", "");//BSE String
-                            changePrice = float.Parse(chgP);
+                            float.TryParse(chgP, out changePrice);
                         }
                         marketMeterCtrl.AddElementToken(symName, changePrice, t);
                     });
@@ -668,12 +668,12 @@ namespace Prog
                         float changePrice;
                         try
                         {
-                            float.TryParse(chgP, out changePrice);
+                            changePrice = float.Parse(chgP);
                         }
                         catch
                         {
                             chgP = chgP.Replace("(", "").Replace(")", "");//BSE String
-                            changePrice = float.Parse(chgP);
+                            float.TryParse(chgP, out changePrice);
                         }
                         marketMeterCtrl.AddElementToken(symName, changePrice, t);
                     });
@@ -894,7 +894,7 @@ namespace Prog
                     idxTokens.ForEach((t) =>
                     {
                         string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
-                        float.TryParse(Data.Symbol.Value(t, F.CHANGE), out val);
+                        float.TryParse(Data.Symbol.Value(t, F.CHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
                     break;
@@ -905,7 +905,7 @@ namespace Prog
                     idxTokens.ForEach((t) =>
                     {
                         string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
-                        float.TryParse(Data.Symbol.Value(t, F.PERCHANGE), out val);
+                        float.TryParse(Data.Symbol.Value(t, F.PERCHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
                     break;
