@@ -212,6 +212,26 @@ namespace Tests
             Assert.Equal(104.0, tiles[0].key);
         }
 
+        // The market meter's market cap of an equity symbol: its 1,000,000 shares at 102.50 give
+        // 10.25 crore.
+        [Fact]
+        public void The_market_meter_shows_the_market_cap_of_an_equity_symbol()
+        {
+            WL.WList.wlItems.Add("One", new List<int> { 1001 });
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var meter = new Prog.FrmMarketMeter();
+            _forms.Add(meter);
+            meter.Show();
+            Application.DoEvents();
+            var tiles = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
+
+            Field<ToolStripComboBox>(meter, "cbType").SelectedIndex = 3;
+
+            Assert.Empty(_errors);
+            Assert.Equal(1, Field<int>(tiles, "_totalElements"));
+            Assert.Equal(10.25, Field<Prog.MmElement[]>(tiles, "_elements")[0].key, 4);
+        }
+
         // An opportunity scan of a watch list reads the list's symbols into its symbol table.
         [Fact]
         public void The_opportunity_finder_scans_the_symbols_of_the_watch_list()

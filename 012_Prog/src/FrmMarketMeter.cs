@@ -745,10 +745,10 @@ namespace Prog
                             // UpdateSymbol and later index lookups then use the market of the last
                             // token processed.
                             mid = Symbols.Symbols.MarketID(t);
-                            // Market cap is total shares times last price. It is shown in crores,
-                            // where 1e7 is one crore. For example, 5e8 shares at 200 gives 1e11,
-                            // shown as 10000 Cr.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, symName) * pri;
+                            // Market cap is the ticker's total shares times last price. It is
+                            // shown in crores, where 1e7 is one crore. For example, 5e8 shares at
+                            // 200 gives 1e11, shown as 10000 Cr.
+                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             // A symbol with no known share count or no price gets no tile, so the
                             // view can hold fewer tiles than tokens. Each token is wrapped in its
@@ -943,7 +943,7 @@ namespace Prog
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
                             // Uses the form-level mid, which the initial build last set from a
                             // token's market.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, symName) * pri;
+                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             if (mktCap != 0d)
                                 marketMeterCtrl.UpdateElement(symName, mktCapCr, noDecimal);
