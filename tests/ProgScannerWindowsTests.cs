@@ -590,6 +590,39 @@ namespace Tests
             }
         }
 
+        // With as many charts open as the plan allows, a chart of another symbol asks whether to
+        // close the previous chart: No keeps it (and opens no new one), Yes closes it so the new
+        // chart can open.
+        [Fact]
+        public void The_main_chart_at_full_capacity_closes_the_previous_chart_only_on_yes()
+        {
+            FeatureMaster.Populate("UserGold\t3\nUserDiamond\t7\nTotalSymbol\t200\nTotalChart\t1\n");
+            var chart = new Prog.FrmMainChart { Args = new Controls.ChartSelection(1001) };
+            _forms.Add(chart);
+            chart.Show();
+            Application.DoEvents();
+            object next = new Controls.ChartSelection(1002);
+            DialogResult answer = DialogResult.No;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (ConfirmBox box in Application.OpenForms.OfType<ConfirmBox>().Where(f => f.Visible).ToList())
+                        box.DialogResult = answer;
+                };
+                timer.Start();
+
+                Assert.True(chart.Accept(next));
+                Assert.False(chart.IsDisposed);
+
+                answer = DialogResult.Yes;
+                Assert.False(chart.Accept(next));
+                Assert.True(chart.IsDisposed);
+                Assert.False(FeatureMaster.ChartSymbolDict.ContainsKey("1001"));
+            }
+            Assert.Empty(_errors);
+        }
+
         static T Find<T>(Control c) where T : Control
         {
             if (c is T)

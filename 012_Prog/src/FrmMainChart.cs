@@ -37,8 +37,8 @@ namespace Prog
 
         /// <summary>
         /// Returns true when an incoming selection should be handled by this window rather than a
-        /// new one. A key already open returns false, and full capacity returns true after the
-        /// prompt whatever the answer.
+        /// new one. A key already open returns false. At full capacity the user is asked: Yes
+        /// closes this chart and returns false so a new one opens, and No returns true.
         /// </summary>
         public override bool Accept(object args)
         {
@@ -57,8 +57,11 @@ namespace Prog
                 return false;
             if (FeatureMaster.ChartSymbolDict.Count >= FeatureMaster.TotalChart)
             {
-                DialogResult result = ConfirmBox.Show("Charts Are Full. Do you Want to close Previous Chart.");
-                return true;
+                DialogResult result = ConfirmBox.Show("Charts Are Full. Do you Want to close Previous Chart.", ConfirmBox.Buttons.YesNo, ConfirmBox.Icons.Question);
+                if (result != DialogResult.Yes)
+                    return true;
+                Close();
+                return false;
             }
             // A sector request is matched by name only when this window is also a sector;
             // otherwise the tokens are compared.
