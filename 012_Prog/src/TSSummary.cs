@@ -25,10 +25,10 @@ namespace Prog
 		};
 		
 		/// <summary>
-		/// Shared by every TSSummary window, and GetTSSum hands the same table out. Each update
-		/// clears and refills it from the current window's token.
+		/// Each TSSummary window has its own table, and GetTSSum hands it out. Each update clears
+		/// and refills it from this window's token.
 		/// </summary>
-		static DataTable dtSymbol=null;
+		DataTable dtSymbol=null;
 		private System.Data.DataView dv;
 		private DataRow ndr;
 		
@@ -353,7 +353,7 @@ namespace Prog
 			SetCaption();
 		}
 		
-		public static DataTable GetTSSum()
+		public DataTable GetTSSum()
 		{
 			return dtSymbol;
 		}

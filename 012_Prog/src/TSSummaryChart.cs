@@ -280,9 +280,9 @@ namespace Prog
         void TnsupdatechartFreq()
         {
             // Refreshing is skipped while there is no table, so a window opened without data stays
-            // empty.
+            // empty. The table handed in is refilled in place by its summary window, so it is
+            // read again as it stands.
             if (TSData == null) return;
-            TSData = TSSummary.GetTSSum();
             Tnsupdatechart();
         }
 
