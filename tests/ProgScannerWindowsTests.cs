@@ -191,6 +191,47 @@ namespace Tests
             Assert.Equal(0, Field<ToolStripComboBox>(meter, "cbIndex").Items.Count);
         }
 
+        // The market meter on a watch list of an equity symbol (its tile labelled by name) takes
+        // the symbol's new price at the next ten-second refresh.
+        [Fact]
+        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol()
+        {
+            WL.WList.wlItems.Add("One", new List<int> { 1001 });
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var meter = new Prog.FrmMarketMeter();
+            _forms.Add(meter);
+            meter.Show();
+            Application.DoEvents();
+            var tiles = Field<Prog.MmElement[]>(Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl"), "_elements");
+            Assert.Equal("ACME LTD", tiles[0].Caption);
+
+            Data.Symbol.PostTrades(1001, 0, 10400, 75, 1075);
+            typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
+
+            Assert.Empty(_errors);
+            Assert.Equal(104.0, tiles[0].key);
+        }
+
+        // The market meter's market cap of an equity symbol: its 1,000,000 shares at 102.50 give
+        // 10.25 crore.
+        [Fact]
+        public void The_market_meter_shows_the_market_cap_of_an_equity_symbol()
+        {
+            WL.WList.wlItems.Add("One", new List<int> { 1001 });
+            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+            var meter = new Prog.FrmMarketMeter();
+            _forms.Add(meter);
+            meter.Show();
+            Application.DoEvents();
+            var tiles = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
+
+            Field<ToolStripComboBox>(meter, "cbType").SelectedIndex = 3;
+
+            Assert.Empty(_errors);
+            Assert.Equal(1, Field<int>(tiles, "_totalElements"));
+            Assert.Equal(10.25, Field<Prog.MmElement[]>(tiles, "_elements")[0].key, 4);
+        }
+
         // An opportunity scan of a watch list reads the list's symbols into its symbol table.
         [Fact]
         public void The_opportunity_finder_scans_the_symbols_of_the_watch_list()
@@ -564,6 +605,39 @@ namespace Tests
             {
                 sm.Remove(1009);
             }
+        }
+
+        // With as many charts open as the plan allows, a chart of another symbol asks whether to
+        // close the previous chart: No keeps it (and opens no new one), Yes closes it so the new
+        // chart can open.
+        [Fact]
+        public void The_main_chart_at_full_capacity_closes_the_previous_chart_only_on_yes()
+        {
+            FeatureMaster.Populate("UserGold\t3\nUserDiamond\t7\nTotalSymbol\t200\nTotalChart\t1\n");
+            var chart = new Prog.FrmMainChart { Args = new Controls.ChartSelection(1001) };
+            _forms.Add(chart);
+            chart.Show();
+            Application.DoEvents();
+            object next = new Controls.ChartSelection(1002);
+            DialogResult answer = DialogResult.No;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (ConfirmBox box in Application.OpenForms.OfType<ConfirmBox>().Where(f => f.Visible).ToList())
+                        box.DialogResult = answer;
+                };
+                timer.Start();
+
+                Assert.True(chart.Accept(next));
+                Assert.False(chart.IsDisposed);
+
+                answer = DialogResult.Yes;
+                Assert.False(chart.Accept(next));
+                Assert.True(chart.IsDisposed);
+                Assert.False(FeatureMaster.ChartSymbolDict.ContainsKey("1001"));
+            }
+            Assert.Empty(_errors);
         }
 
         static T Find<T>(Control c) where T : Control

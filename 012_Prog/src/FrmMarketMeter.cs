@@ -612,8 +612,8 @@ namespace Prog
                     {
                         string symName;
                         // Equity-series symbols are labelled by name and all others by ticker.
-                        // UpdateSymbol looks tiles up by ticker, so the label chosen here decides
-                        // which tiles the refresh finds.
+                        // UpdateSymbol looks tiles up by the same label, so the label chosen here
+                        // decides which tiles the refresh finds.
                         if (!Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE))
                             symName = Symbols.Symbols.Ticker(t);
                         else
@@ -640,14 +640,14 @@ namespace Prog
                         string chgP = Data.Symbol.Value(t, F.CHANGE);
                         try
                         {
-                            // TryParse leaves 0 when the text does not parse. The catch path
-                            // strips brackets around a value before a strict parse.
-                            float.TryParse(chgP, out changePrice);
+                            // A strict parse throws when the text does not parse. The catch path
+                            // strips brackets around a value and leaves 0 when it still fails.
+                            changePrice = float.Parse(chgP);
                         }
                         catch
                         {
                             chgP = chgP.Replace("(", "").Replace(")", "");//BSE String
-                            changePrice = float.Parse(chgP);
+                            float.TryParse(chgP, out changePrice);
                         }
                         marketMeterCtrl.AddElementToken(symName, changePrice, t);
                     });
@@ -668,12 +668,12 @@ namespace Prog
                         float changePrice;
                         try
                         {
-                            float.TryParse(chgP, out changePrice);
+                            changePrice = float.Parse(chgP);
                         }
                         catch
                         {
                             chgP = chgP.Replace("(", "").Replace(")", "");//BSE String
-                            changePrice = float.Parse(chgP);
+                            float.TryParse(chgP, out changePrice);
                         }
                         marketMeterCtrl.AddElementToken(symName, changePrice, t);
                     });
@@ -745,10 +745,10 @@ namespace Prog
                             // UpdateSymbol and later index lookups then use the market of the last
                             // token processed.
                             mid = Symbols.Symbols.MarketID(t);
-                            // Market cap is total shares times last price. It is shown in crores,
-                            // where 1e7 is one crore. For example, 5e8 shares at 200 gives 1e11,
-                            // shown as 10000 Cr.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, symName) * pri;
+                            // Market cap is the ticker's total shares times last price. It is
+                            // shown in crores, where 1e7 is one crore. For example, 5e8 shares at
+                            // 200 gives 1e11, shown as 10000 Cr.
+                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             // A symbol with no known share count or no price gets no tile, so the
                             // view can hold fewer tiles than tokens. Each token is wrapped in its
@@ -864,8 +864,9 @@ namespace Prog
         }
         /// <summary>
         /// Runs on every timer tick. It recomputes the current measure for the existing tiles
-        /// through UpdateElement and never adds or removes tiles. Tiles are matched by ticker, and
-        /// a new list or measure needs cbType_SelectedIndexChanged instead.
+        /// through UpdateElement and never adds or removes tiles. Tiles are matched by their label
+        /// (name for equity series, else ticker), and a new list or measure needs
+        /// cbType_SelectedIndexChanged instead.
         /// </summary>
         private void UpdateSymbol(object obj)
         {
@@ -884,7 +885,7 @@ namespace Prog
                 case "MKT_CHGPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.LTP), out ltp);
                         marketMeterCtrl.UpdateElement(symName, ltp, noDecimal);
                     });
@@ -892,8 +893,8 @@ namespace Prog
                 case "SYMBOL_TPRICE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
-                        float.TryParse(Data.Symbol.Value(t, F.CHANGE), out val);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        float.TryParse(Data.Symbol.Value(t, F.CHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
                     break;
@@ -903,15 +904,15 @@ namespace Prog
                     noDecimal = true;
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
-                        float.TryParse(Data.Symbol.Value(t, F.PERCHANGE), out val);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        float.TryParse(Data.Symbol.Value(t, F.PERCHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
                     break;
                 case "SYM_RANGE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -921,7 +922,7 @@ namespace Prog
                 case "SYM_RANGEPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -937,12 +938,12 @@ namespace Prog
                         {
                             double mktCap = 0d;
                             float mktCapCr = 0f;
-                            string symName = Symbols.Symbols.Ticker(t);
+                            string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
                             // Uses the form-level mid, which the initial build last set from a
                             // token's market.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, symName) * pri;
+                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             if (mktCap != 0d)
                                 marketMeterCtrl.UpdateElement(symName, mktCapCr, noDecimal);
@@ -956,7 +957,7 @@ namespace Prog
                 case "ONE_YER_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetOYReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -965,7 +966,7 @@ namespace Prog
                 case "YER_TODATE_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetYTDReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -974,7 +975,7 @@ namespace Prog
                 case "SYMBOL_TOTVOLLK":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.VOLUMEFRACTIONAL), out float volume);
                         float vol = volume / 1e7f;
                         marketMeterCtrl.UpdateElement(symName, vol, noDecimal);
@@ -983,7 +984,7 @@ namespace Prog
                 case "SYMBOL_TOTVALCR":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Ticker(t);
+                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
                         float.TryParse(Data.Symbol.Value(t, F.VALUELAKH), out float total);
                         float.TryParse(Data.Symbol.Value(t, F.TRDUNITS), out float units);
                         float value = 0f;
