@@ -192,9 +192,10 @@ namespace Tests
         }
 
         // The market meter on a watch list of an equity symbol (its tile labelled by name) takes
-        // the symbol's new price at the next ten-second refresh.
+        // the symbol's new price at the next ten-second refresh, and sizes its market cap by the
+        // ticker's shares: 1,000,000 shares at 104 give 10.4 crore.
         [Fact]
-        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol()
+        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol_and_shows_its_market_cap()
         {
             WL.WList.wlItems.Add("One", new List<int> { 1001 });
             Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
@@ -202,34 +203,18 @@ namespace Tests
             _forms.Add(meter);
             meter.Show();
             Application.DoEvents();
-            var tiles = Field<Prog.MmElement[]>(Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl"), "_elements");
-            Assert.Equal("ACME LTD", tiles[0].Caption);
+            var ctrl = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
+            Assert.Equal("ACME LTD", Field<Prog.MmElement[]>(ctrl, "_elements")[0].Caption);
 
             Data.Symbol.PostTrades(1001, 0, 10400, 75, 1075);
             typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
-
-            Assert.Empty(_errors);
-            Assert.Equal(104.0, tiles[0].key);
-        }
-
-        // The market meter's market cap of an equity symbol: its 1,000,000 shares at 102.50 give
-        // 10.25 crore.
-        [Fact]
-        public void The_market_meter_shows_the_market_cap_of_an_equity_symbol()
-        {
-            WL.WList.wlItems.Add("One", new List<int> { 1001 });
-            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
-            var meter = new Prog.FrmMarketMeter();
-            _forms.Add(meter);
-            meter.Show();
-            Application.DoEvents();
-            var tiles = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
+            Assert.Equal(104.0, Field<Prog.MmElement[]>(ctrl, "_elements")[0].key);
 
             Field<ToolStripComboBox>(meter, "cbType").SelectedIndex = 3;
 
             Assert.Empty(_errors);
-            Assert.Equal(1, Field<int>(tiles, "_totalElements"));
-            Assert.Equal(10.25, Field<Prog.MmElement[]>(tiles, "_elements")[0].key, 4);
+            Assert.Equal(1, Field<int>(ctrl, "_totalElements"));
+            Assert.Equal(10.4, Field<Prog.MmElement[]>(ctrl, "_elements")[0].key, 4);
         }
 
         // An opportunity scan of a watch list reads the list's symbols into its symbol table.
