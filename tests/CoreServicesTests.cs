@@ -402,20 +402,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ImportRestoresWhatExportPacked()
-        {
-            InOwnUserFolder(dir =>
-            {
-                string a = Path.Combine(dir, "a.dll"), packed = Path.Combine(Folder, Packed);
-                File.WriteAllBytes(a, new byte[] { 1, 2, 3 });
-                ExportImportUserSettings.SaveUserSettings(packed);
-                File.Delete(a);
-                ExportImportUserSettings.ReadUserSettings(packed);
-                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
-            });
-        }
-
-        [Fact]
         public void ExportPacksASettingsFileThatIsOpenElsewhere()
         {
             InOwnUserFolder(dir =>
@@ -429,6 +415,7 @@ namespace Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(a));
             });
         }
+
         [Fact]
         public void ExportThatFailsThrowsAndLeavesNoFile()
         {
@@ -457,6 +444,7 @@ namespace Tests
                 Assert.Throws<EndOfStreamException>(() => ExportImportUserSettings.ReadUserSettings(packed));
             });
         }
+
         [Fact]
         public void BackupLeavesOutAFileOf64KbOrMoreAndTheRestComesBack()
         {
