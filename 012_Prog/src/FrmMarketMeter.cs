@@ -863,6 +863,15 @@ namespace Prog
             SYMBOL_TOTVALCR
         }
         /// <summary>
+        /// The label a symbol's tile is built under: the name for the equity series, else the
+        /// ticker.
+        /// </summary>
+        static string TileLabel(int t)
+        {
+            return Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+        }
+
+        /// <summary>
         /// Runs on every timer tick. It recomputes the current measure for the existing tiles
         /// through UpdateElement and never adds or removes tiles. Tiles are matched by their label
         /// (name for equity series, else ticker), and a new list or measure needs
@@ -885,7 +894,7 @@ namespace Prog
                 case "MKT_CHGPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.LTP), out ltp);
                         marketMeterCtrl.UpdateElement(symName, ltp, noDecimal);
                     });
@@ -893,7 +902,7 @@ namespace Prog
                 case "SYMBOL_TPRICE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.CHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
@@ -904,7 +913,7 @@ namespace Prog
                     noDecimal = true;
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.PERCHANGE).Replace("(", "").Replace(")", ""), out val);
                         marketMeterCtrl.UpdateElement(symName, val, noDecimal);
                     });
@@ -912,7 +921,7 @@ namespace Prog
                 case "SYM_RANGE":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -922,7 +931,7 @@ namespace Prog
                 case "SYM_RANGEPERC":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.HIGHPRICERANGE), out h);
                         float.TryParse(Data.Symbol.Value(t, F.LOWPRICERANGE), out l);
                         range = h - l;
@@ -938,7 +947,7 @@ namespace Prog
                         {
                             double mktCap = 0d;
                             float mktCapCr = 0f;
-                            string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                            string symName = TileLabel(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
                             // Uses the form-level mid, which the initial build last set from a
@@ -957,7 +966,7 @@ namespace Prog
                 case "ONE_YER_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetOYReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -966,7 +975,7 @@ namespace Prog
                 case "YER_TODATE_RET":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float ret;
                         float.TryParse(ExData.LiveScannerData.GetYTDReturn(t), out ret);
                         marketMeterCtrl.UpdateElement(symName, ret, noDecimal);
@@ -975,7 +984,7 @@ namespace Prog
                 case "SYMBOL_TOTVOLLK":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.VOLUMEFRACTIONAL), out float volume);
                         float vol = volume / 1e7f;
                         marketMeterCtrl.UpdateElement(symName, vol, noDecimal);
@@ -984,7 +993,7 @@ namespace Prog
                 case "SYMBOL_TOTVALCR":
                     idxTokens.ForEach((t) =>
                     {
-                        string symName = Symbols.Symbols.Series(t).Equals(Resource.EXCHSERIES_EQ_CODE) ? Symbols.Symbols.Name(t) : Symbols.Symbols.Ticker(t);
+                        string symName = TileLabel(t);
                         float.TryParse(Data.Symbol.Value(t, F.VALUELAKH), out float total);
                         float.TryParse(Data.Symbol.Value(t, F.TRDUNITS), out float units);
                         float value = 0f;
