@@ -122,7 +122,7 @@ namespace Tests
         }
     }
 
-    public class LoginNewsTickRecordTests
+    public class LoginNewsTickRecordTests : IClassFixture<ScripMasterFixture>
     {
         static readonly Type Request = typeof(DradeVel.TickData).Assembly.GetType("DradeVel.Request");
 
@@ -169,6 +169,40 @@ namespace Tests
             Assert.Equal(new[] { "33000:2450050:120:-15", "33060:2450100:75:40" },
                 ticks.Select(t => t.time + ":" + t.tprice + ":" + t.qty + ":" + t.openint).ToArray());
             Assert.Equal(75, prevVol);
+        }
+
+        // A chart opened again on a token already polled, after its tick file is gone (market
+        // open deletes the folder), asks the server for the history; when that request fails the
+        // token is still polled.
+        [Fact]
+        public void AFailedReloadOfAPolledTokenLeavesItPolled()
+        {
+            const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Static;
+            const string token = "1002";
+            Type trades = typeof(DradeVel.Trades);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(trades.TypeHandle);
+            string cache = (string)trades.GetField("Path", Any).GetValue(null) + token + ".txt";
+            var polled = (Dictionary<string, bool>)trades.GetField("TokStartTq", Any).GetValue(null);
+            string ip = LoginManager.CurrentPubIP;
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(cache));
+            System.IO.File.WriteAllLines(cache, new[] { "12000*10000*5*0" });
+            try
+            {
+                DradeVel.Trades.InitTokenForChart(token);
+                System.IO.File.Delete(cache);
+                // No tick server listens there.
+                LoginManager.CurrentPubIP = "127.0.0.1:" + FeedServerFixture.FreePort();
+
+                DradeVel.Trades.InitTokenForChart(token);
+
+                Assert.True(polled[token]);
+            }
+            finally
+            {
+                LoginManager.CurrentPubIP = ip;
+                DradeVel.Trades.RemoveToken(token);
+                System.IO.File.Delete(cache);
+            }
         }
     }
 

@@ -327,7 +327,8 @@ namespace DradeVel
                     var di = Directory.CreateDirectory(Path);
                 }
 
-                // Polling for the token stays off until InitToken switches it on.
+                // Polling for the token stays off until InitToken switches it on, or until the
+                // request below fails.
                 lock (Locker)
                     TokStartTq[Symbols.Symbols.SymbolToken(toks)] = false;
                 var path = Path + toks + ".txt";
@@ -337,9 +338,14 @@ namespace DradeVel
                 {
                     int vol = 0;
                     var ls 	= Request.GetServerData(Symbols.Symbols.SymbolToken(toks), 0, LoginManager.LTDatePart, ref vol);
-                    // If the request fails, no file is written and the token is not registered.
+                    // If the request fails, no file is written and the token is not registered;
+                    // a token registered before is polled again.
                     if (ls == null)
+                    {
+                        lock (Locker)
+                            TokStartTq[Symbols.Symbols.SymbolToken(toks)] = TokMain.ContainsKey(Symbols.Symbols.SymbolToken(toks));
                         return;
+                    }
                     var sb = new StringBuilder();
                     List<TickData> tks = ls.OrderBy(t => t.time).ToList();
                     for (int i = 0; i < tks.Count; i++)
