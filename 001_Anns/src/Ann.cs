@@ -861,13 +861,12 @@ namespace Anns
                         if (_tickerList.Count == 0 || _tickerList == null)
                             continue;
                     }
-                    if (_annData1 != null && (!_isfilter || Announcements.AnnsData(i) != null))
+                    if (_annData1 != null)
                     {
-                        if (_isfilter && _tickerList.Contains(Announcements.AnnsData(i).Ticker))
+                        if (_isfilter && _tickerList.Contains(_annData1[i].Ticker))
                         {
-                            // The filter test reads the ticker from the global Announcements store
-                            // at index i, but the record stored comes from _annData1[i]. Both
-                            // lists are indexed by the same i.
+                            // The filter test reads the ticker of the reply's own record i, the
+                            // one stored.
                             int.TryParse(_annData1[i].SeqNo, out res);
                             _annid.Add(res);
                             _annsData1.Add(res, _annData1[i]);
