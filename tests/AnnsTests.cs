@@ -298,5 +298,34 @@ namespace Tests
                 store.AddRange(kept);
             }
         }
+
+        [Fact]
+        public void SymbolViewFetchesASymbolChosenWhileAFetchRuns()
+        {
+            var form = new Form();
+            try
+            {
+                var view = new Ann(1001, true) { Dock = DockStyle.Fill };
+                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
+                form.Controls.Add(view);
+                form.Show();
+                int fetched = 0;
+                bw.RunWorkerCompleted += (s, e) => fetched++;
+
+                // The user picks another symbol, and a third while that one's fetch waits for the
+                // window.
+                MethodInfo changed = typeof(Ann).GetMethod("SymbolViewChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+                changed.Invoke(view, new object[] { "1002" });
+                changed.Invoke(view, new object[] { "1003" });
+                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return fetched == 2 && !bw.IsBusy; }, 10000);
+
+                Assert.Equal(2, fetched);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace Anns
         private int _selidx;
         private readonly bool _issym;
         private bool _isfilter;
+        private bool _refetch;
         private int _mid;
         private int _tok;
         private int _r;
@@ -169,9 +170,11 @@ namespace Anns
             EventManager.Add(Paths.QuoteMenuItem(2933), SymbolViewChanged);
             EventManager.Add(Paths.QuoteMenuItem(2968), SymbolViewChanged);
             // Symbol-view mode fetches announcements from the data server on a background thread.
-            // Later symbol changes reuse this worker.
+            // Later symbol changes reuse this worker; one made during a fetch runs it again when
+            // that fetch completes.
             _bw = new System.ComponentModel.BackgroundWorker();
             _bw.DoWork += bw_DoWork;
+            _bw.RunWorkerCompleted += (s, e) => { if (_refetch) { _refetch = false; _bw.RunWorkerAsync(); } };
             _bw.RunWorkerAsync();
         }
 
@@ -383,8 +386,9 @@ namespace Anns
         private void SymbolViewChanged(object obj)
         {
             // If obj does not parse, _token becomes 0. A fetch already in progress is not
-            // restarted, so a symbol change made during a fetch is only used by the next run.
+            // restarted; the new symbol is fetched once it completes.
             int.TryParse(obj.ToString(), out _token);
+            _refetch = _bw.IsBusy;
             if (!_bw.IsBusy) _bw.RunWorkerAsync();
         }
 
