@@ -300,7 +300,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SymbolViewFetchesASymbolChosenWhileAFetchRuns()
+        public void SymbolViewFetchesASymbolChosenWhileAFetchRunsAndDropsTheLastSymbolsAnnouncements()
         {
             var form = new Form();
             try
@@ -310,17 +310,22 @@ namespace Tests
                 System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
                 form.Controls.Add(view);
                 form.Show();
+                // The view shows the first symbol's announcement.
+                typeof(Ann).GetMethod("ProcessAnnData", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { "E\t901\tA901\t20261213\t10:15\tResults declared\tN\thttp://127.0.0.1/a901\tBoard" });
+                typeof(Ann).GetMethod("UpdateAnnouncements", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
                 int fetched = 0;
                 bw.RunWorkerCompleted += (s, e) => fetched++;
 
                 // The user picks another symbol, and a third while that one's fetch waits for the
-                // window.
+                // window; the data server has no announcements for either (here: no reply).
                 MethodInfo changed = typeof(Ann).GetMethod("SymbolViewChanged", BindingFlags.NonPublic | BindingFlags.Instance);
                 changed.Invoke(view, new object[] { "1002" });
                 changed.Invoke(view, new object[] { "1003" });
                 System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return fetched == 2 && !bw.IsBusy; }, 10000);
 
                 Assert.Equal(2, fetched);
+                Assert.Equal(0, ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).RowCount);
             }
             finally
             {

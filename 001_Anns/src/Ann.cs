@@ -421,8 +421,9 @@ namespace Anns
                 _mi + Paths.QuoteMenuItem(2538) + data1 + Paths.QuoteMenuItem(2553);
             string url = data;
             string s = Get(url); 
-            // An empty reply or the sentinel reply leaves _annData1 unchanged, but the table still
-            // refreshes and re-sorts.
+            // An empty reply or the sentinel reply leaves the table empty, so no earlier symbol's
+            // announcements stay shown; the table still refreshes and re-sorts.
+            _annData1 = new List<ann>();
             if (s.Trim() != "")
             {
                 if (s.Trim() != Paths.QuoteMenuItem(1070))
