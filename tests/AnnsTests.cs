@@ -238,6 +238,20 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A symbol view on a shown window, once its first fetch is done; bw is its fetch's worker.
+        /// </summary>
+        private static Ann ShownSymbolView(Form form, out System.ComponentModel.BackgroundWorker bw)
+        {
+            var view = new Ann(1001, true) { Dock = DockStyle.Fill };
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !worker.IsBusy; }, 30000);
+            form.Controls.Add(view);
+            form.Show();
+            bw = worker;
+            return view;
+        }
+
         [Fact]
         public void SymbolViewFetchTouchesTheTableOnlyOnTheWindowThread()
         {
@@ -248,11 +262,8 @@ namespace Tests
             var form = new Form();
             try
             {
-                var view = new Ann(1001, true) { Dock = DockStyle.Fill };
-                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
-                form.Controls.Add(view);
-                form.Show();
+                System.ComponentModel.BackgroundWorker bw;
+                Ann view = ShownSymbolView(form, out bw);
                 Exception error = null;
                 bool done = false;
                 bw.RunWorkerCompleted += (s, e) => { error = e.Error; done = true; };
@@ -305,11 +316,8 @@ namespace Tests
             var form = new Form();
             try
             {
-                var view = new Ann(1001, true) { Dock = DockStyle.Fill };
-                var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-                System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bw.IsBusy; }, 30000);
-                form.Controls.Add(view);
-                form.Show();
+                System.ComponentModel.BackgroundWorker bw;
+                Ann view = ShownSymbolView(form, out bw);
                 // The view shows the first symbol's announcement.
                 typeof(Ann).GetMethod("ProcessAnnData", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(view, new object[] { "E\t901\tA901\t20261213\t10:15\tResults declared\tN\thttp://127.0.0.1/a901\tBoard" });
