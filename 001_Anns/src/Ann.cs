@@ -25,6 +25,7 @@ namespace Anns
         private int _selidx;
         private readonly bool _issym;
         private bool _isfilter;
+        private bool _refetch;
         private int _mid;
         private int _tok;
         private int _r;
@@ -169,9 +170,11 @@ namespace Anns
             EventManager.Add(Paths.QuoteMenuItem(2933), SymbolViewChanged);
             EventManager.Add(Paths.QuoteMenuItem(2968), SymbolViewChanged);
             // Symbol-view mode fetches announcements from the data server on a background thread.
-            // Later symbol changes reuse this worker.
+            // Later symbol changes reuse this worker; one made during a fetch runs it again when
+            // that fetch completes.
             _bw = new System.ComponentModel.BackgroundWorker();
             _bw.DoWork += bw_DoWork;
+            _bw.RunWorkerCompleted += (s, e) => { if (_refetch) { _refetch = false; _bw.RunWorkerAsync(); } };
             _bw.RunWorkerAsync();
         }
 
@@ -383,8 +386,9 @@ namespace Anns
         private void SymbolViewChanged(object obj)
         {
             // If obj does not parse, _token becomes 0. A fetch already in progress is not
-            // restarted, so a symbol change made during a fetch is only used by the next run.
+            // restarted; the new symbol is fetched once it completes.
             int.TryParse(obj.ToString(), out _token);
+            _refetch = _bw.IsBusy;
             if (!_bw.IsBusy) _bw.RunWorkerAsync();
         }
 
@@ -417,8 +421,9 @@ namespace Anns
                 _mi + Paths.QuoteMenuItem(2538) + data1 + Paths.QuoteMenuItem(2553);
             string url = data;
             string s = Get(url); 
-            // An empty reply or the sentinel reply leaves _annData1 unchanged, but the table still
-            // refreshes and re-sorts.
+            // An empty reply or the sentinel reply leaves the table empty, so no earlier symbol's
+            // announcements stay shown; the table still refreshes and re-sorts.
+            _annData1 = new List<ann>();
             if (s.Trim() != "")
             {
                 if (s.Trim() != Paths.QuoteMenuItem(1070))
@@ -861,13 +866,12 @@ namespace Anns
                         if (_tickerList.Count == 0 || _tickerList == null)
                             continue;
                     }
-                    if (_annData1 != null && (!_isfilter || Announcements.AnnsData(i) != null))
+                    if (_annData1 != null)
                     {
-                        if (_isfilter && _tickerList.Contains(Announcements.AnnsData(i).Ticker))
+                        if (_isfilter && _tickerList.Contains(_annData1[i].Ticker))
                         {
-                            // The filter test reads the ticker from the global Announcements store
-                            // at index i, but the record stored comes from _annData1[i]. Both
-                            // lists are indexed by the same i.
+                            // The filter test reads the ticker of the reply's own record i, the
+                            // one stored.
                             int.TryParse(_annData1[i].SeqNo, out res);
                             _annid.Add(res);
                             _annsData1.Add(res, _annData1[i]);
