@@ -191,30 +191,50 @@ namespace Tests
             Assert.Equal(0, Field<ToolStripComboBox>(meter, "cbIndex").Items.Count);
         }
 
-        // The market meter on a watch list of an equity symbol (its tile labelled by name) takes
-        // the symbol's new price at the next ten-second refresh, and sizes its market cap by the
-        // ticker's shares: 1,000,000 shares at 104 give 10.4 crore.
+        // The market meter on a watch list of an equity symbol (its tile labelled by name) and a
+        // symbol of another market takes the equity symbol's new price at the next ten-second
+        // refresh, and sizes its market cap by the ticker's shares in its own market: 1,000,000
+        // shares at 104 give 10.4 crore, and at 105, after the next refresh, 10.5 crore.
         [Fact]
-        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol_and_shows_its_market_cap()
+        public void The_market_meter_refreshes_the_tile_of_an_equity_symbol_and_its_market_cap()
         {
-            WL.WList.wlItems.Add("One", new List<int> { 1001 });
-            Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
-            var meter = new Prog.FrmMarketMeter();
-            _forms.Add(meter);
-            meter.Show();
-            Application.DoEvents();
-            var ctrl = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
-            Assert.Equal("ACME LTD", Field<Prog.MmElement[]>(ctrl, "_elements")[0].Caption);
+            var sm = (Dictionary<int, System.Data.DataRow>)typeof(Symbols.Symbols).GetField("sm", Any).GetValue(null);
+            System.Data.DataRow row = ((System.Data.DataTable)typeof(Symbols.Symbols).GetField("dtScrip", Any).GetValue(null)).NewRow();
+            row["Token"] = 1010;
+            row["Exchange"] = "BSE";
+            row["TickerName"] = "OTHER";
+            row["ScripName"] = "OTHER LTD";
+            row["Series"] = "EQ";
+            sm[1010] = row;
+            try
+            {
+                WL.WList.wlItems.Add("One", new List<int> { 1001, 1010 });
+                Data.Symbol.PostTrades(1001, 0, 10250, 75, 1000);
+                var meter = new Prog.FrmMarketMeter();
+                _forms.Add(meter);
+                meter.Show();
+                Application.DoEvents();
+                var ctrl = Field<Prog.MarketMeterCtrl>(meter, "marketMeterCtrl");
+                Func<double> acme = () => Field<Prog.MmElement[]>(ctrl, "_elements").First(t => t != null && t.Caption == "ACME LTD").key;
 
-            Data.Symbol.PostTrades(1001, 0, 10400, 75, 1075);
-            typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
-            Assert.Equal(104.0, Field<Prog.MmElement[]>(ctrl, "_elements")[0].key);
+                Data.Symbol.PostTrades(1001, 0, 10400, 75, 1075);
+                typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
+                Assert.Equal(104.0, acme());
 
-            Field<ToolStripComboBox>(meter, "cbType").SelectedIndex = 3;
+                Field<ToolStripComboBox>(meter, "cbType").SelectedIndex = 3;
+                Assert.Equal(1, Field<int>(ctrl, "_totalElements"));
+                Assert.Equal(10.4, acme(), 4);
 
-            Assert.Empty(_errors);
-            Assert.Equal(1, Field<int>(ctrl, "_totalElements"));
-            Assert.Equal(10.4, Field<Prog.MmElement[]>(ctrl, "_elements")[0].key, 4);
+                Data.Symbol.PostTrades(1001, 0, 10500, 75, 1150);
+                typeof(Prog.FrmMarketMeter).GetMethod("timer1_Tick", Any).Invoke(meter, new object[] { null, EventArgs.Empty });
+
+                Assert.Empty(_errors);
+                Assert.Equal(10.5, acme(), 4);
+            }
+            finally
+            {
+                sm.Remove(1010);
+            }
         }
 
         // An opportunity scan of a watch list reads the list's symbols into its symbol table.

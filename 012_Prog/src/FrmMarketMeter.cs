@@ -741,14 +741,10 @@ namespace Prog
                                 symName = Symbols.Symbols.Name(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
-                            // This writes the form-level mid with the symbol's own market.
-                            // UpdateSymbol and later index lookups then use the market of the last
-                            // token processed.
-                            mid = Symbols.Symbols.MarketID(t);
-                            // Market cap is the ticker's total shares times last price. It is
-                            // shown in crores, where 1e7 is one crore. For example, 5e8 shares at
-                            // 200 gives 1e11, shown as 10000 Cr.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
+                            // Market cap is the ticker's total shares in the symbol's own market
+                            // times last price. It is shown in crores, where 1e7 is one crore. For
+                            // example, 5e8 shares at 200 gives 1e11, shown as 10000 Cr.
+                            mktCap = Symbols.Groups.GetTotalShares(Symbols.Symbols.MarketID(t), Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             // A symbol with no known share count or no price gets no tile, so the
                             // view can hold fewer tiles than tokens. Each token is wrapped in its
@@ -950,9 +946,8 @@ namespace Prog
                             string symName = TileLabel(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
-                            // Uses the form-level mid, which the initial build last set from a
-                            // token's market.
-                            mktCap = Symbols.Groups.GetTotalShares(mid, Symbols.Symbols.Ticker(t)) * pri;
+                            // Uses the symbol's own market, as the initial build does.
+                            mktCap = Symbols.Groups.GetTotalShares(Symbols.Symbols.MarketID(t), Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             if (mktCap != 0d)
                                 marketMeterCtrl.UpdateElement(symName, mktCapCr, noDecimal);
