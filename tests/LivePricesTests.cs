@@ -100,6 +100,37 @@ namespace Tests
                 Assert.Equal(2, w._tbl.RowCount);
         }
 
+        // A watch window switched from the user's list to an index (ACME 1, whose only stock is
+        // ACME LTD) and closed leaves the user's list of the same name as it was.
+        [Fact]
+        public void WatchWindowClosedOnAnIndexLeavesTheUsersListOfItsName()
+        {
+            var msi = (Array)typeof(Symbols.SIMap).GetField("MsiData", Static).GetValue(null);
+            object savedMsi = msi.GetValue(1);
+            WList.AddWL("ACME 1");
+            WList.AddWLItems("ACME 1", new List<int> { 1002 }, 0);
+            try
+            {
+                msi.SetValue(null, 1);
+                Symbols.SIMap.IdxInit(1, "ALL INDICES^ACME 1\t1026000~cash^ACME 1\t1026000");
+                Symbols.SIMap.UpdateAssociation(1, new[] { "X", "X", "X", "ACME 1\tACME\tEQ" });
+                using (var w = new Prog.FrmAllMarket(List))
+                {
+                    IntPtr h = w.Handle;
+                    // The change of list the window takes from its workspace's EVT_CHGWLNM (market, name, type).
+                    typeof(Prog.FrmAllMarket).GetMethod("OnChangeWl", Member).Invoke(w, new object[] { new[] { "1", "ACME 1", "MAPTYPE" } });
+                    Assert.Equal(1, w._tbl.RowCount);
+                }
+
+                Assert.Equal(new[] { 1002 }, WList.GetWLItems("ACME 1"));
+            }
+            finally
+            {
+                msi.SetValue(savedMsi, 1);
+                WList.DeleteWL("ACME 1");
+            }
+        }
+
         [Fact]
         public void DepthWindowShowsTheFiveLevelsOfAMarketTheLoginSubscribes()
         {

@@ -367,13 +367,15 @@ namespace Prog
         }
 
         /// <summary>
-        /// Saves the current rows under the current name before unsubscribing. Note that
-        /// EVT_CHGWLNM is removed here even for instances that never subscribed to it.
+        /// Saves the current rows of a user list under its name before unsubscribing; index lists
+        /// are not stored, as when another list is picked. Note that EVT_CHGWLNM is removed here
+        /// even for instances that never subscribed to it.
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
             _oldWl = WatchName;
-            StoreWatchList();
+            if (_oldWlType == "RBRC")
+                StoreWatchList();
             EventManager.Remove(Command.UPDATE_SYMBOL, UpdateSymbol);
 
             EventManager.Remove(Command.UPDATE_SYMBOL, UpdateSym);
