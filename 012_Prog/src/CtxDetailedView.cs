@@ -761,13 +761,13 @@ namespace Prog
                             caption = DelegateInfo.S37851 +
                                       ltp.ToString(Symbols.Symbols.PriceFormatString(painttok)) + DelegateInfo.S67962 +
                                       Symbol.Value(painttok, DelegateInfo.S8713);
-                            e.TextColor = Color.Red;
+                            e.TextColor = Color.Green;
                             break;
                         case DelegateInfo.S8683:
                             caption = DelegateInfo.S37856 +
                                       ltp.ToString(Symbols.Symbols.PriceFormatString(painttok)) + DelegateInfo.S67962 +
                                       Symbol.Value(painttok, DelegateInfo.S8713);
-                            e.TextColor = Color.Green;
+                            e.TextColor = Color.Red;
                             break;
                         default:
                             caption = ltp.ToString(Symbols.Symbols.PriceFormatString(painttok)) + DelegateInfo.S67962 +
