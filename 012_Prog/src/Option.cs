@@ -1785,17 +1785,18 @@ namespace Prog
         }
 
         /// <summary>
-        /// Only the flags "D" and "U" change colours. Any other value keeps the defaults.
+        /// Only the flags "+" and "-" that Data.Symbol keeps for a rise and a fall change colours.
+        /// Any other value keeps the defaults.
         /// </summary>
         private static void SetTickColor(PaintCellArgs e, string f)
         {
             switch (f)
             {
-                case "D":
+                case "+":
                     e.FillColor = TableDefaults.TickUp;
                     e.TextColor = Color.Black;
                     break;
-                case "U":
+                case "-":
                     e.FillColor = TableDefaults.TickDown;
                     e.TextColor = Color.Black;
                     break;
