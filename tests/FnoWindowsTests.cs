@@ -47,10 +47,16 @@ namespace Tests
         /// <summary>A cell as the grid's own painter fills it.</summary>
         internal static string Cell(Table t, string id, int row)
         {
+            return Painted(t, id, row).CellValue;
+        }
+
+        /// <summary>A cell as the grid's own painter fills it, with its colours.</summary>
+        internal static PaintCellArgs Painted(Table t, string id, int row)
+        {
             var paint = (Table.OnPaintCell)typeof(Table).GetField("PaintCell", Member).GetValue(t);
             var e = new PaintCellArgs(id, row, Color.White, Color.Black);
             paint(e);
-            return e.CellValue;
+            return e;
         }
 
         static void Close(int token, int price)
@@ -104,6 +110,30 @@ namespace Tests
                     new[] { "BidQty", "Ask", "Open", "Close", "StrikePrice" }.Select(id => Cell(t, id, 0)));
                 Assert.Equal(new[] { "15.00", "15.40", "70", "15.05" },
                     new[] { "OIChange", "Time", "PutOpen", "Volume" }.Select(id => Cell(t, id, 0)));
+            }
+        }
+
+        // The chain paints a contract's price cells in the colour of its last trade's tick: the
+        // call, traded below its close, in the down colour, the put, traded above, in the up one.
+        [Fact]
+        public void OptionChainPaintsEachContractsLastTickInItsColour()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            Data.Symbol.PostTrades(2000101, 0, 1150, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1600, 5, 100);
+            using (var form = new Form())
+            {
+                var chain = new Prog.Option(1000001, 1, "ALPHA") { Dock = DockStyle.Fill };
+                form.Controls.Add(chain);
+                form.Show();
+                Application.DoEvents();
+                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+
+                var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
+                // The call's and the put's high, each with its contract's last tick.
+                Assert.Equal(new[] { TableDefaults.TickDown, TableDefaults.TickUp },
+                    new[] { "High", "IV" }.Select(id => Painted(t, id, 0).FillColor));
             }
         }
 
