@@ -240,6 +240,44 @@ namespace Tests
             }
         }
 
+        // A chain showing its list of contracts that is turned to an underlying with no options
+        // (the index here) empties that list, rather than keep listing the last underlying's.
+        [Fact]
+        public void OptionChainListTurnedToAnUnderlyingWithNoOptionsIsEmptied()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
+            List<int> subscribed = Core.UC.SegmentSubscriptionList;
+            Core.UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+            try
+            {
+                using (var form = new Form())
+                {
+                    var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
+                    form.Controls.Add(chain);
+                    form.Show();
+                    Application.DoEvents();
+                    ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
+                    ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+                    ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;   // All strikes
+                    // The toolbar's switch from the strike grid to the list.
+                    typeof(Prog.Option).GetMethod("OnImageClick", Member).Invoke(chain, new object[] { null, EventArgs.Empty });
+                    var shown = (Prog.FrmAllMarket)((Control)typeof(Prog.Option).GetField("pnlMktInfo", Member).GetValue(chain)).Controls[0];
+                    Assert.NotEqual(0, shown._tbl.RowCount);
+
+                    Core.EventManager.Invoke(Prog.BroadCastMessages.SymbolUpdate, 1026000);
+
+                    Assert.Equal(0, shown._tbl.RowCount);
+                }
+            }
+            finally
+            {
+                Core.UC.SegmentSubscriptionList = subscribed;
+            }
+        }
+
         // The variance window prices the traded call and put it is given and lists both, with
         // their closes.
         [Fact]

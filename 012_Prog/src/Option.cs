@@ -933,8 +933,8 @@ namespace Prog
         {
             try
             {
-                // With no expiries known, the grid and token list are emptied and a fresh
-                // FrmAllMarket is handed the empty list. This only happens when a table already
+                // With no expiries known, the grid and token list are emptied and the list view,
+                // once made, is handed the empty list. This only happens when a table already
                 // exists.
                 if (expdtdict.Count == 0)
                 {
@@ -942,8 +942,7 @@ namespace Prog
                     {
                         tbl.Grid.Clear();
                         tokens.Clear();
-                        obj = new FrmAllMarket();
-                        obj.AddWLItems(tokens);
+                        obj?.AddWLItems(tokens);
                     }
                     return;
                 }
