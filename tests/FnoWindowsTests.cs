@@ -85,12 +85,16 @@ namespace Tests
         }
 
         // The default "Active" chain lists a strike whose contracts have a close, and the call
-        // side shows the call's figures as the put side shows the put's.
+        // side shows the call's figures, in the colours of its ticks, as the put side shows the
+        // put's.
         [Fact]
         public void OptionChainListsActiveStrikesWithCallAndPutFigures()
         {
             Close(2000101, 1210);
             Close(2000102, 1540);
+            // A trade before the last, so that the call's last ticks up and the put's down.
+            Data.Symbol.PostTrades(2000101, 0, 1240, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1510, 5, 100);
             Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
             Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
             Data.Symbol.SymbolBestTB(2000101, 1245, 50, 1255, 60, 0, 0, false);
@@ -110,29 +114,8 @@ namespace Tests
                     new[] { "BidQty", "Ask", "Open", "Close", "StrikePrice" }.Select(id => Cell(t, id, 0)));
                 Assert.Equal(new[] { "15.00", "15.40", "70", "15.05" },
                     new[] { "OIChange", "Time", "PutOpen", "Volume" }.Select(id => Cell(t, id, 0)));
-            }
-        }
-
-        // The chain paints a contract's price cells in the colour of its last trade's tick: the
-        // call, traded below its close, in the down colour, the put, traded above, in the up one.
-        [Fact]
-        public void OptionChainPaintsEachContractsLastTickInItsColour()
-        {
-            Close(2000101, 1210);
-            Close(2000102, 1540);
-            Data.Symbol.PostTrades(2000101, 0, 1150, 5, 100);
-            Data.Symbol.PostTrades(2000102, 0, 1600, 5, 100);
-            using (var form = new Form())
-            {
-                var chain = new Prog.Option(1000001, 1, "ALPHA") { Dock = DockStyle.Fill };
-                form.Controls.Add(chain);
-                form.Show();
-                Application.DoEvents();
-                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
-
-                var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
-                // The call's and the put's high, each with its contract's last tick.
-                Assert.Equal(new[] { TableDefaults.TickDown, TableDefaults.TickUp },
+                // Each side's high takes the colour of its contract's last tick.
+                Assert.Equal(new[] { TableDefaults.TickUp, TableDefaults.TickDown },
                     new[] { "High", "IV" }.Select(id => Painted(t, id, 0).FillColor));
             }
         }
