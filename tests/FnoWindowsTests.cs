@@ -177,6 +177,23 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A chain as a workspace opens it, with no underlying, shown in the form and turned to
+        /// the symbol typed in its box and confirmed with OK, with all its strikes.
+        /// </summary>
+        static Prog.Option WorkspaceChain(Form form, string symbol)
+        {
+            var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
+            form.Controls.Add(chain);
+            form.Show();
+            Application.DoEvents();
+            ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = symbol;
+            ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+            // All strikes, as above.
+            ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+            return chain;
+        }
+
         // The chain a workspace opens with no underlying takes the symbol typed and confirmed
         // with OK, and lists its strike.
         [Fact]
@@ -186,14 +203,7 @@ namespace Tests
             Close(2000102, 1540);
             using (var form = new Form())
             {
-                var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
-                form.Controls.Add(chain);
-                form.Show();
-                Application.DoEvents();
-                ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
-                ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
-                // All strikes, as above.
-                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+                var chain = WorkspaceChain(form, "ALPHA INDUSTRIES LTD|EQ|NSE");
 
                 var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
                 Assert.Equal(new[] { "500" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, "StrikePrice", r)));
@@ -238,13 +248,7 @@ namespace Tests
             {
                 using (var form = new Form())
                 {
-                    var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
-                    form.Controls.Add(chain);
-                    form.Show();
-                    Application.DoEvents();
-                    ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
-                    ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
-                    ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;   // All strikes
+                    var chain = WorkspaceChain(form, "ALPHA INDUSTRIES LTD|EQ|NSE");
                     // The toolbar's switch from the strike grid to the list.
                     typeof(Prog.Option).GetMethod("OnImageClick", Member).Invoke(chain, new object[] { null, EventArgs.Empty });
                     var shown = (Prog.FrmAllMarket)((Control)typeof(Prog.Option).GetField("pnlMktInfo", Member).GetValue(chain)).Controls[0];
