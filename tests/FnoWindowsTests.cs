@@ -47,10 +47,16 @@ namespace Tests
         /// <summary>A cell as the grid's own painter fills it.</summary>
         internal static string Cell(Table t, string id, int row)
         {
+            return Painted(t, id, row).CellValue;
+        }
+
+        /// <summary>A cell as the grid's own painter fills it, with its colours.</summary>
+        internal static PaintCellArgs Painted(Table t, string id, int row)
+        {
             var paint = (Table.OnPaintCell)typeof(Table).GetField("PaintCell", Member).GetValue(t);
             var e = new PaintCellArgs(id, row, Color.White, Color.Black);
             paint(e);
-            return e.CellValue;
+            return e;
         }
 
         static void Close(int token, int price)
@@ -79,12 +85,16 @@ namespace Tests
         }
 
         // The default "Active" chain lists a strike whose contracts have a close, and the call
-        // side shows the call's figures as the put side shows the put's.
+        // side shows the call's figures, in the colours of its ticks, as the put side shows the
+        // put's.
         [Fact]
         public void OptionChainListsActiveStrikesWithCallAndPutFigures()
         {
             Close(2000101, 1210);
             Close(2000102, 1540);
+            // A trade before the last, so that the call's last ticks up and the put's down.
+            Data.Symbol.PostTrades(2000101, 0, 1240, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1510, 5, 100);
             Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
             Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
             Data.Symbol.SymbolBestTB(2000101, 1245, 50, 1255, 60, 0, 0, false);
@@ -104,6 +114,9 @@ namespace Tests
                     new[] { "BidQty", "Ask", "Open", "Close", "StrikePrice" }.Select(id => Cell(t, id, 0)));
                 Assert.Equal(new[] { "15.00", "15.40", "70", "15.05" },
                     new[] { "OIChange", "Time", "PutOpen", "Volume" }.Select(id => Cell(t, id, 0)));
+                // Each side's high takes the colour of its contract's last tick.
+                Assert.Equal(new[] { TableDefaults.TickUp, TableDefaults.TickDown },
+                    new[] { "High", "IV" }.Select(id => Painted(t, id, 0).FillColor));
             }
         }
 
@@ -164,6 +177,23 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A chain as a workspace opens it, with no underlying, shown in the form and turned to
+        /// the symbol typed in its box and confirmed with OK, with all its strikes.
+        /// </summary>
+        static Prog.Option WorkspaceChain(Form form, string symbol)
+        {
+            var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
+            form.Controls.Add(chain);
+            form.Show();
+            Application.DoEvents();
+            ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = symbol;
+            ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
+            // All strikes, as above.
+            ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+            return chain;
+        }
+
         // The chain a workspace opens with no underlying takes the symbol typed and confirmed
         // with OK, and lists its strike.
         [Fact]
@@ -173,14 +203,7 @@ namespace Tests
             Close(2000102, 1540);
             using (var form = new Form())
             {
-                var chain = new Prog.Option(true, false) { Dock = DockStyle.Fill };
-                form.Controls.Add(chain);
-                form.Show();
-                Application.DoEvents();
-                ((TextBox)typeof(Prog.Option).GetField("txtSymbol", Member).GetValue(chain)).Text = "ALPHA INDUSTRIES LTD|EQ|NSE";
-                ((Button)typeof(Prog.Option).GetField("btnOK", Member).GetValue(chain)).PerformClick();
-                // All strikes, as above.
-                ((ComboBox)typeof(Prog.Option).GetField("cmbnoofstrikes", Member).GetValue(chain)).SelectedIndex = 3;
+                var chain = WorkspaceChain(form, "ALPHA INDUSTRIES LTD|EQ|NSE");
 
                 var t = (Table)typeof(Prog.Option).GetField("tbl", Member).GetValue(chain);
                 Assert.Equal(new[] { "500" }, Enumerable.Range(0, t.RowCount).Select(r => Cell(t, "StrikePrice", r)));
@@ -207,6 +230,38 @@ namespace Tests
                 var events = (System.Collections.Hashtable)typeof(Core.EventManager).GetField("ht", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 Assert.Single(((Delegate)events[Prog.BroadCastMessages.TickSts]).GetInvocationList().Where(d => d.Target == chain));
                 Assert.Single(((Control)typeof(Prog.Option).GetField("pnlView", Member).GetValue(chain)).Controls.Cast<Control>());
+            }
+        }
+
+        // A chain showing its list of contracts that is turned to an underlying with no options
+        // (the index here) empties that list, rather than keep listing the last underlying's.
+        [Fact]
+        public void OptionChainListTurnedToAnUnderlyingWithNoOptionsIsEmptied()
+        {
+            Close(2000101, 1210);
+            Close(2000102, 1540);
+            Data.Symbol.PostTrades(2000101, 0, 1250, 5, 100);
+            Data.Symbol.PostTrades(2000102, 0, 1500, 5, 100);
+            List<int> subscribed = Core.UC.SegmentSubscriptionList;
+            Core.UC.SegmentSubscriptionList = new List<int> { 1, 2 };
+            try
+            {
+                using (var form = new Form())
+                {
+                    var chain = WorkspaceChain(form, "ALPHA INDUSTRIES LTD|EQ|NSE");
+                    // The toolbar's switch from the strike grid to the list.
+                    typeof(Prog.Option).GetMethod("OnImageClick", Member).Invoke(chain, new object[] { null, EventArgs.Empty });
+                    var shown = (Prog.FrmAllMarket)((Control)typeof(Prog.Option).GetField("pnlMktInfo", Member).GetValue(chain)).Controls[0];
+                    Assert.NotEqual(0, shown._tbl.RowCount);
+
+                    Core.EventManager.Invoke(Prog.BroadCastMessages.SymbolUpdate, 1026000);
+
+                    Assert.Equal(0, shown._tbl.RowCount);
+                }
+            }
+            finally
+            {
+                Core.UC.SegmentSubscriptionList = subscribed;
             }
         }
 

@@ -933,8 +933,8 @@ namespace Prog
         {
             try
             {
-                // With no expiries known, the grid and token list are emptied and a fresh
-                // FrmAllMarket is handed the empty list. This only happens when a table already
+                // With no expiries known, the grid and token list are emptied and the list view,
+                // once made, is handed the empty list. This only happens when a table already
                 // exists.
                 if (expdtdict.Count == 0)
                 {
@@ -942,8 +942,7 @@ namespace Prog
                     {
                         tbl.Grid.Clear();
                         tokens.Clear();
-                        obj = new FrmAllMarket();
-                        obj.AddWLItems(tokens);
+                        obj?.AddWLItems(tokens);
                     }
                     return;
                 }
@@ -1785,17 +1784,18 @@ namespace Prog
         }
 
         /// <summary>
-        /// Only the flags "D" and "U" change colours. Any other value keeps the defaults.
+        /// Only the flags "+" and "-" that Data.Symbol keeps for a rise and a fall change colours.
+        /// Any other value keeps the defaults.
         /// </summary>
         private static void SetTickColor(PaintCellArgs e, string f)
         {
             switch (f)
             {
-                case "D":
+                case "+":
                     e.FillColor = TableDefaults.TickUp;
                     e.TextColor = Color.Black;
                     break;
-                case "U":
+                case "-":
                     e.FillColor = TableDefaults.TickDown;
                     e.TextColor = Color.Black;
                     break;
