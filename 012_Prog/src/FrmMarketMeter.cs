@@ -741,10 +741,12 @@ namespace Prog
                                 symName = Symbols.Symbols.Name(t);
                             float pri;
                             float.TryParse(Data.Symbol.Value(t, F.LTP), out pri);
+                            // The symbol's own market; the form-level mid stays as it is.
+                            var smid = Symbols.Symbols.MarketID(t);
                             // Market cap is the ticker's total shares in the symbol's own market
                             // times last price. It is shown in crores, where 1e7 is one crore. For
                             // example, 5e8 shares at 200 gives 1e11, shown as 10000 Cr.
-                            mktCap = Symbols.Groups.GetTotalShares(Symbols.Symbols.MarketID(t), Symbols.Symbols.Ticker(t)) * pri;
+                            mktCap = Symbols.Groups.GetTotalShares(smid, Symbols.Symbols.Ticker(t)) * pri;
                             mktCapCr = (float)(mktCap / 1e7);
                             // A symbol with no known share count or no price gets no tile, so the
                             // view can hold fewer tiles than tokens. Each token is wrapped in its

@@ -934,15 +934,16 @@ namespace Prog
             try
             {
                 // With no expiries known, the grid and token list are emptied and the list view,
-                // once made, is handed the empty list. This only happens when a table already
-                // exists.
+                // made only if none exists, is handed the empty list. This only happens when a
+                // table already exists.
                 if (expdtdict.Count == 0)
                 {
                     if (tbl != null)
                     {
                         tbl.Grid.Clear();
                         tokens.Clear();
-                        obj?.AddWLItems(tokens);
+                        obj = obj ?? new FrmAllMarket();
+                        obj.AddWLItems(tokens);
                     }
                     return;
                 }
