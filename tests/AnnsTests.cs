@@ -64,6 +64,23 @@ namespace Tests
             return m.Invoke(null, args);
         }
 
+        // Runs body with the day's shared announcement store empty, and puts its records back after.
+        private static void WithEmptyStore(Action body)
+        {
+            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var kept = new List<ann>(store);
+            store.Clear();
+            try
+            {
+                body();
+            }
+            finally
+            {
+                store.Clear();
+                store.AddRange(kept);
+            }
+        }
+
         private static string Rec(int seq, string ticker, string headline)
         {
             // mid, lang, seq, annNo, ticker, date, time, headline, rssFlag, rssLink, category
@@ -190,10 +207,7 @@ namespace Tests
         public void LandingPageClickOnAnEmptyHeadlineRowOpensNothing()
         {
             // The landing page keeps five rows; with one announcement so far the last four are empty.
-            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var kept = new List<ann>(store);
-            store.Clear();
-            try
+            WithEmptyStore(() =>
             {
                 Call("ProcessAnnData", (object)new[] { Rec(801, "ACME", "Results declared") });
                 using (var page = new Ann(true, "Announcements"))
@@ -205,22 +219,14 @@ namespace Tests
                     typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(4, 4) });
                 }
-            }
-            finally
-            {
-                store.Clear();
-                store.AddRange(kept);
-            }
+            });
         }
 
         [Fact]
         public void DateSortTakesARecordWithNoDateOrTime()
         {
             // A record the feed sent with its date and time fields empty, then a dated one.
-            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var kept = new List<ann>(store);
-            store.Clear();
-            try
+            WithEmptyStore(() =>
             {
                 Call("ProcessAnnData", (object)new[] { Rec(811, "ZETA", "Dividend").Replace("20261213\t10:15", "\t") + "^" + Rec(812, "ACME", "Results declared") });
                 using (var page = new Ann(true, "Announcements"))
@@ -230,12 +236,7 @@ namespace Tests
                     tbl.SortColumnId = ((TableColumn[])typeof(Ann).GetField("_col", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page))[3].ID;
                     typeof(Ann).GetMethod("tbl_SortColumn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
                 }
-            }
-            finally
-            {
-                store.Clear();
-                store.AddRange(kept);
-            }
+            });
         }
 
         /// <summary>
@@ -285,10 +286,7 @@ namespace Tests
         public void SymbolViewListsTheAnnouncementsOfItsReplyWhateverTheDaysStoreHolds()
         {
             // Start of the day: no announcement has come on the feed yet.
-            var store = (List<ann>)typeof(Announcements).GetField("annData", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var kept = new List<ann>(store);
-            store.Clear();
-            try
+            WithEmptyStore(() =>
             {
                 var view = new Ann(1001, true);
                 var bw = (System.ComponentModel.BackgroundWorker)typeof(Ann).GetField("_bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
@@ -302,12 +300,7 @@ namespace Tests
 
                 Assert.Equal(1, ((Core.Table.Table)typeof(Ann).GetField("_tbl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view)).RowCount);
                 view.Dispose();
-            }
-            finally
-            {
-                store.Clear();
-                store.AddRange(kept);
-            }
+            });
         }
 
         [Fact]
